@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Xml;
+
+public partial class SaveAudio : System.Web.UI.Page
+{
+    public static string gPathToData = @"C:\Program Files\BRIVOLIA PhoneSystem\Data";
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        String extnum = Request.Params["ext"];
+        String fpath = Request.Params["file"];
+        System.Web.HttpPostedFile msgFile = Request.Files.Get("msg");
+        while (msgFile.InputStream.Length < msgFile.ContentLength)
+        {
+            Response.Flush();
+        }
+
+        XmlDocument doc = Utils.CreateVxml();
+        XmlNode vxml = doc.FirstChild;
+        
+        XmlNode form = doc.CreateElement("form");
+        vxml.AppendChild(form);
+        Utils.AddAttr(form, "id", "frmSaveAudio");
+
+        XmlNode var = doc.CreateElement("var");
+        form.AppendChild(var);
+        Utils.AddAttr(var, "name", "saved");
+        Utils.AddAttr(var, "expr", "0");
+
+        XmlNode block = doc.CreateElement("block");
+        form.AppendChild(block);
+
+        if (extnum != null && fpath != null && msgFile != null && msgFile.ContentLength > 0)
+        {
+
+            // Send message in from 
+            if(extnum == "")
+            {
+                try
+                {
+                    // folder does not exist
+                    string folder = Path.GetDirectoryName(fpath);
+                    Directory.CreateDirectory(folder);
+                    msgFile.SaveAs(fpath);
+                    var.Attributes["expr"].Value = "1";
+                }
+                catch (Exception) { }
+            }
+            else if (fpath.StartsWith("/Ivr/Voicemail/"))
+            {
+                try
+                {
+                    // Get the index folder
+                    string vmBasePath = Utils.GetVoicemailPath();
+                    vmBasePath = Path.GetFullPath(vmBasePath+@"\..\..\");
+
+                    fpath = fpath.Replace('/', '\\');
+                    fpath = Path.Combine(vmBasePath, "." + fpath);
+                    string folder = Path.GetDirectoryName(fpath);
+                    Directory.CreateDirectory(folder);
+                    msgFile.SaveAs(fpath);
+                    var.Attributes["expr"].Value = "1";
+                }
+                catch (Exception) { }
+            }
+        }
+
+        XmlNode emity = doc.CreateElement("return");
+        block.AppendChild(emity);
+        Utils.AddAttr(emity, "namelist", "saved");
+
+        Response.Buffer = true;
+        Response.Charset = Encoding.UTF8.HeaderName;
+        Response.BufferOutput = true;
+        Response.Expires = 0;
+        Response.Cache.SetNoStore();
+        Response.Clear();
+        doc.Save(Response.OutputStream);
+        doc.Save(Console.Out);
+    }
+}

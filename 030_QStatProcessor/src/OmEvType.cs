@@ -1,0 +1,9 @@
+namespace QStatProcessor
+{
+    internal enum OmEvType
+    {
+        Insert,
+        Update,
+        Delete
+    }
+}

@@ -1,0 +1,32 @@
+namespace Gizmox.WebGUI.Forms
+{
+    /// <summary>
+    /// ClientAction and DragTargets are kept only so toolkit code compiles. They always read null
+    /// and drop any assignment.
+    /// </summary>
+    public class RadioButton : System.Windows.Forms.RadioButton
+    {
+        public RegisteredClientAction ClientAction
+        {
+            get
+            {
+                return null;
+            }
+
+            set
+            {
+            }
+        }
+        public Component[] DragTargets
+        {
+            get
+            {
+                return null;
+            }
+
+            set
+            {
+            }
+        }
+    }
+}

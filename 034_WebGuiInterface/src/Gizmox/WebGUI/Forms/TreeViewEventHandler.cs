@@ -1,0 +1,7 @@
+namespace Gizmox.WebGUI.Forms
+{
+    /// <summary>
+    /// Raised with Windows Forms tree event args after a tree action completes.
+    /// </summary>
+    public delegate void TreeViewEventHandler(object sender, global::System.Windows.Forms.TreeViewEventArgs e);
+}

@@ -1,0 +1,7 @@
+namespace WebGuiInterface
+{
+    /// <summary>
+    /// Parameterless tick callback.
+    /// </summary>
+    public delegate void TimerDelegate();
+}
