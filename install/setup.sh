@@ -1,0 +1,20 @@
+#!/usr/bin/env bash
+# Makes this repository's install/ folder the phone system's install folder on this machine:
+# writes the registry value HKLM\SOFTWARE\BRIVOLIA\PhoneSystem\AppPath (and its Wow6432Node twin,
+# which 64-bit processes read) into Mono's file-based machine registry, and creates the Data/
+# folders the programs write to.
+set -euo pipefail
+here="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
+reg=/etc/mono/registry/LocalMachine/software
+for key in "$reg/brivolia/phonesystem" "$reg/wow6432node/brivolia/phonesystem"; do
+  mkdir -p "$key"
+  cat > "$key/values.xml" <<XML
+<values>
+<value name="AppPath" type="string">$here/</value>
+</values>
+XML
+done
+for d in Data Data/Logs Data/Logs/CallHistory Data/Ivr Data/Ivr/Voicemail Data/Ivr/Prompts Data/Backups Data/DBUpdate Data/Templates Data/Http; do
+  mkdir -p "$here/$d"
+done
+echo "AppPath = $here/"
