@@ -672,7 +672,7 @@ namespace GenericUtilsNet
 			else
 				key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\BRIVOLIA\\PhoneSystem");
 			string appPath = (string)key.GetValue("AppPath");
-			string iniPath = Path.GetFullPath(Path.Combine(appPath, "Bin\\BRIVOLIAPhoneSystem.ini"));
+			string iniPath = Path.GetFullPath(Path.Combine(appPath, "Bin", "BRIVOLIAPhoneSystem.ini"));
 			return iniPath;
 		}
 
@@ -708,13 +708,84 @@ namespace GenericUtilsNet
     {
         public string path;
 
-        [DllImport("kernel32")]
-        static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
-        [DllImport("kernel32")]
-        static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
+        // Managed stand-ins for the kernel32 profile functions, which Mono lacks. Section and key
+        // names match case-insensitively, as with kernel32.
+        static bool IsSection(string line, out string name)
+        {
+            name = line.Length > 1 && line[0] == '[' && line[line.Length - 1] == ']' ? line.Substring(1, line.Length - 2).Trim() : null;
+            return name != null;
+        }
 
-        [DllImport("kernel32")]
-        static extern int GetPrivateProfileInt(string section, string key, int def, string filePath);
+        static bool IsKey(string line, string key)
+        {
+            int eq = line.IndexOf('=');
+            return eq > 0 && string.Equals(line.Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase);
+        }
+
+        static string ReadPrivateProfileString(string section, string key, string def, string filePath)
+        {
+            if (!File.Exists(filePath))
+                return def;
+            bool inSection = false;
+            string name;
+            foreach (string raw in File.ReadAllLines(filePath))
+            {
+                string line = raw.Trim();
+                if (IsSection(line, out name))
+                    inSection = string.Equals(name, section, StringComparison.OrdinalIgnoreCase);
+                else if (inSection && IsKey(line, key))
+                    return line.Substring(line.IndexOf('=') + 1).Trim();
+            }
+            return def;
+        }
+
+        static void WritePrivateProfileString(string section, string key, string val, string filePath)
+        {
+            List<string> lines = File.Exists(filePath) ? new List<string>(File.ReadAllLines(filePath)) : new List<string>();
+            int insertAt = -1;
+            bool inSection = false;
+            string name;
+            for (int i = 0; i < lines.Count; i++)
+            {
+                string line = lines[i].Trim();
+                if (IsSection(line, out name))
+                {
+                    if (inSection)
+                        break;
+                    inSection = string.Equals(name, section, StringComparison.OrdinalIgnoreCase);
+                    if (inSection)
+                        insertAt = i + 1;
+                }
+                else if (inSection && IsKey(line, key))
+                {
+                    lines[i] = key + "=" + val;
+                    File.WriteAllLines(filePath, lines.ToArray());
+                    return;
+                }
+                else if (inSection && line.Length > 0)
+                    insertAt = i + 1;
+            }
+            if (insertAt < 0)
+            {
+                lines.Add("[" + section + "]");
+                insertAt = lines.Count;
+            }
+            lines.Insert(insertAt, key + "=" + val);
+            File.WriteAllLines(filePath, lines.ToArray());
+        }
+
+        static int GetPrivateProfileInt(string section, string key, int def, string filePath)
+        {
+            string val = ReadPrivateProfileString(section, key, null, filePath);
+            if (val == null)
+                return def;
+            // Like kernel32: the leading digits count, anything else gives 0.
+            int len = val.StartsWith("-") ? 1 : 0;
+            while (len < val.Length && char.IsDigit(val[len]))
+                len++;
+            int ret;
+            return int.TryParse(val.Substring(0, len), out ret) ? ret : 0;
+        }
 
         /// <summary>
         /// INIFile Constructor.
@@ -743,12 +814,9 @@ namespace GenericUtilsNet
         /// <PARAM name="Key"></PARAM>
         /// <returns></returns>
         public string IniReadValue(string Section, string Key) {
-            StringBuilder temp = new StringBuilder(255);
-            int value = GetPrivateProfileString(Section, Key, "", temp, 255, path);
-            return temp.ToString();
+            return ReadPrivateProfileString(Section, Key, "", path);
         }
         public int IniReadValueInt(string Section, string Key) {
-            StringBuilder temp = new StringBuilder(255);
             int value = GetPrivateProfileInt(Section, Key, -1, path);
             return value;
         }
@@ -956,6 +1024,16 @@ namespace GenericUtilsNet
 				mailMessage.Dispose();
 			mailMessage = null;
 			return ret;
+		}
+
+		/// <summary>
+		/// Sends mail; with waitForSend the message goes out synchronously, so the result tells
+		/// whether it was delivered to the server.
+		/// </summary>
+		public bool Send(bool waitForSend)
+		{
+			mSendAsync = !waitForSend;
+			return Send();
 		}
 
 		public void ReleaseSMTPobject()

@@ -428,6 +428,10 @@ namespace LoggerNet
             Low = 7,
             Medium = 47,
             Highest = 65535,
+            // Names the callers use for the full mask (005, 010, 012, 016, 020).
+            All = Highest,
+            ALL = Highest,
+            maximum = Highest,
         }
 
         #endregion
