@@ -32,6 +32,21 @@ namespace SOLLAVEX.Configuration.Templates
         private FieldStatusType _TimeBetweenRegFieldStatus;
         private FieldStatusType _IpInContactRegFieldStatus;
         private FieldStatusType _IpInContactRegValueFieldStatus;
+        private string _ThirdAuth;
+        private FieldStatusType _ThirdAuthFieldStatus;
+
+        /// <summary>
+        /// A separate authentication ID for the line (field ThirdAuth), "" when the template has none.
+        /// </summary>
+        public string ThirdAuth
+        {
+            get { return _ThirdAuth; }
+        }
+
+        public FieldStatusType ThirdAuthFieldStatus
+        {
+            get { return _ThirdAuthFieldStatus; }
+        }
 
         public String ProxyHost
         {
@@ -144,6 +159,7 @@ namespace SOLLAVEX.Configuration.Templates
             _TimeBetweenReg = 600;
             _AuthID = "";
             _AuthPassword = "";
+            _ThirdAuth = "";
         }
 
         /// <summary>
@@ -172,6 +188,7 @@ namespace SOLLAVEX.Configuration.Templates
             SetFieldFromXml(prTimeBetweenRegNode, ref _TimeBetweenReg, ref _TimeBetweenRegFieldStatus);
             SetFieldFromXml(prIpInContactRegNode, ref _IpInContactReg, ref _IpInContactRegFieldStatus);
             SetFieldFromXml(prIpInContactRegValueNode, ref _IpInContactRegValue, ref _IpInContactRegValueFieldStatus);
+            SetFieldFromXml(doc.DocumentElement.SelectSingleNode("data/device/field[@name='ThirdAuth']"), ref _ThirdAuth, ref _ThirdAuthFieldStatus);
         }
     }
 }
