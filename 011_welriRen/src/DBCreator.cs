@@ -901,7 +901,7 @@ namespace _welriRen
 
 			if (tenant != null)
 			{
-				string provisioningPath = Path.Combine(Utility.AppPath, "Data\\Http\\Interface\\provisioning");
+				string provisioningPath = Path.Combine(Utility.AppPath, Path.Combine(Path.Combine(Path.Combine("Data", "Http"), "Interface"), "provisioning"));
 				foreach (Extension ext in extensions)
 				{
 					Utility.Log(String.Format("Creating extension '{0}'", ext.ExtensionNumber));
@@ -1126,8 +1126,8 @@ namespace _welriRen
 							while (reader.Read())
 							{
 								oldExtensions.Add(new Extension(reader["value"].ToString(), reader["firstname"].ToString(), reader["lastname"].ToString(),
-									reader["email"].ToString(), reader[""].ToString(), reader[""].ToString(), reader[""].ToString(), reader[""].ToString(),
-									reader[""].ToString(), reader[""].ToString()));
+									reader["email"].ToString(), string.Empty, string.Empty, string.Empty, string.Empty,
+									string.Empty, string.Empty));
 							}
 						}
 					}

@@ -67,7 +67,10 @@ namespace _welriRen
                         row.Selected = false;
                     }
 
-                    int index = this.dgrUserExtension.Rows.Add(extension.ToArray());
+                    // The grid shows the first seven values; Mono refuses a row with more values than columns.
+                    string[] cells = extension.ToArray();
+                    Array.Resize(ref cells, this.dgrUserExtension.ColumnCount);
+                    int index = this.dgrUserExtension.Rows.Add(cells);
                     this.dgrUserExtension.Rows[index].Selected = true;
                 }
             }

@@ -90,14 +90,13 @@ namespace _welriRen
         /// </summary>
         public string GetKeyValue(string Section, string KeyName, string FileName)
         {
-            System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(255);
-            GetKeyValueA(Section, KeyName, "", stringBuilder, 255, FileName);
-            return stringBuilder.ToString();
+            // kernel32's profile functions are missing on Mono: the managed reader does the same.
+            return IniFile.GetKeyValue(Section, KeyName, FileName);
         }
 
         public void WriteValue(string Section, string KeyName, string KeyValue, string FileName)
         {
-            WriteValueA(Section, KeyName, KeyValue, FileName);
+            IniFile.WriteValue(Section, KeyName, KeyValue, FileName);
         }
 
         /// <summary>
@@ -153,7 +152,7 @@ namespace _welriRen
             // AppPath is joined by plain concatenation, so it must end with a path separator.
             appPath = (string)phoneSystemKey.GetValue("AppPath");
 
-            string phoneIni = appPath + "Bin\\BRIVOLIAPhoneSystem.ini";
+            string phoneIni = System.IO.Path.Combine(System.IO.Path.Combine(appPath, "Bin"), "BRIVOLIAPhoneSystem.ini");
             string ConfPort = GetKeyValue("ConfService", "ConfPort", phoneIni);
             // The configured port is overridden only when the ini has a ConfPort value. A
             // non-numeric value arrives as int.MinValue.

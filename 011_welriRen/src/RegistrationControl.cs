@@ -50,6 +50,14 @@ namespace _welriRen
             this.Main = mainform;
             this.Dock = DockStyle.Fill;
             this.ProductXml = new XmlDocument();
+            // The registration server is the INI setting [Registration] ServerUrl when given.
+            string server = IniFile.GetKeyValue("Registration", "ServerUrl", Path.Combine(Path.Combine(Program.GetInstallationPath(), "Bin"), Utility.MainIniFName)).TrimEnd('/');
+            if (server != string.Empty)
+            {
+                RegistrationXmlUrl = server + "/registration.xml";
+                LeadPostUrl = server + "/downloads/download.aspx";
+                LeadPostRedirect = server + "/registration_success.txt";
+            }
             this.Data = new _RegistrationData();
         }
 

@@ -33,7 +33,7 @@ namespace _welriRen
         internal const string MainReg64Path = @"SOFTWARE\Wow6432Node\BRIVOLIA";
         internal const string CompanyName = "BRIVOLIA";
         internal const string ProductName = "PhoneSystem";
-        internal const string RelLogPath = @"Data\Logs\welriRenLog.log";
+        internal static readonly string RelLogPath = System.IO.Path.Combine(System.IO.Path.Combine("Data", "Logs"), "welriRenLog.log");
         internal const string DBConfRelPath = @"Data\DB\postgresql.conf";
         private static string s_fqdn = null;
         private static string _appPath = string.Empty;
@@ -198,7 +198,7 @@ namespace _welriRen
             if (!string.IsNullOrEmpty(instPath))
             {
                 string inifile = System.IO.Path.Combine(System.IO.Path.Combine(System.IO.Path.Combine(instPath, "Data")
-                    , "Http"), @"functions\Data.ini");
+                    , "Http"), System.IO.Path.Combine("functions", "Data.ini"));
                 IniFile.WriteValue("General", "db_user", dbAdminUserName, inifile);
                 IniFile.WriteValue("General", "db_password", dbAdminPassword, inifile);
             }
@@ -231,7 +231,16 @@ namespace _welriRen
             ServiceController srvCtler = new ServiceController(ServiceName);
             // A service that is already running is returned at once, with no delay and no log
             // entry.
-            srvCtler.Refresh();
+            try
+            {
+                srvCtler.Refresh();
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no service manager: nothing is started, the log says so.
+                Utility.Log("Service " + ServiceName + " not started: no service manager on this system.");
+                return srvCtler;
+            }
             if (srvCtler.Status.Equals(ServiceControllerStatus.Running))
                 return srvCtler;
             while (retry > 0)
@@ -350,7 +359,7 @@ namespace _welriRen
         /// available state share one rules array, and the four for the away state share another.
         /// Every rule forwards to the extension itself.
         /// </summary>
-        public static void CreateDefProfiles(Extension ext)
+        public static void CreateDefProfiles(SOLLAVEX.Configuration.Extension ext)
         {
             PhoneSystem ps = PhoneSystem.Root;
             // available
@@ -398,7 +407,7 @@ namespace _welriRen
         /// Builds one rule from condition, hours and call type enums, which are resolved through
         /// the PhoneSystem lookups, then sets its destination.
         /// </summary>
-        public static ExtensionRule CreateForwardRule(Extension ext, RuleConditionType ruleType, RuleHoursType hoursType,
+        public static ExtensionRule CreateForwardRule(SOLLAVEX.Configuration.Extension ext, RuleConditionType ruleType, RuleHoursType hoursType,
             RuleCallTypeType callType, object value, DestinationType destType, PhoneSystem ps)
         {
             ExtensionRule rule = ext.CreateForwardingRule();
@@ -531,7 +540,7 @@ namespace _welriRen
             try
             {
                 Encoding enc = new UTF8Encoding();
-                string path = System.IO.Path.Combine(AppPath, "Data\\Http\\Interface\\provisioning");
+                string path = System.IO.Path.Combine(AppPath, System.IO.Path.Combine(System.IO.Path.Combine(System.IO.Path.Combine("Data", "Http"), "Interface"), "provisioning"));
                 StreamWriter aastraPhonebook = new StreamWriter(System.IO.Path.Combine(path, "aastra_phonebook.csv"));
 
                 Dictionary<string, XmlTextWriter> streamDict = new Dictionary<string, XmlTextWriter>();
@@ -575,7 +584,7 @@ namespace _welriRen
                 streamDict["sollavexPhone"].WriteStartDocument();
                 streamDict["sollavexPhone"].WriteStartElement("tbook");
 
-                Extension[] extens = tenant.GetExtensions();
+                SOLLAVEX.Configuration.Extension[] extens = tenant.GetExtensions();
                 PhoneBookEntry[] pbEntries = tenant.GetPhoneBookEntries();
 
                 int count = 0;
@@ -584,7 +593,7 @@ namespace _welriRen
 
                 // Extensions with both names blank are left out. Entries from the tenant phonebook
                 // are always kept, with the number trimmed.
-                foreach (Extension ext in extens)
+                foreach (SOLLAVEX.Configuration.Extension ext in extens)
                 {
                     // ignore empty extensions
                     if (ext.FirstName.Trim() == string.Empty && ext.LastName.Trim() == string.Empty)
@@ -704,8 +713,8 @@ namespace _welriRen
         }
 
         /// <summary>
-        /// Built on first use from DataDirName under the common application data folder, then
-        /// cached for the life of the process.
+        /// The product's data root: the install folder (registry value AppPath of this tenant's
+        /// key), which holds Data\ as for every other part; computed on first use, then cached.
         /// </summary>
         public static string AppPath
         {
@@ -713,8 +722,7 @@ namespace _welriRen
             {
                 // An empty cache value means it has not been computed yet.
                 if (_appPath == string.Empty)
-                    _appPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-                        st_DataDirName);
+                    _appPath = Program.GetInstallationPath();
                 return _appPath;
             }
         }

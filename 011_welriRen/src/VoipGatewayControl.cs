@@ -320,7 +320,7 @@ namespace _welriRen
 					return;
 				}
 				
-				VoipProviderTemplate[] templs = Template.GetVoipProviderTemplates (null, docDir);
+				VoipProviderTemplate[] templs = Template.GetVoipProviderTemplates (SOLLAVEX.Configuration.PhoneSystem.Root, docDir);
 				string name;
 				foreach(VoipProviderTemplate templ in templs)
 				{
@@ -352,7 +352,7 @@ namespace _welriRen
 					return;
 				}
 
-				VoipProviderTemplate[] templs = Template.GetVoipProviderTemplates (null, docDir);
+				VoipProviderTemplate[] templs = Template.GetVoipProviderTemplates (SOLLAVEX.Configuration.PhoneSystem.Root, docDir);
 				foreach(VoipProviderTemplate templ in templs)
 				{
 					listBox1.Items.Add (templ.Name + " - " + templ.Description);

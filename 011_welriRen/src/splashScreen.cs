@@ -20,7 +20,7 @@ namespace _welriRen
 	{
 		private System.ComponentModel.IContainer components;
 		private Label label1;
-		private MainForm mainform = new MainForm ();
+		private MainForm mainform;
 
 		
 		private bool splashLoaded;
@@ -253,6 +253,8 @@ namespace _welriRen
                     {
                         // Hide and Show run on the UI thread, which created both forms.
                         this.Hide();
+                        // Built only now, after the upgrade check has set Program.PreviousVersion.
+                        mainform = new MainForm();
                         mainform.Show();
                     }
             ));

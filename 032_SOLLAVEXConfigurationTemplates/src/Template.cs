@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using Microsoft.Win32;
 
 namespace SOLLAVEX.Configuration.Templates
 {
@@ -68,25 +67,17 @@ namespace SOLLAVEX.Configuration.Templates
         }
 
         /// <summary>
-        /// The product's data folder: the install folder from the registry value AppPath
-        /// (HKLM\SOFTWARE\BRIVOLIA\PhoneSystem), else the machine's common application data folder.
+        /// The product's data folder: the install folder of this tenant (GenericUtilsNet's
+        /// GlobalProperties, registry value AppPath), else the machine's common application data
+        /// folder.
         /// </summary>
         public static string CommonAppData
         {
             get
             {
-                try
-                {
-                    using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\BRIVOLIA\PhoneSystem"))
-                    {
-                        string appPath = key == null ? null : key.GetValue("AppPath") as string;
-                        if (!string.IsNullOrEmpty(appPath))
-                            return appPath;
-                    }
-                }
-                catch (Exception)
-                {
-                }
+                string appPath = GenericUtilsNet.GlobalProperties.AppDataPath;
+                if (!string.IsNullOrEmpty(appPath))
+                    return appPath;
                 return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "BRIVOLIA");
             }
         }

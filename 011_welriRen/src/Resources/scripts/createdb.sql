@@ -1,0 +1,1 @@
+CREATE DATABASE phonesystem OWNER phonesystem ENCODING 'UTF8' TEMPLATE template0
