@@ -11,10 +11,12 @@ for key in "$reg/brivolia/phonesystem" "$reg/wow6432node/brivolia/phonesystem"; 
   cat > "$key/values.xml" <<XML
 <values>
 <value name="AppPath" type="string">$here/</value>
+<value name="Version" type="string">9.0.1.100</value>
+<value name="Build" type="string">100</value>
 </values>
 XML
 done
-for d in Data Data/Logs Data/Logs/CallHistory Data/Ivr Data/Ivr/Voicemail Data/Ivr/Prompts Data/Backups Data/DBUpdate Data/Templates Data/Http; do
+for d in Data Data/Logs Data/Logs/CallHistory Data/Ivr Data/Ivr/Voicemail Data/Ivr/Prompts Data/Backups Data/DBUpdate Data/Templates Data/Http Data/Http/functions; do
   mkdir -p "$here/$d"
 done
 echo "AppPath = $here/"
