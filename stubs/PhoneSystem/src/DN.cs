@@ -21,7 +21,7 @@ namespace SOLLAVEX.Configuration
             set { Set(value); if (IsStored) PhoneSystem.Root.SaveEntity(this, "VMBOXINFO"); }
         }
 
-        public DNProperty[] GetProperties() { return Children<DNProperty>(); }
+        internal DNProperty[] GetProperties() { return Children<DNProperty>(); }
         public DNProperty GetPropertyByName(string name) { return GetProperties().FirstOrDefault(p => p.Name == name); }
         public DNProperty CreateProperty() { return Create<DNProperty>(); }
 

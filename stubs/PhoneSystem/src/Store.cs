@@ -124,7 +124,7 @@ namespace SOLLAVEX.Configuration
                 {
                     w.WriteStartElement(e.GetType().Name);
                     w.WriteAttributeString("id", e.ID.ToString(CultureInfo.InvariantCulture));
-                    if (e.Owner != null) w.WriteAttributeString("owner", e.Owner.ID.ToString(CultureInfo.InvariantCulture));
+                    if (e.Owner != null && e.Owner.ID > 0) w.WriteAttributeString("owner", e.Owner.ID.ToString(CultureInfo.InvariantCulture));
                     WriteValues(w, e);
                     w.WriteEndElement();
                 }

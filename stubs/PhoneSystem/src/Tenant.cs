@@ -8,7 +8,6 @@ namespace SOLLAVEX.Configuration
     {
         internal override string EntityName { get { return "TENANT"; } }
 
-        public string Name { get { return Get<string>(); } set { Set(value); } }
         public HoursRange[] OfficeHoursRanges { get { return Get<HoursRange[]>(); } set { Set(value); } }
 
         public DN[] GetDN() { return Children<DN>(); }
@@ -58,7 +57,7 @@ namespace SOLLAVEX.Configuration
 
     public partial class TenantProperty : PropertyBase
     {
-        public ParameterType Type { get { return Get<ParameterType>(); } set { Set(value); } }
+        public PropertyType Type { get { return Get<PropertyType>(); } set { Set(value); } }
     }
 
     public partial class Parameter : ConfEntity
