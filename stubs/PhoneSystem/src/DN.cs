@@ -4,6 +4,7 @@ using System.Linq;
 
 namespace SOLLAVEX.Configuration
 {
+    /// <summary>A directory number; every kind of DN is raised as entity "DN".</summary>
     public partial class DN : ConfEntity
     {
         public static int MaxFieldLengthNumber = 10;
@@ -145,8 +146,6 @@ namespace SOLLAVEX.Configuration
     public partial class IVR : DN
     {
         public static int MaxFieldLengthName = 50;
-
-        internal override string EntityName { get { return "IVR"; } }
 
         public string PromptFilename { get { return Get<string>(); } set { Set(value); } }
         public bool UseMSExchange { get { return Get<bool>(); } set { Set(value); } }

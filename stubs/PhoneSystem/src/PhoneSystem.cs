@@ -61,6 +61,7 @@ namespace SOLLAVEX.Configuration
         public void Disconnect()
         {
             lock (_rootLock) if (_root == this) _root = null;
+            _syncTimer.Dispose();
         }
 
         // ---- parameters ----

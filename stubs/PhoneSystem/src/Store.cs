@@ -10,6 +10,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Xml;
 
 namespace SOLLAVEX.Configuration
@@ -20,6 +21,11 @@ namespace SOLLAVEX.Configuration
         readonly SortedDictionary<int, ConfEntity> _entities = new SortedDictionary<int, ConfEntity>();
         int _nextId = 1;
         string _path;
+        // the file as this program last read or wrote it: each object's element, and the file's time and length
+        Dictionary<int, string> _known = new Dictionary<int, string>();
+        DateTime _stamp;
+        long _length;
+        Timer _syncTimer;
 
         static string StorePath()
         {
@@ -33,8 +39,9 @@ namespace SOLLAVEX.Configuration
             if (File.Exists(_path))
             {
                 Dictionary<int, ConfEntity> all;
-                _nextId = ReadFile(_path, out all);
+                _nextId = ReadFile(_path, out all, out _known);
                 foreach (var kv in all) _entities[kv.Key] = kv.Value;
+                Stamp();
             }
             else
             {
@@ -43,6 +50,56 @@ namespace SOLLAVEX.Configuration
                 _entities[t.ID] = t;
                 WriteFile();
             }
+            // what other programs save reaches this one's listeners within a second
+            _syncTimer = new Timer(_ => { try { Sync(); } catch (IOException) { } catch (XmlException) { } }, null, 1000, 1000);
+        }
+
+        void Stamp()
+        {
+            var fi = new FileInfo(_path);
+            _stamp = fi.Exists ? fi.LastWriteTimeUtc : DateTime.MinValue;
+            _length = fi.Exists ? fi.Length : -1;
+        }
+
+        /// <summary>Takes in what other programs saved to the store file since this one last read or wrote it: new
+        /// objects are inserted, changed ones updated in place, removed ones dropped, each raised to the listeners.</summary>
+        internal void Sync()
+        {
+            var events = new List<Tuple<int, ConfEntity>>(); // 0 inserted, 1 updated, 2 deleted
+            lock (_lock)
+            {
+                var fi = new FileInfo(_path);
+                if (!fi.Exists || (fi.LastWriteTimeUtc == _stamp && fi.Length == _length)) return;
+                Dictionary<int, ConfEntity> all;
+                Dictionary<int, string> xml;
+                _nextId = Math.Max(_nextId, ReadFile(_path, out all, out xml, this));
+                foreach (var kv in all)
+                {
+                    ConfEntity cur;
+                    string old;
+                    if (!_entities.TryGetValue(kv.Key, out cur) || cur.GetType() != kv.Value.GetType())
+                    {
+                        _entities[kv.Key] = kv.Value;
+                        events.Add(Tuple.Create(0, kv.Value));
+                    }
+                    else if (!_known.TryGetValue(kv.Key, out old) || old != xml[kv.Key])
+                    {
+                        cur.Values.Clear();
+                        foreach (var v in kv.Value.Values) cur.Values[v.Key] = v.Value;
+                        cur.Owner = kv.Value.Owner;
+                        events.Add(Tuple.Create(1, cur));
+                    }
+                }
+                foreach (int id in _entities.Keys.Where(id => !all.ContainsKey(id)).ToList())
+                {
+                    events.Add(Tuple.Create(2, _entities[id]));
+                    _entities.Remove(id);
+                }
+                _known = xml;
+                Stamp();
+            }
+            foreach (var ev in events)
+                Raise(ev.Item1 == 0 ? Inserted : ev.Item1 == 1 ? Updated : Deleted, ev.Item2, ev.Item2.EntityName);
         }
 
         internal ConfEntity Find(int id)
@@ -52,16 +109,19 @@ namespace SOLLAVEX.Configuration
 
         internal T[] All<T>() where T : ConfEntity
         {
+            Sync();
             lock (_lock) return _entities.Values.OfType<T>().ToArray();
         }
 
         internal T[] Children<T>(ConfEntity owner) where T : ConfEntity
         {
+            Sync();
             lock (_lock) return _entities.Values.OfType<T>().Where(e => e.Owner == owner).ToArray();
         }
 
         internal void SaveEntity(ConfEntity e, string entityName)
         {
+            Sync();
             bool inserted;
             lock (_lock)
             {
@@ -78,6 +138,7 @@ namespace SOLLAVEX.Configuration
 
         internal void DeleteEntity(ConfEntity e)
         {
+            Sync();
             lock (_lock)
             {
                 if (!(e.ID > 0 && _entities.ContainsKey(e.ID) && _entities[e.ID] == e)) return;
@@ -89,13 +150,16 @@ namespace SOLLAVEX.Configuration
             Raise(Deleted, e, e.EntityName);
         }
 
+        /// <summary>Drops unsaved changes of the object: its values are read again from the store file.</summary>
         internal void RefreshEntity(ConfEntity e)
         {
+            Sync();
             lock (_lock)
             {
                 if (e.ID <= 0 || !File.Exists(_path)) return;
                 Dictionary<int, ConfEntity> all;
-                ReadFile(_path, out all, this);
+                Dictionary<int, string> xml;
+                ReadFile(_path, out all, out xml, this);
                 ConfEntity fresh;
                 if (!all.TryGetValue(e.ID, out fresh) || fresh.GetType() != e.GetType()) return;
                 e.Values.Clear();
@@ -132,6 +196,8 @@ namespace SOLLAVEX.Configuration
             }
             if (File.Exists(_path)) File.Delete(_path);
             File.Move(tmp, _path);
+            _known = ElementsOf(LoadXml(_path));
+            Stamp();
         }
 
         static bool IsScalar(object v)
@@ -163,7 +229,7 @@ namespace SOLLAVEX.Configuration
             foreach (string k in keys)
             {
                 object v = e.Values[k];
-                if (IsScalar(v)) continue;
+                if (IsScalar(v) || Dropped(v)) continue;
                 w.WriteStartElement(k);
                 if (v is ConfEntity) WriteObject(w, (ConfEntity)v, true);
                 else if (v is IDictionary<string, string>)
@@ -173,6 +239,7 @@ namespace SOLLAVEX.Configuration
                 else if (v is Array)
                     foreach (object item in (Array)v)
                     {
+                        if (Dropped(item)) continue;
                         if (item == null) { w.WriteStartElement("null"); w.WriteEndElement(); continue; }
                         w.WriteStartElement(item is ConfEntity ? item.GetType().Name : "item");
                         if (item is ConfEntity) WriteObject(w, (ConfEntity)item, false);
@@ -181,6 +248,13 @@ namespace SOLLAVEX.Configuration
                     }
                 w.WriteEndElement();
             }
+        }
+
+        /// <summary>A reference to an object that was stored and has been deleted since is not written.</summary>
+        bool Dropped(object v)
+        {
+            ConfEntity o = v as ConfEntity;
+            return o != null && o.ID > 0 && !(_entities.ContainsKey(o.ID) && _entities[o.ID] == o);
         }
 
         static void WritePair(XmlWriter w, string key, string value)
@@ -206,11 +280,10 @@ namespace SOLLAVEX.Configuration
 
         /// <summary>Reads a store file. References point into the file's own objects, or, when live is given,
         /// to the live objects of that store with the same id (used by Refresh).</summary>
-        static int ReadFile(string path, out Dictionary<int, ConfEntity> all, PhoneSystem live = null)
+        static int ReadFile(string path, out Dictionary<int, ConfEntity> all, out Dictionary<int, string> xml, PhoneSystem live = null)
         {
-            var doc = new XmlDocument();
-            doc.Load(path);
-            XmlElement root = doc.DocumentElement;
+            XmlElement root = LoadXml(path);
+            xml = ElementsOf(root);
             var byId = new Dictionary<int, ConfEntity>();
             var fixups = new List<Action>();
             var owners = new List<KeyValuePair<ConfEntity, int>>();
@@ -234,6 +307,19 @@ namespace SOLLAVEX.Configuration
             _resolve = null;
             all = byId;
             return root.HasAttribute("nextId") ? int.Parse(root.GetAttribute("nextId"), CultureInfo.InvariantCulture) : byId.Keys.DefaultIfEmpty(0).Max() + 1;
+        }
+
+        static XmlElement LoadXml(string path)
+        {
+            var doc = new XmlDocument();
+            doc.Load(path);
+            return doc.DocumentElement;
+        }
+
+        static Dictionary<int, string> ElementsOf(XmlElement root)
+        {
+            return root.ChildNodes.OfType<XmlElement>().ToDictionary(
+                el => int.Parse(el.GetAttribute("id"), CultureInfo.InvariantCulture), el => el.OuterXml);
         }
 
         static ConfEntity NewEntity(string typeName)
