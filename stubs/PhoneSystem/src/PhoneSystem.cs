@@ -28,7 +28,7 @@ namespace SOLLAVEX.Configuration
         static PhoneSystem _root;
 
         public static string ApplicationName { get; set; }
-        public static int CfgServerPort { get; set; } = 5485;
+        public static int CfgServerPort { get; set; }
         public static string CfgServerUser { get; set; }
         public static string CfgServerPassword { get; set; }
 
