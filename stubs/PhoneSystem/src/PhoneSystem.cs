@@ -2,7 +2,10 @@
 // settings, its change feed and the system-wide lists. The "server" is the local store (Store.cs).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Xml;
+using SOLLAVEX.Configuration.Exceptions;
 
 namespace SOLLAVEX.Configuration
 {
@@ -42,7 +45,11 @@ namespace SOLLAVEX.Configuration
                     if (_root == null)
                     {
                         var ps = new PhoneSystem();
-                        ps.Open();
+                        try { ps.Open(); }
+                        catch (Exception e) when (e is IOException || e is XmlException || e is UnauthorizedAccessException)
+                        {
+                            throw new PhoneSystemException("The configuration store cannot be opened: " + e.Message, e);
+                        }
                         _root = ps;
                     }
                     return _root;

@@ -178,6 +178,15 @@ namespace SOLLAVEX.Configuration
 
         void WriteFile()
         {
+            try { Write(); }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+                throw new Exceptions.PhoneSystemException("The configuration store cannot be written: " + e.Message, e);
+            }
+        }
+
+        void Write()
+        {
             string tmp = _path + ".tmp";
             var settings = new XmlWriterSettings { Indent = true, IndentChars = "  " };
             using (XmlWriter w = XmlWriter.Create(tmp, settings))
