@@ -27,10 +27,6 @@ namespace MelriBex
     static TimeSpan sWaitTimeout = new TimeSpan(0, 6, 0);
     #endregion //Private Members
 
-    //retrieves a private profile string
-    [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileStringA")]
-    static extern int GetPrivateProfileString(string lpAppName, string keyName, string def, byte[] lpReturnedString, int size, string filePath);
-
     /// <summary>
     /// The main entry point for the application.
     /// </summary>
@@ -384,27 +380,21 @@ namespace MelriBex
     //retrieves a private profile string
     private static string GetPrivateProfileSectString(string sectName, string keyName, string filePath, string defaultStr)
     {
-      string strReturn = string.Empty;
-      // Values longer than 254 bytes are cut off by the API.
-      byte[] retVal = new byte[255];
-      try
+      // Read in managed code (kernel32's GetPrivateProfileString is Windows-only): the value of the
+      // first keyName=value line in [sectName], else defaultStr.
+      if (!File.Exists(filePath))
+        return defaultStr;
+      string section = null;
+      foreach (string line in File.ReadAllLines(filePath))
       {
-        GetPrivateProfileString(sectName, keyName, defaultStr, retVal, retVal.Length, filePath);
-        string tempStr = System.Text.Encoding.Default.GetString(retVal);
-
-        string[] strArray;
-        // Keeps only the text before the first null, dropping the terminator and the unused
-        // buffer.
-        strArray = tempStr.Split(new char[] { '\0' });
-        if (strArray.Length > 0)
-          strReturn = strArray[0];
+        string l = line.Trim();
+        if (l.StartsWith("[") && l.EndsWith("]"))
+          section = l.Substring(1, l.Length - 2).Trim();
+        else if (string.Equals(section, sectName, StringComparison.OrdinalIgnoreCase) && l.IndexOf('=') > 0
+          && string.Equals(l.Substring(0, l.IndexOf('=')).Trim(), keyName, StringComparison.OrdinalIgnoreCase))
+          return l.Substring(l.IndexOf('=') + 1).Trim();
       }
-      catch (Exception ex)
-      {
-        throw ex;
-      }
-
-      return strReturn;
+      return defaultStr;
     }
     #endregion //INI File Functions
 
@@ -413,6 +403,10 @@ namespace MelriBex
     /// </summary>
     static bool StartDBSrv()
     {
+      // No Windows service manager under Mono on Unix: the database server runs as a system
+      // service there, and OpenDB's retries wait for it.
+      if (Environment.OSVersion.Platform == PlatformID.Unix)
+        return true;
       try
       {
         ServiceController sc = new ServiceController(string.Format("BRIVOLIA PhoneSystem Database Server{0}", _tenantName));
