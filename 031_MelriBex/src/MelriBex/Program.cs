@@ -380,21 +380,9 @@ namespace MelriBex
     //retrieves a private profile string
     private static string GetPrivateProfileSectString(string sectName, string keyName, string filePath, string defaultStr)
     {
-      // Read in managed code (kernel32's GetPrivateProfileString is Windows-only): the value of the
-      // first keyName=value line in [sectName], else defaultStr.
-      if (!File.Exists(filePath))
-        return defaultStr;
-      string section = null;
-      foreach (string line in File.ReadAllLines(filePath))
-      {
-        string l = line.Trim();
-        if (l.StartsWith("[") && l.EndsWith("]"))
-          section = l.Substring(1, l.Length - 2).Trim();
-        else if (string.Equals(section, sectName, StringComparison.OrdinalIgnoreCase) && l.IndexOf('=') > 0
-          && string.Equals(l.Substring(0, l.IndexOf('=')).Trim(), keyName, StringComparison.OrdinalIgnoreCase))
-          return l.Substring(l.IndexOf('=') + 1).Trim();
-      }
-      return defaultStr;
+      // GenericUtilsNet's managed IniFile (kernel32's GetPrivateProfileString is Windows-only); every
+      // caller passes string.Empty as the default, which is what IniReadValue gives for a missing key.
+      return new GenericUtilsNet.IniFile(filePath).IniReadValue(sectName, keyName);
     }
     #endregion //INI File Functions
 
