@@ -1,4 +1,3 @@
-using Forms = System.Windows.Forms;
 using Gizmox.WebGUI.Common;
 
 namespace Gizmox.WebGUI.Forms 
@@ -6,9 +5,9 @@ namespace Gizmox.WebGUI.Forms
     /// <summary>
     /// Context menu strip. MenuItems is the live Items collection.
     /// </summary>
-    public class ContextMenu : Forms.ContextMenuStrip
+    public class ContextMenu : System.Windows.Forms.ContextMenuStrip
     {
-        public Forms.ToolStripItemCollection MenuItems
+        public System.Windows.Forms.ToolStripItemCollection MenuItems
         {
             get
             {

@@ -990,7 +990,7 @@ namespace Gizmox.WebGUI.Forms
 	public class ToolBarButton : System.Windows.Forms.ToolStripButton
 	{
 		ToolBar parentToolBar;
-		ToolBarButtonStyle style;
+		System.Windows.Forms.ToolBarButtonStyle style;
 
 		public Component[] DragTargets
 		{
@@ -1053,7 +1053,7 @@ namespace Gizmox.WebGUI.Forms
 		/// parent's Items, or IndexOf gives -1 and RemoveAt throws. Without a parent, the swap
 		/// happens in AddRange.
 		/// </summary>
-		public ToolBarButtonStyle Style
+		public System.Windows.Forms.ToolBarButtonStyle Style
 		{
 			get {return style;}
 			set 

@@ -61,7 +61,20 @@ namespace Gizmox.WebGUI.Forms
             base.ShowDialog(owner);
         }
 
-        public System.Collections.Hashtable Session = new System.Collections.Hashtable();
+        /// <summary>
+        /// The program's one session, the same for every form and control.
+        /// </summary>
+        public Gizmox.WebGUI.Common.Interfaces.ISession Session
+        {
+            get { return Gizmox.WebGUI.Common.WGXContext.SharedSession; }
+        }
+
+        private readonly Context context = new Context();
+
+        public Context Context
+        {
+            get { return context; }
+        }
 
         /// <summary>
         /// Write-only: the strip is added to the main form's controls, and nothing happens when

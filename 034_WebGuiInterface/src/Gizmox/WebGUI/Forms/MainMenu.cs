@@ -1,4 +1,3 @@
-using Forms = System.Windows.Forms;
 using Gizmox.WebGUI.Common;
 
 namespace Gizmox.WebGUI.Forms 
@@ -7,7 +6,7 @@ namespace Gizmox.WebGUI.Forms
     /// Menu strip under the toolkit's main menu name. ClientAction and DragTargets always read null
     /// and ignore writes.
     /// </summary>
-    public class MainMenu : Forms.MenuStrip
+    public class MainMenu : System.Windows.Forms.MenuStrip
     {
         public Component[] DragTargets
         {
@@ -36,7 +35,7 @@ namespace Gizmox.WebGUI.Forms
         /// <summary>
         /// Returns the strip's live Items collection, so adding here adds to the strip.
         /// </summary>
-        public Forms.ToolStripItemCollection MenuItems
+        public System.Windows.Forms.ToolStripItemCollection MenuItems
         {
             get
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using Forms = System.Windows.Forms;
 using Gizmox.WebGUI.Common;
 using Resources = Gizmox.WebGUI.Common.Resources;
 
@@ -10,7 +9,7 @@ namespace Gizmox.WebGUI.Forms
     /// <summary>
     /// Menu strip item carrying the toolkit's menu item members.
     /// </summary>
-    public class MenuItem : Forms.ToolStripMenuItem
+    public class MenuItem : System.Windows.Forms.ToolStripMenuItem
     {
 		 public Component[] DragTargets
         {
@@ -70,7 +69,7 @@ namespace Gizmox.WebGUI.Forms
         /// <summary>
         /// Returns the live DropDownItems, so children added here appear in this item's submenu.
         /// </summary>
-        public Forms.ToolStripItemCollection MenuItems
+        public System.Windows.Forms.ToolStripItemCollection MenuItems
         {
             get
             {
@@ -92,7 +91,7 @@ namespace Gizmox.WebGUI.Forms
 			{
                 if (value.Equals("-"))
                 {
-                    Forms.ToolStripDropDown item = this.Parent as Forms.ToolStripDropDownMenu;
+                    System.Windows.Forms.ToolStripDropDown item = this.Parent as System.Windows.Forms.ToolStripDropDownMenu;
                     // With no dropdown parent yet, nothing happens and the text is not stored
                     // either. "-" therefore only works after the item has been added.
                     if (item == null)
@@ -107,7 +106,7 @@ namespace Gizmox.WebGUI.Forms
                     }
 
                     item.Items.Remove(this);
-                    item.Items.Insert(index, new Forms.ToolStripSeparator());
+                    item.Items.Insert(index, new System.Windows.Forms.ToolStripSeparator());
                 }
                 else
                 {

@@ -167,7 +167,7 @@ namespace Gizmox.WebGUI.Forms
                     {
                         // Add returns the new position, e.g. the third image added gets index 2.
                         // The normal and selected indexes always get the same value.
-                        imgIndexDict[resHandle.FileName] = this.SelectedImageIndex = this.ImageIndex = Context.MainFormF.mainTreeView.ImageList.Images.Add(img, System.Drawing.Color.Transparent);
+                        imgIndexDict[resHandle.FileName] = this.SelectedImageIndex = this.ImageIndex = Context.MainTreeView.ImageList.Images.Add(img, System.Drawing.Color.Transparent);
                     }
                 }
             }

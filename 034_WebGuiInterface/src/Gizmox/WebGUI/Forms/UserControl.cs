@@ -1,12 +1,9 @@
 using Gizmox.WebGUI.Common;
 using System.Collections;
 using System.Windows.Forms;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Drawing;
 
-using WebGuiInterface.Base_Controls;
 using Gizmox.WebGUI.Forms;
-using SOLLAVEX.Configuration;
 
 namespace Gizmox.WebGUI.Forms
 {
@@ -93,9 +90,18 @@ namespace Gizmox.WebGUI.Forms
         }
 
         /// <summary>
-        /// A per-control table standing in for the WebGUI session state; it is not shared between
-        /// controls.
+        /// The program's one session, the same for every form and control.
         /// </summary>
-        public Hashtable Session = new Hashtable();
+        public Gizmox.WebGUI.Common.Interfaces.ISession Session
+        {
+            get { return Gizmox.WebGUI.Common.WGXContext.SharedSession; }
+        }
+
+        private readonly Context context = new Context();
+
+        public Context Context
+        {
+            get { return context; }
+        }
     }
 }
