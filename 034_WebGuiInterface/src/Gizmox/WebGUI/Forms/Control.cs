@@ -60,14 +60,14 @@ namespace Gizmox.WebGUI.Forms
 			base.OnKeyPress(e);
 		}
 
-		protected override void OnKeyDown(KeyEventArgs kevent)
+		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs kevent)
 		{
 			if (KeyDown != null)
 			{
 				// 13 is the Enter key value, the same key as '\r' in OnKeyPress.
 				if (kevent.KeyValue == 13)
 				{
-					this.KeyDown(this, kevent);
+					this.KeyDown(this, Control.Wrap(kevent));
 				}
 			}
 			base.OnKeyDown(kevent);
@@ -362,28 +362,71 @@ namespace Gizmox.WebGUI.Forms
         /// The same args reach the base call, so a handler that sets e.Cancel here still stops the
         /// deletion.
         /// </summary>
-        protected override void OnUserDeletingRow(DataGridViewRowCancelEventArgs e)
+        protected override void OnUserDeletingRow(System.Windows.Forms.DataGridViewRowCancelEventArgs e)
         {
             if (this.UserDeletingRow != null)
-                this.UserDeletingRow(this, e);
+            {
+                DataGridViewRowCancelEventArgs args = new DataGridViewRowCancelEventArgs(e.Row);
+                this.UserDeletingRow(this, args);
+                e.Cancel = args.Cancel;
+            }
             base.OnUserDeletingRow(e);
         }
 
         public event DataGridViewCellEventHandler CellValueChanged;
 
-        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        protected override void OnCellValueChanged(System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             if (this.CellValueChanged != null)
-                this.CellValueChanged(this, e);
+                this.CellValueChanged(this, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
             base.OnCellValueChanged(e);
+        }
+
+        public event DataGridViewCellEventHandler CellDoubleClick;
+
+        protected override void OnCellDoubleClick(System.Windows.Forms.DataGridViewCellEventArgs e)
+        {
+            if (this.CellDoubleClick != null)
+                this.CellDoubleClick(this, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
+            base.OnCellDoubleClick(e);
+        }
+
+        public event DataGridViewCellValueEventHandler CellValueNeeded;
+
+        /// <summary>
+        /// The value a handler gives is handed back to the grid's own args.
+        /// </summary>
+        protected override void OnCellValueNeeded(System.Windows.Forms.DataGridViewCellValueEventArgs e)
+        {
+            if (this.CellValueNeeded != null)
+            {
+                DataGridViewCellValueEventArgs args = new DataGridViewCellValueEventArgs(e.ColumnIndex, e.RowIndex);
+                args.Value = e.Value;
+                this.CellValueNeeded(this, args);
+                e.Value = args.Value;
+            }
+            base.OnCellValueNeeded(e);
+        }
+
+        public event DataGridViewCellValueEventHandler CellValuePushed;
+
+        protected override void OnCellValuePushed(System.Windows.Forms.DataGridViewCellValueEventArgs e)
+        {
+            if (this.CellValuePushed != null)
+            {
+                DataGridViewCellValueEventArgs args = new DataGridViewCellValueEventArgs(e.ColumnIndex, e.RowIndex);
+                args.Value = e.Value;
+                this.CellValuePushed(this, args);
+            }
+            base.OnCellValuePushed(e);
         }
 
         public event DataGridViewCellEventHandler CellContentClick;
 
-        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+        protected override void OnCellContentClick(System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             if (this.CellContentClick != null)
-                this.CellContentClick(this, e);
+                this.CellContentClick(this, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
             base.OnCellContentClick(e);
         }
 
@@ -479,13 +522,13 @@ namespace Gizmox.WebGUI.Forms
 			base.OnKeyPress(e);
 		}
 
-		protected override void OnKeyDown(KeyEventArgs kevent)
+		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs kevent)
 		{
 			if (KeyDown != null)
 			{
 				if (kevent.KeyValue == 13)
 				{
-					this.KeyDown(this, kevent);
+					this.KeyDown(this, Control.Wrap(kevent));
 				}
 			}
 			base.OnKeyDown(kevent);
@@ -534,15 +577,15 @@ namespace Gizmox.WebGUI.Forms
 		/// key, and Enter when none is attached, goes to the KeyDown handlers. The base KeyDown
 		/// event fires in every case.
 		/// </summary>
-		protected override void OnKeyDown(KeyEventArgs kevent)
+		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs kevent)
 		{
             if (EnterKeyDown != null && kevent.KeyValue == 13)
 			{ 
-				this.EnterKeyDown(this, kevent);
+				this.EnterKeyDown(this, Control.Wrap(kevent));
 			}
             else if (keyDown != null)
             {
-                keyDown(this, kevent);
+                keyDown(this, Control.Wrap(kevent));
             }
             base.OnKeyDown(kevent);
 		}
@@ -1106,6 +1149,15 @@ namespace Gizmox.WebGUI.Forms
     /// </summary>
     public class Control : System.Windows.Forms.Control
 	{
+		/// <summary>
+		/// The adapter's key args for a Windows Forms key event; Handled set on them is not
+		/// carried back.
+		/// </summary>
+		internal static KeyEventArgs Wrap(System.Windows.Forms.KeyEventArgs e)
+		{
+			return new KeyEventArgs(e.KeyData);
+		}
+
 		public Color	BorderColor
 		{
 			get {return Color.Red;}

@@ -78,11 +78,11 @@ namespace Gizmox.WebGUI.Forms
         /// Once any handler is attached, the registered link is never opened. With no handler and
         /// an empty link, a click does nothing.
         /// </summary>
-        protected override void OnLinkClicked(LinkLabelLinkClickedEventArgs e)
+        protected override void OnLinkClicked(System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
             if (linkClickedHandler != null)
             {
-                linkClickedHandler(this, e);
+                linkClickedHandler(this, new LinkLabelLinkClickedEventArgs(e.Link, e.Button));
                 return;
             }
             if (_link != string.Empty)

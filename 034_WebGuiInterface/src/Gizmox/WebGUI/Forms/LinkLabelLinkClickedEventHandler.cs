@@ -4,5 +4,5 @@ namespace Gizmox.WebGUI.Forms
     /// Matches the Windows Forms signature, so handlers written against System.Windows.Forms event
     /// args plug in unchanged.
     /// </summary>
-    public delegate void LinkLabelLinkClickedEventHandler(object sender, global::System.Windows.Forms.LinkLabelLinkClickedEventArgs e);
+    public delegate void LinkLabelLinkClickedEventHandler(object sender, LinkLabelLinkClickedEventArgs e);
 }

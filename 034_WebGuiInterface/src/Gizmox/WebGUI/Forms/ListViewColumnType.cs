@@ -9,5 +9,6 @@ namespace Gizmox.WebGUI.Forms
         Number,
         Date,
         Icon,
+        Custom,
     }
 }

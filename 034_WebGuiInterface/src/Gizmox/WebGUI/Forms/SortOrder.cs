@@ -624,7 +624,7 @@ namespace Gizmox.WebGUI.Forms
 
 
 	/// <summary>
-	/// Maps Flat, Popup and Standard onto F.FlatStyle. No other style is mapped.
+	/// Maps Flat, Popup, Standard and System onto F.FlatStyle.
 	/// </summary>
 	public struct FlatStyle{
 		public static F.FlatStyle Flat{
@@ -647,6 +647,8 @@ namespace Gizmox.WebGUI.Forms
 				return F.FlatStyle.Standard;
 			}
 		}
+
+		public static F.FlatStyle System { get { return F.FlatStyle.System; } }
 	}
 
 
@@ -861,7 +863,7 @@ namespace Gizmox.WebGUI.Forms
 	}
 
 	 /// <summary>
-	 /// There is no None member here. Code must use Clear, which returns F.BorderStyle.None.
+	 /// Clear and None both return F.BorderStyle.None.
 	 /// </summary>
 	 public struct BorderStyle{
 		public static F.BorderStyle Fixed3D{
@@ -884,6 +886,13 @@ namespace Gizmox.WebGUI.Forms
 				return F.BorderStyle.None;
 			}
 		}
+
+		// The web borders without a desktop twin take the nearest Windows Forms border.
+		public static F.BorderStyle None { get { return F.BorderStyle.None; } }
+		public static F.BorderStyle Solid { get { return F.BorderStyle.FixedSingle; } }
+		public static F.BorderStyle FixedDouble { get { return F.BorderStyle.FixedSingle; } }
+		public static F.BorderStyle Inset { get { return F.BorderStyle.Fixed3D; } }
+		public static F.BorderStyle Raised { get { return F.BorderStyle.Fixed3D; } }
 	}
 
 	/// <summary>

@@ -83,7 +83,7 @@ namespace Gizmox.WebGUI.Forms
         {
             if (afterSelectHandler != null)
             {
-                afterSelectHandler(this, e);
+                afterSelectHandler(this, new TreeViewEventArgs(e.Node, e.Action));
             }
             base.OnAfterSelect(e);
         }
@@ -108,7 +108,9 @@ namespace Gizmox.WebGUI.Forms
         {
             if (beforeSelect != null)
             {
-                beforeSelect(this, e);
+                TreeViewCancelEventArgs args = new TreeViewCancelEventArgs(e.Node, e.Cancel, e.Action);
+                beforeSelect(this, args);
+                e.Cancel = args.Cancel;
             }
             base.OnBeforeSelect(e);
         }
@@ -118,12 +120,20 @@ namespace Gizmox.WebGUI.Forms
     /// <summary>
     /// Tree node whose Image takes a toolkit resource handle and turns it into an image-list index.
     /// </summary>
-    public class TreeNode : Tree.TreeNode
+    public class TreeNode : Tree.TreeNode, System.IDisposable
     {
+        /// <summary>
+        /// A web node held client resources; here disposing takes the node out of its tree.
+        /// </summary>
+        public void Dispose()
+        {
+            this.Remove();
+        }
+
         private global::Gizmox.WebGUI.Common.Resources.ResourceHandle selImg;
         /// <summary>
         /// Shared by all nodes. It maps a file name to its index in
-        /// Context.MainFormF.mainTreeView's image list, so each file is added only once.
+        /// the main form's mainTreeView's image list, so each file is added only once.
         /// </summary>
         private static Dictionary<string, int> imgIndexDict = new Dictionary<string, int>();
         private global::Gizmox.WebGUI.Common.Resources.ResourceHandle resHandle;
@@ -155,7 +165,9 @@ namespace Gizmox.WebGUI.Forms
                 // If the handle yields no image, the node's indexes stay unchanged.
                 System.Drawing.Image img = (System.Drawing.Image)resHandle;
                 
-                if (img != null)
+                // Without a main tree (no main form yet) the node's own tree holds the image.
+                Tree.TreeView mainTree = Context.MainTreeView ?? this.TreeView;
+                if (img != null && mainTree != null)
                 {
                     // The cache is keyed by FileName only, so two handles with the same name share
                     // whichever image was added first.
@@ -167,7 +179,7 @@ namespace Gizmox.WebGUI.Forms
                     {
                         // Add returns the new position, e.g. the third image added gets index 2.
                         // The normal and selected indexes always get the same value.
-                        imgIndexDict[resHandle.FileName] = this.SelectedImageIndex = this.ImageIndex = Context.MainTreeView.ImageList.Images.Add(img, System.Drawing.Color.Transparent);
+                        imgIndexDict[resHandle.FileName] = this.SelectedImageIndex = this.ImageIndex = mainTree.ImageList.Images.Add(img, System.Drawing.Color.Transparent);
                     }
                 }
             }

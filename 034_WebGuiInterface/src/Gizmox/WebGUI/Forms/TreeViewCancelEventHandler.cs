@@ -3,5 +3,5 @@ namespace Gizmox.WebGUI.Forms
     /// <summary>
     /// Uses the Windows Forms cancel args, so a handler can veto the tree action before it runs.
     /// </summary>
-    public delegate void TreeViewCancelEventHandler(object sender, global::System.Windows.Forms.TreeViewCancelEventArgs e);
+    public delegate void TreeViewCancelEventHandler(object sender, TreeViewCancelEventArgs e);
 }

@@ -3,5 +3,5 @@ namespace Gizmox.WebGUI.Forms
     /// <summary>
     /// Raised with Windows Forms tree event args after a tree action completes.
     /// </summary>
-    public delegate void TreeViewEventHandler(object sender, global::System.Windows.Forms.TreeViewEventArgs e);
+    public delegate void TreeViewEventHandler(object sender, TreeViewEventArgs e);
 }

@@ -8,8 +8,9 @@ using System.IO;
 namespace Gizmox.WebGUI.Common.Resources
 {
     /// <summary>
-    /// Names a resource file; the explicit conversion to Image loads it from Resources/&lt;Folder&gt;
-    /// under the program's folder, or gives null when that file is absent.
+    /// Names a resource file; the conversion to Image loads it from Resources/&lt;Folder&gt; under the
+    /// program's folder, or gives null when that file is absent. Controls take a handle wherever
+    /// they take an image or icon.
     /// </summary>
     public class ResourceHandle
     {
@@ -49,7 +50,7 @@ namespace Gizmox.WebGUI.Common.Resources
         /// <summary>
         /// Images are read once per path and shared; the file itself is not kept open.
         /// </summary>
-        public static explicit operator Image(ResourceHandle handle)
+        public static implicit operator Image(ResourceHandle handle)
         {
             if (handle == null || string.IsNullOrEmpty(handle.file))
                 return null;
@@ -67,6 +68,12 @@ namespace Gizmox.WebGUI.Common.Resources
                 }
                 return img;
             }
+        }
+
+        public static implicit operator Icon(ResourceHandle handle)
+        {
+            Bitmap img = (Image)handle as Bitmap;
+            return img == null ? null : Icon.FromHandle(img.GetHicon());
         }
 
         public override string ToString()
