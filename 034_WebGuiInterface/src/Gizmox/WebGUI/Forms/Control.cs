@@ -354,6 +354,11 @@ namespace Gizmox.WebGUI.Forms
 
         #endregion
 
+        public DataGridView()
+        {
+            this.RowTemplate = new DataGridViewRow();
+        }
+
         #region Events
 
         public event DataGridViewRowCancelEventHandler UserDeletingRow;
@@ -841,6 +846,22 @@ namespace Gizmox.WebGUI.Forms
         /// The field order must match the native notification header, because WndProc marshals
         /// lParam into this struct and into NMHEADER, which begins with it.
         /// </summary>
+        public event ItemCheckEventHandler ItemCheck;
+
+        /// <summary>
+        /// A handler's NewValue is handed back to the list's own args.
+        /// </summary>
+        protected override void OnItemCheck(System.Windows.Forms.ItemCheckEventArgs ice)
+        {
+            if (this.ItemCheck != null)
+            {
+                ItemCheckEventArgs args = new ItemCheckEventArgs(ice.Index, ice.NewValue, ice.CurrentValue);
+                this.ItemCheck(this, args);
+                ice.NewValue = args.NewValue;
+            }
+            base.OnItemCheck(ice);
+        }
+
         public struct NMHDR
         {
             public IntPtr hwndFrom;

@@ -59,14 +59,23 @@ namespace Gizmox.WebGUI.Forms
         public DataGridViewRowCancelEventArgs(F.DataGridViewRow row) : base(row) { }
     }
 
-    public class ListViewItem : F.ListViewItem
+    public class ListViewItem : F.ListViewItem, System.IDisposable
     {
+        /// <summary>Takes the item out of its list.</summary>
+        public void Dispose()
+        {
+            this.Remove();
+        }
+
         public ListViewItem() { }
         public ListViewItem(string text) : base(text) { }
         public ListViewItem(string[] items) : base(items) { }
         public ListViewItem(string text, int imageIndex) : base(text, imageIndex) { }
     }
 
+    /// <summary>
+    /// The adapter's grid takes this row as its template, so the rows it makes are of this type.
+    /// </summary>
     public class DataGridViewRow : F.DataGridViewRow
     {
     }

@@ -8,13 +8,13 @@ using System.IO;
 namespace Gizmox.WebGUI.Common.Resources
 {
     /// <summary>
-    /// Names a resource file; the conversion to Image loads it from Resources/&lt;Folder&gt; under the
-    /// program's folder, or gives null when that file is absent. Controls take a handle wherever
-    /// they take an image or icon.
+    /// Names a resource file; the conversion to Image loads it from the Resources folder beside the
+    /// program, or gives null when that file is absent. Controls take a handle wherever
+    /// they take an image.
     /// </summary>
     public class ResourceHandle
     {
-        private static readonly Dictionary<string, Image> images = new Dictionary<string, Image>(StringComparer.OrdinalIgnoreCase);
+        private static readonly Dictionary<string, Image> images = new Dictionary<string, Image>();
         private string file;
 
         public ResourceHandle() { }
@@ -36,15 +36,9 @@ namespace Gizmox.WebGUI.Common.Resources
             set { file = value; }
         }
 
-        /// <summary>Sub-folder of Resources that holds this kind of resource.</summary>
-        protected virtual string Folder
-        {
-            get { return "Images"; }
-        }
-
         public string FullPath
         {
-            get { return Path.Combine(Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources"), Folder), file ?? string.Empty); }
+            get { return Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources"), file ?? string.Empty); }
         }
 
         /// <summary>
@@ -70,12 +64,6 @@ namespace Gizmox.WebGUI.Common.Resources
             }
         }
 
-        public static implicit operator Icon(ResourceHandle handle)
-        {
-            Bitmap img = (Image)handle as Bitmap;
-            return img == null ? null : Icon.FromHandle(img.GetHicon());
-        }
-
         public override string ToString()
         {
             return file;
@@ -86,11 +74,6 @@ namespace Gizmox.WebGUI.Common.Resources
     {
         public IconResourceHandle() { }
         public IconResourceHandle(string file) : base(file) { }
-
-        protected override string Folder
-        {
-            get { return "Icons"; }
-        }
     }
 
     public class ImageResourceHandle : ResourceHandle
