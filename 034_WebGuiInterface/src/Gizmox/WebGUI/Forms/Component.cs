@@ -7,21 +7,12 @@ namespace Gizmox.WebGUI.Forms
 {
     public class Component : System.ComponentModel.Component
     {
-        private bool registered;
-
-        public bool IsRegistered
-        {
-            get { return registered; }
-        }
-
         protected void RegisterSelf()
         {
-            registered = true;
         }
 
         protected void UnRegisterSelf()
         {
-            registered = false;
         }
 
         protected void InvokeMethodWithId(string method, object[] args)

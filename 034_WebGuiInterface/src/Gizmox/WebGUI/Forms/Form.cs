@@ -62,6 +62,16 @@ namespace Gizmox.WebGUI.Forms
         }
 
         /// <summary>
+        /// Typed with the adapter's FormBorderStyle, so inside a form FormBorderStyle.FixedDialog
+        /// and the other names still mean the option set.
+        /// </summary>
+        public new FormBorderStyle FormBorderStyle
+        {
+            get { return base.FormBorderStyle; }
+            set { base.FormBorderStyle = value; }
+        }
+
+        /// <summary>
         /// The program's one session, the same for every form and control.
         /// </summary>
         public Gizmox.WebGUI.Common.Interfaces.ISession Session

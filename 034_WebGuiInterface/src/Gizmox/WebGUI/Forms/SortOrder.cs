@@ -199,9 +199,16 @@ namespace Gizmox.WebGUI.Forms
 	}
 
 	/// <summary>
-	/// Maps border style names one to one onto F.FormBorderStyle.
+	/// Maps border style names one to one onto F.FormBorderStyle. A value converts to and from
+	/// F.FormBorderStyle, so the adapter's Form can type its FormBorderStyle with this name.
 	/// </summary>
-	public class FormBorderStyle{
+	public struct FormBorderStyle{
+		private F.FormBorderStyle value;
+
+		public static implicit operator F.FormBorderStyle(FormBorderStyle style) { return style.value; }
+
+		public static implicit operator FormBorderStyle(F.FormBorderStyle style) { return new FormBorderStyle { value = style }; }
+
 		public static F.FormBorderStyle Fixed3D{
 			get
 			{
@@ -866,6 +873,14 @@ namespace Gizmox.WebGUI.Forms
 	 /// Clear and None both return F.BorderStyle.None.
 	 /// </summary>
 	 public struct BorderStyle{
+		private F.BorderStyle value;
+
+		// A value converts to and from F.BorderStyle, so the adapter's UserControl can type its
+		// BorderStyle with this name.
+		public static implicit operator F.BorderStyle(BorderStyle style) { return style.value; }
+
+		public static implicit operator BorderStyle(F.BorderStyle style) { return new BorderStyle { value = style }; }
+
 		public static F.BorderStyle Fixed3D{
 			get
 			{

@@ -59,6 +59,16 @@ namespace Gizmox.WebGUI.Forms
         }
 
         /// <summary>
+        /// Typed with the adapter's BorderStyle, so inside a user control BorderStyle.Clear and the
+        /// other web names still mean the option set.
+        /// </summary>
+        public new BorderStyle BorderStyle
+        {
+            get { return base.BorderStyle; }
+            set { base.BorderStyle = value; }
+        }
+
+        /// <summary>
         /// Left empty so callers of the WebGUI Update method still compile; it does nothing here.
         /// </summary>
         public void Update()
