@@ -67,7 +67,7 @@ namespace Gizmox.WebGUI.Forms
 				// 13 is the Enter key value, the same key as '\r' in OnKeyPress.
 				if (kevent.KeyValue == 13)
 				{
-					this.KeyDown(this, Control.Wrap(kevent));
+					Control.Raise(this.KeyDown, this, kevent);
 				}
 			}
 			base.OnKeyDown(kevent);
@@ -533,7 +533,7 @@ namespace Gizmox.WebGUI.Forms
 			{
 				if (kevent.KeyValue == 13)
 				{
-					this.KeyDown(this, Control.Wrap(kevent));
+					Control.Raise(this.KeyDown, this, kevent);
 				}
 			}
 			base.OnKeyDown(kevent);
@@ -586,11 +586,11 @@ namespace Gizmox.WebGUI.Forms
 		{
             if (EnterKeyDown != null && kevent.KeyValue == 13)
 			{ 
-				this.EnterKeyDown(this, Control.Wrap(kevent));
+				Control.Raise(this.EnterKeyDown, this, kevent);
 			}
             else if (keyDown != null)
             {
-                keyDown(this, Control.Wrap(kevent));
+                Control.Raise(keyDown, this, kevent);
             }
             base.OnKeyDown(kevent);
 		}
@@ -842,10 +842,6 @@ namespace Gizmox.WebGUI.Forms
 		}
 		#endregion
 
-        /// <summary>
-        /// The field order must match the native notification header, because WndProc marshals
-        /// lParam into this struct and into NMHEADER, which begins with it.
-        /// </summary>
         public event ItemCheckEventHandler ItemCheck;
 
         /// <summary>
@@ -862,6 +858,10 @@ namespace Gizmox.WebGUI.Forms
             base.OnItemCheck(ice);
         }
 
+        /// <summary>
+        /// The field order must match the native notification header, because WndProc marshals
+        /// lParam into this struct and into NMHEADER, which begins with it.
+        /// </summary>
         public struct NMHDR
         {
             public IntPtr hwndFrom;
@@ -1171,12 +1171,15 @@ namespace Gizmox.WebGUI.Forms
     public class Control : System.Windows.Forms.Control
 	{
 		/// <summary>
-		/// The adapter's key args for a Windows Forms key event; Handled set on them is not
-		/// carried back.
+		/// Calls the handler with the adapter's key args for a Windows Forms key event and hands
+		/// Handled and SuppressKeyPress back to it.
 		/// </summary>
-		internal static KeyEventArgs Wrap(System.Windows.Forms.KeyEventArgs e)
+		internal static void Raise(KeyEventHandler handler, object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			return new KeyEventArgs(e.KeyData);
+			KeyEventArgs args = new KeyEventArgs(e.KeyData);
+			handler(sender, args);
+			e.Handled = args.Handled;
+			e.SuppressKeyPress = args.SuppressKeyPress;
 		}
 
 		public Color	BorderColor

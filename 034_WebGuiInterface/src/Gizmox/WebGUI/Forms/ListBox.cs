@@ -66,7 +66,7 @@ namespace Gizmox.WebGUI.Forms
 			{
 				if (kevent.KeyValue == 13) //kevent.KeyValue == VK_RETURN
 				{
-					KeyDownEvent(this, Control.Wrap(kevent));
+					Control.Raise(KeyDownEvent, this, kevent);
 				}
 			}
 			// The base handler still runs for every key, so normal list-box keyboard behaviour is
