@@ -1,41 +1,77 @@
 using System; 
 using System.IO;
 using System.Text;
-using System.Runtime.InteropServices;
+using System.Collections.Generic;
 
 namespace SOLLAVEX.CRM
 {
     /// <summary>
-    /// Reads and writes one INI file through the Win32 profile functions; values may be stored
+    /// Reads and writes one INI file; values may be stored
     /// plain or RSA-encrypted.
     /// </summary>
     public class ConfigurationManager
     {
-        [DllImport("Kernel32", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        private static extern int GetPrivateProfileString([MarshalAs(UnmanagedType.LPTStr)] string section, [MarshalAs(UnmanagedType.LPTStr)] string key, [MarshalAs(UnmanagedType.LPTStr)] string defStr, [MarshalAs(UnmanagedType.LPTStr)] StringBuilder retValue, int nMaxSise, [MarshalAs(UnmanagedType.LPTStr)] string filePath);
-
-        [DllImport("Kernel32", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        private static extern int WritePrivateProfileString([MarshalAs(UnmanagedType.LPTStr)] string section, [MarshalAs(UnmanagedType.LPTStr)] string key, [MarshalAs(UnmanagedType.LPTStr)] string strValue, [MarshalAs(UnmanagedType.LPTStr)] string filePath);
-
+        // Managed replacement of the Win32 profile functions (kernel32 is missing on Mono): a
+        // missing key gives the default, section and key names compare case-insensitively.
         private static string getString(string filePath, string section, string key, string defaultValue)
         {
-            // Values longer than 1023 characters are cut off, since the buffer size is passed as
-            // the limit.
-            StringBuilder sb = new StringBuilder(1024);
-
-            // Get the value from the file
-            GetPrivateProfileString(section, key, defaultValue, sb, sb.Capacity, filePath);
-
-            return sb.ToString();
+            string value = defaultValue, current = null;
+            if (File.Exists(filePath))
+                foreach (string raw in File.ReadAllLines(filePath))
+                {
+                    string line = raw.Trim();
+                    if (line.StartsWith("[") && line.EndsWith("]"))
+                        current = line.Substring(1, line.Length - 2).Trim();
+                    else if (line.Contains("=") && string.Equals(current, section, StringComparison.OrdinalIgnoreCase)
+                        && string.Equals(line.Substring(0, line.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                    {
+                        value = line.Substring(line.IndexOf('=') + 1).Trim();
+                        break;
+                    }
+                }
+            // Values longer than 1023 characters are cut off, as the profile buffer did.
+            return value != null && value.Length > 1023 ? value.Substring(0, 1023) : value;
         }
 
         private static void setString(string filePath, string section, string key, string value)
         {
-            // Set the value in the file
-            if (WritePrivateProfileString(section, key, value, filePath) == 0)
+            try
             {
-                // WritePrivateProfileString returns zero on failure, which is reported here as an
-                // access error naming the file path.
+                List<string> lines = File.Exists(filePath) ? new List<string>(File.ReadAllLines(filePath)) : new List<string>();
+                string current = null;
+                int insertAt = -1;
+                for (int i = 0; i < lines.Count; i++)
+                {
+                    string line = lines[i].Trim();
+                    if (line.StartsWith("[") && line.EndsWith("]"))
+                    {
+                        current = line.Substring(1, line.Length - 2).Trim();
+                        if (string.Equals(current, section, StringComparison.OrdinalIgnoreCase))
+                            insertAt = i + 1;
+                    }
+                    else if (string.Equals(current, section, StringComparison.OrdinalIgnoreCase))
+                    {
+                        if (line.Contains("=") && string.Equals(line.Substring(0, line.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                        {
+                            lines[i] = key + "=" + value;
+                            File.WriteAllLines(filePath, lines.ToArray());
+                            return;
+                        }
+                        if (line.Length > 0)
+                            insertAt = i + 1;
+                    }
+                }
+                if (insertAt < 0)
+                {
+                    lines.Add("[" + section + "]");
+                    insertAt = lines.Count;
+                }
+                lines.Insert(insertAt, key + "=" + value);
+                File.WriteAllLines(filePath, lines.ToArray());
+            }
+            catch (IOException)
+            {
+                // A failed write is reported as an access error naming the file path.
                 throw new UnauthorizedAccessException(string.Format(LocalizedResourceManager.GetString("ConfigurationManager.Error.AccessDenied"), filePath));
             }
         }

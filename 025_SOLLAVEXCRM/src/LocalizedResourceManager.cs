@@ -26,8 +26,7 @@ namespace SOLLAVEX.CRM
                     // back to it again.
                     if (string.IsNullOrEmpty(startupPath))
                     {
-                        String executingDir = Assembly.GetExecutingAssembly().Location;
-                        startupPath = executingDir.Substring(0, executingDir.LastIndexOf('\\'));
+                        startupPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                     }
                     return LocalizedResourceManager.startupPath;
                 }
