@@ -20,7 +20,15 @@ namespace SOLLAVEX.CRM
         {
             // Converts a .NET image into the OLE picture type that command bar buttons need for
             // their icons.
-            return GetIPictureDispFromPicture(image) as stdole.IPictureDisp;
+            try
+            {
+                return GetIPictureDispFromPicture(image) as stdole.IPictureDisp;
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no OLE pictures: the button keeps its caption without an icon.
+                return null;
+            }
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using Office = Microsoft.Office.Core;
-using SOLLAVEX.Configuration;
 using System.Runtime.InteropServices;
 
 namespace SOLLAVEX.CRM
@@ -23,6 +22,14 @@ namespace SOLLAVEX.CRM
         bool isUpdatingCommandBar = false;
         System.Collections.ArrayList activeActionsMenuItemList = new System.Collections.ArrayList();
         System.Collections.ArrayList activeRightClickMenuItemList = new System.Collections.ArrayList();
+
+        public OutlookExplorer(Outlook.Explorer explorer)
+        {
+            this.explorer = explorer;
+            explorerCommandBars = explorer.CommandBars;
+            explorerCommandBars.OnUpdate += new Office._CommandBarsEvents_OnUpdateEventHandler(commandBars_OnUpdate);
+            ((Outlook.ExplorerEvents_10_Event)explorer).Close += new Outlook.ExplorerEvents_CloseEventHandler(explorerEvents_Close);
+        }
 
         /// <summary>
         /// Fully releases every COM wrapper in the list before clearing it, so the menu objects are

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using Office = Microsoft.Office.Core;
-using SOLLAVEX.Configuration;
 using System.Runtime.InteropServices;
 
 namespace SOLLAVEX.CRM
@@ -19,6 +18,17 @@ namespace SOLLAVEX.CRM
         Outlook.InspectorClass inspector;
         Office.CommandBar commandBar;
         System.Collections.ArrayList activeInspectorItemList = new System.Collections.ArrayList();
+
+        /// <summary>
+        /// Keeps the caller's list, so items it adds after this call are released on close as well.
+        /// </summary>
+        public OutlookInspector(Outlook.Inspector inspector, Office.CommandBar commandBar, System.Collections.ArrayList activeItemList)
+        {
+            this.inspector = (Outlook.InspectorClass)inspector;
+            this.commandBar = commandBar;
+            this.activeInspectorItemList = activeItemList;
+            this.inspector.InspectorEvents_Event_Close += new Outlook.InspectorEvents_CloseEventHandler(inspector_InspectorEvents_Event_Close);
+        }
 
         void inspector_InspectorEvents_Event_Close()
         {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using SOLLAVEX.Configuration;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
@@ -13,7 +12,7 @@ namespace SOLLAVEX.CRM
     public class OutlookServiceProvider : MarshalByRefObject, IOutlookServiceProvider
     {
         internal static DalvaLia.ThisApplication OutlookAddinInstance;
-        internal static SOLLAVEX.Configuration.ConfigurationManager configurationManager;
+        internal static SOLLAVEX.CRM.ConfigurationManager configurationManager;
 
         /// <summary>
         /// Keeps digits and the dial symbols '+', '#' and '*', so "+49 (30) 123-45" becomes
@@ -150,7 +149,8 @@ namespace SOLLAVEX.CRM
                 }
 
                 // Release COM object
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(item);
+                if (Marshal.IsComObject(item))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(item);
             }
             return null;
         }
