@@ -13,7 +13,11 @@ namespace SOLLAVEX.CRM
     /// </summary>
     public class OutlookServiceProvider : MarshalByRefObject, IOutlookServiceProvider
     {
-        
+        /// <summary>
+        /// The running add-in, set at its start-up; its Application is the Outlook the lookups use.
+        /// </summary>
+        internal static BRIVOLIA_Outlook_2010_Addin.ThisAddIn OutlookAddinInstance;
+
         /// <summary>
         /// Must be set before any lookup or ShowContactRecord runs, since both read settings from
         /// it.
@@ -144,7 +148,8 @@ namespace SOLLAVEX.CRM
                 }
                 // Releases every item that is not returned. The matching contact goes back to the
                 // caller still alive, so it must not be released here.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(item);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(item))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(item);
             }
 
             return null;
