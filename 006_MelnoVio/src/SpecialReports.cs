@@ -13,10 +13,10 @@ namespace MelnoVio
     public partial class SpecialReports : Form
     {
         /// <summary>
-        /// The settings file sits under the common application data folder, so all Windows users on
-        /// the machine share one header and footer.
+        /// The settings file is the reports' one in the product's data folder (Bin\BRIVOLIAReports.ini),
+        /// so all users on the machine share one header and footer.
         /// </summary>
-        private string filePath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "BRIVOLIA") + "\\Bin" + @"\BRIVOLIAReports.ini";
+        private string filePath = Utility.IniReportFilePath;
         private string rptHeader = String.Empty;
         private string rptFooter = String.Empty;
         private bool PageNumberHeader = true;
@@ -350,7 +350,7 @@ namespace MelnoVio
                 {
                     connection = "HOST=localhost;USER ID=logsreader;PASSWORD=";
                     connection += passwordPsql;
-                    connection += ";PORT=5480;DATABASE=phonesystem";
+                    connection += ";PORT=" + Utility.GetDBPortUsed() + ";DATABASE=phonesystem";
                 }
                      
                 // These parameter names must match the parameters defined in the .frx templates.
@@ -474,7 +474,7 @@ namespace MelnoVio
                 string MainStringDN = String.Empty;
 
                 string passwordPsql = Utility.getDBPassword();
-                string connectionString = "Server=127.0.0.1;Port=5480;User Id=logsreader;";
+                string connectionString = "Server=127.0.0.1;Port=" + Utility.GetDBPortUsed() + ";User Id=logsreader;";
 
                 connectionString += "Password=" + passwordPsql;
                 connectionString += ";Database=phonesystem;";
@@ -524,7 +524,7 @@ namespace MelnoVio
                 string MainStringDN = String.Empty;
 
                 string passwordPsql = Utility.getDBPassword();
-                string connectionString = "Server=127.0.0.1;Port=5480;User Id=logsreader;";
+                string connectionString = "Server=127.0.0.1;Port=" + Utility.GetDBPortUsed() + ";User Id=logsreader;";
 
                 connectionString += "Password=" + passwordPsql;
                 connectionString += ";Database=phonesystem;";

@@ -57,17 +57,17 @@ namespace MelnoVio
 		/*ReadValue*/
 		public static string GetKeyValue(string Section, string KeyName, string FileName)
 		{
-			StringBuilder RetVal = new StringBuilder(255);
-			// A missing key or file yields the empty default. Values longer than 254 characters
-			// come back truncated to fit the 255-char buffer.
-			int rc = GetPrivateProfileString(Section, KeyName, "", RetVal, 255, FileName);
-			return RetVal.ToString();
+			// A missing key or file yields the empty default. The managed reader replaces kernel32,
+			// which Mono lacks.
+			return new GenericUtilsNet.IniFile(FileName).IniReadValue(Section, KeyName);
 		}
 
 		/*WriteValue*/
 		public static void WriteValue(string Section, string KeyName, string KeyValue, string FileName)
 		{
-			WritePrivateProfileString(Section, KeyName, KeyValue, FileName);
+			// Like kernel32, a file that can't be written is left as it is without an error.
+			try { new GenericUtilsNet.IniFile(FileName).IniWriteValue(Section, KeyName, KeyValue); }
+			catch { }
 		}
 	}
 	
@@ -96,7 +96,7 @@ namespace MelnoVio
 		
 		public static string IniReportFilePath
 		{
-			get { return GenericUtilsNet.GlobalProperties.AppDataPath + @"\Bin\BRIVOLIAReports.ini"; }
+			get { return Path.Combine(Path.Combine(GenericUtilsNet.GlobalProperties.AppDataPath, "Bin"), "BRIVOLIAReports.ini"); }
 		}
 		
 		/// <summary>

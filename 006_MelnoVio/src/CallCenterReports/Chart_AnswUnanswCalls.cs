@@ -7,6 +7,7 @@ namespace MelnoVio.CallCenterReports{
 	using System.Globalization;
 	using System.Threading;
 	using Npgsql;
+	using ProgressBar = MelnoVio.ProgressBar;
 
 	/// <summary>
 	/// Filter form for the answered/unanswered calls chart. It builds a FastReport report from the
@@ -496,7 +497,7 @@ namespace MelnoVio.CallCenterReports{
 		/// </summary>
 		private void InitializeComponent()
 		{
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ClearCalls));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Chart_AnswUnanswCalls));
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabPage1 = new System.Windows.Forms.TabPage();
             this.groupBox1 = new System.Windows.Forms.GroupBox();

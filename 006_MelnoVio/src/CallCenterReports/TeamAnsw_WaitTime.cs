@@ -133,7 +133,7 @@ namespace MelnoVio.CallCenterReports
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(AbandonedCallsReport));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(TeamAnsw_WaitTime));
             tabControl1 = new TabControl();
             tabPage1 = new TabPage();
             groupBox1 = new GroupBox();

@@ -1,0 +1,84 @@
+-- ===== 006 Call Reporter (MelnoVio): tables it reads, its login and the functions its reports call =====
+-- callhistory3 and calldetails as in the call-history family's sketch (written by 016/022).
+CREATE SEQUENCE IF NOT EXISTS sqcalldetail;
+CREATE TABLE IF NOT EXISTS callhistory3 (idcallhistory3 int PRIMARY KEY, callid varchar, duration interval, starttime timestamp,
+  answertime timestamp, endtime timestamp, from_no varchar, to_no varchar, group_no varchar, line_no varchar,
+  is_answ bool, is_fail bool, is_compl bool, is_fromoutside bool, callerid varchar, dialednumber varchar,
+  lastcallerid varchar, lastdialednumber varchar, mediatype int,
+  rate float8, totalcost float8, billprefix varchar, billratename varchar, numdetails int, grpanswdetail int,
+  recfile varchar, is_visible bool DEFAULT true);
+CREATE TABLE IF NOT EXISTS calldetails (idcalldetail int PRIMARY KEY DEFAULT nextval('sqcalldetail'), idcallhistory2 int,
+  detailnum int, parentdetailnum int, dest_num varchar, starttime timestamp, dur interval, answertime timestamp,
+  status int, is_compl bool, specdsttype int, is_tooutside bool);
+-- Queues and their numbers (Utility.FillComboWithDnFromDB: queue.fkiddn = dn.iddn).
+CREATE TABLE IF NOT EXISTS dn (iddn int PRIMARY KEY, value varchar);
+CREATE TABLE IF NOT EXISTS queue (idqueue int PRIMARY KEY, fkiddn int, name varchar);
+-- The reports log in as logsreader (password: BRIVOLIAPhoneSystem.ini [CallReports] PASSWORD).
+DO $$ BEGIN
+  IF NOT EXISTS (SELECT 1 FROM pg_roles WHERE rolname = 'logsreader') THEN
+    CREATE ROLE logsreader LOGIN PASSWORD 'logsreader';
+  END IF;
+END $$;
+GRANT SELECT ON callhistory3, calldetails, dn, queue TO logsreader;
+
+-- Call-log report columns: interval between two times, the call's state, whether it went outside.
+CREATE OR REPLACE FUNCTION calcinterv(timestamp, timestamp) RETURNS interval AS
+$$ SELECT $2 - $1 $$ LANGUAGE sql IMMUTABLE;
+CREATE OR REPLACE FUNCTION GetCallStatus(varchar) RETURNS varchar AS
+$$ SELECT CASE WHEN bool_or(is_answ) THEN 'Answered' WHEN bool_or(is_fail) THEN 'Failed' ELSE 'Unanswered' END
+   FROM callhistory3 WHERE callid = $1 $$ LANGUAGE sql STABLE;
+CREATE OR REPLACE FUNCTION CallHasOutbound(int) RETURNS bool AS
+$$ SELECT EXISTS (SELECT 1 FROM calldetails WHERE idcallhistory2 = $1 AND is_tooutside) $$ LANGUAGE sql STABLE;
+
+-- Calls that reached a queue (group_no is a queue's number); '' means all queues.
+CREATE OR REPLACE FUNCTION callcent_qcalls(varchar) RETURNS SETOF callhistory3 AS
+$$ SELECT c.* FROM callhistory3 c
+   WHERE c.group_no IN (SELECT dn.value FROM queue JOIN dn ON queue.fkiddn = dn.iddn) AND ($1 = '' OR c.group_no = $1) $$
+LANGUAGE sql STABLE;
+-- Individual lost calls of a queue in a period.
+CREATE OR REPLACE FUNCTION QueueData(varchar, timestamp, timestamp)
+RETURNS TABLE (queue_no varchar, from_no varchar, callerid varchar, starttime timestamp, waittime interval) AS
+$$ SELECT c.group_no, c.from_no, c.callerid, c.starttime, c.endtime - c.starttime
+   FROM callcent_qcalls($1) c WHERE c.starttime BETWEEN $2 AND $3 AND NOT c.is_answ ORDER BY c.starttime $$ LANGUAGE sql STABLE;
+-- Answered calls whose waiting time was under ('u') or over ('o') the interval.
+CREATE OR REPLACE FUNCTION QueueDataAnsw(varchar, timestamp, timestamp, interval, varchar)
+RETURNS TABLE (queue_no varchar, from_no varchar, callerid varchar, agent varchar, starttime timestamp, answertime timestamp, waittime interval) AS
+$$ SELECT c.group_no, c.from_no, c.callerid, c.to_no, c.starttime, c.answertime, c.answertime - c.starttime
+   FROM callcent_qcalls($1) c WHERE c.starttime BETWEEN $2 AND $3 AND c.is_answ
+   AND CASE $5 WHEN 'u' THEN c.answertime - c.starttime < $4 ELSE c.answertime - c.starttime > $4 END
+   ORDER BY c.starttime $$ LANGUAGE sql STABLE;
+-- Lost calls whose waiting time was under ('u') or over ('o') the interval.
+CREATE OR REPLACE FUNCTION QueueDataTotLost(varchar, timestamp, timestamp, interval, varchar)
+RETURNS TABLE (queue_no varchar, from_no varchar, callerid varchar, starttime timestamp, waittime interval) AS
+$$ SELECT q.* FROM QueueData($1, $2, $3) q
+   WHERE CASE $5 WHEN 'u' THEN q.waittime < $4 ELSE q.waittime > $4 END $$ LANGUAGE sql STABLE;
+-- Team answer waiting time: answered calls that waited longer than the interval.
+CREATE OR REPLACE FUNCTION callcent_qteamwaitansw(varchar, timestamp, timestamp, interval)
+RETURNS TABLE (queue_no varchar, from_no varchar, callerid varchar, agent varchar, starttime timestamp, answertime timestamp, waittime interval) AS
+$$ SELECT * FROM QueueDataAnsw($1, $2, $3, $4, 'o') $$ LANGUAGE sql STABLE;
+
+-- Chart periods of a day by hour ('h'), of its month by day ('d') or of its year by month ('m').
+CREATE OR REPLACE FUNCTION callcent_periods(d date, mode varchar) RETURNS TABLE (period varchar, t0 timestamp, t1 timestamp) AS
+$$ SELECT (CASE mode WHEN 'h' THEN to_char(g, 'HH24:00') WHEN 'd' THEN to_char(g, 'DD') ELSE to_char(g, 'Mon') END)::varchar, g, g + x.s
+   FROM (SELECT CASE mode WHEN 'h' THEN interval '1 hour' WHEN 'd' THEN interval '1 day' ELSE interval '1 month' END AS s,
+                CASE mode WHEN 'h' THEN d::timestamp WHEN 'd' THEN date_trunc('month', d) ELSE date_trunc('year', d) END AS b,
+                CASE mode WHEN 'h' THEN interval '1 day' WHEN 'd' THEN interval '1 month' ELSE interval '1 year' END AS len) x,
+        generate_series(x.b, x.b + x.len - x.s, x.s) g
+   ORDER BY g $$ LANGUAGE sql IMMUTABLE;
+-- Answered and unanswered queue calls per period.
+CREATE OR REPLACE FUNCTION CallCent_Chart_AnUansw(varchar, date, varchar)
+RETURNS TABLE (period varchar, answered bigint, unanswered bigint) AS
+$$ SELECT p.period, count(c.idcallhistory3) FILTER (WHERE c.is_answ), count(c.idcallhistory3) FILTER (WHERE NOT c.is_answ)
+   FROM callcent_periods($2, $3) p LEFT JOIN callcent_qcalls($1) c ON c.starttime >= p.t0 AND c.starttime < p.t1
+   GROUP BY p.period, p.t0 ORDER BY p.t0 $$ LANGUAGE sql STABLE;
+-- Answered ('a') or unanswered ('u') queue calls per hour, day or month.
+CREATE OR REPLACE FUNCTION callcent_chart(varchar, date, varchar, varchar) RETURNS TABLE (period varchar, calls bigint) AS
+$$ SELECT p.period, count(c.idcallhistory3) FILTER (WHERE c.is_answ = ($4 = 'a'))
+   FROM callcent_periods($2, $3) p LEFT JOIN callcent_qcalls($1) c ON c.starttime >= p.t0 AND c.starttime < p.t1
+   GROUP BY p.period, p.t0 ORDER BY p.t0 $$ LANGUAGE sql STABLE;
+CREATE OR REPLACE FUNCTION CallCent_ChartByHour(varchar, date, varchar) RETURNS TABLE (period varchar, calls bigint) AS
+$$ SELECT * FROM callcent_chart($1, $2, 'h', $3) $$ LANGUAGE sql STABLE;
+CREATE OR REPLACE FUNCTION CallCent_ChartByDay(varchar, date, varchar) RETURNS TABLE (period varchar, calls bigint) AS
+$$ SELECT * FROM callcent_chart($1, $2, 'd', $3) $$ LANGUAGE sql STABLE;
+CREATE OR REPLACE FUNCTION CallCent_ChartByMonth(varchar, date, varchar) RETURNS TABLE (period varchar, calls bigint) AS
+$$ SELECT * FROM callcent_chart($1, $2, 'm', $3) $$ LANGUAGE sql STABLE;
