@@ -14,6 +14,7 @@ using System.Web;
 using System.Text.RegularExpressions;
 using sollavex.sip;
 using sollavex.data;
+using Group = SOLLAVEX.Configuration.Group;
 
 namespace sollavex.assistant.server
 {
