@@ -137,7 +137,13 @@ namespace sollavex.sip
 
         internal static string MethodName(SipRequestTypes t)
         {
-            return t.ToString().Substring(4);
+            switch (t)
+            {
+                case SipRequestTypes.SIP_SUBSCRIBE: return "SUBSCRIBE";
+                case SipRequestTypes.SIP_MESSAGE: return "MESSAGE";
+                case SipRequestTypes.SIP_NOTIFY: return "NOTIFY";
+                default: return "INFO";
+            }
         }
 
         public static SipPacketParser Parse(string head, string body)
