@@ -565,7 +565,8 @@ namespace GenericUtilsNet
 								attrib.InnerText = ToSQLDate((DateTime)totable.Rows[counter].ItemArray[i]);
 							else if (typecode == TypeCode.Object)
 							{
-								if (t.FullName == "NpgsqlTypes.NpgsqlInterval")
+								// Npgsql 4 returns intervals as TimeSpan, which need quotes as well.
+								if (t.FullName == "NpgsqlTypes.NpgsqlInterval" || t == typeof(TimeSpan))
 								{
 									attrib.InnerText = ToDBStr(attrib.InnerText);
 								}
