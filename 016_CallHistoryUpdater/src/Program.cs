@@ -8,15 +8,15 @@ namespace CallHistoryUpdater
         {
             try
             {
-                Params.mPath = AppContext.GetLogPath();
                 // The log path is concatenated directly, so LogPath must end with a path
-                // separator.
+                // separator; without it the product's Data\Logs\ folder is used.
+                if (!string.IsNullOrEmpty(AppContext.GetLogPath())) Params.mPath = AppContext.GetLogPath();
                 LoggerNet.Log.Init(Params.mPath + "CallHistRuntime.log", LoggerNet.Log.Severity.All, 65535);
                 LoggerNet.Log.Info("Log path = " + Params.mPath + "\n");
 
                 System.Console.WriteLine("Checking call logs..");
 
-                Params.mLogFName = AppContext.GetLogName();
+                if (!string.IsNullOrEmpty(AppContext.GetLogName())) Params.mLogFName = AppContext.GetLogName();
 
                 // A time zone index of -1 marks that local conversion failed and UTC stamps are
                 // used.

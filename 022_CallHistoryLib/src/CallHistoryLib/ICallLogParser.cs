@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 
 using LoggerNet;
+using CallHistoryUpdater;
 
 
 namespace CallHistoryLib
@@ -81,6 +82,7 @@ namespace CallHistoryLib
         void init();
         void OneLine(IEventData iEvt);
         void ProcessCalls();
+        void IncFileWriteErrors(int n);
         int GetNumFileWriteErrors();
     }
 

@@ -50,7 +50,29 @@ namespace CallHistoryLib
 			Multi = 2,
 			Sock = 4,
 			ListenSock = 8,
-			Plugin = 16
+			Plugin = 16,
+			File = Single,
+			Percall = Multi,
+			Socket = Sock,
+			ListenSocket = ListenSock
+		}
+
+		/// <summary>
+		/// The parameters as one object, for the code that reads them through Params.inst().
+		/// mAppFolder is the product's Bin folder, against which template paths are resolved.
+		/// </summary>
+		public class View
+		{
+			public string mPath { get { return Params.mPath; } }
+			public string mLogFName { get { return Params.mLogFName; } }
+			public string mAppFolder { get { return System.IO.Path.Combine(AppDataPath, "Bin"); } }
+			public bool mbOutputToDB { get { return Params.mbOutputToDB; } }
+			public int mTimeZoneIdx { get { return Params.mTimeZoneIdx; } }
+		}
+		private static readonly View mView = new View();
+		public static View inst()
+		{
+			return mView;
 		}
 
 		/// <summary>

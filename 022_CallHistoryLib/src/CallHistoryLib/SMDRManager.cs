@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using LoggerNet;
+using CallHistoryUpdater;
 using System.Net.Sockets;
 using System.Threading;
 

@@ -128,6 +128,8 @@ namespace CallHistoryUpdater
                 {
                     mDI.sFldCallTo = csSpecMenu_RecMsg;
                 }
+                // Open legs grow their duration up to this event before any status change closes them.
+                Details_Update_Duration(Pevnt.dt);
                 // The first ring group or queue seen fixes the group. If both ends are groups in
                 // the same event, the source side wins because it is assigned second.
                 if (mDI.sGroupNum.Length == 0)
@@ -599,6 +601,14 @@ namespace CallHistoryUpdater
             if (XTInst.Sock.mbLoaded == true)
             {
                 XTInst.Sock.OutputOneCall(this);
+            }
+            if (XTInst.ListenSock.mbLoaded == true)
+            {
+                XTInst.ListenSock.OutputOneCall(this);
+            }
+            if (PluginProxy.IsValid)
+            {
+                PluginProxy.Inst.Process(this);
             }
            
             SMDRManager.Inst.process(this);

@@ -42,13 +42,14 @@ namespace CallHistoryUpdater
     public bool mbLoaded  ;
     public string Name; // Called from XTInst.Single/PerCall/Sock
     StreamWriter mFS;
-    Socket mSockConnection;
+    public SockConx mSockConx;
     ScriptItem mScript;
     // procedures ------------------------------------------
     public XmlTemplate(string template_name)
     {
       Name = template_name;
       mFS = null;
+      mSockConx = new SockConx(this);
       mScript = null;
       mbLoaded = false;
       mbOutboundOnly = true;
@@ -433,7 +434,7 @@ namespace CallHistoryUpdater
         {
           PerCallFeed(oc3.mDI.sRecCallID, fmtStr);
         }
-        else if (Name == "Sock")
+        else if (Name == "Sock" || Name == "ListenSock")
         {
           SocketFeed(fmtStr);
         }
@@ -454,7 +455,7 @@ namespace CallHistoryUpdater
             {
               PerCallFeed(oc3.mDI.sRecCallID, fmtStr);
             }
-            else if (Name == "Sock")
+            else if (Name == "Sock" || Name == "ListenSock")
             {
               SocketFeed(fmtStr);
             }
@@ -492,8 +493,13 @@ namespace CallHistoryUpdater
 
     public void SocketFeed(string str)
     {
-      // Nothing is sent until InitConnection has set up the socket.
-      if (mSockConnection != null)
+      // Until InitConnection has set up the socket the text is kept for CheckCacheTransmit.
+      Socket mSockConnection = mSockConx.mSockConnection;
+      if (mSockConnection == null)
+      {
+        mSockConx.Cache(str);
+      }
+      else
       {
         // Any bytes the peer has sent are read and discarded before sending, so the receive buffer
         // does not fill; a failure here is outside the try and reaches the caller.
@@ -513,16 +519,23 @@ namespace CallHistoryUpdater
         {
           Log.Error("Error writing to template socket [" + mSockHost + ":" + mSockPort.ToString() + "].");
           Log.Exception(e);
+          mSockConx.Drop(str);
         }
       }
     }
 
     public void InitConnection()
     {
-      this.mSockConnection = ExtendedSock.Connect(mSockHost, mSockPort);
+      mSockConx.InitConnection(false);
     }
 
   }
+
+}
+
+namespace CallHistoryLib
+{
+  using global::CallHistoryUpdater;
 
   public class XTInst
   {
@@ -530,6 +543,7 @@ namespace CallHistoryUpdater
     private static XmlTemplate mSingle = null;
     private static XmlTemplate mPerCall = null;
     private static XmlTemplate mSock = null;
+    private static XmlTemplate mListenSock = null;
 
     public static XmlTemplate Single
     {
@@ -570,6 +584,19 @@ namespace CallHistoryUpdater
       set
       {
         mSock = value;
+      }
+    }
+    public static XmlTemplate ListenSock
+    {
+      get
+      {
+        if (mListenSock == null)
+          mListenSock = new XmlTemplate("ListenSock");
+        return mListenSock;
+      }
+      set
+      {
+        mListenSock = value;
       }
     }
   }
