@@ -145,11 +145,42 @@ public class CallHistoryUpdaterTests : IClassFixture<TestDb>, IDisposable
 		p.Save();
 	}
 
+	/// <summary>The configuration stand-in on a new store of this test run.</summary>
+	private static SOLLAVEX.Configuration.PhoneSystem Root
+	{
+		get
+		{
+			if (Environment.GetEnvironmentVariable("PHONESYSTEM_STORE") == null)
+				Environment.SetEnvironmentVariable("PHONESYSTEM_STORE", Path.Combine(Path.GetTempPath(), "chtest_store_" + Guid.NewGuid().ToString("N") + ".xml"));
+			return SOLLAVEX.Configuration.PhoneSystem.Root;
+		}
+	}
+
+	[Fact]
+	public void ParamsFromObjModel_ReadsTheParameters_AndH4NeverWritesToDB()
+	{
+		string[] nv = { "CALLHISTMODE", "-h4", "CALLHISTTODB", "true", "CALLHISTWEEKLY", "false", "CALLHISTITERIVL", "15",
+			"CDRENABLE", "5", "CALLHISTTEMPLSINGLE", "", "CALLHISTTEMPLPERCALL", "", "CALLHISTTEMPLSOCK", "",
+			"CALLHISTTEMPLSOCKLISTEN", "", "SMDRHOSTPORT", "127.0.0.1:1760", "INTERCOM", "*9" };
+		for (int i = 0; i < nv.Length; i += 2)
+		{
+			SOLLAVEX.Configuration.Parameter p = Root.GetParameterByName(nv[i]) ?? Root.CreateParameter();
+			p.Name = nv[i];
+			p.Value = nv[i + 1];
+			p.Save();
+		}
+		Assert.True(Helpers.ParamsFromObjModel());
+		Assert.False(Params.mbOutputToDB);
+		Assert.Equal(15, Params.mServiceIterationInterval);
+		Assert.Equal(Params.CDRType.File | Params.CDRType.Socket, Params.CDREnable);
+		Assert.Equal("127.0.0.1", Params.mSMDRHost);
+		Assert.Equal(1760, Params.mSMDRPort);
+	}
+
 	[Fact]
 	public void Billing_FromTenantProperties_PricesTheOutsideLeg()
 	{
-		Environment.SetEnvironmentVariable("PHONESYSTEM_STORE", mLogs + "PhoneSystem.xml");
-		SOLLAVEX.Configuration.Tenant t = SOLLAVEX.Configuration.PhoneSystem.Root.GetTenants()[0];
+		SOLLAVEX.Configuration.Tenant t = Root.GetTenants()[0];
 		SetProp(t, "BILL_0000", "<b n=\"default\" p=\"''\" r=\"1.0\" />");
 		SetProp(t, "BILL_0001", "<b n=\"UK\" p=\"0044\" r=\"0.6\" />");
 		SetProp(t, "BILLENTRIES", "1");
