@@ -565,7 +565,7 @@ namespace GenericUtilsNet
 								attrib.InnerText = ToSQLDate((DateTime)totable.Rows[counter].ItemArray[i]);
 							else if (typecode == TypeCode.Object)
 							{
-								// Npgsql 4 returns intervals as TimeSpan, which need quotes as well.
+								// Npgsql 4 reads an interval as TimeSpan (older versions as NpgsqlInterval)
 								if (t.FullName == "NpgsqlTypes.NpgsqlInterval" || t == typeof(TimeSpan))
 								{
 									attrib.InnerText = ToDBStr(attrib.InnerText);
