@@ -60,14 +60,14 @@ namespace Gizmox.WebGUI.Forms
 			base.OnKeyPress(e);
 		}
 
-		protected override void OnKeyDown(KeyEventArgs kevent)
+		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs kevent)
 		{
 			if (KeyDown != null)
 			{
 				// 13 is the Enter key value, the same key as '\r' in OnKeyPress.
 				if (kevent.KeyValue == 13)
 				{
-					this.KeyDown(this, kevent);
+					Control.Raise(this.KeyDown, this, kevent);
 				}
 			}
 			base.OnKeyDown(kevent);
@@ -354,6 +354,11 @@ namespace Gizmox.WebGUI.Forms
 
         #endregion
 
+        public DataGridView()
+        {
+            this.RowTemplate = new DataGridViewRow();
+        }
+
         #region Events
 
         public event DataGridViewRowCancelEventHandler UserDeletingRow;
@@ -362,28 +367,71 @@ namespace Gizmox.WebGUI.Forms
         /// The same args reach the base call, so a handler that sets e.Cancel here still stops the
         /// deletion.
         /// </summary>
-        protected override void OnUserDeletingRow(DataGridViewRowCancelEventArgs e)
+        protected override void OnUserDeletingRow(System.Windows.Forms.DataGridViewRowCancelEventArgs e)
         {
             if (this.UserDeletingRow != null)
-                this.UserDeletingRow(this, e);
+            {
+                DataGridViewRowCancelEventArgs args = new DataGridViewRowCancelEventArgs(e.Row);
+                this.UserDeletingRow(this, args);
+                e.Cancel = args.Cancel;
+            }
             base.OnUserDeletingRow(e);
         }
 
         public event DataGridViewCellEventHandler CellValueChanged;
 
-        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        protected override void OnCellValueChanged(System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             if (this.CellValueChanged != null)
-                this.CellValueChanged(this, e);
+                this.CellValueChanged(this, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
             base.OnCellValueChanged(e);
+        }
+
+        public event DataGridViewCellEventHandler CellDoubleClick;
+
+        protected override void OnCellDoubleClick(System.Windows.Forms.DataGridViewCellEventArgs e)
+        {
+            if (this.CellDoubleClick != null)
+                this.CellDoubleClick(this, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
+            base.OnCellDoubleClick(e);
+        }
+
+        public event DataGridViewCellValueEventHandler CellValueNeeded;
+
+        /// <summary>
+        /// The value a handler gives is handed back to the grid's own args.
+        /// </summary>
+        protected override void OnCellValueNeeded(System.Windows.Forms.DataGridViewCellValueEventArgs e)
+        {
+            if (this.CellValueNeeded != null)
+            {
+                DataGridViewCellValueEventArgs args = new DataGridViewCellValueEventArgs(e.ColumnIndex, e.RowIndex);
+                args.Value = e.Value;
+                this.CellValueNeeded(this, args);
+                e.Value = args.Value;
+            }
+            base.OnCellValueNeeded(e);
+        }
+
+        public event DataGridViewCellValueEventHandler CellValuePushed;
+
+        protected override void OnCellValuePushed(System.Windows.Forms.DataGridViewCellValueEventArgs e)
+        {
+            if (this.CellValuePushed != null)
+            {
+                DataGridViewCellValueEventArgs args = new DataGridViewCellValueEventArgs(e.ColumnIndex, e.RowIndex);
+                args.Value = e.Value;
+                this.CellValuePushed(this, args);
+            }
+            base.OnCellValuePushed(e);
         }
 
         public event DataGridViewCellEventHandler CellContentClick;
 
-        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+        protected override void OnCellContentClick(System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             if (this.CellContentClick != null)
-                this.CellContentClick(this, e);
+                this.CellContentClick(this, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
             base.OnCellContentClick(e);
         }
 
@@ -479,13 +527,13 @@ namespace Gizmox.WebGUI.Forms
 			base.OnKeyPress(e);
 		}
 
-		protected override void OnKeyDown(KeyEventArgs kevent)
+		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs kevent)
 		{
 			if (KeyDown != null)
 			{
 				if (kevent.KeyValue == 13)
 				{
-					this.KeyDown(this, kevent);
+					Control.Raise(this.KeyDown, this, kevent);
 				}
 			}
 			base.OnKeyDown(kevent);
@@ -534,15 +582,15 @@ namespace Gizmox.WebGUI.Forms
 		/// key, and Enter when none is attached, goes to the KeyDown handlers. The base KeyDown
 		/// event fires in every case.
 		/// </summary>
-		protected override void OnKeyDown(KeyEventArgs kevent)
+		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs kevent)
 		{
             if (EnterKeyDown != null && kevent.KeyValue == 13)
 			{ 
-				this.EnterKeyDown(this, kevent);
+				Control.Raise(this.EnterKeyDown, this, kevent);
 			}
             else if (keyDown != null)
             {
-                keyDown(this, kevent);
+                Control.Raise(keyDown, this, kevent);
             }
             base.OnKeyDown(kevent);
 		}
@@ -794,6 +842,22 @@ namespace Gizmox.WebGUI.Forms
 		}
 		#endregion
 
+        public event ItemCheckEventHandler ItemCheck;
+
+        /// <summary>
+        /// A handler's NewValue is handed back to the list's own args.
+        /// </summary>
+        protected override void OnItemCheck(System.Windows.Forms.ItemCheckEventArgs ice)
+        {
+            if (this.ItemCheck != null)
+            {
+                ItemCheckEventArgs args = new ItemCheckEventArgs(ice.Index, ice.NewValue, ice.CurrentValue);
+                this.ItemCheck(this, args);
+                ice.NewValue = args.NewValue;
+            }
+            base.OnItemCheck(ice);
+        }
+
         /// <summary>
         /// The field order must match the native notification header, because WndProc marshals
         /// lParam into this struct and into NMHEADER, which begins with it.
@@ -990,7 +1054,7 @@ namespace Gizmox.WebGUI.Forms
 	public class ToolBarButton : System.Windows.Forms.ToolStripButton
 	{
 		ToolBar parentToolBar;
-		ToolBarButtonStyle style;
+		System.Windows.Forms.ToolBarButtonStyle style;
 
 		public Component[] DragTargets
 		{
@@ -1053,7 +1117,7 @@ namespace Gizmox.WebGUI.Forms
 		/// parent's Items, or IndexOf gives -1 and RemoveAt throws. Without a parent, the swap
 		/// happens in AddRange.
 		/// </summary>
-		public ToolBarButtonStyle Style
+		public System.Windows.Forms.ToolBarButtonStyle Style
 		{
 			get {return style;}
 			set 
@@ -1106,6 +1170,18 @@ namespace Gizmox.WebGUI.Forms
     /// </summary>
     public class Control : System.Windows.Forms.Control
 	{
+		/// <summary>
+		/// Calls the handler with the adapter's key args for a Windows Forms key event and hands
+		/// Handled and SuppressKeyPress back to it.
+		/// </summary>
+		internal static void Raise(KeyEventHandler handler, object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			KeyEventArgs args = new KeyEventArgs(e.KeyData);
+			handler(sender, args);
+			e.Handled = args.Handled;
+			e.SuppressKeyPress = args.SuppressKeyPress;
+		}
+
 		public Color	BorderColor
 		{
 			get {return Color.Red;}

@@ -1,12 +1,9 @@
 using Gizmox.WebGUI.Common;
 using System.Collections;
 using System.Windows.Forms;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Drawing;
 
-using WebGuiInterface.Base_Controls;
 using Gizmox.WebGUI.Forms;
-using SOLLAVEX.Configuration;
 
 namespace Gizmox.WebGUI.Forms
 {
@@ -62,6 +59,16 @@ namespace Gizmox.WebGUI.Forms
         }
 
         /// <summary>
+        /// Typed with the adapter's BorderStyle, so inside a user control BorderStyle.Clear and the
+        /// other web names still mean the option set.
+        /// </summary>
+        public new BorderStyle BorderStyle
+        {
+            get { return base.BorderStyle; }
+            set { base.BorderStyle = value; }
+        }
+
+        /// <summary>
         /// Left empty so callers of the WebGUI Update method still compile; it does nothing here.
         /// </summary>
         public void Update()
@@ -93,9 +100,18 @@ namespace Gizmox.WebGUI.Forms
         }
 
         /// <summary>
-        /// A per-control table standing in for the WebGUI session state; it is not shared between
-        /// controls.
+        /// The program's one session, the same for every form and control.
         /// </summary>
-        public Hashtable Session = new Hashtable();
+        public Gizmox.WebGUI.Common.Interfaces.ISession Session
+        {
+            get { return Gizmox.WebGUI.Common.WGXContext.SharedSession; }
+        }
+
+        private readonly Context context = new Context();
+
+        public Context Context
+        {
+            get { return context; }
+        }
     }
 }
