@@ -9,6 +9,10 @@ CREATE SEQUENCE IF NOT EXISTS scallcent_ag_queuestatus;
 CREATE SEQUENCE IF NOT EXISTS schat_history_mess;
 CREATE SEQUENCE IF NOT EXISTS schat_dest2chat_mess;
 CREATE TABLE IF NOT EXISTS dnallocation (value varchar(64), kind int);
+-- The numbers of the sample store (stubs/PhoneSystem/sample): extensions 100-102, ring group 800, queue 801,
+-- IVR 802, external line 10000.
+INSERT INTO dnallocation (value, kind) SELECT v, k FROM (VALUES ('100',1),('101',1),('102',1),('800',3),('801',4),('802',5),('10000',6)) s(v, k)
+  WHERE NOT EXISTS (SELECT 1 FROM dnallocation d WHERE d.value = s.v);
 CREATE TABLE IF NOT EXISTS callhistory2 (idcallhistory2 int PRIMARY KEY, callid varchar(64), dur interval,
   starttime timestamp, from_no varchar(64), to_no varchar(64), group_no varchar(64), line_no varchar(64),
   is_answ bool, is_fail bool, is_compl bool, is_fromoutside bool);
