@@ -34,17 +34,7 @@ CREATE TABLE IF NOT EXISTS chat_dest2chat_mess (id_chat_dest2chat_mess int PRIMA
   fk_id_chat_mess int, to_no varchar(64), received bool DEFAULT false, is_visibleto_src bool DEFAULT true,
   is_visibleto_tono bool DEFAULT true);
 -- ===== 006 Call Reporter (MelnoVio): tables it reads, its login and the functions its reports call =====
--- callhistory3 and calldetails as in the call-history family's sketch (written by 016/022).
-CREATE SEQUENCE IF NOT EXISTS sqcalldetail;
-CREATE TABLE IF NOT EXISTS callhistory3 (idcallhistory3 int PRIMARY KEY, callid varchar, duration interval, starttime timestamp,
-  answertime timestamp, endtime timestamp, from_no varchar, to_no varchar, group_no varchar, line_no varchar,
-  is_answ bool, is_fail bool, is_compl bool, is_fromoutside bool, callerid varchar, dialednumber varchar,
-  lastcallerid varchar, lastdialednumber varchar, mediatype int,
-  rate float8, totalcost float8, billprefix varchar, billratename varchar, numdetails int, grpanswdetail int,
-  recfile varchar, is_visible bool DEFAULT true);
-CREATE TABLE IF NOT EXISTS calldetails (idcalldetail int PRIMARY KEY DEFAULT nextval('sqcalldetail'), idcallhistory2 int,
-  detailnum int, parentdetailnum int, dest_num varchar, starttime timestamp, dur interval, answertime timestamp,
-  status int, is_compl bool, specdsttype int, is_tooutside bool);
+-- callhistory3 and calldetails: the call-history tables above (written by 016/022).
 -- Queues and their numbers (Utility.FillComboWithDnFromDB: queue.fkiddn = dn.iddn).
 CREATE TABLE IF NOT EXISTS dn (iddn int PRIMARY KEY, value varchar);
 CREATE TABLE IF NOT EXISTS queue (idqueue int PRIMARY KEY, fkiddn int, name varchar);
