@@ -9,7 +9,6 @@ using System.IO;
 using System.Threading;
 using System.Net.NetworkInformation;
 using SOLLAVEX.Configuration;
-using SOLLAVEX.PBX;
 using System.ComponentModel;
 
 
@@ -54,11 +53,13 @@ namespace QStatProcessor
         {
             try
             {
-                if (st_DBConn.State != ConnectionState.Open)
-                    OpenDBConn(st_DBConn);
+                // Callers keep one reader open while running the next query: each reader gets its
+                // own pooled connection, closed with the reader.
+                NpgsqlConnection conn = new NpgsqlConnection(st_DBConn.ConnectionString);
+                OpenDBConn(conn);
 
-                using (NpgsqlCommand cmd = new NpgsqlCommand(query, st_DBConn))
-                    return cmd.ExecuteReader();
+                using (NpgsqlCommand cmd = new NpgsqlCommand(query, conn))
+                    return cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (Exception ex)
             {
@@ -114,10 +115,10 @@ namespace QStatProcessor
 
         static string GetConnStr()
         {
-            string gIniFile = System.IO.Path.Combine(AppPath, @"Bin\BRIVOLIAPhoneSystem.ini");
+            string gIniFile = System.IO.Path.Combine(AppPath, "Bin", "BRIVOLIAPhoneSystem.ini");
 
             string strcon = string.Empty;
-            strcon = "Server={0};Port={1};User Id={2};Password={3};Database={4};Preload Reader = true;";
+            strcon = "Server={0};Port={1};User Id={2};Password={3};Database={4};";
 
             return string.Format(strcon, GetPrivateProfileSectString("ConfService", "DBHost", gIniFile, string.Empty), GetPrivateProfileSectString("ConfService", "DBPort", gIniFile, string.Empty),
                                               GetPrivateProfileSectString("ConfService", "dbUser", gIniFile, string.Empty), GetPrivateProfileSectString("ConfService", "dbPassword", gIniFile, string.Empty),
@@ -215,8 +216,7 @@ namespace QStatProcessor
             byte[] byTemp = new byte[255];
             try
             {
-                int lAdss = Utilities.GetPrivateProfileString(sectName, keyName, defaultStr, byTemp, byTemp.Length, filePath);
-                string tempStr = System.Text.Encoding.Default.GetString(byTemp);
+                string tempStr = new IniFile(filePath).IniReadValue(sectName, keyName);
 
                 string[] strChar = tempStr.Split(new char[] { '\0' });
                 if (strChar.Length > 0)
