@@ -32,7 +32,7 @@ namespace Sollavex.Assistant.Utilities
         /// </summary>
         public static string MainIniPath
         {
-            get { return Path.Combine(AppProgramsPath, @"Bin\PbxPhoneSystem.ini"); }
+            get { return Path.Combine(AppProgramsPath, @"Bin\BRIVOLIAPhoneSystem.ini"); }
         }
     }
 }
