@@ -47,7 +47,7 @@ namespace WallBoard
         /// <summary>Writes Config.xml.</summary>
         internal static void Save(QConfigRoot root)
         {
-            string path = Path.Combine(SollavexPaths.AppDataPath, SollavexPaths.WallBoardPath);
+            string path = Path.Combine(SollavexPaths.AppDataPath, SollavexPaths.WallBoardPath.Replace('\\', Path.DirectorySeparatorChar));
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             using (StreamWriter writer = new StreamWriter(path))
                 new XmlSerializer(typeof(QConfigRoot)).Serialize(writer, root);

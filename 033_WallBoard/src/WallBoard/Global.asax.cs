@@ -13,7 +13,7 @@ namespace WallBoard
     /// </summary>
     public class Global : HttpApplication
     {
-        protected void Application_Start(object sender, EventArgs e)
+        public void Application_Start(object sender, EventArgs e)
         {
             string logFile = Path.Combine(SollavexPaths.AppDataPath, SollavexPaths.LogPath);
             Log.Init(logFile, Log.Severity.Medium, 3);
@@ -42,7 +42,7 @@ namespace WallBoard
             Config.Apply(QStatisticsHandler.Root.ReadQueuesConfiguration());
         }
 
-        protected void Application_End(object sender, EventArgs e)
+        public void Application_End(object sender, EventArgs e)
         {
             WebSocketHandler.Root.CloseWebSocket();
             Log.Close();

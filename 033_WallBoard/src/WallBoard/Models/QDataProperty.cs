@@ -29,6 +29,9 @@ namespace WallBoard.Models
             set
             {
                 _value = value;
+                // Deserialization runs no constructor: the colour then comes with the data.
+                if (_thresholds == null)
+                    return;
                 Color = null;
                 int reached = int.MinValue;
                 foreach (QConfigPropertyThreshold t in _thresholds)
