@@ -126,6 +126,9 @@ namespace WebHost
         public override string GetHttpVerbName() { return ctx.Request.HttpMethod; }
         public override string GetHttpVersion() { return "HTTP/" + ctx.Request.ProtocolVersion; }
         public override string GetUriPath() { return path; }
+        public override string GetFilePath() { return path; }
+        public override string GetPathInfo() { return ""; }
+        public override string GetFilePathTranslated() { return Path.Combine(HttpRuntime.AppDomainAppPath, path.TrimStart('/')); }
         public override string GetRawUrl() { return ctx.Request.RawUrl; }
         public override string GetQueryString() { return ctx.Request.Url.Query.TrimStart('?'); }
         public override string GetRemoteAddress() { return ctx.Request.RemoteEndPoint.Address.ToString(); }
