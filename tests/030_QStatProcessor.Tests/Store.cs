@@ -1,23 +1,40 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using SOLLAVEX.Configuration;
 
 namespace QStatProcessor.Tests
 {
-    // TEMPORARY: against the throwaway stand-in in /tmp until stubs/PhoneSystem lands.
+    /// <summary>A new phone-system store of the test's own: queue 800 with agents 101 and 102 logged in.</summary>
     static class Store
     {
         public static void Load()
         {
-            var ps = PhoneSystem.Root;
-            var a = new Extension { Number = "101" };
-            var b = new Extension { Number = "102" };
-            ps.T.DNs.Add(a); ps.T.DNs.Add(b);
-            ps.T.DNs.Add(new Queue { Number = "800", Name = "Sales", Members = new DN[] { a, b } });
+            Environment.SetEnvironmentVariable("PHONESYSTEM_STORE", Path.Combine(Path.GetTempPath(), "qstat_" + Path.GetRandomFileName() + ".xml"));
+            Tenant t = PhoneSystem.Root.GetTenants()[0];
+            var members = new List<DN>();
+            foreach (string no in new[] { "101", "102" })
+            {
+                Extension e = t.CreateExtension();
+                e.Number = no;
+                e.QueueStatus = QueueStatusType.In;
+                e.Save();
+                members.Add(e);
+            }
+            Queue q = t.CreateQueue();
+            q.Number = "800";
+            q.Name = "Sales";
+            q.Members = members.ToArray();
+            q.Save();
         }
 
+        /// <summary>What the queue manager does: saves the statistic's new counters.</summary>
         public static void Publish(string name, Dictionary<string, string> content)
         {
-            PhoneSystem.Root.Publish(name, content);
+            Statistics s = PhoneSystem.Root.CreateStatistics(name);
+            foreach (var kv in content)
+                s.Content[kv.Key] = kv.Value;
+            s.Save();
         }
     }
 }

@@ -80,10 +80,19 @@ namespace WallBoard.Tests
         [Fact]
         public void LoginChecksAdminCredentialsThenLicence()
         {
+            Store.Load();
+            foreach (var prm in new[] { new[] { "WEBSERVERUSER", "admin" }, new[] { "WEBSERVERPASS", "s3cret" } })
+            {
+                Parameter p = PhoneSystem.Root.GetParameterByName(prm[0]) ?? PhoneSystem.Root.CreateParameter();
+                p.Name = prm[0];
+                p.Value = prm[1];
+                p.Save();
+            }
             int port = 18733;
             var psi = new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" {2}",
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebHost.exe"), Site, port)) { UseShellExecute = false };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.EnvironmentVariables["PHONESYSTEM_STORE"] = Environment.GetEnvironmentVariable("PHONESYSTEM_STORE");
             Process host = Process.Start(psi);
             try
             {
@@ -98,7 +107,7 @@ namespace WallBoard.Tests
                 page = Post(port, "Login.aspx", "username=admin&password=wrong&queue=1", out status);
                 Assert.Contains("The username or password is not valid.", page);
 
-                page = Post(port, "Login.aspx", "username=admin&password=admin&queue=1", out status);
+                page = Post(port, "Login.aspx", "username=admin&password=s3cret&queue=1", out status);
                 Assert.Contains("call center edition licence", page);   // right credentials: the licence check refuses
             }
             finally
