@@ -21,11 +21,13 @@ namespace WallBoard.Tests
         {
             Store.Load();
             Queue q = PhoneSystem.Root.GetTenants()[0].GetQueues().First();
-            // The queue's display configuration, read at start: CallsWaiting hidden, TotalCalls red from 5.
+            // The queue's display configuration as the config page saves it: CallsWaiting hidden, TotalCalls red from 5.
+            var root = new Models.QConfigRoot();
+            Models.QConfig qc = root.GetConfig(q.Number);
+            qc.CallsWaiting.IsVisible = false;
+            qc.TotalCalls.Threshold.Add(new Models.QConfigPropertyThreshold { Value = 5, Color = "Red" });
+            Config.Save(root);
             string config = Path.Combine(GenericUtilsNet.GlobalProperties.AppDataPath, "Data/Http/Interface/WallBoard/Config/Config.xml");
-            Directory.CreateDirectory(Path.GetDirectoryName(config));
-            File.WriteAllText(config, "<WallBoard><Queue Number=\"" + q.Number + "\"><Config><CallsWaiting><IsVisible>false</IsVisible></CallsWaiting>" +
-                "<TotalCalls><IsVisible>true</IsVisible><Threshold><Value>5</Value><Color>Red</Color></Threshold></TotalCalls></Config></Queue></WallBoard>");
             try
             {
                 new Global().Application_Start(null, EventArgs.Empty);

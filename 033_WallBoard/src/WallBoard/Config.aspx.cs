@@ -45,9 +45,9 @@ namespace WallBoard
         }
 
         /// <summary>Writes Config.xml.</summary>
-        internal static void Save(QConfigRoot root)
+        public static void Save(QConfigRoot root)
         {
-            string path = Path.Combine(SollavexPaths.AppDataPath, SollavexPaths.WallBoardPath.Replace('\\', Path.DirectorySeparatorChar));
+            string path = Path.Combine(SollavexPaths.AppDataPath, SollavexPaths.WallBoardPath);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             using (StreamWriter writer = new StreamWriter(path))
                 new XmlSerializer(typeof(QConfigRoot)).Serialize(writer, root);

@@ -8,9 +8,9 @@ namespace Sollavex.Assistant.Utilities
     /// </summary>
     static class SollavexPaths
     {
-        public const string LogPath = @"Data\Logs\PbxWallBoard.log";
-        public const string WallBoardPath = @"Data\Http\Interface\WallBoard\Config\Config.xml";
-        public const string LicencePath = @"Bin\license\PbxLicense.bin";
+        public const string LogPath = "Data/Logs/PbxWallBoard.log";
+        public const string WallBoardPath = "Data/Http/Interface/WallBoard/Config/Config.xml";
+        public const string LicencePath = "Bin/license/PbxLicense.bin";
 
         public static string AppDataPath
         {
@@ -32,7 +32,7 @@ namespace Sollavex.Assistant.Utilities
         /// </summary>
         public static string MainIniPath
         {
-            get { return Path.Combine(AppProgramsPath, @"Bin\BRIVOLIAPhoneSystem.ini"); }
+            get { return Path.Combine(AppProgramsPath, "Bin/BRIVOLIAPhoneSystem.ini"); }
         }
     }
 }
