@@ -39,6 +39,8 @@ namespace Microsoft.ServiceModel.WebSockets
         {
             this.service = service;
             service.Session = this;
+            // Browsers' compressed frames are not read right by the package: no permessage-deflate.
+            IgnoreExtensions = true;
         }
 
         internal void SendText(string message)
