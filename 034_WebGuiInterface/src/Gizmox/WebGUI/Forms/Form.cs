@@ -61,7 +61,30 @@ namespace Gizmox.WebGUI.Forms
             base.ShowDialog(owner);
         }
 
-        public System.Collections.Hashtable Session = new System.Collections.Hashtable();
+        /// <summary>
+        /// Typed with the adapter's FormBorderStyle, so inside a form FormBorderStyle.FixedDialog
+        /// and the other names still mean the option set.
+        /// </summary>
+        public new FormBorderStyle FormBorderStyle
+        {
+            get { return base.FormBorderStyle; }
+            set { base.FormBorderStyle = value; }
+        }
+
+        /// <summary>
+        /// The program's one session, the same for every form and control.
+        /// </summary>
+        public Gizmox.WebGUI.Common.Interfaces.ISession Session
+        {
+            get { return Gizmox.WebGUI.Common.WGXContext.SharedSession; }
+        }
+
+        private readonly Context context = new Context();
+
+        public Context Context
+        {
+            get { return context; }
+        }
 
         /// <summary>
         /// Write-only: the strip is added to the main form's controls, and nothing happens when
