@@ -141,8 +141,9 @@ namespace GenericUtilsNet
 		/// Execute an SQL command that returns the number of records affected
 		/// </summary>
 		/// <param name="sql"></param>
+		/// <param name="values">bound in order as @p0, @p1, ...</param>
 		/// <returns></returns>
-		public int ExecCmd(string sql)
+		public int ExecCmd(string sql, params object[] values)
 		{
 			mErrorMsg = "";
 			if (bLogCommands)
@@ -156,6 +157,8 @@ namespace GenericUtilsNet
 				if (mConx != null)
 				{
 					NpgsqlCommand command = new NpgsqlCommand(sql, mConx);
+					for (int i = 0; i < values.Length; i++)
+						command.Parameters.AddWithValue("p" + i, values[i] ?? DBNull.Value);
 					int ra = command.ExecuteNonQuery();
 					return ra;
 				}

@@ -1,8 +1,6 @@
 using System;
-using System.Reflection;
 using CallHistoryLib;
 using GenericUtilsNet;
-using Npgsql;
 
 namespace CallHistoryUpdater
 {
@@ -46,21 +44,12 @@ namespace CallHistoryUpdater
 				sCallFrom, sCallTo, sGroupNum, sLineNum, bIsAnswered, bIsFailed, bIsCompleted, bCallFromOutside,
 				sCallerID, sDialedNumber, sLastCallerID, sLastDialedNumber, iMediaType, fRate, fTotalCost,
 				sBillPrefix, sBillRateName, iNumDetails, iGrpAnswer, sRecFile };
-			try
-			{
-				// DBManager only takes SQL text, so the command runs on the connection it opened.
-				NpgsqlConnection conx = (NpgsqlConnection)typeof(DBManager).GetField("mConx", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(DBManager.Inst);
-				NpgsqlCommand cmd = new NpgsqlCommand(sql, conx);
-				for (int i = 0; i < vals.Length; i++)
-					cmd.Parameters.AddWithValue("p" + i, vals[i] ?? DBNull.Value);
-				return cmd.ExecuteNonQuery();
-			}
-			catch (Exception x)
+			int rows = DBManager.Inst.ExecCmd(sql, vals);
+			if (rows < 0)
 			{
 				LoggerNet.Log.Error("callhistory3 insert failed for call " + sRecCallID);
-				LoggerNet.Log.Exception(x);
-				return -1;
 			}
+			return rows;
 		}
 
 		private static object DateOrNull(DateTime d)
