@@ -31,7 +31,7 @@ class CbnUser
     {
         Extension[] users = PhoneSystem.Root.GetExtensions();
         string vmpath = Utils.GetVoicemailPath();
-        vmpath = Path.GetFullPath(vmpath + @".\Data\");
+        vmpath = Path.GetFullPath(Path.Combine(vmpath, "Data"));
 
         ArrayList ar = new ArrayList();
         foreach (Extension ext in users)

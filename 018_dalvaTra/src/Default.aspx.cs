@@ -10,6 +10,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml;
 using SOLLAVEX.Configuration;
+using Queue = SOLLAVEX.Configuration.Queue;
 
 // Vxml - start page - menu options
 

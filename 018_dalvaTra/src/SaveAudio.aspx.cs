@@ -53,9 +53,9 @@ public partial class SaveAudio : System.Web.UI.Page
                 {
                     // Get the index folder
                     string vmBasePath = Utils.GetVoicemailPath();
-                    vmBasePath = Path.GetFullPath(vmBasePath+@"\..\..\");
+                    vmBasePath = Path.GetFullPath(Path.Combine(vmBasePath, "..", ".."));
 
-                    fpath = fpath.Replace('/', '\\');
+                    fpath = fpath.Replace('/', Path.DirectorySeparatorChar);
                     fpath = Path.Combine(vmBasePath, "." + fpath);
                     string folder = Path.GetDirectoryName(fpath);
                     Directory.CreateDirectory(folder);

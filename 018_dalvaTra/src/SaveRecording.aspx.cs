@@ -22,7 +22,7 @@ public class SaveRecording : System.Web.UI.Page
         try
         {
             // Guard against escaping base folder
-            string folderPath = Path.GetFullPath(basePath + @"\" + folder);
+            string folderPath = Path.GetFullPath(Path.Combine(basePath, folder));
             if (!folderPath.StartsWith(Path.GetFullPath(basePath), StringComparison.OrdinalIgnoreCase))
                 throw new Exception("Invalid folder");
 

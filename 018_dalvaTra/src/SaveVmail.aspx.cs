@@ -16,7 +16,7 @@ public partial class SaveVmail : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         basePath = Utils.GetVoicemailPath();
-        basePath = System.IO.Path.GetFullPath(basePath + "\\Extensions\\");
+        basePath = System.IO.Path.GetFullPath(System.IO.Path.Combine(basePath, "Extensions") + System.IO.Path.DirectorySeparatorChar);
 
         XmlDocument doc;
 
@@ -52,7 +52,7 @@ public partial class SaveVmail : System.Web.UI.Page
                 throw new ArgumentException("Invalid voicemail file name: " + base_name);
             }
             System.Web.HttpPostedFile hPf = Request.Files.Get("msg");
-            hPf.SaveAs(xml_path + "\\" + base_name + ".wav");
+            hPf.SaveAs(System.IO.Path.Combine(xml_path, base_name) + ".wav");
             // prepare xml
             doc = new XmlDocument();
             XmlDeclaration xmldecl = doc.CreateXmlDeclaration("1.0", "utf-8", null);
@@ -76,7 +76,7 @@ public partial class SaveVmail : System.Web.UI.Page
             childNode = doc.CreateElement("FLAGS");
             rootNode.AppendChild(childNode);
             childNode.InnerText = "0";   // must be unread
-            doc.Save(xml_path + "\\" + base_name + ".xml");
+            doc.Save(System.IO.Path.Combine(xml_path, base_name) + ".xml");
         }
         catch (Exception ex)
         {

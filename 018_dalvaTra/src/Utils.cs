@@ -172,7 +172,7 @@ public static class Utils
     {
 		string prompt_file = "file_not_found.mp3"; // If we get here ivr will crash - so don't return string.Empty
 
-        sets_path = PhoneSystem.Root.GetParameterByName("IVRPROMPTPATH").Value + @"\Sets\";
+        sets_path = Path.Combine(PhoneSystem.Root.GetParameterByName("IVRPROMPTPATH").Value, "Sets");
 
 	
 		if (id == "EMPTY" || id == "EMPTYMSG")
@@ -193,7 +193,7 @@ public static class Utils
 		if(prompt_info != null)
 			prompt_file = prompt_info.Filename;
 
-		string prompt_path = sets_path + ps.Folder + @"\" + prompt_file;
+		string prompt_path = Path.Combine(sets_path, ps.Folder, prompt_file);
 
 		return prompt_path;
     }
@@ -223,7 +223,7 @@ public static class Utils
     {
         string basepath = SOLLAVEX.Configuration.PhoneSystem.Root.GetParameterByName("IVRPROMPTPATH").Value;
 
-        return Path.GetFullPath(basepath + @"\..\Voicemail\.");
+        return Path.GetFullPath(Path.Combine(basepath, "..", "Voicemail"));
     }
 
     public static string MakeCall(System.Collections.Specialized.NameValueCollection paramz)

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml;
 using SOLLAVEX.Configuration;
+using Parameter = SOLLAVEX.Configuration.Parameter;
 
 // Vxml boom caller
 

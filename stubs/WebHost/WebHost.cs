@@ -124,7 +124,9 @@ namespace WebHost
         }
 
         public override string GetHttpVerbName() { return ctx.Request.HttpMethod; }
-        public override string GetHttpVersion() { return "HTTP/" + ctx.Request.ProtocolVersion; }
+        // ASP.NET frames a flushed HTTP/1.1 answer in chunks itself; the listener frames the answer, so ASP.NET is
+        // told HTTP/1.0 and hands over the plain body.
+        public override string GetHttpVersion() { return "HTTP/1.0"; }
         public override string GetUriPath() { return path; }
         public override string GetFilePath() { return path; }
         public override string GetPathInfo() { return ""; }
