@@ -50,10 +50,10 @@ namespace dalvaTra.Tests
             string dr = site.Get("DR.aspx?dr=700");
             Assert.Contains("<grammar>1|2|3|8|9|[0-9]{3}</grammar>", dr);
             Assert.Contains("<prompt timeout=\"5s\">", dr);
-            Assert.Contains("<block name=\"Action_2\">\r\n      <assign name=\"dn_fwd\" expr=\"800\" />\r\n      <goto nextitem=\"transfToDN\" />".Replace("\r\n", "\n"), dr.Replace("\r\n", "\n"));
-            Assert.Contains("<assign name=\"dn_fwd\" expr=\"101\" />\n      <goto nextitem=\"transfToVM\" />", dr.Replace("\r\n", "\n"));
-            Assert.Contains("<block name=\"Action_8\">\n      <submit next=\"#frmCBN\" />", dr.Replace("\r\n", "\n"));
-            Assert.Contains("<block name=\"Action_9\">\n      <goto nextitem=\"blkExit\" />", dr.Replace("\r\n", "\n"));
+            Assert.Contains("<block name=\"Action_2\">\n      <assign name=\"dn_fwd\" expr=\"800\" />\n      <goto nextitem=\"transfToDN\" />", dr);
+            Assert.Contains("<assign name=\"dn_fwd\" expr=\"101\" />\n      <goto nextitem=\"transfToVM\" />", dr);
+            Assert.Contains("<block name=\"Action_8\">\n      <submit next=\"#frmCBN\" />", dr);
+            Assert.Contains("<block name=\"Action_9\">\n      <goto nextitem=\"blkExit\" />", dr);
         }
 
         [Fact]
@@ -78,7 +78,7 @@ namespace dalvaTra.Tests
             string smith = site.Get("cbn.aspx?input=764");
             Assert.Contains("<goto next=\"#frmSingle\" />", smith);
             Assert.Contains("<var name=\"dn_fwd\" expr=\"100\" />", smith);
-            Assert.Contains("<goto next=\"#frmNone\" />\n    </block>", site.Get("cbn.aspx?input=222").Replace("\r\n", "\n"));
+            Assert.Contains("<goto next=\"#frmNone\" />\n    </block>", site.Get("cbn.aspx?input=222"));
         }
 
         [Fact]
