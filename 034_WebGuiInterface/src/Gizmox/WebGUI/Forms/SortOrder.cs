@@ -199,9 +199,16 @@ namespace Gizmox.WebGUI.Forms
 	}
 
 	/// <summary>
-	/// Maps border style names one to one onto F.FormBorderStyle.
+	/// Maps border style names one to one onto F.FormBorderStyle. A value converts to and from
+	/// F.FormBorderStyle, so the adapter's Form can type its FormBorderStyle with this name.
 	/// </summary>
-	public class FormBorderStyle{
+	public struct FormBorderStyle{
+		private F.FormBorderStyle value;
+
+		public static implicit operator F.FormBorderStyle(FormBorderStyle style) { return style.value; }
+
+		public static implicit operator FormBorderStyle(F.FormBorderStyle style) { return new FormBorderStyle { value = style }; }
+
 		public static F.FormBorderStyle Fixed3D{
 			get
 			{
@@ -624,7 +631,7 @@ namespace Gizmox.WebGUI.Forms
 
 
 	/// <summary>
-	/// Maps Flat, Popup and Standard onto F.FlatStyle. No other style is mapped.
+	/// Maps Flat, Popup, Standard and System onto F.FlatStyle.
 	/// </summary>
 	public struct FlatStyle{
 		public static F.FlatStyle Flat{
@@ -647,6 +654,8 @@ namespace Gizmox.WebGUI.Forms
 				return F.FlatStyle.Standard;
 			}
 		}
+
+		public static F.FlatStyle System { get { return F.FlatStyle.System; } }
 	}
 
 
@@ -861,9 +870,17 @@ namespace Gizmox.WebGUI.Forms
 	}
 
 	 /// <summary>
-	 /// There is no None member here. Code must use Clear, which returns F.BorderStyle.None.
+	 /// Clear and None both return F.BorderStyle.None.
 	 /// </summary>
 	 public struct BorderStyle{
+		private F.BorderStyle value;
+
+		// A value converts to and from F.BorderStyle, so the adapter's UserControl can type its
+		// BorderStyle with this name.
+		public static implicit operator F.BorderStyle(BorderStyle style) { return style.value; }
+
+		public static implicit operator BorderStyle(F.BorderStyle style) { return new BorderStyle { value = style }; }
+
 		public static F.BorderStyle Fixed3D{
 			get
 			{
@@ -884,6 +901,13 @@ namespace Gizmox.WebGUI.Forms
 				return F.BorderStyle.None;
 			}
 		}
+
+		// The web borders without a desktop twin take the nearest Windows Forms border.
+		public static F.BorderStyle None { get { return F.BorderStyle.None; } }
+		public static F.BorderStyle Solid { get { return F.BorderStyle.FixedSingle; } }
+		public static F.BorderStyle FixedDouble { get { return F.BorderStyle.FixedSingle; } }
+		public static F.BorderStyle Inset { get { return F.BorderStyle.Fixed3D; } }
+		public static F.BorderStyle Raised { get { return F.BorderStyle.Fixed3D; } }
 	}
 
 	/// <summary>
