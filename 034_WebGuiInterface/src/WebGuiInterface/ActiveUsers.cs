@@ -15,16 +15,9 @@ using SOLLAVEX.Configuration;
 using System.Data.SqlClient;
 
 using GenericUtilsNet;
-using WebGuiInterface.Extensions;
 
-using GenericApi;
 
 using WebGuiInterface.Base_Controls;
-using WebGuiInterface.Base_Controls.Forms;
-using WebGuiInterface.Base_Controls.Containers;
-using WebGuiInterface.Base_Controls.Constructors;
-using WebGuiInterface.Base_Controls.Enums;
-using WebGuiInterface.Base_Controls.Misc;
 using WebGuiInterface.LDAP;
 
 namespace WebGuiInterface

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SOLLAVEX.Configuration;
-using WebGuiInterface.gui;
-using SOLLAVEX.Localization;
 using WebGuiInterface.Base_Controls;
 
 namespace WebGuiInterface {

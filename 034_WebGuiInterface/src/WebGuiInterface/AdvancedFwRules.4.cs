@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using SOLLAVEX.Configuration;
-using SOLLAVEX.PBXAdmin;
 namespace WebGuiInterface
 {
     public partial class AdvancedFwRules

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
-using GenericUtils;
 using SOLLAVEX.Configuration;
 using Label = Gizmox.WebGUI.Forms.Label;
 using WebGuiInterface.Base_Controls;

@@ -3,7 +3,6 @@ using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
 using SOLLAVEX.Configuration;
 using System.Collections.Generic;
-using SOLLAVEXAudioConverter;
 
 namespace WebGuiInterface
 {

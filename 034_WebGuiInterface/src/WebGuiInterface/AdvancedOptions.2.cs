@@ -9,14 +9,11 @@ using Gizmox.WebGUI.Forms;
 using SOLLAVEX.Configuration;
 
 using WebGuiInterface.Base_Controls;
-using WebGuiInterface.CustomWebControl;
 
-using GeneralOptions;
 
 using Microsoft.VisualBasic;
 
-using WebGuiInterface.Controls;
-using Utilities = WebGuiInterface.Base_Controls.Utilities;
+using Utilities = WebGuiInterface.Utilities;
 using ComboBox = Gizmox.WebGUI.Forms.ComboBox;
 using Label = Gizmox.WebGUI.Forms.Label;
 

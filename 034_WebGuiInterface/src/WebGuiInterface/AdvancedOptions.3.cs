@@ -12,11 +12,7 @@ using System.Threading;
 
 using Timer = System.Timers.Timer;
 
-using Ctl;
 using SOLLAVEX.Configuration;
-using SOLLAVEX.MissedCalls;
-using SOLLAVEX.ExtensionProvisioning;
-using SOLLAVEX.DynamicFeatures;
 
 using SOLLAVEX.PBXAPI;
 

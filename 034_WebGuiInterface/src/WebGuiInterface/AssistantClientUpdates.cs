@@ -13,8 +13,6 @@ using Gizmox.WebGUI.Common.Resources;
 using SOLLAVEX.Configuration;
 
 using WebGuiInterface.Base_Controls;
-using WebGuiInterface.New_Backup;
-using WebGuiInterface.DialogsPanels;
 
 namespace WebGuiInterface
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
-using Gizmox.WebGUI.Common.WGXContext;
 using System.Diagnostics;
 using System.IO;
 using WebGuiInterface.Base_Controls;

@@ -16,6 +16,10 @@ using DataGridViewColumn=System.Windows.Forms.DataGridViewColumn;
 using DataGridViewColumnSortMode=Gizmox.WebGUI.Forms.DataGridViewColumnSortMode;
 using Control=Gizmox.WebGUI.Forms.Control;
 using DockStyle=Gizmox.WebGUI.Forms.DockStyle;
+using ToolBarButton = Gizmox.WebGUI.Forms.ToolBarButton;
+using Panel = Gizmox.WebGUI.Forms.Panel;
+using DataGridViewRow = Gizmox.WebGUI.Forms.DataGridViewRow;
+using DataGridViewRowCancelEventArgs = Gizmox.WebGUI.Forms.DataGridViewRowCancelEventArgs;
 
 namespace WebGuiInterface
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
 using Gizmox.WebGUI.Common.Resources;
-using Gizmox.WebGUI.Forms.Skins;
 using System.IO;
 using System.Diagnostics;
 using System.ServiceProcess;
@@ -485,7 +484,7 @@ namespace WebGuiInterface
 		/// Returning true stops navigation. Navigation then happens in SaveChanges after the user
 		/// answers Yes or No.
 		/// </summary>
-		public override bool HasChanges(Control nextReqControl)
+		public override bool HasChanges(System.Windows.Forms.Control nextReqControl)
 		{
 			if (!_ignoreChnages && HasNewChanges())
 			{

@@ -10,13 +10,8 @@ using Gizmox.WebGUI.Common;
 using System.Drawing;
 using System.Diagnostics;
 using WebGuiInterface.Base_Controls;
-using WebGuiInterface.Configurator;
 
 using SOLLAVEX.Configuration;
-using WebGuiInterface.Configurator.Controls;
-using WebGuiInterface.Configurator.Controls.PhoneLines;
-using tomenetwork;
-using SollavexMessageWrapper;
 namespace WebGuiInterface
 {
     /// <summary>

@@ -15,7 +15,6 @@ using PBXAPI = SOLLAVEX.PBXAPI;
 using Templates = SOLLAVEX.Configuration.Templates;
 using Utilities = WebGuiInterface.Utilities;
 using System.Diagnostics;
-using Gizmox.WebGUI.Server;
 using WebGuiInterface.Base_Controls;
 using WebGuiInterface.user_controls;
 using GenericUtilsNet;

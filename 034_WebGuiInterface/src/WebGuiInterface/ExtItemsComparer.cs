@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
-using Ext=SOLLAVEX.Configuration.ExtensionDN;
 
 namespace WebGuiInterface
 {

@@ -1,8 +1,5 @@
 using System;
 using Application = Gizmox.WebGUI.Forms.Application;
-using Binding = Gizmox.WebGUI.Common.Binding;
-using BorderStyle = Gizmox.WebGUI.Common.BorderStyle;
-using Keys = Gizmox.WebGUI.Common.Keys;
 using ToolBarButton = Gizmox.WebGUI.Forms.ToolBarButton;
 using TreeNode = Gizmox.WebGUI.Forms.TreeNode;
 

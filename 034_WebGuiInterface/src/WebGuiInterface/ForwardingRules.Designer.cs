@@ -6,7 +6,6 @@ using Microsoft.VisualBasic;
 using Gizmox.WebGUI.Forms;
 using Gizmox.WebGUI.Common;
 using GenericUtilsNet;
-using _3cxpscomcpp2Lib;
 
 using System.Collections.Generic;
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.ComponentModel;
 
-using _BRIVOLIALicenseWrapper;
 
 using Gizmox.WebGUI;
 using Gizmox.WebGUI.Forms;

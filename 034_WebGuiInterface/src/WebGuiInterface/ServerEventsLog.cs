@@ -8,7 +8,6 @@ using Microsoft.Win32;
 using Gizmox.WebGUI.Forms;
 using Gizmox.WebGUI.Common;
 
-using WebGuiInterface.Utilities;
 using WebGuiInterface.Base_Controls;
 using WebGuiInterface.System_Updates;
 

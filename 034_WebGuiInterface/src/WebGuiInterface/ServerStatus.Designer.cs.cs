@@ -10,7 +10,6 @@ namespace WebGuiInterface
 	using Gizmox.WebGUI.Common;
 	using Gizmox.WebGUI.Common.Interfaces;
 	using Gizmox.WebGUI.Forms;
-	using Gizmox.WebGUI.Forms.Win32;
 
 	public partial class ServerStatus
 	{

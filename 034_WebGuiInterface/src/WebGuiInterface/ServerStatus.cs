@@ -12,7 +12,6 @@ namespace WebGuiInterface
 	using Gizmox.WebGUI.Common;
 	using Gizmox.WebGUI.Common.Interfaces;
 	using Gizmox.WebGUI.Forms;
-	using Gizmox.WebGUI.Forms.Win32;
 
 	using WebGuiInterface.Base_Controls;
 

@@ -1,5 +1,4 @@
 using System;
-using Gizmox.WebGUI.Client;
 using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
 using Gizmox.WebGUI.Common.Gateways;

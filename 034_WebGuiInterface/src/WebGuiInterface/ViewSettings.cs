@@ -7,7 +7,6 @@ namespace WebGuiInterface
     using System.Collections;
 
     using SOLLAVEX.Configuration;
-    using SOLLAVEX.PBXAdmin;
    
     /// <summary>
     /// Culture-sensitive sort by Name; both items must be Gateway instances with a non-null Name,
@@ -43,6 +42,7 @@ namespace WebGuiInterface
 
 namespace WebGuiInterface.ItemsView
 {
+    using SOLLAVEX.Configuration;
     /// <summary>
     /// Value type: assigning a tag copies both references, so changes to a copy's fields don't
     /// reach the original.

@@ -15,6 +15,7 @@ using Gizmox.WebGUI.Common.Gateways;
 using Gizmox.WebGUI.Common.Resources;
 using Gizmox.WebGUI.Forms;
 using WebGuiInterface.Base_Controls;
+using ListViewItem = Gizmox.WebGUI.Forms.ListViewItem;
 
 namespace WebGuiInterface
 {

@@ -11,7 +11,7 @@ namespace WallBoard.Utils
     /// default. All members are static, so callers read the fields directly rather than through an
     /// instance.
     /// </summary>
-    public class ParameterDefinitions
+    public partial class ParameterDefinitions
     {
         /// <summary>
         /// Holds no state. Everything a caller needs lives in the static fields.

@@ -8,6 +8,7 @@ using System.Threading;
 using Gizmox.WebGUI.Common;
 using Control = System.Windows.Forms.Control;
 using ListView = Gizmox.WebGUI.Forms.ListView;
+using ListViewItem = Gizmox.WebGUI.Forms.ListViewItem;
 using DataGridView = Gizmox.WebGUI.Forms.DataGridView;
 using MessageBox = Gizmox.WebGUI.Forms.MessageBox;
 using MessageBoxButtons = Gizmox.WebGUI.Forms.MessageBoxButtons;

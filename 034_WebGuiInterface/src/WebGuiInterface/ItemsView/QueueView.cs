@@ -7,6 +7,11 @@ using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
 using SOLLAVEX.Configuration;
 using WebGuiInterface.Base_Controls;
+using ListView = Gizmox.WebGUI.Forms.ListView;
+using ListViewItem = Gizmox.WebGUI.Forms.ListViewItem;
+using ColumnHeader = Gizmox.WebGUI.Forms.ColumnHeader;
+using ToolBar = Gizmox.WebGUI.Forms.ToolBar;
+using ToolBarButton = Gizmox.WebGUI.Forms.ToolBarButton;
 
 namespace WebGuiInterface.ItemsView
 {

@@ -9,7 +9,6 @@ using SOLLAVEX.Configuration;
 using System.DirectoryServices.Protocols;
 using System.Threading;
 using System.Collections;
-using Gizmox.WebGUI.Forms.Skins.Elements;
 using WebGuiInterface.Base_Controls;
 
 namespace WebGuiInterface.LDAP

@@ -16,7 +16,6 @@ using System.Drawing;
 using System.ServiceProcess;
 
 using WebGuiInterface.Base_Controls;
-using WebGuiInterface.WebBase;
 
 namespace WebGuiInterface.System_Prompts
 {

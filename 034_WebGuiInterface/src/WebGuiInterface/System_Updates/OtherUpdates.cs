@@ -16,7 +16,6 @@ using System.IO;
 
 
 using WebGuiInterface.Base_Controls;
-using WebGuiInterface.Utilities;
 using WebGuiInterface.System_Updates;
 
 using SOLLAVEX.Configuration;

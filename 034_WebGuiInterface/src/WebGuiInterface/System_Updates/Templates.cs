@@ -15,7 +15,6 @@ using Stream = System.IO.Stream;
 using Directory = System.IO.Directory;
 using FileStream = System.IO.FileStream;
 using WebGuiInterface.Base_Controls;
-using InterfaceControlsLib;
 
 namespace WebGuiInterface.System_Updates
 {

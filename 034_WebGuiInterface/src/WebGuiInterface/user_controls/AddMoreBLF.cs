@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
-using Gizmox.WebGUI.Forms.Design;
 using WebGuiInterface.Base_Controls;
 using Label = Gizmox.WebGUI.Forms.Label;
 using MessageBox = Gizmox.WebGUI.Forms.MessageBox;

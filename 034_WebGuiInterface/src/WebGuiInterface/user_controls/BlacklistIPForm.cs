@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using Gizmox.WebGUI.Forms;
 using SOLLAVEX.Configuration;
-using SOLLAVEXDictionary;
 using WebGuiInterface.Base_Controls;
 using Control = Gizmox.WebGUI.Forms.Control;
 

@@ -4,7 +4,6 @@ using Gizmox.WebGUI.Forms;
 using System.ComponentModel;
 
 using SOLLAVEX.Configuration;
-using SOLLAVEX.PBXAdmin;
 
 namespace WebGuiInterface.user_controls
 {

@@ -8,7 +8,6 @@ using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
 using WebGuiInterface.Base_Controls;
 using WebGuiInterface.ItemsView;
-using WebGuiInterface.Views;
 using Label = Gizmox.WebGUI.Forms.Label;
 using SOLLAVEX.Configuration;
 using GenericUtilsNet;

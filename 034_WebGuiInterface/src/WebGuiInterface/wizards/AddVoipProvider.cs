@@ -9,7 +9,6 @@ using Gizmox.WebGUI.Common.Resources;
 using System.Drawing;
 using System.Data.OleDb;
 using WebGuiInterface.Base_Controls;
-using WebGuiInterface.localization;
 
 namespace WebGuiInterface.wizards
 {

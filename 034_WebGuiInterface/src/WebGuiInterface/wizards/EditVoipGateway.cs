@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
-using Utilities=WebGuiInterface.Base_Controls.Utilities;
+using Utilities = WebGuiInterface.Utilities;
 using Label=Gizmox.WebGUI.Forms.Label;
 using SOLLAVEX.Configuration;
 using SOLLAVEX.Configuration.Templates;

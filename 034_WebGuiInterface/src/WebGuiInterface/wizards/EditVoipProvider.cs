@@ -11,8 +11,6 @@ using System.ComponentModel;
 using WebGuiInterface.Base_Controls;
 using SOLLAVEX.Configuration;
 using SOLLAVEX.Configuration.Templates;
-using Config;
-using SOLLAVEX.Configuration.Wizards;
 using WebGuiInterface.wizards;
 
 namespace WebGuiInterface.wizards

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using SOLLAVEX.Configuration;
 using WebGuiInterface.Base_Controls;
-using WebGuiInterface.Base_Controls.Tables;
 using Gizmox.WebGUI.Forms;
 
 namespace WebGuiInterface.wizards
