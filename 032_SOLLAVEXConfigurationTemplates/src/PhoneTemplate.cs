@@ -4,7 +4,7 @@ using System.Xml;
 namespace SOLLAVEX.Configuration.Templates
 {
     /// <summary>A phone provisioning template from the "phones" subfolder; Name is the phone model.</summary>
-    public class PhoneTemplate : Template
+    public partial class PhoneTemplate : Template
     {
         private XmlDocument _doc;
 

@@ -6,6 +6,7 @@ using Gizmox.WebGUI.Forms;
 using SOLLAVEX.Configuration;
 using Label = Gizmox.WebGUI.Forms.Label;
 using WebGuiInterface.Base_Controls;
+using Queue = SOLLAVEX.Configuration.Queue;
 
 namespace WebGuiInterface
 {

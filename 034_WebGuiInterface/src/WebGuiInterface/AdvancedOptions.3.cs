@@ -15,6 +15,7 @@ using Timer = System.Timers.Timer;
 using SOLLAVEX.Configuration;
 
 using SOLLAVEX.PBXAPI;
+using DataGridViewRow = System.Windows.Forms.DataGridViewRow;
 
 namespace WebGuiInterface
 {

@@ -31,7 +31,7 @@ namespace WebGuiInterface
 
         private Regex dialCodesRegex = new Regex(@"^((\**)([0-9]*))*$");
 
-        private List<DataGridViewRow> _parametersRowsList;
+        private List<System.Windows.Forms.DataGridViewRow> _parametersRowsList;
         private BlacklistIPForm _blackList;
         private MusicOnHoldList _chooseFileDlg;
         private RecordPromptDlg _recordPrompt;
@@ -526,7 +526,7 @@ namespace WebGuiInterface
                 // A snapshot of all real parameter rows is taken after the grid is filled. Rows
                 // with no name cell, such as the new-row placeholder, are skipped. The Sorted
                 // handler is attached only afterwards, so loading does not trigger it.
-                _parametersRowsList = new List<DataGridViewRow>();
+                _parametersRowsList = new List<System.Windows.Forms.DataGridViewRow>();
                 foreach (DataGridViewRow row in prmDataGridView.Rows)
                 {
                     // row.Cells[0] is the name column. An empty name means the row is not backed

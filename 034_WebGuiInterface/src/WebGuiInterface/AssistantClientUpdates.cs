@@ -13,6 +13,7 @@ using Gizmox.WebGUI.Common.Resources;
 using SOLLAVEX.Configuration;
 
 using WebGuiInterface.Base_Controls;
+using ListViewItem = System.Windows.Forms.ListViewItem;
 
 namespace WebGuiInterface
 {

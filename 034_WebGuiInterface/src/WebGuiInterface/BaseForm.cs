@@ -3,6 +3,7 @@ using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
+using static Gizmox.WebGUI.Common.WGXContext;
 using System.Diagnostics;
 using System.IO;
 using WebGuiInterface.Base_Controls;

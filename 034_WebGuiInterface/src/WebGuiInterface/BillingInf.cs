@@ -18,8 +18,12 @@ using Control=Gizmox.WebGUI.Forms.Control;
 using DockStyle=Gizmox.WebGUI.Forms.DockStyle;
 using ToolBarButton = Gizmox.WebGUI.Forms.ToolBarButton;
 using Panel = Gizmox.WebGUI.Forms.Panel;
-using DataGridViewRow = Gizmox.WebGUI.Forms.DataGridViewRow;
+using DataGridViewRow = System.Windows.Forms.DataGridViewRow;
 using DataGridViewRowCancelEventArgs = Gizmox.WebGUI.Forms.DataGridViewRowCancelEventArgs;
+using MessageBoxButtons = Gizmox.WebGUI.Forms.MessageBoxButtons;
+using MessageBoxIcon = Gizmox.WebGUI.Forms.MessageBoxIcon;
+using OpenFileDialog = Gizmox.WebGUI.Forms.OpenFileDialog;
+using SortOrder = Gizmox.WebGUI.Forms.SortOrder;
 
 namespace WebGuiInterface
 {

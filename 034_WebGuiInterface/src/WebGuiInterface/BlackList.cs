@@ -10,6 +10,7 @@ using System.ServiceProcess;
 using WebGuiInterface.Base_Controls;
 using SOLLAVEX.Configuration;
 using Microsoft.Win32;
+using Control = System.Windows.Forms.Control;
 
 namespace WebGuiInterface
 {

@@ -10,6 +10,7 @@ using Gizmox.WebGUI.Forms;
 
 using WebGuiInterface.Base_Controls;
 using WebGuiInterface.LDAP;
+using DataGridViewRow = System.Windows.Forms.DataGridViewRow;
 
 namespace WebGuiInterface
 {

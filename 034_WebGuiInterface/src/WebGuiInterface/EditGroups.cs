@@ -34,7 +34,7 @@ namespace WebGuiInterface
             InitializeComponent();
             // The rights tab is kept here so that it can be re-added after __MANAGEMENT__ has
             // removed it.
-            secondTab = tabControl1.TabPages[1];
+            secondTab = (TabPage)tabControl1.TabPages[1];
 
             _xmlDoc = new XmlDocument();
             _xmlDoc.XmlResolver = null;

@@ -16,6 +16,7 @@ using SOLLAVEX.Configuration;
 using SOLLAVEX.Configuration.Templates;
 
 using WebGuiInterface.Base_Controls;
+using DataGridViewRow = System.Windows.Forms.DataGridViewRow;
 
 namespace WebGuiInterface
 {
@@ -2744,11 +2745,11 @@ namespace WebGuiInterface
                         {
                             if ((elem as GenericComboItem).value is Pair<ExternalLineRule, ExternalLineRule>)
                             {
-                                Pair<ExternalLineRule, ExternalLineRule> inboundRules = (elem as GenericComboItem).value as Pair<ExternalLineRule, ExternalLineRule>;
-                                if (inboundRules.First != null)
-                                    erList.Add(inboundRules.First);
-                                if (inboundRules.Second != null)
-                                    erList.Add(inboundRules.Second);
+                                Pair<ExternalLineRule, ExternalLineRule> inboundRulePair = (elem as GenericComboItem).value as Pair<ExternalLineRule, ExternalLineRule>;
+                                if (inboundRulePair.First != null)
+                                    erList.Add(inboundRulePair.First);
+                                if (inboundRulePair.Second != null)
+                                    erList.Add(inboundRulePair.Second);
                             }
                             else
                             {

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using Microsoft.VisualBasic;
 using WebGuiInterface.user_controls;
 using SOLLAVEX.Configuration;
+using DataGridViewRow = System.Windows.Forms.DataGridViewRow;
 
 
 namespace WebGuiInterface

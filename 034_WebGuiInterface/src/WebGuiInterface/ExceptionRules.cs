@@ -5,6 +5,7 @@ using Gizmox.WebGUI.Forms;
 using SOLLAVEX.Configuration;
 using System.Drawing;
 using WebGuiInterface.Base_Controls;
+using DataGridViewRow = System.Windows.Forms.DataGridViewRow;
 
 namespace WebGuiInterface
 {

@@ -5,6 +5,7 @@ using System.Drawing;
 using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
 using SOLLAVEX.Configuration;
+using Control = System.Windows.Forms.Control;
 
 
 namespace WebGuiInterface
@@ -660,7 +661,7 @@ namespace WebGuiInterface
 			//ActionCtrlsPanel
 			//
 			this.actionCtrlsPanel.Anchor = Gizmox.WebGUI.Forms.AnchorStyles.Top | Gizmox.WebGUI.Forms.AnchorStyles.Left | Gizmox.WebGUI.Forms.AnchorStyles.Right;
-			this.actionCtrlsPanel.Controls.AddRange(new Gizmox.WebGUI.Forms.Control[]{actionHlpLabel,awayProfileGroupBox,switchStatusCheckBox,switchStatusIButton,logOutOfQueCheckBox,logOutQIButton,autoDbExtCheckBox,disableExtIButton});
+			this.actionCtrlsPanel.Controls.AddRange(new System.Windows.Forms.Control[]{actionHlpLabel,awayProfileGroupBox,switchStatusCheckBox,switchStatusIButton,logOutOfQueCheckBox,logOutQIButton,autoDbExtCheckBox,disableExtIButton});
 			this.actionCtrlsPanel.BorderStyle = Gizmox.WebGUI.Forms.BorderStyle.Clear;
 			this.actionCtrlsPanel.Location = new System.Drawing.Point(3, 19);
 			this.actionCtrlsPanel.Name = "actionCtrlsPanel";
@@ -678,7 +679,7 @@ namespace WebGuiInterface
 			//awayProfileGroupBox
 			//
 			this.awayProfileGroupBox.Anchor = Gizmox.WebGUI.Forms.AnchorStyles.Top | Gizmox.WebGUI.Forms.AnchorStyles.Left | Gizmox.WebGUI.Forms.AnchorStyles.Right;
-			this.awayProfileGroupBox.Controls.AddRange(new Gizmox.WebGUI.Forms.Control[]{awayParentPanel,setStatusAwayCheckBox,configAwayStatusButton,setStatusIButton});
+			this.awayProfileGroupBox.Controls.AddRange(new System.Windows.Forms.Control[]{awayParentPanel,setStatusAwayCheckBox,configAwayStatusButton,setStatusIButton});
 			this.awayProfileGroupBox.FlatStyle = Gizmox.WebGUI.Forms.FlatStyle.Flat;
 			this.awayProfileGroupBox.Location = new System.Drawing.Point(3, 97);
 			this.awayProfileGroupBox.Name = "awayProfileGroupBox";
@@ -688,7 +689,7 @@ namespace WebGuiInterface
 			//				
 			//awayParentPanel
 			//			
-			this.awayParentPanel.Controls.AddRange(new Gizmox.WebGUI.Forms.Control[]{logOutOfQueAwayCheckBox,autoDbExtAwayCheckBox,logOutQueueAwIButton,disblExtAwIButton});
+			this.awayParentPanel.Controls.AddRange(new System.Windows.Forms.Control[]{logOutOfQueAwayCheckBox,autoDbExtAwayCheckBox,logOutQueueAwIButton,disblExtAwIButton});
 			this.awayParentPanel.BorderStyle = Gizmox.WebGUI.Forms.BorderStyle.Clear;
 			this.awayParentPanel.Enabled = false;
 			this.awayParentPanel.Location = new System.Drawing.Point(4, 54);
@@ -842,7 +843,7 @@ namespace WebGuiInterface
 			//configHrsGroupBox
 			//			
 			this.configHrsGroupBox.Anchor = Gizmox.WebGUI.Forms.AnchorStyles.Top | Gizmox.WebGUI.Forms.AnchorStyles.Left | Gizmox.WebGUI.Forms.AnchorStyles.Right;
-			this.configHrsGroupBox.Controls.AddRange(new Gizmox.WebGUI.Forms.Control[]{configHlpLabel,configSpecificHrsButton,specificOffHrsRadioButton,globalOffHrsRadioButton});
+			this.configHrsGroupBox.Controls.AddRange(new System.Windows.Forms.Control[]{configHlpLabel,configSpecificHrsButton,specificOffHrsRadioButton,globalOffHrsRadioButton});
 			this.configHrsGroupBox.FlatStyle = Gizmox.WebGUI.Forms.FlatStyle.Flat;
 			this.configHrsGroupBox.Location = new System.Drawing.Point(16, 16);
 			this.configHrsGroupBox.Name = "configHrsGroupBox";

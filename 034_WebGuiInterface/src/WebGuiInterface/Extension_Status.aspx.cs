@@ -12,6 +12,7 @@ namespace WebGuiInterface
     using SOLLAVEX.Configuration;
     using SOLLAVEX.PBXAPI;
     using WebGuiInterface.Base_Controls;
+    using ListViewItem = System.Windows.Forms.ListViewItem;
 
     /// <summary>
     /// Admin page listing provider and bridge trunk lines with their registration state and last

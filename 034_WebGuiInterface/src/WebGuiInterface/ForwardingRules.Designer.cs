@@ -8,6 +8,7 @@ using Gizmox.WebGUI.Common;
 using GenericUtilsNet;
 
 using System.Collections.Generic;
+using Control = System.Windows.Forms.Control;
 
 namespace WebGuiInterface
 {

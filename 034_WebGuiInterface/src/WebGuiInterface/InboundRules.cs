@@ -7,6 +7,7 @@ using Gizmox.WebGUI.Forms;
 using Gizmox.WebGUI.Common;
 using System.Drawing;
 using WebGuiInterface.Base_Controls;
+using Queue = SOLLAVEX.Configuration.Queue;
 
 namespace WebGuiInterface
 {
@@ -733,7 +734,7 @@ namespace WebGuiInterface
         /// </summary>
         private void TreeNode_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            CheckTreeNodes(e.Node, e.Node.Checked);
+            CheckTreeNodes((TreeNode)e.Node, e.Node.Checked);
         }
 
         private void CheckTreeNodes(TreeNode parentNode, Boolean checkNode)

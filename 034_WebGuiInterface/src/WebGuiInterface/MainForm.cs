@@ -1474,7 +1474,7 @@ namespace WebGuiInterface
                     List<DN> extnByGUI = new List<DN>();
                     for( int i = 0 ; i < node.Nodes.Count ; i++ )
                     {
-                        TreeNode childNode = node.Nodes[i];
+                        TreeNode childNode = (TreeNode)node.Nodes[i];
                         DN dn = ( childNode.Tag as NodeTag ).NodeValue as DN;
                         extnByGUI.Add( dn );
                         if( !extnByConf.Contains( dn ) && _extToNodeDict.ContainsKey( dn ) )
@@ -1520,7 +1520,7 @@ namespace WebGuiInterface
                     TreeNode MyNode = _groupNodesDict[group];
                     for( int i = 0 ; i < MyNode.Nodes.Count ; i++ )
                     {
-                        TreeNode childNode = MyNode.Nodes[i];
+                        TreeNode childNode = (TreeNode)MyNode.Nodes[i];
                         DN dn = ( childNode.Tag as NodeTag ).NodeValue as DN;
                         if( _extToNodeDict.ContainsKey( dn ) )
                         {
@@ -1738,7 +1738,7 @@ namespace WebGuiInterface
                 if( oldSelection )
                     mainTreeView.AfterSelect -= new TreeViewEventHandler( mainTreeView_AfterSelect );
 
-                parent = node.Parent;
+                parent = (TreeNode)node.Parent;
 
                 parent.Nodes.Remove( node );
                 parent.Nodes.Add( node );
@@ -2235,7 +2235,7 @@ namespace WebGuiInterface
                 // other loggings
                 try
                 {
-                    string[] logFiles = Directory.GetFiles( WebGuiInterface.Base_Controls.ExtraLogging.WriteOtherLogs() );
+                    string[] logFiles = Directory.GetFiles( WebGuiInterface.ExtraLogging.WriteOtherLogs() );
                     foreach( string logFile in logFiles )
                         AddEntry( zipStream, System.IO.Path.Combine( "ExtraLogging", System.IO.Path.GetFileName( logFile ) ), logFile );
                 }

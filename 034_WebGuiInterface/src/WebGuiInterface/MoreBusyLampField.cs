@@ -4,6 +4,7 @@ using Gizmox.WebGUI.Forms;
 using System.ComponentModel;
 using System.Drawing;
 using Microsoft.VisualBasic.FileIO;
+using DataGridViewColumn = System.Windows.Forms.DataGridViewColumn;
 
 namespace WebGuiInterface
 {

@@ -71,5 +71,7 @@ namespace WebGuiInterface
         OtherUpdates = 59,
         SysPrompts = 60,
         Progress = 61,
+        NodeCallAssistUp = 62,
+        NodeCallAssistPackUp = 63,
     }
 }

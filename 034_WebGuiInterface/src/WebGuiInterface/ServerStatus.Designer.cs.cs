@@ -1,6 +1,5 @@
 namespace WebGuiInterface
 {
-	using Utilities = global::WebGuiInterface.Utilities;
 	using Language = global::WebGuiInterface.Base_Controls.Language;
 
 	using System;

@@ -1,6 +1,5 @@
 namespace WebGuiInterface
 {
-	using Utilities = global::WebGuiInterface.Utilities;
 	using Language = global::WebGuiInterface.Base_Controls.Language;
 
 	using System;
@@ -14,6 +13,7 @@ namespace WebGuiInterface
 	using Gizmox.WebGUI.Forms;
 
 	using WebGuiInterface.Base_Controls;
+	using ListViewItem = System.Windows.Forms.ListViewItem;
 
 	public partial class ServerStatus : BaseControl, Gizmox.WebGUI.Common.Interfaces.IGatewayComponent
 	{	

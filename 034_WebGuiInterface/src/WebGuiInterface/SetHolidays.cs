@@ -6,6 +6,7 @@ using System.Globalization;
 using WebGuiInterface.Base_Controls;
 using System.ComponentModel;
 using SOLLAVEX.Configuration;
+using DataGridViewRow = System.Windows.Forms.DataGridViewRow;
 
 
 namespace WebGuiInterface

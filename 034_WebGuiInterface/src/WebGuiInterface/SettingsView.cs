@@ -32,6 +32,12 @@ namespace WebGuiInterface
 		private Gizmox.WebGUI.Forms.LinkLabel phoneProvLinkLabel;
 		private Gizmox.WebGUI.Forms.PictureBox pictureBox8;
 
+		/// <summary>Tenant index the hub opens with when no child is selected.</summary>
+		public static class TreeSelectItem
+		{
+			public const int NothingSelected = 0;
+		}
+
 		/// <summary>
 		/// Each link's LinkClicked is wired in InitializeComponent to one handler below. That
 		/// handler puts a new page in the main panel and sets the title.

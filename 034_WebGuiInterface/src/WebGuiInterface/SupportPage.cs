@@ -209,7 +209,7 @@ namespace WebGuiInterface
             this.groupBox4.Name = "groupBox4";
             this.groupBox4.Size = new System.Drawing.Size( 770, 0x8a );
             this.groupBox4.TabIndex = 1;
-            this.genSupportButton.Anchor = ((AnchorStyles)( AnchorStyles.Top | AnchorStyles.Right ));
+            this.genSupportButton.Anchor = ((System.Windows.Forms.AnchorStyles)( AnchorStyles.Top | AnchorStyles.Right ));
             this.genSupportButton.ClientAction = null;
             this.genSupportButton.DragTargets = new Component[0];
             this.genSupportButton.Location = new Point( 0x286, 110 );

@@ -9,6 +9,7 @@ using SOLLAVEX.Configuration;
 using System.Text;
 using System.Xml;
 using System.IO;
+using Keys = System.Windows.Forms.Keys;
 
 namespace WebGuiInterface
 {

@@ -1043,7 +1043,7 @@ namespace WebGuiInterface
 
                 par = ps.GetParameterByName(ParameterDefinitions.MailPort.Name);
 
-                Mail mail = new Mail(mailToAddr, mailCCAddrs, eMailBody, eMailSubj, mailServer, mailSvUser, mailSvPass);
+                GenericUtilsNet.Mail mail = new GenericUtilsNet.Mail(mailToAddr, mailCCAddrs, eMailBody, eMailSubj, mailServer, 25, mailSvUser, mailSvPass);
                 if (par != null && !par.Value.Trim().Equals(String.Empty))
                     mail.SMTPPort = Utilities.StringToInt(par.Value);
                 else

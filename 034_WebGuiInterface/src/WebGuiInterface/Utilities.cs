@@ -450,9 +450,10 @@ namespace WebGuiInterface
         #region Configuration helpers
         /// <summary>
         /// Creates the property as Internal if absent and saves only when the value changes;
-        /// true when something was saved.
+        /// true when something was saved. refreshOnCreate reloads the number after a new property
+        /// (callers that save many numbers in a row pass false).
         /// </summary>
-        public static bool CreateOrUpdateProp(Extension ext, string newVal, ParameterObj prmObj)
+        public static bool CreateOrUpdateProp(DN ext, string newVal, ParameterObj prmObj, bool refreshOnCreate = true)
         {
             DNProperty prmDN = ext.GetPropertyByName(prmObj.Name);
             bool bCreated = false;
@@ -468,7 +469,7 @@ namespace WebGuiInterface
             {
                 prmDN.Value = newVal;
                 prmDN.Save();
-                if (bCreated)
+                if (bCreated && refreshOnCreate)
                     ext.Refresh();
                 return true;
             }
@@ -567,6 +568,11 @@ namespace WebGuiInterface
             return list;
         }
 
+        public static int GetDidCount(ExternalLine line)
+        {
+            return GetDidCount(new ExternalLine[] { line });
+        }
+
         /// <summary>How many DIDs (distinct rule data) the lines hold.</summary>
         public static int GetDidCount(ExternalLine[] lines)
         {
@@ -584,22 +590,23 @@ namespace WebGuiInterface
         }
 
         /// <summary>The DID nodes under parent that belong to the line, by DID.</summary>
-        public static Dictionary<string, System.Windows.Forms.TreeNode> GetDidDict(System.Windows.Forms.TreeNode parent, DN line)
+        public static Dictionary<string, Gizmox.WebGUI.Forms.TreeNode> GetDidDict(Gizmox.WebGUI.Forms.TreeNode parent, DN line)
         {
-            Dictionary<string, System.Windows.Forms.TreeNode> dict = new Dictionary<string, System.Windows.Forms.TreeNode>();
+            Dictionary<string, Gizmox.WebGUI.Forms.TreeNode> dict = new Dictionary<string, Gizmox.WebGUI.Forms.TreeNode>();
+            ExternalLine extLine = line as ExternalLine;
+            if (extLine == null)
+                return dict;
             foreach (System.Windows.Forms.TreeNode node in parent.Nodes)
             {
                 NodeTag tag = node.Tag as NodeTag;
-                if (tag == null)
-                    continue;
-                ExternalLineRule rule = tag.NodeValue as ExternalLineRule;
+                ExternalLineRule rule = tag == null ? null : tag.NodeValue as ExternalLineRule;
                 if (rule == null)
                     continue;
-                foreach (ExternalLineRule lineRule in ((ExternalLine)line).RoutingRules)
+                foreach (ExternalLineRule lineRule in extLine.RoutingRules)
                 {
-                    if (lineRule.Equals(rule) || lineRule.Data == rule.Data)
+                    if (lineRule.Equals(rule))
                     {
-                        dict[rule.Data ?? string.Empty] = node;
+                        dict[rule.Data ?? string.Empty] = node as Gizmox.WebGUI.Forms.TreeNode;
                         break;
                     }
                 }
@@ -643,9 +650,9 @@ namespace WebGuiInterface
                 if (profiles.Exists(p => p.Name == name))
                     continue;
                 FwdProfile profile = ext.CreateFwdProfile(name);
+                profile.Save();
                 profiles.Add(profile);
             }
-            ext.FwdProfiles = profiles.ToArray();
             ext.CurrentProfile = profiles.Find(p => p.Name == names[(int)status]);
             ext.Save();
         }
@@ -786,6 +793,13 @@ namespace WebGuiInterface
         }
 
         public static void WriteFile(ref ZipInputStream s, string filePath)
+        {
+            Stream stream = s;
+            WriteFile(ref stream, filePath);
+        }
+
+        /// <summary>Copies the rest of the stream (a download or the current zip entry) into the file.</summary>
+        public static void WriteFile(ref Stream s, string filePath)
         {
             using (FileStream fileWriter = File.Create(filePath))
             {

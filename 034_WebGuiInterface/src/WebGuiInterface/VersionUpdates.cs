@@ -10,6 +10,7 @@ using SOLLAVEX.Configuration;
 using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
 using ICSharpCode.SharpZipLib.Zip;
+using Control = System.Windows.Forms.Control;
 
 namespace WebGuiInterface
 {

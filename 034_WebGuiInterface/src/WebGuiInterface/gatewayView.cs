@@ -16,6 +16,10 @@ using Gizmox.WebGUI.Common.Resources;
 using Gizmox.WebGUI.Forms;
 using WebGuiInterface.Base_Controls;
 using ListViewItem = Gizmox.WebGUI.Forms.ListViewItem;
+using MessageBox = Gizmox.WebGUI.Forms.MessageBox;
+using MessageBoxButtons = Gizmox.WebGUI.Forms.MessageBoxButtons;
+using MessageBoxIcon = Gizmox.WebGUI.Forms.MessageBoxIcon;
+using ToolBarButton = Gizmox.WebGUI.Forms.ToolBarButton;
 
 namespace WebGuiInterface
 {

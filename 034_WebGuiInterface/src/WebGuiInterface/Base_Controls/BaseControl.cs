@@ -14,6 +14,9 @@ using MessageBox = Gizmox.WebGUI.Forms.MessageBox;
 using MessageBoxButtons = Gizmox.WebGUI.Forms.MessageBoxButtons;
 using MessageBoxIcon = Gizmox.WebGUI.Forms.MessageBoxIcon;
 using Queue = SOLLAVEX.Configuration.Queue;
+using ColumnHeader = Gizmox.WebGUI.Forms.ColumnHeader;
+using DataGridViewColumn = Gizmox.WebGUI.Forms.DataGridViewColumn;
+using DataGridViewRow = System.Windows.Forms.DataGridViewRow;
 
 
 
@@ -59,7 +62,7 @@ namespace WebGuiInterface.Base_Controls
         /// Deletes the selected DNs, drops their rows and dictionary entries, then selects a
         /// neighbouring row. If nothing is selected, it returns without a dialog.
         /// </summary>
-        protected void DeleteDnsFromList(ListView srcListView, Dictionary<DN, ListViewItem> dnToItem)
+        protected void DeleteDnsFromList<TItem>(ListView srcListView, Dictionary<DN, TItem> dnToItem) where TItem : System.Windows.Forms.ListViewItem
         {
             try
             {
@@ -82,7 +85,7 @@ namespace WebGuiInterface.Base_Controls
                 // Holds the index of the last removed row, which is used to choose the next
                 // selection.
                 int idx = -1;
-                ListViewItem li;
+                System.Windows.Forms.ListViewItem li;
                 // Batching repaints only pays off for larger deletions; small ones update row by
                 // row.
                 bool callBeginUpdate = (deletedDns.Count > 5);
@@ -445,7 +448,7 @@ namespace WebGuiInterface.Base_Controls
         /// this call blocks in the modal dialog until the worker ends; with true, the dialog is
         /// queued and the call returns at once.
         /// </summary>
-        protected Thread AsyncOp(Object args, ParameterizedThreadStart thFct, string action, bool asyncProgress, bool displCloseBtn)
+        protected Thread AsyncOp(Object args, ParameterizedThreadStart thFct, string action, bool asyncProgress = false, bool displCloseBtn = false)
         {
             _currentTh = new Thread(new ParameterizedThreadStart(AsyncThHandler));
             _currentTh.IsBackground = true;

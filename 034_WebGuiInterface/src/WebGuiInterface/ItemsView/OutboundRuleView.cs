@@ -7,6 +7,7 @@ using System.Web;
 using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
 using WebGuiInterface.Base_Controls;
+using ListViewItem = System.Windows.Forms.ListViewItem;
 
 namespace WebGuiInterface.ItemsView
 {

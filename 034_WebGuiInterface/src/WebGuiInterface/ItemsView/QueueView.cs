@@ -12,6 +12,10 @@ using ListViewItem = Gizmox.WebGUI.Forms.ListViewItem;
 using ColumnHeader = Gizmox.WebGUI.Forms.ColumnHeader;
 using ToolBar = Gizmox.WebGUI.Forms.ToolBar;
 using ToolBarButton = Gizmox.WebGUI.Forms.ToolBarButton;
+using MessageBox = Gizmox.WebGUI.Forms.MessageBox;
+using MessageBoxButtons = Gizmox.WebGUI.Forms.MessageBoxButtons;
+using MessageBoxIcon = Gizmox.WebGUI.Forms.MessageBoxIcon;
+using Panel = Gizmox.WebGUI.Forms.Panel;
 
 namespace WebGuiInterface.ItemsView
 {

@@ -10,6 +10,8 @@ using System.DirectoryServices.Protocols;
 using System.Threading;
 using System.Collections;
 using WebGuiInterface.Base_Controls;
+using DataGridViewRow = System.Windows.Forms.DataGridViewRow;
+using DataGridViewColumn = System.Windows.Forms.DataGridViewColumn;
 
 namespace WebGuiInterface.LDAP
 {
@@ -1063,7 +1065,7 @@ namespace WebGuiInterface.LDAP
             this.usersDataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
             this.usersDataGridView.BorderColor = System.Drawing.SystemColors.WindowFrame;
             this.usersDataGridView.BorderStyle = Gizmox.WebGUI.Forms.BorderStyle.FixedSingle;
-            this.usersDataGridView.Columns.AddRange(new Gizmox.WebGUI.Forms.DataGridViewColumn[] {
+            this.usersDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.checkBoxColumn,
             this.nameColumn,
             this.extNumberColumn,

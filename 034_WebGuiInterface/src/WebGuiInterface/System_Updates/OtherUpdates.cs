@@ -19,6 +19,7 @@ using WebGuiInterface.Base_Controls;
 using WebGuiInterface.System_Updates;
 
 using SOLLAVEX.Configuration;
+using ListViewItem = System.Windows.Forms.ListViewItem;
 
 
 

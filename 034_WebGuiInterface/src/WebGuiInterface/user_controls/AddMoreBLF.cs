@@ -7,6 +7,7 @@ using Label = Gizmox.WebGUI.Forms.Label;
 using MessageBox = Gizmox.WebGUI.Forms.MessageBox;
 using LinkLabel = Gizmox.WebGUI.Forms.LinkLabel;
 using Panel = Gizmox.WebGUI.Forms.Panel;
+using Control = System.Windows.Forms.Control;
 
 namespace WebGuiInterface.user_controls
 {
@@ -317,7 +318,7 @@ namespace WebGuiInterface.user_controls
             foreach (Gizmox.WebGUI.Forms.Control ctrl in blfFlowLayoutPanel.Controls)
             {
                 if (ctrl is FlowLayoutPanel) {
-                    foreach (Gizmox.WebGUI.Forms.Control irCtrl in ctrl.Controls) {
+                    foreach (System.Windows.Forms.Control irCtrl in ctrl.Controls) {
                         // The inner panels hold only controls built by AddBLFPair, so this cast
                         // gets a MoreBlfUserControl.
                         MoreBlfUserControl blfCtrl = irCtrl as MoreBlfUserControl;

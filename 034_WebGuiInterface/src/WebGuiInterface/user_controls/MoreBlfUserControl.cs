@@ -5,6 +5,7 @@ using Gizmox.WebGUI.Forms;
 using WebGuiInterface.Base_Controls;
 using SOLLAVEX.Configuration;
 using SOLLAVEX.Configuration.Templates;
+using PhoneDevice = SOLLAVEX.Configuration.Templates.PhoneDevice;
 
 namespace WebGuiInterface.user_controls
 {

@@ -4,6 +4,8 @@ using Gizmox.WebGUI.Forms;
 using System;
 using SOLLAVEX.Configuration;
 using WebGuiInterface.Base_Controls;
+using DataGridViewRow = System.Windows.Forms.DataGridViewRow;
+using DataGridViewColumn = System.Windows.Forms.DataGridViewColumn;
 
 namespace WebGuiInterface.wizards
 {
@@ -174,7 +176,7 @@ namespace WebGuiInterface.wizards
 			this.gatewayExtDataGridView.BorderColor = System.Drawing.SystemColors.WindowFrame;
 			this.gatewayExtDataGridView.BorderStyle = Gizmox.WebGUI.Forms.BorderStyle.FixedSingle;
 			this.gatewayExtDataGridView.ColumnHeadersHeightSizeMode = Gizmox.WebGUI.Forms.DataGridViewColumnHeadersHeightSizeMode.EnableResizing;
-			this.gatewayExtDataGridView.Columns.AddRange(new Gizmox.WebGUI.Forms.DataGridViewColumn[] {
+			this.gatewayExtDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.dataGridViewComboBoxColumn6,
             this.dataGridViewTextBoxColumn1,
             this.dataGridViewTextBoxColumn2,

@@ -7,6 +7,7 @@ using SOLLAVEX.Configuration.Templates;
 using System.IO;
 using System.Xml;
 using WebGuiInterface.Base_Controls;
+using Control = System.Windows.Forms.Control;
 
 namespace WebGuiInterface.wizards
 {

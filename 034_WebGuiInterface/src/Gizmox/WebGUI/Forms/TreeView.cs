@@ -7,7 +7,7 @@ namespace Gizmox.WebGUI.Forms
     /// Tree view with the toolkit's members. Selection events pass through fields of this class
     /// before reaching the base events.
     /// </summary>
-    public class TreeView : Tree.TreeView
+    public partial class TreeView : Tree.TreeView
     {
         /// <summary>
         /// Each tree gets its own 32-bit image list of 16x16 images. TreeNode.Image, however,

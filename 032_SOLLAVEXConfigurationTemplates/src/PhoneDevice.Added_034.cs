@@ -6,15 +6,19 @@ using SOLLAVEX.Configuration;
 
 namespace SOLLAVEX.Configuration.Templates.PhoneDevice
 {
-    /// <summary>Kind of a programmable phone key.</summary>
+    /// <summary>
+    /// Kind of a programmable phone key. The screens name the kinds in three ways (the key editor,
+    /// the more-keys editor and the backup of key files); each name stands for one kind.
+    /// </summary>
     public enum BLFType
     {
-        BLF = 0,
-        SpeedDial = 1,
-        SharedParking = 2,
+        Undefined = -1,
+        BLF = 0, BlfExtension = 0,
+        SharedParking = 1, SharedPark = 1, BlfQueueChanServeCallExt = 1,
+        SpeedDial = 2, BlfCombo = 2,
         CustomSpeedDial = 3,
-        QueueLoginLogout = 4,
-        ProfileChange = 5,
+        QueueLoginLogout = 4, QueueLogin = 4, BlfTypeHuntGroupLogIn = 4,
+        ProfileChange = 5, Profiles = 5, BlfAppLink = 5,
     }
 
     /// <summary>One programmable key: its slot number, kind, target and the object id behind it.</summary>
@@ -76,7 +80,7 @@ namespace SOLLAVEX.Configuration.Templates.PhoneDevice
 
         public static string PhDevConfigPath
         {
-            get { return Path.Combine(WebGuiInterface.Utilities.AppPath, @"Data\Http\Interface\phonedevices"); }
+            get { return Path.Combine(Path.Combine(Template.CommonAppData, "Data"), "PhoneDevices"); }
         }
 
         public static LocalPhoneDevice GetPhoneDeviceFromCache(Extension ext)
@@ -137,6 +141,15 @@ namespace SOLLAVEX.Configuration.Templates.PhoneDevice
                 cache.Remove(extHash);
         }
 
+        /// <summary>Writes the device file of the extension's phone (MAC kept with it).</summary>
+        public void Save(Extension ext, string mac)
+        {
+            MAC = mac;
+            Save();
+        }
+
+        public string MAC = string.Empty;
+
         public void Save()
         {
             Directory.CreateDirectory(PhDevConfigPath);
@@ -144,6 +157,7 @@ namespace SOLLAVEX.Configuration.Templates.PhoneDevice
             {
                 writer.Formatting = Formatting.Indented;
                 writer.WriteStartElement(PhDevNode);
+                writer.WriteAttributeString("mac", MAC ?? string.Empty);
                 writer.WriteStartElement(BLFsNode);
                 foreach (BLF blf in BLFS.Values)
                 {
