@@ -216,7 +216,7 @@ namespace WebGuiInterface.user_controls
             {
                 _emergenyNoPrm = tenant.CreateProperty();
                 _emergenyNoPrm.Name = emergNoPo.Name;
-                _emergenyNoPrm.Type = emergNoPo.ParamType;
+                _emergenyNoPrm.Type = (PropertyType)emergNoPo.ParamType;
                 _emergenyNoPrm.Description = emergNoPo.Description;
                 refreshTenant = true;
             }
