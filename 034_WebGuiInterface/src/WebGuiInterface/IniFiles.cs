@@ -17,7 +17,7 @@ namespace WebGuiInterface
 
 		/// <summary>
 		/// The ANSI entry points are used, so strings cross as ANSI and buffers are decoded with
-		/// Encoding.Default.
+		/// Encoding.Default. Reading and writing one key go through GenericUtilsNet's managed IniFile.
 		/// </summary>
 		[DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileSectionA")]   
 		private static extern int GetPrivateProfileSection (string lpAppName,byte[] lpReturnedString,int nSize,string filePath);
@@ -40,23 +40,13 @@ namespace WebGuiInterface
 		public static string GetPrivateProfileSectString(string sectName,string keyName,string filePath,string defaultStr) 
 		{
 			string returnString = string.Empty;
-			// The value is cut to what fits in 255 bytes, terminator included.
-			byte[] bytes = new byte[255];
 
 			try
 			{
-				GetPrivateProfileString(sectName, keyName,defaultStr, bytes,
-					bytes.Length, filePath);
-				string strBytes = Encoding.Default.GetString(bytes);
-		 
-				// The API writes a null-terminated string into a zeroed buffer, so the text before
-				// the first null is the value.
-				string[] pBytes = strBytes.Split(new char[]{'\0'});
-		   
-				if(pBytes.Length > 0)
-				{
-					returnString = pBytes[0];
-				}
+				// Read through the managed INI reader (kernel32 has no profile functions on Mono).
+				returnString = new GenericUtilsNet.IniFile(filePath).IniReadValue(sectName, keyName);
+				if (returnString == string.Empty)
+					returnString = defaultStr;
 			}
 			catch(Exception e)
 			{
@@ -80,7 +70,8 @@ namespace WebGuiInterface
 
 			try
 			{
-				retVal = WritePrivateProfileString(sectName, keyName, value, filePath);
+				new GenericUtilsNet.IniFile(filePath).IniWriteValue(sectName, keyName, value);
+				retVal = true;
 			} 
 			catch(Exception e)
 			{

@@ -18,7 +18,7 @@ namespace WebGuiInterface
             this.phonesListView.View = System.Windows.Forms.View.Details;
             this.phonesListView.FullRowSelect = true;
             foreach (string col in new string[] { "Extension", "Name", "MAC address", "Model", "Interface", "Registered" })
-                this.phonesListView.Columns.Add(Language.GetTranslation(col), 120);
+                this.phonesListView.Columns.Add(new Gizmox.WebGUI.Forms.ColumnHeader { Text = col, Width = 120 });
             this.phonesListView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Controls.Add(this.phonesListView);
             LoadPhones();

@@ -72,8 +72,8 @@ namespace WebGuiInterface
             this.SuspendLayout();
             this.servicesListView.View = System.Windows.Forms.View.Details;
             this.servicesListView.FullRowSelect = true;
-            this.servicesListView.Columns.Add(Language.GetTranslation("Service"), 300);
-            this.servicesListView.Columns.Add(Language.GetTranslation("Status"), 150);
+            this.servicesListView.Columns.Add(new Gizmox.WebGUI.Forms.ColumnHeader { Text = "Service", Width = 300 });
+            this.servicesListView.Columns.Add(new Gizmox.WebGUI.Forms.ColumnHeader { Text = "Status", Width = 150 });
             this.servicesListView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.restartButton.Text = Language.GetTranslation("Restart");
             this.restartButton.Dock = System.Windows.Forms.DockStyle.Bottom;

@@ -5,8 +5,9 @@ using WebGuiInterface.Base_Controls;
 namespace WebGuiInterface.System_Updates
 {
     /// <summary>
-    /// Shows an update (or event log) screen with a progress bar on top while the screen loads its
-    /// data (its MakeRequest) on a worker thread; the bar goes when the request ends.
+    /// Stands in the main panel with a progress bar while an update (or event log) screen loads
+    /// its data (its MakeRequest, on a worker thread, invoking through this control); then puts
+    /// the screen in its place in the panel.
     /// </summary>
     public class ProgressBarUpdates : BaseControl
     {
@@ -18,10 +19,8 @@ namespace WebGuiInterface.System_Updates
             _inner = inner;
             _progressBar = new System.Windows.Forms.ProgressBar();
             _progressBar.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
-            _progressBar.Dock = System.Windows.Forms.DockStyle.Top;
-            _progressBar.Height = 16;
-            _inner.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.Controls.Add(_inner);
+            _progressBar.Location = new System.Drawing.Point(20, 20);
+            _progressBar.Size = new System.Drawing.Size(200, 16);
             this.Controls.Add(_progressBar);
         }
 
@@ -39,17 +38,21 @@ namespace WebGuiInterface.System_Updates
         {
             try
             {
-                _inner.MakeRequest(_inner);
+                _inner.MakeRequest(this);
             }
             catch (Exception ex)
             {
                 Log.Exception(ex);
             }
-            finally
-            {
-                if (IsHandleCreated && !IsDisposed)
-                    BeginInvoke(new System.Windows.Forms.MethodInvoker(delegate { _progressBar.Visible = false; }));
-            }
+            if (IsHandleCreated && !IsDisposed)
+                BeginInvoke(new System.Windows.Forms.MethodInvoker(ShowInner));
+        }
+
+        private void ShowInner()
+        {
+            Gizmox.WebGUI.Forms.Panel panel = Parent as Gizmox.WebGUI.Forms.Panel;
+            if (panel != null && panel.Controls.Contains(this))
+                Utilities.ControlToPanel(panel, _inner);
         }
     }
 }

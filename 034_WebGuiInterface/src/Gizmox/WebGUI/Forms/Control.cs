@@ -1044,9 +1044,10 @@ namespace Gizmox.WebGUI.Forms
 				}
 			}
 
+			/// <summary>The buttons (the separators that stand for separator-styled buttons are left out).</summary>
 			public System.Collections.IEnumerator GetEnumerator()
 			{
-				return toolBar.Items.GetEnumerator();
+				return System.Linq.Enumerable.OfType<ToolBarButton>(toolBar.Items).GetEnumerator();
 			}
 		}
 	}

@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using SOLLAVEX.Configuration;
+using Xunit;
+using F = System.Windows.Forms;
+
+// The console's classes share static state (the WebGUI context, the store): one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WebGuiInterface.Tests
+{
+    // The management console (034) run from its Main under Xvfb, driven as a user would.
+    public class ConsoleTests
+    {
+        static readonly string StorePath = Path.Combine(Path.GetTempPath(), "console_tests_" + Guid.NewGuid().ToString("N") + ".xml");
+
+        static ConsoleTests()
+        {
+            Environment.SetEnvironmentVariable("PHONESYSTEM_STORE", StorePath);
+        }
+
+        // Nodes that open a web page instead of a screen.
+        static readonly NodeType[] LinkNodes = { NodeType.Get3cxVoipClient, NodeType.OutBoundFax, NodeType.HowToBuy, NodeType.CallAssist,
+            NodeType.SupportedVOIP, NodeType.SupportedIPPhone, NodeType.phoneManual, NodeType.supportfaqs, NodeType.cxblog, NodeType.onlineForums,
+            NodeType.gatewayConfig, NodeType.ipphoneConfig, NodeType.buySupport, NodeType.findReseller, NodeType.comContact };
+
+        static void SetParameter(string name, string value)
+        {
+            Parameter p = PhoneSystem.Root.GetParameterByName(name) ?? PhoneSystem.Root.CreateParameter();
+            p.Name = name;
+            p.Value = value;
+            p.Save();
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        // Message boxes the console showed (closed by a timer on its UI thread), since the last call.
+        static readonly List<string> Boxes = new List<string>();
+
+        static void CloseBoxes(F.Form form)
+        {
+            F.Timer closer = new F.Timer { Interval = 100 };
+            closer.Tick += delegate
+            {
+                foreach (F.Form f in F.Application.OpenForms.Cast<F.Form>().ToArray())
+                    if (f != form && f.Modal)
+                    {
+                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        lock (Boxes)
+                            Boxes.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                        f.Close();
+                    }
+            };
+            closer.Start();
+        }
+
+        // Runs action on the console's UI thread, waits until the main panel holds no loading
+        // wrapper, and returns the message boxes seen meanwhile.
+        static List<string> OnUi(MainForm form, Action action)
+        {
+            form.Invoke(action);
+            for (int i = 0; i < 100; i++)
+            {
+                bool loading = false;
+                form.Invoke(new Action(() => loading = form.mainPanel.Controls.OfType<System_Updates.ProgressBarUpdates>().Any()));
+                if (!loading)
+                    break;
+                Thread.Sleep(100);
+            }
+            Thread.Sleep(150);
+            lock (Boxes)
+            {
+                List<string> seen = new List<string>(Boxes);
+                Boxes.Clear();
+                return seen;
+            }
+        }
+
+        [Fact]
+        public void LogsInShowsEachScreenAndLogsOut()
+        {
+            // The install folder the console works in (APPPATH): a server log to show.
+            string appPath = Path.Combine(Path.GetTempPath(), "console_tests_app_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(appPath, "Data", "Logs"));
+            File.WriteAllText(Path.Combine(appPath, "Data", "Logs", "BRIVOLIAPhoneSystem.log"), "server started\n");
+            SetParameter("APPPATH", appPath);
+            SetParameter("WEBSERVERUSER", "admin");
+            SetParameter("WEBSERVERPASS", "secret");
+            Tenant tenant = PhoneSystem.Root.GetTenants()[0];
+            Extension ext = tenant.CreateExtension("100");
+            ext.FirstName = "Test";
+            ext.Save();
+            // One of each kind of object that has its own node in the tree.
+            Group grp = tenant.CreateGroup();
+            grp.Name = "Sales";
+            grp.Members = new DN[] { ext };
+            grp.Save();
+            IVR ivr = tenant.CreateIVR();
+            ivr.Number = "802";
+            ivr.Name = "Main menu";
+            ivr.Save();
+            Gateway gateway = PhoneSystem.Root.CreateGateway();
+            gateway.Name = "FXO";
+            gateway.Host = "127.0.0.1";
+            gateway.Save();
+            VoipProvider provider = PhoneSystem.Root.CreateVoipProvider();
+            provider.Name = "Trunk";
+            provider.Host = "127.0.0.1";
+            provider.Save();
+            foreach (Gateway g in new Gateway[] { gateway, provider })
+            {
+                ExternalLine line = tenant.CreateExternalLine(g);
+                line.Number = g == gateway ? "10000" : "10001";
+                line.SimultaneousCalls = 1;
+                line.Save();
+            }
+
+            MethodInfo main = Type.GetType("WebInterfaceWin.Program, WebInterfaceWin").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+            Thread ui = new Thread(() => main.Invoke(null, null));
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+
+            MainForm form = null;
+            for (int i = 0; i < 300 && (form == null || !form.IsHandleCreated); i++)
+            {
+                Thread.Sleep(100);
+                form = F.Application.OpenForms.OfType<MainForm>().FirstOrDefault();
+            }
+            Assert.NotNull(form);
+            try
+            {
+                form.Invoke(new Action(() => CloseBoxes(form)));
+                LoginForm login = null;
+                form.Invoke(new Action(() => login = form.Controls.OfType<LoginForm>().Single()));
+
+                // Wrong password: the code's message, still on the login form.
+                List<string> boxes = OnUi(form, () =>
+                {
+                    Field<F.TextBox>(login, "userNameTextBox").Text = "admin";
+                    Field<F.TextBox>(login, "passwordTextBox").Text = "wrong";
+                    Field<F.Button>(login, "LoginButton").PerformClick();
+                });
+                Assert.Contains("The user name or password is incorrect", boxes);
+                form.Invoke(new Action(() => Assert.Contains(login, form.Controls.Cast<F.Control>())));
+
+                // Right credentials: the main window with its tree, menu and toolbar.
+                boxes = OnUi(form, () =>
+                {
+                    Field<F.TextBox>(login, "passwordTextBox").Text = "secret";
+                    Field<F.Button>(login, "LoginButton").PerformClick();
+                });
+                Assert.Empty(boxes);
+                List<F.TreeNode> nodes = new List<F.TreeNode>();
+                form.Invoke(new Action(() =>
+                {
+                    Assert.DoesNotContain(login, form.Controls.Cast<F.Control>());
+                    Assert.Contains(Field<F.Control>(form, "mainMenu"), form.Controls.Cast<F.Control>());
+                    Assert.Contains(Field<F.Control>(form, "mainToolBar"), form.Controls.Cast<F.Control>());
+                    Stack<F.TreeNode> todo = new Stack<F.TreeNode>(form.mainTreeView.Nodes.Cast<F.TreeNode>());
+                    while (todo.Count > 0)
+                    {
+                        F.TreeNode n = todo.Pop();
+                        nodes.Add(n);
+                        foreach (F.TreeNode c in n.Nodes) todo.Push(c);
+                    }
+                }));
+                Assert.Contains(nodes, n => n.Text == "Extensions");
+
+                // Each screen node opens its screen without an exception (link nodes open a
+                // browser and are left out).
+                foreach (F.TreeNode node in nodes)
+                {
+                    NodeTag tag = node.Tag as NodeTag;
+                    if (tag == null || LinkNodes.Contains(tag.TypeOfNode))
+                        continue;
+                    string shown = null;
+                    boxes = OnUi(form, () => { form.mainTreeView.SelectedNode = null; form.mainTreeView.SelectedNode = node; });
+                    form.Invoke(new Action(() => shown = form.mainPanel.Controls.Count == 1 ? form.mainPanel.Controls[0].GetType().Name : null));
+                    Assert.True(boxes.Count == 0 && shown != null, node.Text + ": " + shown + " " + string.Join(" | ", boxes));
+                }
+
+                // File > Logout: back to the login form.
+                OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "logoutMenuItem"), EventArgs.Empty));
+                form.Invoke(new Action(() => Assert.Contains(login, form.Controls.Cast<F.Control>())));
+            }
+            finally
+            {
+                form.Invoke(new Action(form.Close));
+                ui.Join(10000);
+                Directory.Delete(appPath, true);
+            }
+        }
+    }
+}
