@@ -18,9 +18,14 @@ namespace WebGuiInterface.Tests
     {
         static readonly string StorePath = Path.Combine(Path.GetTempPath(), "console_tests_" + Guid.NewGuid().ToString("N") + ".xml");
 
+        // The install folder the console works in (APPPATH): a server log to show.
+        internal static readonly string AppDir = Path.Combine(Path.GetTempPath(), "console_tests_app_" + Guid.NewGuid().ToString("N"));
+
         static ConsoleTests()
         {
             Environment.SetEnvironmentVariable("PHONESYSTEM_STORE", StorePath);
+            Directory.CreateDirectory(Path.Combine(AppDir, "Data", "Logs"));
+            File.WriteAllText(Path.Combine(AppDir, "Data", "Logs", "BRIVOLIAPhoneSystem.log"), "server started\n");
         }
 
         // Nodes that open a web page instead of a screen.
@@ -28,7 +33,7 @@ namespace WebGuiInterface.Tests
             NodeType.SupportedVOIP, NodeType.SupportedIPPhone, NodeType.phoneManual, NodeType.supportfaqs, NodeType.cxblog, NodeType.onlineForums,
             NodeType.gatewayConfig, NodeType.ipphoneConfig, NodeType.buySupport, NodeType.findReseller, NodeType.comContact };
 
-        static void SetParameter(string name, string value)
+        internal static void SetParameter(string name, string value)
         {
             Parameter p = PhoneSystem.Root.GetParameterByName(name) ?? PhoneSystem.Root.CreateParameter();
             p.Name = name;
@@ -36,7 +41,7 @@ namespace WebGuiInterface.Tests
             p.Save();
         }
 
-        static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
@@ -44,7 +49,7 @@ namespace WebGuiInterface.Tests
         // Message boxes the console showed (closed by a timer on its UI thread), since the last call.
         static readonly List<string> Boxes = new List<string>();
 
-        static void CloseBoxes(F.Form form)
+        internal static void CloseBoxes(F.Form form)
         {
             F.Timer closer = new F.Timer { Interval = 100 };
             closer.Tick += delegate
@@ -63,7 +68,7 @@ namespace WebGuiInterface.Tests
 
         // Runs action on the console's UI thread, waits until the main panel holds no loading
         // wrapper, and returns the message boxes seen meanwhile.
-        static List<string> OnUi(MainForm form, Action action)
+        internal static List<string> OnUi(MainForm form, Action action)
         {
             form.Invoke(action);
             for (int i = 0; i < 100; i++)
@@ -83,14 +88,29 @@ namespace WebGuiInterface.Tests
             }
         }
 
+        // Runs Program.Main on a UI thread and returns its main window once shown.
+        internal static MainForm Start(out Thread ui)
+        {
+            SetParameter("APPPATH", AppDir);
+            MethodInfo main = Type.GetType("WebInterfaceWin.Program, WebInterfaceWin").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+            ui = new Thread(() => main.Invoke(null, null));
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+
+            MainForm form = null;
+            for (int i = 0; i < 300 && (form == null || !form.IsHandleCreated); i++)
+            {
+                Thread.Sleep(100);
+                form = F.Application.OpenForms.OfType<MainForm>().FirstOrDefault();
+            }
+            Assert.NotNull(form);
+            return form;
+        }
+
         [Fact]
         public void LogsInShowsEachScreenAndLogsOut()
         {
-            // The install folder the console works in (APPPATH): a server log to show.
-            string appPath = Path.Combine(Path.GetTempPath(), "console_tests_app_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(appPath, "Data", "Logs"));
-            File.WriteAllText(Path.Combine(appPath, "Data", "Logs", "BRIVOLIAPhoneSystem.log"), "server started\n");
-            SetParameter("APPPATH", appPath);
             SetParameter("WEBSERVERUSER", "admin");
             SetParameter("WEBSERVERPASS", "secret");
             Tenant tenant = PhoneSystem.Root.GetTenants()[0];
@@ -122,19 +142,8 @@ namespace WebGuiInterface.Tests
                 line.Save();
             }
 
-            MethodInfo main = Type.GetType("WebInterfaceWin.Program, WebInterfaceWin").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
-            Thread ui = new Thread(() => main.Invoke(null, null));
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-
-            MainForm form = null;
-            for (int i = 0; i < 300 && (form == null || !form.IsHandleCreated); i++)
-            {
-                Thread.Sleep(100);
-                form = F.Application.OpenForms.OfType<MainForm>().FirstOrDefault();
-            }
-            Assert.NotNull(form);
+            Thread ui;
+            MainForm form = Start(out ui);
             try
             {
                 form.Invoke(new Action(() => CloseBoxes(form)));
@@ -195,7 +204,6 @@ namespace WebGuiInterface.Tests
             {
                 form.Invoke(new Action(form.Close));
                 ui.Join(10000);
-                Directory.Delete(appPath, true);
             }
         }
     }

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using SOLLAVEX.Configuration;
+using Xunit;
+using F = System.Windows.Forms;
+using static WebGuiInterface.Tests.ConsoleTests;
+
+namespace WebGuiInterface.Tests
+{
+    // The console started from Main and logged in, for the screens' jobs.
+    public class LoggedInConsole : IDisposable
+    {
+        public readonly MainForm Form;
+        readonly Thread ui;
+
+        public LoggedInConsole()
+        {
+            SetParameter("WEBSERVERUSER", "admin");
+            SetParameter("WEBSERVERPASS", "secret");
+            SetParameter("ENL", "3");
+            if (PhoneSystem.Root.GetDNByNumber("201") == null)
+            {
+                Extension ext = PhoneSystem.Root.GetTenants()[0].CreateExtension("201");
+                ext.FirstName = "Jobs";
+                ext.Save();
+            }
+            Form = Start(out ui);
+            Form.Invoke(new Action(() => CloseBoxes(Form)));
+            OnUi(Form, () =>
+            {
+                LoginForm login = Form.Controls.OfType<LoginForm>().Single();
+                Field<F.TextBox>(login, "userNameTextBox").Text = "admin";
+                Field<F.TextBox>(login, "passwordTextBox").Text = "secret";
+                Field<F.Button>(login, "LoginButton").PerformClick();
+            });
+        }
+
+        // Runs action with the screen the main panel shows.
+        public List<string> OnScreen<T>(Action<T> action) where T : F.Control
+        {
+            return OnUi(Form, () => action(Form.mainPanel.Controls.OfType<T>().Single()));
+        }
+
+        public void Dispose()
+        {
+            Form.Invoke(new Action(Form.Close));
+            ui.Join(10000);
+        }
+    }
+
+    public class ConsoleJobsTests : IClassFixture<LoggedInConsole>
+    {
+        readonly LoggedInConsole console;
+
+        public ConsoleJobsTests(LoggedInConsole console)
+        {
+            this.console = console;
+        }
+
+        static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+                Thread.Sleep(100);
+        }
+
+        [Fact]
+        public void AddsAnExtensionAndRefusesATakenNumber()
+        {
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addExtensionItem"), EventArgs.Empty)));
+
+            List<string> boxes = console.OnScreen<EditExtension>(edit =>
+            {
+                Field<F.TextBox>(edit, "dnTextBox").Text = "201";
+                Field<F.TextBox>(edit, "firstNameTextBox").Text = "Ann";
+                Field<F.Button>(edit, "applyButton").PerformClick();
+            });
+            Assert.Contains("An extension with the same number already exists. Please choose another extension number", boxes);
+            Assert.Single(PhoneSystem.Root.GetTenants()[0].GetExtensions(), e => e.Number == "201");
+
+            boxes = console.OnScreen<EditExtension>(edit =>
+            {
+                Field<F.TextBox>(edit, "dnTextBox").Text = "205";
+                Field<F.TextBox>(edit, "lastNameTextBox").Text = "Smith";
+                Field<F.TextBox>(edit, "authIDTextBox").Text = "ann205";
+                Field<F.Button>(edit, "applyButton").PerformClick();
+            });
+            WaitFor(() => PhoneSystem.Root.GetDNByNumber("205") != null);
+            Extension added = PhoneSystem.Root.GetDNByNumber("205") as Extension;
+            Assert.True(added != null, string.Join(" | ", boxes));
+            Assert.Equal("Ann", added.FirstName);
+            Assert.Equal("Smith", added.LastName);
+            Assert.Equal("ann205", added.AuthID);
+        }
+    }
+}
