@@ -94,5 +94,36 @@ namespace WebGuiInterface.Tests
             Assert.Equal("Smith", added.LastName);
             Assert.Equal("ann205", added.AuthID);
         }
+    
+
+        [Fact]
+        public void GeneratesTheSupportBundle()
+        {
+            MainForm form = console.Form;
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            List<string> boxes = OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "hlpGenSupportInf"), EventArgs.Empty));
+            string bundle = null;
+            WaitFor(() =>
+            {
+                bundle = System.IO.Directory.GetFiles(System.IO.Path.GetTempPath(), "BRIVOLIAInfo_*.zip")
+                    .FirstOrDefault(f => System.IO.File.GetLastWriteTime(f) >= start);
+                if (bundle == null)
+                    return false;
+                try { using (new ICSharpCode.SharpZipLib.Zip.ZipFile(bundle)) return true; }
+                catch (Exception) { return false; }
+            });
+            Assert.True(bundle != null, string.Join(" | ", boxes));
+            using (ICSharpCode.SharpZipLib.Zip.ZipFile zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(bundle))
+            {
+                ICSharpCode.SharpZipLib.Zip.ZipEntry log = zip.GetEntry("LogFiles/BRIVOLIAPhoneSystem.log");
+                Assert.NotNull(log);
+                using (var reader = new System.IO.StreamReader(zip.GetInputStream(log)))
+                    Assert.Contains("server started", reader.ReadToEnd());
+                ICSharpCode.SharpZipLib.Zip.ZipEntry db = zip.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>().Single(e => e.Name.EndsWith("Db.xml"));
+                using (var reader = new System.IO.StreamReader(zip.GetInputStream(db)))
+                    Assert.Contains("number=\"201\"", reader.ReadToEnd());
+            }
+            System.IO.File.Delete(bundle);
+        }
     }
 }

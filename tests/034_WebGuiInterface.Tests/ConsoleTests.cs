@@ -26,6 +26,8 @@ namespace WebGuiInterface.Tests
             Environment.SetEnvironmentVariable("PHONESYSTEM_STORE", StorePath);
             Directory.CreateDirectory(Path.Combine(AppDir, "Data", "Logs"));
             File.WriteAllText(Path.Combine(AppDir, "Data", "Logs", "BRIVOLIAPhoneSystem.log"), "server started\n");
+            Directory.CreateDirectory(Path.Combine(AppDir, "Bin"));
+            File.WriteAllText(Path.Combine(AppDir, "Bin", "BRIVOLIATunnel.ini"), "[Bridge]\nListenPort=5090\n");
         }
 
         // Nodes that open a web page instead of a screen.
@@ -55,11 +57,11 @@ namespace WebGuiInterface.Tests
             closer.Tick += delegate
             {
                 foreach (F.Form f in F.Application.OpenForms.Cast<F.Form>().ToArray())
-                    if (f != form && f.Modal)
+                    if (f != form && f.Modal && !(f is ProgressBarForm))
                     {
                         FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         lock (Boxes)
-                            Boxes.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                            Boxes.Add(text != null ? (string)text.GetValue(f) : "[" + f.GetType().Name + "] " + f.Text);
                         f.Close();
                     }
             };

@@ -810,15 +810,11 @@ namespace WebGuiInterface
             }
         }
 
-        /// <summary>Adds the file to the zip under its own name.</summary>
+        /// <summary>Writes the file's bytes into the zip entry the caller has put.</summary>
         public static void WriteToZipFile(ZipOutputStream zipStream, string filePath)
         {
-            ZipEntry entry = new ZipEntry(Path.GetFileName(filePath));
-            entry.DateTime = File.GetLastWriteTime(filePath);
-            zipStream.PutNextEntry(entry);
             using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 fs.CopyTo(zipStream);
-            zipStream.CloseEntry();
         }
 
         /// <summary>
