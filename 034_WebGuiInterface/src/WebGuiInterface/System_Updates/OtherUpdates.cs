@@ -16,10 +16,10 @@ using System.IO;
 
 
 using WebGuiInterface.Base_Controls;
-using WebGuiInterface.Utilities;
 using WebGuiInterface.System_Updates;
 
 using SOLLAVEX.Configuration;
+using ListViewItem = System.Windows.Forms.ListViewItem;
 
 
 

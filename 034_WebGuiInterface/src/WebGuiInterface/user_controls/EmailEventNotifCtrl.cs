@@ -4,7 +4,6 @@ using Gizmox.WebGUI.Forms;
 using System.ComponentModel;
 
 using SOLLAVEX.Configuration;
-using SOLLAVEX.PBXAdmin;
 
 namespace WebGuiInterface.user_controls
 {
@@ -217,7 +216,7 @@ namespace WebGuiInterface.user_controls
             {
                 _emergenyNoPrm = tenant.CreateProperty();
                 _emergenyNoPrm.Name = emergNoPo.Name;
-                _emergenyNoPrm.Type = emergNoPo.ParamType;
+                _emergenyNoPrm.Type = (PropertyType)emergNoPo.ParamType;
                 _emergenyNoPrm.Description = emergNoPo.Description;
                 refreshTenant = true;
             }
