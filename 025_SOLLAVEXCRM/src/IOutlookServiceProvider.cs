@@ -13,6 +13,13 @@ namespace SOLLAVEX.CRM
         /// Gets a list of Contact folders from Outlook
         /// </summary>
         List<ContactFolder> GetContactFolderList();
+#if ASSISTANT_CRM
+        // The Assistant CRM build: contacts are passed as Contact objects of the CRM plug-in interface.
+        Contact GetContactInformation(string contactNumber, bool exactMatch, List<ContactFolder> contactFolderList);
+        void ShowContactRecord(Contact contact, List<ContactFolder> contactFolderList);
+        void CreateContactRecord(Contact contact);
+        void StoreCallInformation(CallInformation callInformation, List<ContactFolder> contactFolderList);
+#else
         /// <summary>
         /// Displays Outlook with a matching contact record
         /// </summary>
@@ -35,5 +42,6 @@ namespace SOLLAVEX.CRM
         /// <param name="isAnswered">Is call answered</param>
         /// <param name="contactFolderList">The contact folders for the query</param>
         void StoreCallInformation(string contactNumber, DateTime startDt, DateTime endDt, bool isInbound, bool isAnswered, List<ContactFolder> contactFolderList);
+#endif
     }
 }

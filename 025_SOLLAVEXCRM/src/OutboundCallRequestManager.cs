@@ -2,7 +2,11 @@ namespace SOLLAVEX.CRM
 {
     public class OutboundCallRequestManager
     {
+#if ASSISTANT_CRM
+        public delegate void OutboundCallRequestHandler(string destination, bool lookupContact);
+#else
         public delegate void OutboundCallRequestHandler(string destination);
+#endif
         /// <summary>
         /// Private backing field so add and remove can take a lock.
         /// </summary>
@@ -32,6 +36,13 @@ namespace SOLLAVEX.CRM
         /// </summary>
         public static void NotifyOutboundCallRequest(object state)
         {
+#if ASSISTANT_CRM
+            CallRequestInfo callRequestInfo = state as CallRequestInfo;
+            if (onOutboundCallRequest != null && callRequestInfo != null)
+            {
+                onOutboundCallRequest(callRequestInfo.Destination, callRequestInfo.LookupContact);
+            }
+#else
             string destination = state as string;
             // Handlers added after the null check but before the call are not included; with no
             // handlers the request is dropped.
@@ -39,6 +50,7 @@ namespace SOLLAVEX.CRM
             {
                 onOutboundCallRequest(destination);
             }
+#endif
         }
     }
 }

@@ -8,10 +8,16 @@ namespace SOLLAVEX.CRM
         /// <summary>
         /// This method is called from another instance of outlook provider to perform outbound call request
         /// </summary>
+#if ASSISTANT_CRM
+        public void NotifyOutboundCallRequest(string destination, bool lookupContact)
+        {
+            ThreadPool.QueueUserWorkItem(new WaitCallback(OutboundCallRequestManager.NotifyOutboundCallRequest), new CallRequestInfo(destination, lookupContact));
+#else
         public void NotifyOutboundCallRequest(string destination)
         {
             // Queued so the remote caller returns without waiting for the handlers.
             ThreadPool.QueueUserWorkItem(new WaitCallback(OutboundCallRequestManager.NotifyOutboundCallRequest), destination);
+#endif
             try
             {
                 // Logged after queueing, so the entry means the request was handed off, not that

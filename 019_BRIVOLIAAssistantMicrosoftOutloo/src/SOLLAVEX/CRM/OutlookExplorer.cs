@@ -32,6 +32,20 @@ namespace SOLLAVEX.CRM
         }
 
         private Microsoft.Office.Interop.Outlook.Explorer explorer = null;
+
+        public OutlookExplorer(Microsoft.Office.Interop.Outlook.Explorer explorer)
+        {
+            this.explorer = explorer;
+            ((Microsoft.Office.Interop.Outlook.ExplorerEvents_10_Event)explorer).SelectionChange += new Microsoft.Office.Interop.Outlook.ExplorerEvents_10_SelectionChangeEventHandler(explorer_SelectionChange);
+            ((Microsoft.Office.Interop.Outlook.ExplorerEvents_10_Event)explorer).Close += new Microsoft.Office.Interop.Outlook.ExplorerEvents_CloseEventHandler(explorer_Close);
+        }
+
+        private void explorer_Close()
+        {
+            if (Close != null)
+                Close(this, EventArgs.Empty);
+            explorer = null;
+        }
         
         /// <summary>
         /// Every id must equal a control id in the ribbon XML. Invalidation re-runs the getVisible

@@ -30,6 +30,19 @@ namespace SOLLAVEX.CRM
         }
 
         private Outlook.Inspector inspector = null;
+
+        public OutlookInspector(Outlook.Inspector inspector)
+        {
+            this.inspector = inspector;
+            ((Outlook.InspectorEvents_10_Event)inspector).Close += new Outlook.InspectorEvents_CloseEventHandler(inspector_Close);
+        }
+
+        private void inspector_Close()
+        {
+            if (Close != null)
+                Close(this, EventArgs.Empty);
+            inspector = null;
+        }
         
         /// <summary>
         /// Does nothing when no handler is attached. Each event names one ribbon control to

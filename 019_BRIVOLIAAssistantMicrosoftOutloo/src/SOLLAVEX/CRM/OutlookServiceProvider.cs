@@ -19,7 +19,12 @@ namespace SOLLAVEX.CRM
         /// Both statics must be assigned before any interface method is called; every lookup reads
         /// them without a null check.
         /// </summary>
+#if OUTLOOK2003_2007
+        // Built into the 2003/2007 add-in (001) as well, whose add-in class is ObraNex.ThisApplication.
+        internal static ObraNex.ThisApplication OutlookAddinInstance;
+#else
         internal static _BRIVOLIA_Assistant_Microsoft_Outlook_2010_Addin.ThisAddIn OutlookAddinInstance;
+#endif
         internal static ConfigurationManager configurationManager;
 
         /// <summary>
@@ -63,7 +68,8 @@ namespace SOLLAVEX.CRM
             if (contact.HasPicture)
             {
                 // first, save picture to the TEMP folder
-                string tempFolder = Environment.GetEnvironmentVariable("TEMP");
+                // TEMP is a Windows variable; elsewhere the system's temporary folder is used.
+                string tempFolder = Environment.GetEnvironmentVariable("TEMP") ?? Path.GetTempPath();
                 foreach (Attachment attachment in contact.Attachments)
                 {
                     if (attachment.FileName == "ContactPicture.jpg")
@@ -255,7 +261,8 @@ namespace SOLLAVEX.CRM
                 }
                 // Only items that were not returned are released here. A matched contact reaches
                 // the caller still referenced.
-                Marshal.ReleaseComObject(item);
+                if (Marshal.IsComObject(item))
+                    Marshal.ReleaseComObject(item);
             }
             return null;
         }
