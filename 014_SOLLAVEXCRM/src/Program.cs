@@ -99,7 +99,7 @@ namespace SOLLAVEX.CRM
                     return;
                 }
                 ConfigurationManager configMetaSection = new ConfigurationManager("BRIVOLIA Assistant CRM Integration.ini");
-                if (Process.GetProcessesByName("BRIVOLIA Assistant CRM").Length == 0)
+                if (!isRunning("BRIVOLIA Assistant CRM"))
                 {
                     Process.Start(Path.Combine(LocalizedResourceManager.StartupPath, "BRIVOLIA Assistant CRM.exe"));
                 }
@@ -142,6 +142,28 @@ namespace SOLLAVEX.CRM
                 {
                 }
             }
+        }
+
+        /// <summary>
+        /// Under Mono every program runs under the name "mono", so a program not found by its name is looked
+        /// for in the command lines of the running processes.
+        /// </summary>
+        static bool isRunning(string processName)
+        {
+            if (Process.GetProcessesByName(processName).Length > 0)
+                return true;
+            foreach (Process process in Process.GetProcesses())
+            {
+                try
+                {
+                    if (File.ReadAllText("/proc/" + process.Id + "/cmdline").Contains(processName + ".exe"))
+                        return true;
+                }
+                catch (Exception)
+                {
+                }
+            }
+            return false;
         }
 
         /// <summary>
