@@ -24,7 +24,15 @@ namespace SOLLAVEX.CRM
         public static stdole.IPictureDisp Convert(Image image)
         {
             // The as-cast yields null if the result is not an IPictureDisp.
-            return System.Windows.Forms.AxHost.GetIPictureDispFromPicture(image) as stdole.IPictureDisp;
+            try
+            {
+                return System.Windows.Forms.AxHost.GetIPictureDispFromPicture(image) as stdole.IPictureDisp;
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no OLE pictures: the button or ribbon control keeps its caption without an icon.
+                return null;
+            }
         }
     }
 }
