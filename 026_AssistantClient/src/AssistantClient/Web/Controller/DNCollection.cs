@@ -4,7 +4,7 @@ using System.Web;
 using AssistantClient.Web.Models.MyPhone;
 using SOLLAVEX.Configuration;
 using Sollavex.Assistant.Utilities;
-using Sollavex.Assistant.Utilities.Utils;
+using static Sollavex.Assistant.Utilities.Utils;
 using AssistantClient.Web.Utilities;
 using QStatProcessor.SafeCollections;
 using AssistantClient.Web.CustomCollections;

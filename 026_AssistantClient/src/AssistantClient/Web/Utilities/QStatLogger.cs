@@ -17,15 +17,15 @@ namespace AssistantClient.Web.Utilities
 
         public void Print(string mess, QStatLogLevel level)
         {
-            // Only INFO and DEBUG are mapped explicitly; every other level, including any added
+            // Only Info and Debug are mapped explicitly; every other level, including any added
             // later, is logged as an error.
             switch (level)
             {
-                case QStatLogLevel.INFO:
+                case QStatLogLevel.Info:
                     Log.Info(mess);
                     break;
 
-                case QStatLogLevel.DEBUG:
+                case QStatLogLevel.Debug:
                     Log.Debug(mess);
                     break;
 

@@ -888,7 +888,7 @@ namespace Sollavex.Assistant.MessageContracts
                 DNType intDNType = GetDnType(intDN, out dnName);
                 if (intDNType == DNType.ExternalLine)
                 {
-                    List<ActiveConnection> list = intDN.GetActiveConnections();
+                    ActiveConnection[] list = intDN.GetActiveConnections();
                     foreach (ActiveConnection tmpCon in list)
                     {
 
@@ -958,7 +958,11 @@ namespace Sollavex.Assistant.MessageContracts
             // Set before Status so ChangedStatusTimeSpan in the same message matches the new
             // status.
             LastChangedStatus = con.LastChangeStatus;
-            Status = con.Status;
+            Status = con.Status == ConnectionStatus.Dialing ? SerializeableConnStatus.Dialing
+                : con.Status == ConnectionStatus.Ringing ? SerializeableConnStatus.Ringing
+                : con.Status == ConnectionStatus.Connected ? SerializeableConnStatus.Connected
+                : con.Status == ConnectionStatus.CS_REMOTE_HOLDING ? SerializeableConnStatus.Held
+                : SerializeableConnStatus.Undefined;
 
             if (con.ExternalParty.Equals("cm_barge_in"))
             {
@@ -1130,9 +1134,9 @@ namespace Sollavex.Assistant.MessageContracts
             {
                 ConferencePlaceExtension confExt = dn as ConferencePlaceExtension;
 
-                // Conference-place DNs that act as gateways are reported as mobile extensions.
-                // Either way the name comes only from the MyPhone conference list.
-                var resType = confExt.IsGateway ? DNType.MobileExtension : DNType.Conference;
+                // Conference-place DNs that act as gateways are reported as gateway conference
+                // extensions. Either way the name comes only from the MyPhone conference list.
+                var resType = confExt.IsGateway ? DNType.GatewayConferenceExt : DNType.ConferenceExt;
 
                 if (AssistantClient.Web.Controller.PBXCommand.SingletonInstance.MyPhoneConferences.ContainsKey(dn.Number))
                 {

@@ -45,10 +45,9 @@ namespace Sollavex.Assistant.Utilities
 			byte[] s = new byte[255];
 			try
 			{
-				GetPrivateProfileString (sectName, keyName, defaultStr, s, s.Length, filePath);
-				// The whole buffer is decoded, so everything after the first '\0' is unused
-				// padding and is cut off by the split below.
-				string str = Encoding.Default.GetString(s);
+				// Managed reader: kernel32 is not there on Mono.
+				string str = new GenericUtilsNet.IniFile(filePath).IniReadValue(sectName, keyName);
+				if (str.Length == 0) str = defaultStr ?? string.Empty;
 				string[] t = null;
 				if (null != (t = str.Split (new[] { '\0' })))
                     if (t.Length > 0)

@@ -9,9 +9,8 @@ using System.Web;
 using Sollavex.Assistant.ObjectModel.Operations;
 using Sollavex.Assistant.WCF;
 using SOLLAVEX.Configuration;
-using Sollavex.Assistant.Utilities.Utils;
+using static Sollavex.Assistant.Utilities.Utils;
 using AssistantClient.Web.Utilities;
-using AssistantClient.Web.Properties;
 
 namespace Sollavex.Assistant.Utilities
 {

@@ -491,7 +491,7 @@ namespace AssistantClient.Web.Models.MyPhone
 
         private static void SavePersPhoneBook(string provisioningPath, List<PhoneBookObj> phoneBookList, UTF8Encoding enc, DN dn)
         {
-            PhoneSystemRoot phSys = PhoneSystem.Root;
+            PhoneSystem phSys = PhoneSystem.Root;
             if (dn == null || !(dn is Extension))
             {
                 return;

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using System.Web;
 using System.ComponentModel.DataAnnotations;
 using System.ServiceModel.DomainServices.Server;
-using ExtensionMethodsRepo.LoggingExtensions;
 using LoggerNet;
 using AssistantClient.Web.Models.MyPhone.Enums;
 using AssistantClient.Web.Models.ObjectModelOperations;

@@ -873,7 +873,7 @@ namespace AssistantClient.Web.Models.MyPhone
                 LoggerNet.Log.Error(string.Format("Invalid {0} fw All rule rule for profile available of externsion: {1}", callType, sysExt));
             if (diffBehavOutOff)
             {
-                localRule = new LocalExtensionRule(SOLLAVEX.Configuration.RuleConditionType.ForwardAll, SOLLAVEX.Configuration.RuleHoursType.AllHours, callType, SOLLAVEX.Configuration.DestinationType.Extension, sysExt);
+                localRule = new LocalExtensionRule(SOLLAVEX.Configuration.RuleConditionType.ForwardAll, SOLLAVEX.Configuration.RuleHoursType.AllHours, (SOLLAVEX.Configuration.RuleCallTypeType)callType, SOLLAVEX.Configuration.DestinationType.Extension, sysExt);
                 localRule.HRangeArr = hrRangeArr;
                 crtExtRule = CreateOrUpProfileRule(dummyProfile, localRule, sysExt, ref indArr[0], profNames);
                 sharedInfoArr.Add(!localRule.IsSharedRule);
@@ -1009,9 +1009,9 @@ namespace AssistantClient.Web.Models.MyPhone
             
             SOLLAVEX.Configuration.ExtensionRule extLineRule = ext.CreateForwardingRule();
             SOLLAVEX.Configuration.PhoneSystem root = SOLLAVEX.Configuration.PhoneSystem.Root;
-            extLineRule.Conditions.Condition = root.GetRuleConditionByType(localRule.Condition);
-            extLineRule.Conditions.Hours = root.GetRuleHourTypeByType(localRule.Hours);
-            extLineRule.Conditions.CallType = root.GetRuleCallTypeByType(localRule.CallType);
+            extLineRule.Conditions.Condition = root.GetRuleConditionByType((SOLLAVEX.Configuration.RuleConditionType)localRule.Condition);
+            extLineRule.Conditions.Hours = root.GetRuleHourTypeByType((SOLLAVEX.Configuration.RuleHoursType)localRule.Hours);
+            extLineRule.Conditions.CallType = root.GetRuleCallTypeByType((SOLLAVEX.Configuration.RuleCallTypeType)localRule.CallType);
             extLineRule.Data = localRule.Data;
             extLineRule.Forward.To = localRule.To;
             SetDestForExtRule(extLineRule, localRule);
@@ -1021,13 +1021,13 @@ namespace AssistantClient.Web.Models.MyPhone
         {
             SOLLAVEX.Configuration.PhoneSystem root = SOLLAVEX.Configuration.PhoneSystem.Root;
             if ((int)extRule.Conditions.Condition.Type != (int)localRule.Condition)
-                extRule.Conditions.Condition = root.GetRuleConditionByType(localRule.Condition);
+                extRule.Conditions.Condition = root.GetRuleConditionByType((SOLLAVEX.Configuration.RuleConditionType)localRule.Condition);
 
             if ((int)extRule.Conditions.Hours.Type != (int)localRule.Hours)
-                extRule.Conditions.Hours = root.GetRuleHourTypeByType(localRule.Hours);
+                extRule.Conditions.Hours = root.GetRuleHourTypeByType((SOLLAVEX.Configuration.RuleHoursType)localRule.Hours);
 
             if ((int)extRule.Conditions.CallType.Type != (int)localRule.CallType)
-                extRule.Conditions.CallType = root.GetRuleCallTypeByType(localRule.CallType);
+                extRule.Conditions.CallType = root.GetRuleCallTypeByType((SOLLAVEX.Configuration.RuleCallTypeType)localRule.CallType);
             
             if (extRule.Data != localRule.Data)
                 extRule.Data = localRule.Data;

@@ -9,14 +9,16 @@ using System.Threading;
 using System.Web;
 using AssistantClient.Web.Models.MyPhone.DataHolders;
 using AssistantClient.Web.Models.MyPhone.Enums;
+using AssistantClient.Web.Models.Settings.DataHolders;
 using AssistantClient.Web.Models.Shared;
 using AssistantClient.Web.Utilities;
 using LoggerNet;
 using Sollavex.Assistant.MessageContracts;
 using Sollavex.Assistant.ObjectModel.Operations;
 using Sollavex.Assistant.Utilities;
-using Sollavex.Assistant.Utilities.Utils;
+using static Sollavex.Assistant.Utilities.Utils;
 using Sollavex.Assistant.WCF;
+using ExtensionMethodsRepo.MiscellaneousExtensions;
 using SOLLAVEX.Configuration;
 
 namespace AssistantClient.Web.Models.MyPhone
@@ -358,7 +360,7 @@ namespace AssistantClient.Web.Models.MyPhone
                 // Time group and client setting changes are applied even when no scalar field
                 // changed.
                 IEnumerable<ExtCustomHours> hrSettChanges = changedSet
-                    .GetAssociatedChanges(updatedExt, e => e.ExtHrSettings, ChangeOperation.Update);
+                    .GetAssociatedChanges(updatedExt, e => e.ExtHrSettings, ChangeOperation.Update).Cast<ExtCustomHours>();
                 //Deal with Time Group Changes
                 foreach (ExtCustomHours hrSets in hrSettChanges)
                 {
@@ -366,7 +368,7 @@ namespace AssistantClient.Web.Models.MyPhone
                 }
 
                 IEnumerable<ClientSettings> mySettings = changedSet
-                    .GetAssociatedChanges(updatedExt, e => e.LocalSettings, ChangeOperation.Update);
+                    .GetAssociatedChanges(updatedExt, e => e.LocalSettings, ChangeOperation.Update).Cast<ClientSettings>();
 
                 //Deal with client settings
                 foreach (ClientSettings locSet in mySettings)

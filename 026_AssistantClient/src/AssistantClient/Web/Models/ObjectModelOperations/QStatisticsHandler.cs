@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SOLLAVEX.Configuration;
-using ExtensionMethodsRepo.LoggingExtensions;
 using ExtensionMethodsRepo.MiscellaneousExtensions;
 using LoggerNet;
 using Sollavex.Assistant.ObjectModel.Operations;
@@ -127,7 +126,7 @@ namespace AssistantClient.Web.Models.ObjectModelOperations
             {
                 lock (_syncQueueEvents)
                 {
-                    ObjModelLocalCache.SingletonInstance.HandleQueueUpdates(updatedQueue, isAdded ? Sollavex.Assistant.Utilities.OmEvType.Added : Sollavex.Assistant.Utilities.OmEvType.Updated);
+                    ObjModelLocalCache.SingletonInstance.HandleQueueUpdates(updatedQueue, isAdded ? Sollavex.Assistant.Utilities.OmEvType.Inserted : Sollavex.Assistant.Utilities.OmEvType.Updated);
                 }
             }
             catch (Exception ex)

@@ -86,7 +86,7 @@ namespace AssistantClient.Web.Models.Serivice
         /// <param name="endPos">The end position.</param>
         /// <returns>Call history holder</returns>
         [Query(IsComposable = false)]
-        public ExtCallHistManager GetCallHistory(int extID, string extNo, CallHistory.HistoryCallType callType, int startPos, int endPos)
+        public ExtCallHistManager GetCallHistory(int extID, string extNo, MyPhone.CallHistory.HistoryCallType callType, int startPos, int endPos)
         {
             ExtCallHistManager newCallHist = null;
             try
@@ -448,7 +448,7 @@ namespace AssistantClient.Web.Models.Serivice
         /// <param name="phBookEntry">The local ph book entry.</param>
         public void InsertLocalPhoneBookEntry(LocalPhoneBookEntry phBookEntry)
         {
-            if (phBookEntry.EvType == EvType.Nothing)
+            if (phBookEntry.EvType == MyPhoneSrv.Enums.EventType.None)
             {
                 return;
             }

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ServiceModel.DomainServices.Hosting;
 using System.ServiceModel.DomainServices.Server;
-using AssistantClient.Web.Utilities.Helpers;
 using Npgsql;
 using Sollavex.Assistant.Utilities;
 

@@ -5,15 +5,9 @@ using System.Linq.Expressions;
 using System.ServiceModel.DomainServices.Server;
 using Sollavex.Assistant.Utilities;
 using VBMutils;
-using VBMutils.DbAccessLib;
 using LoggerNet;
 using System.Security;
-using Sollavex.AssistantDrv.V4;
-using Sollavex.Licensing;
-using AssistantClient.Web.Core;
-using AssistantClient.Web.Core.LegacyClassesBridge;
 using AssistantClient.Web.Models.Settings.DataHolders;
-using AssistantClient.Web.Models.Login.DataObjects;
 using System.Data.Common;
 using Npgsql;
 using System.IO;
@@ -110,12 +104,12 @@ namespace AssistantClient.Web.Models.MyPhone.DataHolders
         internal void SaveVoiceMailChanges(ChangeSet changedSet, ExtVoiceMailManger upVoiceMailMgr)
         {
             // All updates are applied before any deletion.
-            foreach (var updatedVoiceMail in changedSet.GetAssociatedChanges(upVoiceMailMgr, vMailContainer => vMailContainer.VoiceMails, ChangeOperation.Update))
+            foreach (VoiceMail updatedVoiceMail in changedSet.GetAssociatedChanges(upVoiceMailMgr, vMailContainer => vMailContainer.VoiceMails, ChangeOperation.Update))
             {
                 HandleVoiceMailUpdates(updatedVoiceMail, ChangeOperation.Update);
             }
 
-            foreach (var updatedVoiceMail in changedSet.GetAssociatedChanges(upVoiceMailMgr, vMailContainer => vMailContainer.VoiceMails, ChangeOperation.Delete))
+            foreach (VoiceMail updatedVoiceMail in changedSet.GetAssociatedChanges(upVoiceMailMgr, vMailContainer => vMailContainer.VoiceMails, ChangeOperation.Delete))
             {
                 HandleVoiceMailUpdates(updatedVoiceMail, ChangeOperation.Delete);
             }
