@@ -91,3 +91,11 @@ CREATE OR REPLACE FUNCTION CallCent_ChartByDay(varchar, date, varchar) RETURNS T
 $$ SELECT * FROM callcent_chart($1, $2, 'd', $3) $$ LANGUAGE sql STABLE;
 CREATE OR REPLACE FUNCTION CallCent_ChartByMonth(varchar, date, varchar) RETURNS TABLE (period varchar, calls bigint) AS
 $$ SELECT * FROM callcent_chart($1, $2, 'm', $3) $$ LANGUAGE sql STABLE;
+-- 026 AssistantClient: chat history (as on part/callhistory).
+CREATE SEQUENCE IF NOT EXISTS schat_history_mess;
+CREATE SEQUENCE IF NOT EXISTS schat_dest2chat_mess;
+CREATE TABLE IF NOT EXISTS chat_history_mess (id_chat_history int PRIMARY KEY DEFAULT nextval('schat_history_mess'),
+  from_no varchar(64), time_received timestamp, message text);
+CREATE TABLE IF NOT EXISTS chat_dest2chat_mess (id_chat_dest2chat_mess int PRIMARY KEY DEFAULT nextval('schat_dest2chat_mess'),
+  fk_id_chat_mess int, to_no varchar(64), received bool DEFAULT false, is_visibleto_src bool DEFAULT true,
+  is_visibleto_tono bool DEFAULT true);

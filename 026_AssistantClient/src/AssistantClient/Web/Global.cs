@@ -7,7 +7,7 @@ namespace AssistantClient.Web
     /// <summary>The site's application (Global.asax): starts the object-model cache once.</summary>
     public class Global : HttpApplication
     {
-        protected void Application_Start(object sender, EventArgs e)
+        public void Application_Start(object sender, EventArgs e)
         {
             ObjectModelProcessor.Root.Initialize(false);
         }
