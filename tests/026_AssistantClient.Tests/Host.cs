@@ -89,7 +89,7 @@ namespace AssistantClient.Tests
             return ar;
         }
 
-        IAsyncResult Rec(Message m, AsyncCallback cb) { return Rec(m.Headers.Action + " " + m.GetReaderAtBodyContents().ReadOuterXml(), cb); }
+        IAsyncResult Rec(Message m, AsyncCallback cb) { return Rec(m.Headers.Action + " " + m.ToString(), cb); }
 
         public string Find(string part)
         {
@@ -145,5 +145,71 @@ namespace AssistantClient.Tests
         public IAsyncResult BeginSendChatMess(int srcID, string message, AsyncCallback callback, object state) { return Rec("Chat " + srcID + " " + message, callback); }
         public void EndSendChatMess(IAsyncResult result) { }
         public void LogOut() { Rec("LogOut", null); }
+    }
+}
+
+namespace AssistantClient.Tests
+{
+    using System.Linq;
+    using System.Security.Cryptography;
+    using System.Text;
+
+    /// <summary>What the wire does to an entity: the client gets a copy of its public properties.</summary>
+    public static class Wire
+    {
+        public static T Copy<T>(T entity) where T : new()
+        {
+            T copy = new T();
+            foreach (var p in typeof(T).GetProperties().Where(p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0))
+                p.SetValue(copy, p.GetValue(entity));
+            return copy;
+        }
+
+        /// <summary>The client's subscription password: its main session ID encrypted with its name and ID.</summary>
+        public static string AuthPass(string userName, int clientID, string sessionID)
+        {
+            string key = string.Format("{0}{1}", userName, clientID).PadLeft(6, userName[0]).PadRight(10, clientID.ToString()[0]);
+            string iv = string.Format("{0}{1}", clientID, userName).PadLeft(6, clientID.ToString()[0]).PadRight(10, userName[0]);
+            using (MD5 md5 = MD5.Create())
+            using (Aes aes = Aes.Create())
+            using (ICryptoTransform enc = aes.CreateEncryptor(md5.ComputeHash(Encoding.UTF8.GetBytes(key)), md5.ComputeHash(Encoding.UTF8.GetBytes(iv))))
+            {
+                byte[] data = Encoding.UTF8.GetBytes(sessionID);
+                return Convert.ToBase64String(enc.TransformFinalBlock(data, 0, data.Length));
+            }
+        }
+
+        /// <summary>Logs the extension in and subscribes its client to the pushed notifications.</summary>
+        public static Recorder Subscribe(string extNo, string session)
+        {
+            Web.User user = Host.Login(extNo, session);
+            var client = new Recorder();
+            Assert.True(AssistPubSubSrv.Subscribe(extNo, user.UserID, AuthPass(extNo, user.UserID, session), client, null, session + "-duplex"));
+            return client;
+        }
+    }
+}
+
+namespace AssistantClient.Tests
+{
+    using SOLLAVEX.Configuration;
+
+    public static class Store
+    {
+        /// <summary>A new extension of the test's own (PIN = number), once the server has cached it.</summary>
+        public static Web.User NewExtension(string number, string session)
+        {
+            Host.Start();
+            if (PhoneSystem.Root.GetDNByNumber(number) == null)
+            {
+                Extension e = PhoneSystem.Root.GetTenants()[0].CreateExtension();
+                e.Number = number;
+                e.FirstName = "Test";
+                e.LastName = number;
+                e.VMPIN = number;
+                e.Save();
+            }
+            return Host.Wait(() => Host.Login(number, session));
+        }
     }
 }

@@ -10,8 +10,8 @@ namespace Sollavex.Assistant.Utilities
         /// The relative paths here have no root, so callers must combine them with a base such as
         /// AppDataPath.
         /// </summary>
-        public const string LogPath = "Data\\Logs\\BRIVOLIAMyPhoneWeb.log";
-        public const string ClientsSettingsPath = "Data\\Http\\Interface\\myPhone\\MyPhoneClientSettings";
+        public const string LogPath = "Data/Logs/BRIVOLIAMyPhoneWeb.log";
+        public const string ClientsSettingsPath = "Data/Http/Interface/myPhone/MyPhoneClientSettings";
 
         public static string AppDataPath
         {
@@ -38,7 +38,7 @@ namespace Sollavex.Assistant.Utilities
             {
                 // Unlike the other paths, this one is rooted at the program folder rather than the
                 // data folder.
-                return Path.Combine(SollavexPaths.AppProgramsPath, "Bin\\BRIVOLIAPhoneSystem.ini");
+                return Path.Combine(SollavexPaths.AppProgramsPath, "Bin/BRIVOLIAPhoneSystem.ini");
             }
         }
 
@@ -46,7 +46,7 @@ namespace Sollavex.Assistant.Utilities
         {
             get
             {
-                return "Data\\Ivr\\Voicemail\\Extensions";
+                return "Data/Ivr/Voicemail/Extensions";
             }
         }
 
@@ -54,7 +54,7 @@ namespace Sollavex.Assistant.Utilities
         {
             get
             {
-                return "Data\\Http\\Interface\\provisioning";
+                return "Data/Http/Interface/provisioning";
             }
         }
     }

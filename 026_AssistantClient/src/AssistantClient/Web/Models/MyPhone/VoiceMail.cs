@@ -116,7 +116,7 @@ namespace AssistantClient.Web.Models.MyPhone
                         }
                         else
                         {
-                            switch (Path.GetExtension(voiceMailInfo.Filename))
+                            switch (Path.GetExtension(voiceMailInfo.SoundFilename))
                             {
                                 case ".wav":
                                     {

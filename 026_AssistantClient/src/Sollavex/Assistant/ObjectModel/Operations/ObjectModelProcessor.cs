@@ -176,7 +176,7 @@ namespace Sollavex.Assistant.ObjectModel.Operations
         ///</summary>
         private void InitLog()
         {
-            string logPath = Path.Combine(SollavexPaths.AppDataPath, "Data\\Logs\\VendorMyPhoneWeb.log");
+            string logPath = Path.Combine(SollavexPaths.AppDataPath, "Data/Logs/VendorMyPhoneWeb.log");
             Log.Init(logPath, Log.Severity.Highest, 65535);
             Log.SetSeverityLevel(Log.Severity.Highest, 65535);
             Log.mMaxSize = 2048;

@@ -134,6 +134,7 @@ namespace AssistantClient.Web.Models.MyPhone.DataHolders
             {
                 //ChangeOperation.Delete
                 _voiceMailLst[vMailPos].VmInfo.Removed(true);
+                _voiceMailLst[vMailPos].VmInfo.SaveInfo();
 
                 _voiceMailLst.RemoveAt(vMailPos);
             }
