@@ -12,13 +12,10 @@ using System.Threading;
 
 using Timer = System.Timers.Timer;
 
-using Ctl;
 using SOLLAVEX.Configuration;
-using SOLLAVEX.MissedCalls;
-using SOLLAVEX.ExtensionProvisioning;
-using SOLLAVEX.DynamicFeatures;
 
 using SOLLAVEX.PBXAPI;
+using DataGridViewRow = System.Windows.Forms.DataGridViewRow;
 
 namespace WebGuiInterface
 {

@@ -4,13 +4,13 @@ using System.ComponentModel;
 using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
 using Gizmox.WebGUI.Common.Resources;
-using Gizmox.WebGUI.Forms.Skins;
 using System.IO;
 using System.Diagnostics;
 using System.ServiceProcess;
 using WebGuiInterface.Base_Controls;
 using SOLLAVEX.Configuration;
 using Microsoft.Win32;
+using Control = System.Windows.Forms.Control;
 
 namespace WebGuiInterface
 {
@@ -485,7 +485,7 @@ namespace WebGuiInterface
 		/// Returning true stops navigation. Navigation then happens in SaveChanges after the user
 		/// answers Yes or No.
 		/// </summary>
-		public override bool HasChanges(Control nextReqControl)
+		public override bool HasChanges(System.Windows.Forms.Control nextReqControl)
 		{
 			if (!_ignoreChnages && HasNewChanges())
 			{

@@ -6,9 +6,9 @@ using Microsoft.VisualBasic;
 using Gizmox.WebGUI.Forms;
 using Gizmox.WebGUI.Common;
 using GenericUtilsNet;
-using _3cxpscomcpp2Lib;
 
 using System.Collections.Generic;
+using Control = System.Windows.Forms.Control;
 
 namespace WebGuiInterface
 {
