@@ -13,8 +13,7 @@ using Gizmox.WebGUI.Common.Resources;
 using SOLLAVEX.Configuration;
 
 using WebGuiInterface.Base_Controls;
-using WebGuiInterface.New_Backup;
-using WebGuiInterface.DialogsPanels;
+using ListViewItem = System.Windows.Forms.ListViewItem;
 
 namespace WebGuiInterface
 {

@@ -1,6 +1,5 @@
 namespace WebGuiInterface
 {
-	using Utilities = global::WebGuiInterface.Utilities;
 	using Language = global::WebGuiInterface.Base_Controls.Language;
 
 	using System;
@@ -10,7 +9,6 @@ namespace WebGuiInterface
 	using Gizmox.WebGUI.Common;
 	using Gizmox.WebGUI.Common.Interfaces;
 	using Gizmox.WebGUI.Forms;
-	using Gizmox.WebGUI.Forms.Win32;
 
 	public partial class ServerStatus
 	{
