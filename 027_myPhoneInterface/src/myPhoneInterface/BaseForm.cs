@@ -14,7 +14,7 @@ namespace myPhoneInterface
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-			foreach (Gizmox.WebGUI.Forms.Control ctrl in this.Controls)
+			foreach (System.Windows.Forms.Control ctrl in this.Controls)
 			{
 				TranslateControl(ctrl, this);
 			}
@@ -27,7 +27,7 @@ namespace myPhoneInterface
 		/// Recursive walk that translates each control by its exact runtime type name; a subclass
 		/// name falls into the default branch.
 		/// </summary>
-		public static void TranslateControl(Gizmox.WebGUI.Forms.Control control, Control baseControls)
+		public static void TranslateControl(System.Windows.Forms.Control control, System.Windows.Forms.Control baseControls)
 		{
 			switch (control.GetType().Name)
 			{
@@ -80,7 +80,7 @@ namespace myPhoneInterface
 					break;
 			}
 		
-			foreach (Gizmox.WebGUI.Forms.Control childCtrl in control.Controls)
+			foreach (System.Windows.Forms.Control childCtrl in control.Controls)
 			{
 				TranslateControl(childCtrl, baseControls);
 			}

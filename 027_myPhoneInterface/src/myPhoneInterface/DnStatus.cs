@@ -5,7 +5,6 @@ using System.Drawing;
 
 using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
-using VBGeneric;
 using SOLLAVEX.Configuration;
 using Timer = Gizmox.WebGUI.Forms.Timer;
 using System.Collections.Generic;
@@ -595,7 +594,7 @@ namespace myPhoneInterface
                     ListViewItem movItem;
                     for (int i = this.mainListView.Items.Count; i != half; i--)
                     {
-                        movItem = this.mainListView.Items[half];
+                        movItem = (ListViewItem)this.mainListView.Items[half];
                         movItem.Remove();
                         this.secExtStatListView.Items.Add(movItem);
                     }
@@ -605,7 +604,7 @@ namespace myPhoneInterface
                     ListViewItem movItem;
                     while (this.secExtStatListView.Items.Count != 0)
                     {
-                        movItem = this.secExtStatListView.Items[0];
+                        movItem = (ListViewItem)this.secExtStatListView.Items[0];
                         movItem.Remove();
                         this.mainListView.Items.Add(movItem);
                     }
@@ -770,7 +769,7 @@ namespace myPhoneInterface
 
         private void extStatListView_DoubleClick(object sender, EventArgs e)
         {
-            ListViewItem selectedItem = (sender as ListView).SelectedItem;
+            ListViewItem selectedItem = (ListViewItem)(sender as ListView).SelectedItem;
             if (selectedItem == null)
             {
                 return;
@@ -833,7 +832,7 @@ namespace myPhoneInterface
                     }
                 }
 
-                ListViewItem selectedItem = this.mainListView.SelectedItem;
+                ListViewItem selectedItem = (ListViewItem)this.mainListView.SelectedItem;
                 this.makeCallToolBtn.Enabled = ((DN)this._loggedExt).IsRegistered &&
                     selectedItem.Tag == null &&
                     selectedItem.SubItems[1].Text == gImgStr &&
@@ -865,7 +864,7 @@ namespace myPhoneInterface
 
             try
             {
-                ListViewItem selectedItem = this.secExtStatListView.SelectedItem;
+                ListViewItem selectedItem = (ListViewItem)this.secExtStatListView.SelectedItem;
                 this.makeCallToolBtn.Enabled = ((DN)this._loggedExt).IsRegistered &&
                     selectedItem.Tag == null &&
                     selectedItem.SubItems[1].Text == gImgStr &&
@@ -1417,7 +1416,7 @@ namespace myPhoneInterface
 
             if (this.secExtStatListView.Items.Count > this.mainListView.Items.Count)
             {
-                item = this.secExtStatListView.Items[0];
+                item = (ListViewItem)this.secExtStatListView.Items[0];
                 item.Remove();
                 this.mainListView.Items.Add(item);
                 return;
@@ -1425,7 +1424,7 @@ namespace myPhoneInterface
 
             if (this.mainListView.Items.Count > this.secExtStatListView.Items.Count + 1)
             {
-                item = this.mainListView.Items[this.mainListView.Items.Count - 1];
+                item = (ListViewItem)this.mainListView.Items[this.mainListView.Items.Count - 1];
                 item.Remove();
                 this.secExtStatListView.Items.Insert(0, item);
             }
@@ -1537,7 +1536,7 @@ namespace myPhoneInterface
                     {
                         // A new group is added under Nodes[0], the root node itself, and not under
                         // the groups node.
-                        this.AddExtensionGroup(this.groupsTreeView.Nodes[0], grp);
+                        this.AddExtensionGroup((TreeNode)this.groupsTreeView.Nodes[0], grp);
                     }
                 }
                 else

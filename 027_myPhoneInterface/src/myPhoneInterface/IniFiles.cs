@@ -35,30 +35,15 @@ namespace myPhoneInterface
 
         #region GetPrivateProfileSectString
         /// <summary>
-        /// Returns the value of one key, or defaultStr when the key is missing. The 255-byte buffer
-        /// caps the value, so longer values come back cut short.
+        /// Returns the value of one key, or defaultStr when the key is missing or empty.
         /// </summary>
         public static string GetPrivateProfileSectString(string sectName, string keyName, string filePath, string defaultStr)
         {
-            string tmpStr = string.Empty;
-            byte[] bytes = new byte[255];
-
-            try
+            // kernel32 has no profile functions on Mono: the managed reader of GenericUtilsNet reads the key.
+            string tmpStr = new GenericUtilsNet.IniFile(filePath).IniReadValue(sectName, keyName);
+            if (tmpStr == string.Empty)
             {
-                GetPrivateProfileString(sectName, keyName, defaultStr, bytes, bytes.Length, filePath);
-                // Encoding.Default is the ANSI code page, matching the A entry points. Splitting
-                // on '\0' drops the terminator and the unused zero bytes after it.
-                string temp = Encoding.Default.GetString(bytes);
-                string[] t = temp.Split('\0');
-
-                if (t.Length > 0)
-                {
-                    tmpStr = t[0];
-                }
-            }
-            catch (Exception ex)
-            {
-                throw ex;
+                tmpStr = defaultStr;
             }
             return tmpStr;
         }

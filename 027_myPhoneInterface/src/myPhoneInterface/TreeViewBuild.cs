@@ -1,6 +1,5 @@
 using Gizmox.WebGUI.Forms;
 using SOLLAVEX.Configuration;
-using SOLLAVEX.SwitchServer;
 using Gizmox.WebGUI.Common;
 using myPhoneInterface.Base_Controls;
 

@@ -13,6 +13,7 @@ using SOLLAVEX.Configuration;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Security.Cryptography;
 using Microsoft.Win32;
+using Control = System.Windows.Forms.Control;
 
 namespace myPhoneInterface
 {
@@ -569,7 +570,7 @@ namespace myPhoneInterface
             // is looked up again on every call.
             if (string.IsNullOrEmpty(s_appPath))
             {
-                s_appPath = ConfigurationManager.AppSettings["AppPath"];
+                s_appPath = ConfigurationManager.AppSettings["AppPath"] ?? GetInstallationPath();
             }
 
             return s_appPath;
@@ -761,6 +762,15 @@ namespace myPhoneInterface
             string sIniFile = Path.Combine(AppPath, AppIniFile);
             string password = IniFiles.GetPrivateProfileSectString("CallReports", "PASSWORD", sIniFile, string.Empty);
             return password;
+        }
+
+        /// <summary>
+        /// Returns the Report db port stored in the .ini file (5480 when it is not set)
+        /// </summary>
+        public static string getDBPort()
+        {
+            string sIniFile = Path.Combine(AppPath, AppIniFile);
+            return IniFiles.GetPrivateProfileSectString("CallReports", "PORT", sIniFile, "5480");
         }
 
       

@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
-using System.Web.Security;
 using SOLLAVEX.Configuration;
 using Npgsql;
 using Gizmox.WebGUI.Hosting;

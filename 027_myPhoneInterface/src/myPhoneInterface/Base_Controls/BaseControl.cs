@@ -9,13 +9,14 @@ using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
 using Gizmox.WebGUI.Common.Gateways;
 using SOLLAVEX.Configuration;
-using Resources;
 using System.IO;
 using System.Web;
 using System.Net;
 using GenericUtilsNet;
 using VBMutils;
 using System.Web.UI;
+using UserControl = Gizmox.WebGUI.Forms.UserControl;
+using Control = Gizmox.WebGUI.Forms.Control;
 using Gizmox.WebGUI.Common.Interfaces;
 
 namespace myPhoneInterface.Base_Controls
@@ -84,7 +85,7 @@ namespace myPhoneInterface.Base_Controls
                 // Make call to this number
                 try
                 {
-                    DataGridViewCell toCellVal = grid.Rows[eventArg.RowIndex].Cells[eventArg.ColumnIndex + 2];
+                    System.Windows.Forms.DataGridViewCell toCellVal = grid.Rows[eventArg.RowIndex].Cells[eventArg.ColumnIndex + 2];
                     string toNumber = HttpUtility.UrlEncode(toCellVal.Value.ToString().Trim());
                     string linkStr = string.Format("http://localhost:{0}/PbxAPI.aspx?func=make_call&from={1}{2}&to={3}&pin={4}",
                                                     GenericUtilsNet.GlobalFcts.GetWebPath("ivr"),

@@ -70,7 +70,7 @@ namespace myPhoneInterface.user_controls
 			// authenticationGroupBox
 			// 
 			this.authenticationGroupBox.Anchor = Gizmox.WebGUI.Forms.AnchorStyles.Top | Gizmox.WebGUI.Forms.AnchorStyles.Left | Gizmox.WebGUI.Forms.AnchorStyles.Right;
-			this.authenticationGroupBox.Controls.AddRange(new Gizmox.WebGUI.Forms.Control[] {
+			this.authenticationGroupBox.Controls.AddRange(new System.Windows.Forms.Control[] {
             this.pictureBox5,
             this.AuthIDTextBox,
             this.label50,
@@ -153,7 +153,7 @@ namespace myPhoneInterface.user_controls
 			// 
 			this.panel56.Anchor = Gizmox.WebGUI.Forms.AnchorStyles.Top | Gizmox.WebGUI.Forms.AnchorStyles.Right;
 			this.panel56.BorderStyle = Gizmox.WebGUI.Forms.BorderStyle.None;
-			this.panel56.Controls.AddRange(new Gizmox.WebGUI.Forms.Control[] {
+			this.panel56.Controls.AddRange(new System.Windows.Forms.Control[] {
             this.applyButton,
             this.OkButton,
             this.cancelButton});
@@ -194,7 +194,7 @@ namespace myPhoneInterface.user_controls
 			this.authenticationBannerPanel.Anchor = Gizmox.WebGUI.Forms.AnchorStyles.Top | Gizmox.WebGUI.Forms.AnchorStyles.Left | Gizmox.WebGUI.Forms.AnchorStyles.Right;
 			this.authenticationBannerPanel.BackColor = System.Drawing.Color.WhiteSmoke;
 			this.authenticationBannerPanel.BorderStyle = Gizmox.WebGUI.Forms.BorderStyle.FixedSingle;
-			this.authenticationBannerPanel.Controls.AddRange(new Gizmox.WebGUI.Forms.Control[] {
+			this.authenticationBannerPanel.Controls.AddRange(new System.Windows.Forms.Control[] {
             this.pictureBox11,
             this.label14,
             this.label18});
@@ -233,7 +233,7 @@ namespace myPhoneInterface.user_controls
 			// 
 			// AuthenticationUserCtrl
 			// 
-			this.Controls.AddRange(new Gizmox.WebGUI.Forms.Control[] {
+			this.Controls.AddRange(new System.Windows.Forms.Control[] {
             this.panel55,
             this.authenticationBannerPanel,
             this.authenticationGroupBox});
@@ -293,6 +293,7 @@ namespace myPhoneInterface.user_controls
 				_extension.AuthPassword = AuthPassTextBox.Text;
 			}
 
+			_extension.Save();
 			return true;
 		}
 

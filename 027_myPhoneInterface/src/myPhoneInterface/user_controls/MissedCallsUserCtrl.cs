@@ -101,7 +101,7 @@ namespace myPhoneInterface.user_controls
                         | Gizmox.WebGUI.Forms.AnchorStyles.Right)));
             this.dgrMissedCalls.BackgroundColor = System.Drawing.Color.White;
             this.dgrMissedCalls.BorderStyle = Gizmox.WebGUI.Forms.BorderStyle.FixedSingle;
-            this.dgrMissedCalls.Columns.AddRange(new Gizmox.WebGUI.Forms.DataGridViewColumn[] {
+            this.dgrMissedCalls.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.callLinkColumn,
             this.dateTimeColumn,
             this.callerIdColumn,
@@ -260,7 +260,7 @@ namespace myPhoneInterface.user_controls
             {
                 int loadedRows = 0;
                 string dbPassword = Utilities.getDBPassword();
-                string connectionString = "Server=127.0.0.1;Port=5480;User Id=logsreader;";
+                string connectionString = "Server=127.0.0.1;Port=" + Utilities.getDBPort() + ";User Id=logsreader;";
                 connectionString += "Password=" + dbPassword + ";" + "Database=phonesystem;";
                 int rowsNo = 0;
 
@@ -315,7 +315,7 @@ namespace myPhoneInterface.user_controls
             if (connDB == null)
             {
                 dbPassword = Utilities.getDBPassword();
-                connectionString = "Server=127.0.0.1;Port=5480;User Id=logsreader;";
+                connectionString = "Server=127.0.0.1;Port=" + Utilities.getDBPort() + ";User Id=logsreader;";
                 connectionString += "Password=" + dbPassword + ";" + "Database=phonesystem;";
                 connDB = new NpgsqlConnection(connectionString);
             }
@@ -375,7 +375,7 @@ namespace myPhoneInterface.user_controls
             try
             {
                 string dbPassword = Utilities.getDBPassword();
-                string connectionString = "Server=127.0.0.1;Port=5480;User Id=logsreader;";
+                string connectionString = "Server=127.0.0.1;Port=" + Utilities.getDBPort() + ";User Id=logsreader;";
                 connectionString += "Password=" + dbPassword + ";" + "Database=phonesystem;";
 
                 using (NpgsqlConnection connDB = new NpgsqlConnection(connectionString))

@@ -50,7 +50,7 @@ namespace myPhoneInterface.user_controls
                 //get password
                 string oPassword = Utilities.getDBPassword();
 
-                string conn_string = "Server=127.0.0.1;Port=5480;User Id=logsreader;";
+                string conn_string = "Server=127.0.0.1;Port=" + Utilities.getDBPort() + ";User Id=logsreader;";
                 conn_string += @"Password=" + oPassword;
                 conn_string += ";Database=phonesystem;";
 
@@ -249,7 +249,7 @@ namespace myPhoneInterface.user_controls
             | Gizmox.WebGUI.Forms.AnchorStyles.Right)));
             this.dgrOutboundCalls.BackgroundColor = System.Drawing.Color.White;
             this.dgrOutboundCalls.BorderStyle = Gizmox.WebGUI.Forms.BorderStyle.FixedSingle;
-            this.dgrOutboundCalls.Columns.AddRange(new Gizmox.WebGUI.Forms.DataGridViewColumn[] {
+            this.dgrOutboundCalls.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.outboundCallsGridLinkColumn,
             this.dateTimeColumn,
             this.dialedNoColumn,

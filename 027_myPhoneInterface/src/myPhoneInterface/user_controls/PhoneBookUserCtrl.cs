@@ -376,7 +376,7 @@ namespace myPhoneInterface.user_controls
             if (phoneBookListView.SelectedItems.Count == 0)
                 return;
 
-            AddPhoneEntry addPhoneEntryDlg = new AddPhoneEntry(this, _extension, phoneBookListView.SelectedItems[0]);
+            AddPhoneEntry addPhoneEntryDlg = new AddPhoneEntry(this, _extension, (ListViewItem)phoneBookListView.SelectedItems[0]);
             addPhoneEntryDlg.ShowDialog();
         }
 

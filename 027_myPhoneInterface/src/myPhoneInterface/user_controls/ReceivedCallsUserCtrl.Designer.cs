@@ -38,7 +38,7 @@ namespace myPhoneInterface.user_controls
 				int i = 0;
 
 				string pass = Utilities.getDBPassword();
-				string connectstr = "Server=127.0.0.1;Port=5480;User Id=logsreader;";
+				string connectstr = "Server=127.0.0.1;Port=" + Utilities.getDBPort() + ";User Id=logsreader;";
 				connectstr += "Password=" + pass;
 				connectstr += ";Database=phonesystem;";
 
@@ -175,7 +175,7 @@ namespace myPhoneInterface.user_controls
 			this.dgrReceivedcalls.Anchor = (((Gizmox.WebGUI.Forms.AnchorStyles.Top | Gizmox.WebGUI.Forms.AnchorStyles.Bottom) | Gizmox.WebGUI.Forms.AnchorStyles.Left) | Gizmox.WebGUI.Forms.AnchorStyles.Right);
 			this.dgrReceivedcalls.BackgroundColor = System.Drawing.Color.White;
 			this.dgrReceivedcalls.BorderStyle = Gizmox.WebGUI.Forms.BorderStyle.FixedSingle;
-			this.dgrReceivedcalls.Columns.AddRange(new Gizmox.WebGUI.Forms.DataGridViewColumn[] {
+			this.dgrReceivedcalls.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.recCallsGridLinkColumn,
             this.dateTimeColumn,
             this.sourceCallerColumn,

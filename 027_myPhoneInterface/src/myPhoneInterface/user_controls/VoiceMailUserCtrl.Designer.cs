@@ -77,7 +77,7 @@ namespace myPhoneInterface.user_controls
             this.m_datagridVoiceMail.BackgroundColor = System.Drawing.SystemColors.Window;
             this.m_datagridVoiceMail.BorderColor = System.Drawing.SystemColors.WindowFrame;
             this.m_datagridVoiceMail.BorderStyle = Gizmox.WebGUI.Forms.BorderStyle.FixedSingle;
-            this.m_datagridVoiceMail.Columns.AddRange(new Gizmox.WebGUI.Forms.DataGridViewColumn[] {
+            this.m_datagridVoiceMail.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.dataGridViewTextBoxColumn9,
             this.dataGridViewTextBoxColumn8,
             this.dataGridViewTextBoxColumn10});

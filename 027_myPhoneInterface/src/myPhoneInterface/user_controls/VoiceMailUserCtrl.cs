@@ -8,7 +8,6 @@ using SOLLAVEX.Configuration;
 using Gizmox.WebGUI.Common.Gateways;
 using System.IO;
 using VBMutils;
-using SOLLAVEX.PBXUtils;
 
 namespace myPhoneInterface.user_controls
 {
@@ -35,7 +34,7 @@ namespace myPhoneInterface.user_controls
 
         void SetDataGridRowFontHelper(DataGridViewRow dgvr, Font fnt)
         {
-            foreach (DataGridViewCell dgvc in dgvr.Cells)
+            foreach (System.Windows.Forms.DataGridViewCell dgvc in dgvr.Cells)
                 dgvc.Style.Font = fnt;
         }
 
@@ -44,7 +43,7 @@ namespace myPhoneInterface.user_controls
             // Each cell keeps its raw value in Tag as well as its shown text, so objparams must
             // line up with the grid's columns in order.
             int r = dgv.Rows.Add(objparams);
-            DataGridViewRow dgvr = dgv.Rows[r];
+            DataGridViewRow dgvr = (DataGridViewRow)dgv.Rows[r];
 
             for (int i = 0; i < objparams.Length; i++)
                 dgvr.Cells[i].Tag = objparams[i];
@@ -104,7 +103,7 @@ namespace myPhoneInterface.user_controls
                         if (!m_fontcache.ContainsKey("vmboldstrike"))
                             m_fontcache["vmboldstrike"] = new Font(m_datagridVoiceMail.Font, FontStyle.Bold | FontStyle.Strikeout);
 
-                        SetDataGridRowFontHelper(m_datagridVoiceMail.Rows[r], m_fontcache["vmboldstrike"]);
+                        SetDataGridRowFontHelper((DataGridViewRow)m_datagridVoiceMail.Rows[r], m_fontcache["vmboldstrike"]);
                     }
                     else
                         if (!vmi.IsHeard)
@@ -112,7 +111,7 @@ namespace myPhoneInterface.user_controls
                             if (!m_fontcache.ContainsKey("vmbold"))
                                 m_fontcache["vmbold"] = new Font(m_datagridVoiceMail.Font, FontStyle.Bold);
 
-                            SetDataGridRowFontHelper(m_datagridVoiceMail.Rows[r], m_fontcache["vmbold"]);
+                            SetDataGridRowFontHelper((DataGridViewRow)m_datagridVoiceMail.Rows[r], m_fontcache["vmbold"]);
                         }
                         else
                             if (vmi.IsRemoved)
@@ -120,7 +119,7 @@ namespace myPhoneInterface.user_controls
                                 if (!m_fontcache.ContainsKey("vmstrike"))
                                     m_fontcache["vmstrike"] = new Font(m_datagridVoiceMail.Font, FontStyle.Strikeout);
 
-                                SetDataGridRowFontHelper(m_datagridVoiceMail.Rows[r], m_fontcache["vmstrike"]);
+                                SetDataGridRowFontHelper((DataGridViewRow)m_datagridVoiceMail.Rows[r], m_fontcache["vmstrike"]);
                             }
 
                 }

@@ -6,15 +6,15 @@ namespace myPhoneInterface.user_controls
     public class TimePicker : DateTimePicker
     {
         
-        protected override void OnMouseClick(MouseEventArgs e)
+        protected override void OnMouseClick(System.Windows.Forms.MouseEventArgs e)
         {
         }
 
-        protected override void OnMouseDown(MouseEventArgs e)
+        protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
         {
         }
 
-        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        protected override void OnMouseDoubleClick(System.Windows.Forms.MouseEventArgs e)
         {
         }
     }
