@@ -39,7 +39,7 @@ namespace myPhoneInterface
 					return;
 				case "ListView":
 					ListView lview = control as ListView;
-					foreach (ColumnHeader ch in lview.Columns)
+					foreach (System.Windows.Forms.ColumnHeader ch in lview.Columns)
 					{
 						ch.Text = Language.GetTranslation(ch.Text);
 					}
@@ -54,7 +54,7 @@ namespace myPhoneInterface
 					return;
 				case "DataGridView":
 					DataGridView dataGridView = control as DataGridView;
-					foreach (DataGridViewColumn dataGridViewColumn in dataGridView.Columns)
+					foreach (System.Windows.Forms.DataGridViewColumn dataGridViewColumn in dataGridView.Columns)
 					{
 						dataGridViewColumn.HeaderText = Language.GetTranslation(dataGridViewColumn.HeaderText);
 					}

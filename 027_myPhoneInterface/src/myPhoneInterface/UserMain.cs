@@ -116,8 +116,8 @@ namespace myPhoneInterface
                 _dnStatus.StartTimer();
             else if (_dnStatus.IsHandleCreated)
                 _dnStatus.StopTimer();
-            if (tabControl.SelectedIndex == (int)MenuFormatPick.PhoneBook)
-                _phoneBook.CheckPhoneBook();
+            // Leaving the phone book writes the provisioning directories if entries changed.
+            _phoneBook.CheckPhoneBook();
         }
 
         public void RefreshHomePage()

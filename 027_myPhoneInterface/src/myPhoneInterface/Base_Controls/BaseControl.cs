@@ -16,7 +16,7 @@ using GenericUtilsNet;
 using VBMutils;
 using System.Web.UI;
 using UserControl = Gizmox.WebGUI.Forms.UserControl;
-using Control = Gizmox.WebGUI.Forms.Control;
+using Control = System.Windows.Forms.Control;
 using Gizmox.WebGUI.Common.Interfaces;
 
 namespace myPhoneInterface.Base_Controls
