@@ -13,12 +13,21 @@ namespace myPhoneInterface.Tests
     static class Portal
     {
         public static readonly string Root = FindRoot();
+        public static readonly List<Exception> Errors = new List<Exception>();
         public static readonly string Store = Path.Combine(Path.GetTempPath(), "portal027-" + Guid.NewGuid().ToString("N") + ".xml");
+
+        /// <summary>The product's data folder (the registry's AppPath), read after the store is set.</summary>
+        public static string AppData { get { return SOLLAVEX.Configuration.Templates.Template.CommonAppData; } }
+
+        /// <summary>The configuration store the portal reads (the copy of the sample store).</summary>
+        public static SOLLAVEX.Configuration.PhoneSystem Ps { get { return SOLLAVEX.Configuration.PhoneSystem.Root; } }
 
         static Portal()
         {
             File.Copy(Path.Combine(Root, "stubs/PhoneSystem/sample/PhoneSystem.xml"), Store);
             Environment.SetEnvironmentVariable("PHONESYSTEM_STORE", Store);
+            F.Application.ThreadException += (s, e) => Errors.Add(e.Exception);
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => File.Delete(Store);
         }
 
         static string FindRoot()
@@ -32,6 +41,7 @@ namespace myPhoneInterface.Tests
         /// <summary>Logs in through the login form; returns the main window (showing UserMain's page on success).</summary>
         public static UserMain Login(string ext, string pin, List<string> boxes = null)
         {
+            Errors.Clear();
             UserMain main = new UserMain();
             user_login login = new user_login();
             Context.Init(main, login);
@@ -49,6 +59,19 @@ namespace myPhoneInterface.Tests
             List<string> seen = Dialogs(() => Find<F.Button>(main, "LoginButton").PerformClick());
             if (boxes != null) boxes.AddRange(seen);
             F.Application.DoEvents();
+        }
+
+        /// <summary>Logs in and shows the tab of the given page.</summary>
+        public static UserMain Page(string ext, MenuFormatPick page, out F.TabControl tabs)
+        {
+            List<string> boxes = new List<string>();
+            UserMain main = Login(ext, ext, boxes);
+            tabs = Find<F.TabControl>(main);
+            if (tabs == null || boxes.Count > 0) throw new Exception("login: " + string.Join("|", boxes));
+            tabs.SelectedIndex = (int)page;
+            F.Application.DoEvents();
+            if (Errors.Count > 0) throw new Exception(Errors[0].ToString());
+            return main;
         }
 
         public static T Find<T>(F.Control parent, string name) where T : F.Control
@@ -84,7 +107,9 @@ namespace myPhoneInterface.Tests
                     if (known.Contains(f) || !f.Visible) continue;
                     known.Add(f);
                     seen.Add(f.Text);
-                    if (answer == null || !answer(f)) f.Close();
+                    F.Form form = f;
+                    // Answered after this tick, so that a window the answer opens is seen by the next ticks.
+                    form.BeginInvoke((Action)(() => { if (answer == null || !answer(form)) form.Close(); }));
                 }
                 if (++ticks > 100) timer.Stop();
             };

@@ -1,4 +1,4 @@
-// Stand-in for the phone system's configuration server (SOLLAVEX.Configuration): the root object, its connection
+﻿// Stand-in for the phone system's configuration server (SOLLAVEX.Configuration): the root object, its connection
 // settings, its change feed and the system-wide lists. The "server" is the local store (Store.cs).
 using System;
 using System.Collections.Generic;
@@ -93,7 +93,9 @@ namespace SOLLAVEX.Configuration
         public RuleHours GetRuleHourTypeByType(RuleHoursType type) { return new RuleHours { Type = type }; }
         public RuleHours[] GetRuleHourTypes()
         {
-            return Enum.GetValues(typeof(RuleHoursType)).Cast<RuleHoursType>().Distinct().Select(GetRuleHourTypeByType).ToArray();
+            // The hours types an extension's rule offers: always, office / outside office hours, in / outside specific hours.
+            return Enum.GetValues(typeof(RuleHoursType)).Cast<RuleHoursType>().Distinct().Select(t => new RuleHours
+                { Type = t, Description = t.ToString(), AppliesToExtensions = t <= RuleHoursType.OutOfSpecificHours }).ToArray();
         }
         public RuleCallType GetRuleCallTypeByType(RuleCallTypeType type) { return new RuleCallType { Type = type }; }
         public RuleCondition GetRuleConditionByType(RuleConditionType type) { return new RuleCondition { Type = type }; }

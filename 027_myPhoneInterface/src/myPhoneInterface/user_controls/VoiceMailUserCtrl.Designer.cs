@@ -82,12 +82,13 @@ namespace myPhoneInterface.user_controls
             this.dataGridViewTextBoxColumn8,
             this.dataGridViewTextBoxColumn10});
             this.m_datagridVoiceMail.EditMode = Gizmox.WebGUI.Forms.DataGridViewEditMode.EditProgrammatically;
+            this.m_datagridVoiceMail.AllowUserToAddRows = false;
             this.m_datagridVoiceMail.ItemsPerPage = 500;
             this.m_datagridVoiceMail.Location = new System.Drawing.Point(13, 65);
             this.m_datagridVoiceMail.Name = "m_datagridVoiceMail";
             this.m_datagridVoiceMail.RowHeadersBorderStyle = Gizmox.WebGUI.Forms.DataGridViewHeaderBorderStyle.Raised;
             this.m_datagridVoiceMail.RowHeadersWidth = 50;
-            this.m_datagridVoiceMail.SelectionMode = Gizmox.WebGUI.Forms.DataGridViewSelectionMode.FullColumnSelect;
+            this.m_datagridVoiceMail.SelectionMode = Gizmox.WebGUI.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.m_datagridVoiceMail.Size = new System.Drawing.Size(961, 265);
             this.m_datagridVoiceMail.TabIndex = 14;
             this.m_datagridVoiceMail.SelectionChanged += new System.EventHandler(this.m_datagridVoiceMail_SelectionChanged);

@@ -164,9 +164,10 @@ namespace myPhoneInterface.user_controls
             {
                 VBMutils.VoiceMailInfo vmi = (VBMutils.VoiceMailInfo)dgvr.Tag;
 
-                // Only flags the message as removed; the refresh then shows it struck through
-                // rather than dropping it.
+                // Only flags the message as removed (saved with the message); the refresh then
+                // shows it struck through rather than dropping it.
                 vmi.Removed(true);
+                vmi.SaveInfo();
             }
 
             m_btnVoiceMailRefresh_Click(null, null);
@@ -227,6 +228,9 @@ namespace myPhoneInterface.user_controls
             foreach (DataGridViewRow dgvr in m_datagridVoiceMail.SelectedRows)
             {
                 VBMutils.VoiceMailInfo vmi = (VBMutils.VoiceMailInfo)dgvr.Tag;
+                // A row being added is selected before its message is put in its Tag.
+                if (vmi == null)
+                    continue;
 
                 if (vmi.IsHeard)
                 {
@@ -252,6 +256,9 @@ namespace myPhoneInterface.user_controls
             foreach (DataGridViewRow dgvr in m_datagridVoiceMail.SelectedRows)
             {
                 VBMutils.VoiceMailInfo vmi = (VBMutils.VoiceMailInfo)dgvr.Tag;
+                // A row being added is selected before its message is put in its Tag.
+                if (vmi == null)
+                    continue;
 
                 if (vmi.IsHeard)
                     heardcount++;
