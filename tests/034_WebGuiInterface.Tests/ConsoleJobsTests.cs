@@ -125,5 +125,47 @@ namespace WebGuiInterface.Tests
             }
             System.IO.File.Delete(bundle);
         }
+    
+
+        [Fact]
+        public void ChangesTheAdminPasswordAndRefusesAMismatchedConfirmation()
+        {
+            MainForm form = console.Form;
+            SetParameter("MLFROMADDR", "pbx@example.org");
+            SetParameter("OPERATOR", "201");
+            Tenant tenant = PhoneSystem.Root.GetTenants()[0];
+            if (tenant.GetSpecialMenus().Length == 0)
+            {
+                SpecialMenu menu = tenant.CreateSpecialMenu();
+                menu.Number = "999";
+                menu.Save();
+            }
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "admCredMenuItem"), EventArgs.Empty)));
+            try
+            {
+                List<string> boxes = console.OnScreen<GenSettings>(gen =>
+                {
+                    Field<F.TextBox>(gen, "oldPaswTextBox").Text = "secret";
+                    Field<F.TextBox>(gen, "newPassTextBox").Text = "newsecret";
+                    Field<F.TextBox>(gen, "confPassTextBox").Text = "other";
+                    Field<F.Button>(gen, "applyButon").PerformClick();
+                });
+                Assert.Contains(Base_Controls.Language.GetTranslation("gensett.admcred.gr1.invalidpass"), boxes);
+                Assert.Equal("secret", PhoneSystem.Root.GetParameterByName("WEBSERVERPASS").Value);
+
+                boxes = console.OnScreen<GenSettings>(gen =>
+                {
+                    Field<F.TextBox>(gen, "oldPaswTextBox").Text = "secret";
+                    Field<F.TextBox>(gen, "newPassTextBox").Text = "newsecret";
+                    Field<F.TextBox>(gen, "confPassTextBox").Text = "newsecret";
+                    Field<F.Button>(gen, "applyButon").PerformClick();
+                });
+                Assert.True(PhoneSystem.Root.GetParameterByName("WEBSERVERPASS").Value == "newsecret", string.Join(" | ", boxes));
+            }
+            finally
+            {
+                SetParameter("WEBSERVERPASS", "secret");
+            }
+        }
     }
 }
