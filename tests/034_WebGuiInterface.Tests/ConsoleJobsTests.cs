@@ -167,5 +167,40 @@ namespace WebGuiInterface.Tests
                 SetParameter("WEBSERVERPASS", "secret");
             }
         }
+    
+
+        // Selects the tree node whose tag matches, which opens its screen.
+        List<string> SelectNode(Func<NodeTag, bool> match)
+        {
+            MainForm form = console.Form;
+            return OnUi(form, () =>
+            {
+                Stack<F.TreeNode> todo = new Stack<F.TreeNode>(form.mainTreeView.Nodes.Cast<F.TreeNode>());
+                while (todo.Count > 0)
+                {
+                    F.TreeNode n = todo.Pop();
+                    if (n.Tag is NodeTag && match((NodeTag)n.Tag))
+                    {
+                        form.mainTreeView.SelectedNode = null;
+                        form.mainTreeView.SelectedNode = n;
+                        return;
+                    }
+                    foreach (F.TreeNode c in n.Nodes) todo.Push(c);
+                }
+                throw new InvalidOperationException("no such node");
+            });
+        }
+
+        [Fact]
+        public void PhoneKeysStayDisabledInTheFreeVersion()
+        {
+            Assert.Empty(SelectNode(t => t.NodeValue is Extension && ((Extension)t.NodeValue).Number == "201"));
+            console.OnScreen<EditExtension>(edit =>
+            {
+                F.Control keys = Field<F.Control>(Field<object>(edit, "_provisionExt"), "blfGroupBox");
+                Assert.NotEmpty(keys.Controls);
+                Assert.All(keys.Controls.Cast<F.Control>().Where(c => !(c is F.PictureBox)), c => Assert.False(c.Enabled, c.Name));
+            });
+        }
     }
 }
