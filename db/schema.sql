@@ -2,6 +2,17 @@
 -- holds the callhistory3 id), read through dnallocation (kind: 1 extension, 3 ring group, 4 queue, 5 DR,
 -- 6 external line, 7 special menu, 11 fax); CallLogBackup backs up, restores and purges all of them (of the
 -- call-centre tables it only needs the keys).
+-- 030 QStatProcessor: queue and agent counter history; the row nearest to QCS_START_TIME is the reset baseline.
+CREATE TABLE IF NOT EXISTS callcent_queuestat (
+    q_id varchar(64), queueno varchar(32), timeofupdate timestamp NOT NULL,
+    dropped_before_poll bigint DEFAULT 0, callbacks_requested bigint DEFAULT 0, dropped_before_delivery bigint DEFAULT 0,
+    calls_wait_time_expired bigint DEFAULT 0, serviced_calls bigint DEFAULT 0, calls_forcely_dropped bigint DEFAULT 0,
+    total_wait_time bigint DEFAULT 0, total_talk_time bigint DEFAULT 0, longest_wait_time bigint DEFAULT 0);
+CREATE TABLE IF NOT EXISTS callcent_agentstat (
+    q_id varchar(64), queueno varchar(32), ag_id varchar(64), agentno varchar(32), timeofupdate timestamp NOT NULL,
+    serviced_calls bigint DEFAULT 0, dropped_calls bigint DEFAULT 0, total_talk_time bigint DEFAULT 0);
+-- ===== 006 Call Reporter (MelnoVio): tables it reads, its login and the functions its reports call =====
+-- callhistory3 and calldetails as in the call-history family's sketch (written by 016/022).
 CREATE SEQUENCE IF NOT EXISTS sqcalldetail;
 CREATE SEQUENCE IF NOT EXISTS scallcent_queuecalls;
 CREATE SEQUENCE IF NOT EXISTS scallcent_ag_dropped_calls;
@@ -107,3 +118,12 @@ CREATE OR REPLACE FUNCTION CallCent_ChartByDay(varchar, date, varchar) RETURNS T
 $$ SELECT * FROM callcent_chart($1, $2, 'd', $3) $$ LANGUAGE sql STABLE;
 CREATE OR REPLACE FUNCTION CallCent_ChartByMonth(varchar, date, varchar) RETURNS TABLE (period varchar, calls bigint) AS
 $$ SELECT * FROM callcent_chart($1, $2, 'm', $3) $$ LANGUAGE sql STABLE;
+-- 030 QStatProcessor: queue and agent counter history; the row nearest to QCS_START_TIME is the reset baseline.
+CREATE TABLE IF NOT EXISTS callcent_queuestat (
+    q_id varchar(64), queueno varchar(32), timeofupdate timestamp NOT NULL,
+    dropped_before_poll bigint DEFAULT 0, callbacks_requested bigint DEFAULT 0, dropped_before_delivery bigint DEFAULT 0,
+    calls_wait_time_expired bigint DEFAULT 0, serviced_calls bigint DEFAULT 0, calls_forcely_dropped bigint DEFAULT 0,
+    total_wait_time bigint DEFAULT 0, total_talk_time bigint DEFAULT 0, longest_wait_time bigint DEFAULT 0);
+CREATE TABLE IF NOT EXISTS callcent_agentstat (
+    q_id varchar(64), queueno varchar(32), ag_id varchar(64), agentno varchar(32), timeofupdate timestamp NOT NULL,
+    serviced_calls bigint DEFAULT 0, dropped_calls bigint DEFAULT 0, total_talk_time bigint DEFAULT 0);
