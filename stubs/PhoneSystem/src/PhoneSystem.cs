@@ -1,4 +1,4 @@
-﻿// Stand-in for the phone system's configuration server (SOLLAVEX.Configuration): the root object, its connection
+// Stand-in for the phone system's configuration server (SOLLAVEX.Configuration): the root object, its connection
 // settings, its change feed and the system-wide lists. The "server" is the local store (Store.cs).
 using System;
 using System.Collections.Generic;
