@@ -125,5 +125,82 @@ namespace WebGuiInterface.Tests
             }
             System.IO.File.Delete(bundle);
         }
+    
+
+        [Fact]
+        public void ChangesTheAdminPasswordAndRefusesAMismatchedConfirmation()
+        {
+            MainForm form = console.Form;
+            SetParameter("MLFROMADDR", "pbx@example.org");
+            SetParameter("OPERATOR", "201");
+            Tenant tenant = PhoneSystem.Root.GetTenants()[0];
+            if (tenant.GetSpecialMenus().Length == 0)
+            {
+                SpecialMenu menu = tenant.CreateSpecialMenu();
+                menu.Number = "999";
+                menu.Save();
+            }
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "admCredMenuItem"), EventArgs.Empty)));
+            try
+            {
+                List<string> boxes = console.OnScreen<GenSettings>(gen =>
+                {
+                    Field<F.TextBox>(gen, "oldPaswTextBox").Text = "secret";
+                    Field<F.TextBox>(gen, "newPassTextBox").Text = "newsecret";
+                    Field<F.TextBox>(gen, "confPassTextBox").Text = "other";
+                    Field<F.Button>(gen, "applyButon").PerformClick();
+                });
+                Assert.Contains(Base_Controls.Language.GetTranslation("gensett.admcred.gr1.invalidpass"), boxes);
+                Assert.Equal("secret", PhoneSystem.Root.GetParameterByName("WEBSERVERPASS").Value);
+
+                boxes = console.OnScreen<GenSettings>(gen =>
+                {
+                    Field<F.TextBox>(gen, "oldPaswTextBox").Text = "secret";
+                    Field<F.TextBox>(gen, "newPassTextBox").Text = "newsecret";
+                    Field<F.TextBox>(gen, "confPassTextBox").Text = "newsecret";
+                    Field<F.Button>(gen, "applyButon").PerformClick();
+                });
+                Assert.True(PhoneSystem.Root.GetParameterByName("WEBSERVERPASS").Value == "newsecret", string.Join(" | ", boxes));
+            }
+            finally
+            {
+                SetParameter("WEBSERVERPASS", "secret");
+            }
+        }
+    
+
+        // Selects the tree node whose tag matches, which opens its screen.
+        List<string> SelectNode(Func<NodeTag, bool> match)
+        {
+            MainForm form = console.Form;
+            return OnUi(form, () =>
+            {
+                Stack<F.TreeNode> todo = new Stack<F.TreeNode>(form.mainTreeView.Nodes.Cast<F.TreeNode>());
+                while (todo.Count > 0)
+                {
+                    F.TreeNode n = todo.Pop();
+                    if (n.Tag is NodeTag && match((NodeTag)n.Tag))
+                    {
+                        form.mainTreeView.SelectedNode = null;
+                        form.mainTreeView.SelectedNode = n;
+                        return;
+                    }
+                    foreach (F.TreeNode c in n.Nodes) todo.Push(c);
+                }
+                throw new InvalidOperationException("no such node");
+            });
+        }
+
+        [Fact]
+        public void PhoneKeysStayDisabledInTheFreeVersion()
+        {
+            Assert.Empty(SelectNode(t => t.NodeValue is Extension && ((Extension)t.NodeValue).Number == "201"));
+            console.OnScreen<EditExtension>(edit =>
+            {
+                F.Control keys = Field<F.Control>(Field<object>(edit, "_provisionExt"), "blfGroupBox");
+                Assert.NotEmpty(keys.Controls);
+                Assert.All(keys.Controls.Cast<F.Control>().Where(c => !(c is F.PictureBox)), c => Assert.False(c.Enabled, c.Name));
+            });
+        }
     }
 }
