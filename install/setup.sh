@@ -14,7 +14,7 @@ for key in "$reg/brivolia/phonesystem" "$reg/wow6432node/brivolia/phonesystem"; 
 </values>
 XML
 done
-for d in Data Data/Logs Data/Logs/CallHistory Data/Ivr Data/Ivr/Voicemail Data/Ivr/Prompts Data/Backups Data/DBUpdate Data/Templates Data/Http; do
+for d in Data Data/Logs Data/Logs/CallHistory Data/Ivr Data/Ivr/Voicemail Data/Ivr/Voicemail/Extensions Data/Ivr/Prompts Data/Backups Data/DBUpdate Data/Templates Data/Http; do
   mkdir -p "$here/$d"
 done
 echo "AppPath = $here/"

@@ -563,7 +563,7 @@ namespace CallHistoryService
 		{
 			if (workerThread != null)
 			{
-				if((workerThread.ThreadState & (ThreadState.SuspendRequested|ThreadState.Suspended)) !=0)
+				if((workerThread.ThreadState & (ThreadState.SuspendRequested|ThreadState.Suspended)) ==0)
 				{
 					pause.Set();
 					LoggerNet.Log.Info("Signaling Worker thread OnContinue");

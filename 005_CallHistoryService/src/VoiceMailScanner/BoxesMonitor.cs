@@ -648,7 +648,7 @@ namespace VoiceMailScanner
            RenamedEventHandler onranamed;
 
            Dictionary<String, Int32> updatedDirs = new Dictionary<string, int>();
-           char[] separator=new char[]{'\\'};
+           char[] separator=new char[]{'\\', Path.DirectorySeparatorChar};
            /// <summary>
            /// The event starts signalled, so the first iteration scans immediately. The watcher
            /// still reports no dirs, so toscan stays empty on that pass.
@@ -708,8 +708,8 @@ namespace VoiceMailScanner
 
            private void OnChanged( object source, FileSystemEventArgs e )
            {
-               // Relative paths under the base look like "<ext>\\file", so the first segment is
-               // the extension folder.
+               // Relative paths under the base look like "<ext>\\file" ("<ext>/file" on Unix), so
+               // the first segment is the extension folder.
                String[] splitted = e.Name.Split( separator );
                if( splitted.Length>0 ) 
                {
