@@ -125,7 +125,8 @@ namespace CallHistoryService
 			ExtensionScheduler.Root.Stop();
             // Asks the service control manager for 30000 ms, since the Joins below wait for the
             // current iteration to finish.
-            RequestAdditionalTime(30000); // we need 30 sec to stop
+            // Mono's service runner does not implement it; the stop goes on without the extra time.
+            try { RequestAdditionalTime(30000); } catch (NotImplementedException) { } // we need 30 sec to stop
 
 			// Order matters: mStop and stop first, then pause, so a paused worker wakes up, sees
 			// the stop and leaves its loop.

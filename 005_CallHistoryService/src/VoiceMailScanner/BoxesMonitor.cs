@@ -177,7 +177,8 @@ namespace VoiceMailScanner
         public void init()
         {
             mBinPath  = AppDomain.CurrentDomain.BaseDirectory;
-            mBasePath = Path.Combine( GlobalProperties.AppDataPath , "Data\\Ivr\\Voicemail\\Extensions" );
+            // Separate parts, so the folder watcher gets a native path on Unix too.
+            mBasePath = Path.Combine( GlobalProperties.AppDataPath , "Data", "Ivr", "Voicemail", "Extensions" );
             Log.Info("VMMonitor: Path=", mBasePath);
             watcher = new VMBoxWatcher( mBasePath );
             mOMdelay = new Delay();
