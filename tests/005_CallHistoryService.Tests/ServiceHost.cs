@@ -34,6 +34,8 @@ public static class ServiceHost
 			File.WriteAllText(Path.Combine(k, "values.xml"), "<values>\n<value name=\"AppPath\" type=\"string\">" + Install + "</value>\n</values>\n");
 		}
 		Environment.SetEnvironmentVariable("PHONESYSTEM_STORE", Store);
+		// Mono's file-based event log, shared by the service and the test (Mono has no Windows event log)
+		Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Root + "/eventlog");
 		// what the call-history loop reads each pass: one pass a second, into the database, no CDR output, no SMDR
 		Param("CALLHISTMODE", "-h3");
 		Param("CALLHISTTODB", "true");
@@ -67,6 +69,7 @@ public static class ServiceHost
 		psi.EnvironmentVariables["MONO_IOMAP"] = "all";
 		psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(Root, "machine");
 		psi.EnvironmentVariables["PHONESYSTEM_STORE"] = Store;
+		psi.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + Root + "/eventlog";
 		Process p = Process.Start(psi);
 		p.OutputDataReceived += (s, e) => { lock (Output) Output.AppendLine(e.Data); };
 		p.ErrorDataReceived += (s, e) => { lock (Output) Output.AppendLine(e.Data); };

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Diagnostics;
+using System.Threading;
 using System.IO;
 using GenericUtilsNet;
 using Npgsql;
@@ -26,7 +27,10 @@ public sealed class RunningService : IDisposable
 		Param("CALLHISTTEMPLSINGLE", "SingleFile.xml");
 		Param("MLSRVUSER", "");
 		Param("MLSRVPASSWORD", "");
-		Param("MLSRVADDR", "127.0.0.1:" + Smtp.Port);
+		Param("MLSRVADDR", "127.0.0.1");
+		Param("MLSRVPORT", Smtp.Port.ToString());
+		Param("PBXERRORCODES", "4100, 4099");
+		Param("PBXERRORMAIL", "admin@example.com");
 		Param("MLFROMADDR", "pbx@example.com");
 		File.WriteAllText(Root + "/vmtemplate.xml", "<template><from_display_name>VM %%CALLER%%</from_display_name>"
 			+ "<subject>Voicemail for %%EXTNUMBER%% from %%CALLERNAME%%</subject>"
@@ -140,9 +144,8 @@ public class ServiceJobsTests : IClassFixture<RunningService>
 		File.WriteAllText(box + "msg1.xml", "<VOICEMSG><FILE DURATION=\"65000\" CALLER=\"0044123\" CALLER_NAME=\"Bob\">msg1.wav</FILE>"
 			+ "<CREATED>" + DateTime.UtcNow.ToString("yyyyMMddHHmmss") + ".00</CREATED><FLAGS>0</FLAGS></VOICEMSG>");
 
-		string mail = mSvc.Smtp.WaitForMessage(20000);
+		string mail = mSvc.Smtp.WaitForMessage("ann@example.com", 20000);
 		Assert.True(mail != null, ReadLog());
-		Assert.Contains("ann@example.com", mail);
 		Assert.Contains("Subject: Voicemail for 5110 from Bob", mail);
 		Assert.Contains("Ann Box: 0044123 left 00:01:05 on " + DateTime.Now.ToString("yyyy-MM-dd") + " (msg1)", mail);
 		Assert.Contains("filename=msg1.wav", mail);
@@ -169,5 +172,20 @@ public class ServiceJobsTests : IClassFixture<RunningService>
 		Extension holiday = (Extension)Ps.GetDNByNumber("5103");
 		Assert.Equal("Out of office", holiday.CurrentProfile.Name);
 		Assert.Equal(QueueStatusType.LoggedOut, holiday.QueueStatus);
+	}
+
+	[Fact]
+	public void PhoneSystemEventWithAListedId_IsMailedToTheAdministrator()
+	{
+		if (!EventLog.SourceExists("BRIVOLIAPhoneSystem")) EventLog.CreateEventSource("BRIVOLIAPhoneSystem", "Application");
+		EventLog.WriteEntry("BRIVOLIAPhoneSystem", "Number 112 dialed by 5101", EventLogEntryType.Warning, 4101);
+		EventLog.WriteEntry("BRIVOLIAPhoneSystem", "Number 112 dialed by 5101", EventLogEntryType.Warning, 4099);
+
+		string mail = mSvc.Smtp.WaitForMessage("admin@example.com", 20000);
+		Assert.True(mail != null, ReadLog());
+		Assert.Contains("Subject: BRIVOLIA Phone System Email Notification - ID 4099 - Emergency Number dialed", mail);
+		Assert.Contains("Number 112 dialed by 5101", mail);
+		Thread.Sleep(1000);
+		lock (mSvc.Smtp.Messages) Assert.Single(mSvc.Smtp.Messages.FindAll(m => m.Contains("admin@example.com")));
 	}
 }

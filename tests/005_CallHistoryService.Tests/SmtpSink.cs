@@ -51,11 +51,12 @@ public sealed class SmtpSink : IDisposable
 		catch (Exception) { }
 	}
 
-	public string WaitForMessage(int timeoutMs)
+	/// <summary>The first message received that contains text, or null after the timeout.</summary>
+	public string WaitForMessage(string text, int timeoutMs)
 	{
 		for (int i = 0; i < timeoutMs / 200; i++)
 		{
-			lock (Messages) if (Messages.Count > 0) return Messages[0];
+			lock (Messages) foreach (string m in Messages) if (m.Contains(text)) return m;
 			Thread.Sleep(200);
 		}
 		return null;
