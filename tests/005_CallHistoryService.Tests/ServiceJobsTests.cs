@@ -70,7 +70,7 @@ public sealed class RunningService : IDisposable
 		Service = Start();
 	}
 
-	static HoursRange AllDay(DayOfWeek day)
+	public static HoursRange AllDay(DayOfWeek day)
 	{
 		return new HoursRange { DayOfWeek = day, StartTime = new DateTime(2000, 1, 1, 0, 0, 0), EndTime = new DateTime(2000, 1, 1, 23, 59, 0) };
 	}
@@ -172,6 +172,14 @@ public class ServiceJobsTests : IClassFixture<RunningService>
 		Extension holiday = (Extension)Ps.GetDNByNumber("5103");
 		Assert.Equal("Out of office", holiday.CurrentProfile.Name);
 		Assert.Equal(QueueStatusType.LoggedOut, holiday.QueueStatus);
+
+		// its office hours changed to take in today: switched on the scheduler's next tick
+		FwdProfile hours = Array.Find(outHours.FwdProfiles, p => p.Name == "CustomHours");
+		hours.ForwardingRules = new[] { new ExtensionRule { HoursRanges = new[] { RunningService.AllDay(DateTime.Now.DayOfWeek) } }, new ExtensionRule() };
+		hours.Save();
+		outHours.Save();
+		Assert.True(WaitUntil(() => ((Extension)Ps.GetDNByNumber("5102")).CurrentProfile.Name == "Available", 15000), ReadLog());
+		Assert.Equal(QueueStatusType.Available, outHours.QueueStatus);
 	}
 
 	[Fact]
