@@ -2,6 +2,17 @@
 -- holds the callhistory3 id), read through dnallocation (kind: 1 extension, 3 ring group, 4 queue, 5 DR,
 -- 6 external line, 7 special menu, 11 fax); CallLogBackup backs up, restores and purges all of them (of the
 -- call-centre tables it only needs the keys).
+-- 030 QStatProcessor: queue and agent counter history; the row nearest to QCS_START_TIME is the reset baseline.
+CREATE TABLE IF NOT EXISTS callcent_queuestat (
+    q_id varchar(64), queueno varchar(32), timeofupdate timestamp NOT NULL,
+    dropped_before_poll bigint DEFAULT 0, callbacks_requested bigint DEFAULT 0, dropped_before_delivery bigint DEFAULT 0,
+    calls_wait_time_expired bigint DEFAULT 0, serviced_calls bigint DEFAULT 0, calls_forcely_dropped bigint DEFAULT 0,
+    total_wait_time bigint DEFAULT 0, total_talk_time bigint DEFAULT 0, longest_wait_time bigint DEFAULT 0);
+CREATE TABLE IF NOT EXISTS callcent_agentstat (
+    q_id varchar(64), queueno varchar(32), ag_id varchar(64), agentno varchar(32), timeofupdate timestamp NOT NULL,
+    serviced_calls bigint DEFAULT 0, dropped_calls bigint DEFAULT 0, total_talk_time bigint DEFAULT 0);
+-- ===== 006 Call Reporter (MelnoVio): tables it reads, its login and the functions its reports call =====
+-- callhistory3 and calldetails as in the call-history family's sketch (written by 016/022).
 CREATE SEQUENCE IF NOT EXISTS sqcalldetail;
 CREATE SEQUENCE IF NOT EXISTS scallcent_queuecalls;
 CREATE SEQUENCE IF NOT EXISTS scallcent_ag_dropped_calls;
@@ -34,17 +45,7 @@ CREATE TABLE IF NOT EXISTS chat_dest2chat_mess (id_chat_dest2chat_mess int PRIMA
   fk_id_chat_mess int, to_no varchar(64), received bool DEFAULT false, is_visibleto_src bool DEFAULT true,
   is_visibleto_tono bool DEFAULT true);
 -- ===== 006 Call Reporter (MelnoVio): tables it reads, its login and the functions its reports call =====
--- callhistory3 and calldetails as in the call-history family's sketch (written by 016/022).
-CREATE SEQUENCE IF NOT EXISTS sqcalldetail;
-CREATE TABLE IF NOT EXISTS callhistory3 (idcallhistory3 int PRIMARY KEY, callid varchar, duration interval, starttime timestamp,
-  answertime timestamp, endtime timestamp, from_no varchar, to_no varchar, group_no varchar, line_no varchar,
-  is_answ bool, is_fail bool, is_compl bool, is_fromoutside bool, callerid varchar, dialednumber varchar,
-  lastcallerid varchar, lastdialednumber varchar, mediatype int,
-  rate float8, totalcost float8, billprefix varchar, billratename varchar, numdetails int, grpanswdetail int,
-  recfile varchar, is_visible bool DEFAULT true);
-CREATE TABLE IF NOT EXISTS calldetails (idcalldetail int PRIMARY KEY DEFAULT nextval('sqcalldetail'), idcallhistory2 int,
-  detailnum int, parentdetailnum int, dest_num varchar, starttime timestamp, dur interval, answertime timestamp,
-  status int, is_compl bool, specdsttype int, is_tooutside bool);
+-- callhistory3 and calldetails: the call-history tables above (written by 016/022).
 -- Queues and their numbers (Utility.FillComboWithDnFromDB: queue.fkiddn = dn.iddn).
 CREATE TABLE IF NOT EXISTS dn (iddn int PRIMARY KEY, value varchar);
 CREATE TABLE IF NOT EXISTS queue (idqueue int PRIMARY KEY, fkiddn int, name varchar);
@@ -117,3 +118,12 @@ CREATE OR REPLACE FUNCTION CallCent_ChartByDay(varchar, date, varchar) RETURNS T
 $$ SELECT * FROM callcent_chart($1, $2, 'd', $3) $$ LANGUAGE sql STABLE;
 CREATE OR REPLACE FUNCTION CallCent_ChartByMonth(varchar, date, varchar) RETURNS TABLE (period varchar, calls bigint) AS
 $$ SELECT * FROM callcent_chart($1, $2, 'm', $3) $$ LANGUAGE sql STABLE;
+-- 030 QStatProcessor: queue and agent counter history; the row nearest to QCS_START_TIME is the reset baseline.
+CREATE TABLE IF NOT EXISTS callcent_queuestat (
+    q_id varchar(64), queueno varchar(32), timeofupdate timestamp NOT NULL,
+    dropped_before_poll bigint DEFAULT 0, callbacks_requested bigint DEFAULT 0, dropped_before_delivery bigint DEFAULT 0,
+    calls_wait_time_expired bigint DEFAULT 0, serviced_calls bigint DEFAULT 0, calls_forcely_dropped bigint DEFAULT 0,
+    total_wait_time bigint DEFAULT 0, total_talk_time bigint DEFAULT 0, longest_wait_time bigint DEFAULT 0);
+CREATE TABLE IF NOT EXISTS callcent_agentstat (
+    q_id varchar(64), queueno varchar(32), ag_id varchar(64), agentno varchar(32), timeofupdate timestamp NOT NULL,
+    serviced_calls bigint DEFAULT 0, dropped_calls bigint DEFAULT 0, total_talk_time bigint DEFAULT 0);
