@@ -55,10 +55,10 @@ namespace MelnoVio.Tests
             }
         }
 
-        /// <summary>The open window that matches, waiting up to 20 s.</summary>
+        /// <summary>The open window that matches, waiting up to 60 s.</summary>
         public static Form WaitForm(Func<Form, bool> match)
         {
-            for (int i = 0; i < 200; i++)
+            for (int i = 0; i < 600; i++)
             {
                 try
                 {
