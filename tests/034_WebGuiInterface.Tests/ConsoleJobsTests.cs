@@ -202,5 +202,29 @@ namespace WebGuiInterface.Tests
                 Assert.All(keys.Controls.Cast<F.Control>().Where(c => !(c is F.PictureBox)), c => Assert.False(c.Enabled, c.Name));
             });
         }
+    
+
+        [Fact]
+        public void BlacklistsACallerAndRefusesAnEmptyNumber()
+        {
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.BlackList));
+            Func<string, List<string>> add = number => console.OnScreen<BlackList>(list =>
+            {
+                using (AddBlacklistEntry dialog = new AddBlacklistEntry(list, null))
+                {
+                    dialog.Show();
+                    Field<F.TextBox>(dialog, "numberTextBox").Text = number;
+                    Field<F.TextBox>(dialog, "descTextBox").Text = "spam";
+                    Field<F.Button>(dialog, "okButton").PerformClick();
+                }
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("editext.blacklst.emptyblkerr"), add(" "));
+            Assert.Empty(add("0900123"));
+            Assert.Empty(console.OnScreen<BlackList>(list => typeof(BlackList).GetMethod("OnApplyButtonClick",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(list, new object[] { null, EventArgs.Empty })));
+            TenantProperty entry = PhoneSystem.Root.GetTenants()[0].GetProperties().Single(p => p.Name.StartsWith("BLACKLIST_"));
+            Assert.Equal("0900123", entry.Value);
+            Assert.Equal("spam", entry.Description);
+        }
     }
 }

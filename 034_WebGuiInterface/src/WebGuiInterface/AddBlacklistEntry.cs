@@ -5,9 +5,8 @@ using WebGuiInterface.Base_Controls;
 namespace WebGuiInterface
 {
     /// <summary>
-    /// Adds a caller number to the blacklist screen's list, or edits the selected one (item given):
-    /// the number is required and numeric (a trailing * allowed); the owner's AddItem/EditItem
-    /// keep the list.
+    /// Adds a caller number to the blacklist screen's list, or edits the selected one (item given);
+    /// the owner's AddItem/EditItem check it (not empty, not listed twice) and keep the list.
     /// </summary>
     public class AddBlacklistEntry : BaseForm
     {
@@ -36,13 +35,8 @@ namespace WebGuiInterface
         private void okButton_Click(object sender, EventArgs e)
         {
             string number = numberTextBox.Text.Trim();
-            if (number == string.Empty || !Utilities.NumericRegExp.IsMatch(number.TrimEnd('*')))
-            {
-                Utilities.SetError(numberTextBox, numberLabel);
-                MessageBox.Show(Language.GetTranslation("editext.blacklst.invalidnumber"), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
-            }
-            bool done = _item == null ? _owner.AddItem(number, descTextBox.Text.Trim()) : _owner.EditItem((Gizmox.WebGUI.Forms.ListViewItem)_item, number, descTextBox.Text.Trim());
+            bool done = _item == null ? _owner.AddItem(number, descTextBox.Text.Trim())
+                : _owner.EditItem((Gizmox.WebGUI.Forms.ListViewItem)_item, number, descTextBox.Text.Trim());
             if (done)
                 this.Close();
         }
