@@ -226,5 +226,25 @@ namespace WebGuiInterface.Tests
             Assert.Equal("0900123", entry.Value);
             Assert.Equal("spam", entry.Description);
         }
+    
+
+        [Fact]
+        public void ServerActivityLogShowsTheLogAndItsNewEntries()
+        {
+            Func<string[]> rows = () =>
+            {
+                string[] texts = null;
+                console.OnScreen<ServerStatus>(status => texts = Field<F.ListView>(status, "srvStatListView").Items.Cast<F.ListViewItem>()
+                    .Select(i => string.Join(" ", i.SubItems.Cast<F.ListViewItem.ListViewSubItem>().Select(x => x.Text))).ToArray());
+                return texts;
+            };
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.ServerStatus));
+            Assert.Contains(rows(), r => r.Contains("server started"));
+
+            System.IO.File.AppendAllText(System.IO.Path.Combine(AppDir, "Data", "Logs", "BRIVOLIAPhoneSystem.log"), "12:00:02|PhoneSystem:call ended<br>");
+            Assert.Empty(console.OnScreen<ServerStatus>(status => typeof(ServerStatus).GetMethod("OnToolButtonClick",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(status, new object[] { null, EventArgs.Empty })));
+            Assert.Contains(rows(), r => r.Contains("call ended"));
+        }
     }
 }

@@ -25,7 +25,7 @@ namespace WebGuiInterface.Tests
         {
             Environment.SetEnvironmentVariable("PHONESYSTEM_STORE", StorePath);
             Directory.CreateDirectory(Path.Combine(AppDir, "Data", "Logs"));
-            File.WriteAllText(Path.Combine(AppDir, "Data", "Logs", "BRIVOLIAPhoneSystem.log"), "server started\n");
+            File.WriteAllText(Path.Combine(AppDir, "Data", "Logs", "BRIVOLIAPhoneSystem.log"), "12:00:01|PhoneSystem:server started<br>");
             Directory.CreateDirectory(Path.Combine(AppDir, "Bin"));
             File.WriteAllText(Path.Combine(AppDir, "Bin", "BRIVOLIATunnel.ini"), "[Bridge]\nListenPort=5090\n");
         }
