@@ -19,7 +19,7 @@ namespace MelnoVio.Tests
 
         public ReporterApp()
         {
-            Sql("DELETE FROM callhistory3 WHERE idcallhistory3 BETWEEN 900601 AND 900699;" +
+            Sql("DELETE FROM callhistory3 WHERE idcallhistory3 BETWEEN 900601 AND 900607;" +
                 "DELETE FROM queue WHERE idqueue = 900601; DELETE FROM dn WHERE iddn = 900601;" +
                 "INSERT INTO dn (iddn, value) VALUES (900601, '8006'); INSERT INTO queue (idqueue, fkiddn, name) VALUES (900601, 900601, 'Rep006');");
             // id, start, minutes waited, answered, caller, queue
@@ -143,7 +143,7 @@ namespace MelnoVio.Tests
         {
             try { Ui(Main, () => { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close(); }); }
             catch { }
-            Sql("DELETE FROM callhistory3 WHERE idcallhistory3 BETWEEN 900601 AND 900699; DELETE FROM queue WHERE idqueue = 900601; DELETE FROM dn WHERE iddn = 900601;");
+            Sql("DELETE FROM callhistory3 WHERE idcallhistory3 BETWEEN 900601 AND 900607; DELETE FROM queue WHERE idqueue = 900601; DELETE FROM dn WHERE iddn = 900601;");
         }
     }
 }

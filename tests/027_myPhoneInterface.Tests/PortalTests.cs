@@ -197,7 +197,7 @@ namespace myPhoneInterface.Tests
         [Fact]
         public void CallListsArePagedFromCallHistory()
         {
-            const string clean = "DELETE FROM callhistory3 WHERE idcallhistory3 BETWEEN 927000 AND 927099";
+            const string clean = "DELETE FROM callhistory3 WHERE idcallhistory3 BETWEEN 927000 AND 927099 AND (callerid LIKE 'p027-%' OR dialednumber LIKE 'p027-%')";
             Sql(clean);
             try
             {

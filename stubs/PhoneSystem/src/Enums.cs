@@ -28,30 +28,32 @@ namespace SOLLAVEX.Configuration
 
     public enum RuleHoursType
     {
-        AllHours = 0, Allhours = 0, AllDay = 0, Always = 0, AlwaysOpen = 0, EveryTime = 0, IgnoreHours = 0, RuleHours_ALWAYS = 0,
-        OfficeHours = 1, Office = 1, Working = 1, Work = 1, WithinHours = 1, InsideWorkDayRange = 1, RuleHoursTypeInside = 1,
-        RuleHours_IN_TIME_GROUP = 1, Daytime = 1,
-        OutOfOfficeHours = 2, OutsideOfficeHours = 2, NonOfficeHours = 2, OffHours = 2, Offhours = 2, OutsideHours = 2,
-        OutsideWorkHours = 2, OutsideWorkDayRange = 2, RuleHoursTypeOutside = 2, RuleHours_OUT_TIME_GROUP = 2, NonWorking = 2,
-        Nighttime = 2,
-        SpecificHours = 3, Specific = 3, SpecificTime = 3, SpecifiedHours = 3, SpecifiedHoursRange = 3, InTheseHours = 3,
-        WSpecificTime = 3,
-        OutOfSpecificHours = 4, OutSpecific = 4, NotSpecific = 4, NotSpecificTime = 4, NotInTheseHours = 4, WoutSpecificTime = 4,
-        Never = 5, RuleHours_NEVER = 5,
+        AllHours = 1, Allhours = 1, AllDay = 1, Always = 1, AlwaysOpen = 1, EveryTime = 1, IgnoreHours = 1, RuleHours_ALWAYS = 1,
+        OfficeHours = 2, Office = 2, Working = 2, Work = 2, WithinHours = 2, InsideWorkDayRange = 2, RuleHoursTypeInside = 2,
+        RuleHours_IN_TIME_GROUP = 2, Daytime = 2,
+        OutOfOfficeHours = 3, OutsideOfficeHours = 3, NonOfficeHours = 3, OffHours = 3, Offhours = 3, OutsideHours = 3,
+        OutsideWorkHours = 3, OutsideWorkDayRange = 3, RuleHoursTypeOutside = 3, RuleHours_OUT_TIME_GROUP = 3, NonWorking = 3,
+        Nighttime = 3,
+        SpecificHours = 4, Specific = 4, SpecificTime = 4, SpecifiedHours = 4, SpecifiedHoursRange = 4, InTheseHours = 4,
+        WSpecificTime = 4,
+        OutOfSpecificHours = 6, OutSpecific = 6, NotSpecific = 6, NotSpecificTime = 6, NotInTheseHours = 6, WoutSpecificTime = 6,
+        SpecificHoursExcludingHolidays = 5, OutOfSpecificHoursIncludingHolidays = 7,
+        Never = 8, RuleHours_NEVER = 8,
         After = 10, AllDayNoHoliday, All_working, Any, BasedOnScheduler, Before, Certain, CustOffDest2, CustOffDest3,
         CustOffDest4, Custom, Custom1, Custom2, CustomRanges, DateTimeRange, Day, Default, EiCalendar, ExceptRange,
         HolidaysException, IncludeTimesInOpenings, IncludeTimesOutOfOpennings, LunchBreak, NotActualTime, OOO, Off, On, Or,
-        OutLunchBreak, OutOfOffice, OutOfSpecificHoursIncludingHolidays, OutsideOfficeHoursAndHolidays, Schedule,
-        SpecificHoursAndHolidays, SpecificHoursExcludingHolidays, StartingFrom, TimeIntervals, UseGeneralSchedule, WeekTime
+        OutLunchBreak, OutOfOffice, OutsideOfficeHoursAndHolidays, Schedule,
+        SpecificHoursAndHolidays, StartingFrom, TimeIntervals, UseGeneralSchedule, WeekTime
     }
 
     public enum RuleConditionType
     {
-        NoAnswer = 0, NotAnswer = 0, OnNoAnswer = 0, Off_No_answer = 0,
-        Busy = 1, PhoneBusy = 1, OnBusy = 1, When_Busy = 1,
-        PhoneNotRegistered = 2, AllNoReg = 2,
-        ForwardAll = 3, Always = 3, Unconditional = 3, NoCondition = 3,
-        BusyAll = 4, BusyInternalExternal = 4,
+        NoAnswer = 1, NotAnswer = 1, OnNoAnswer = 1, Off_No_answer = 1,
+        Busy = 2, PhoneBusy = 2, OnBusy = 2, When_Busy = 2,
+        PhoneNotRegistered = 3, AllNoReg = 3,
+        ForwardAll = 4, Always = 4, Unconditional = 4, NoCondition = 4,
+        BasedOnCallerID = 5, BasedOnDID = 6,
+        BusyAll = 7, BusyInternalExternal = 7,
         Active = 10, CalledDnPrefix, CallerID, CallerIdPattern, CallerNo, DIDAny, DIDAnyButNotSet, DIDFull, DIDNumber, Date, During,
         ExtAwayStatus, ExtUnavailableCFB, ExtUnavailableCFI, ExtUnavailableCFNA, External, Failure, Operator,
         RuleConditionTypeOther, RuleCondition_DIALED_NUMBER, RuleCondition_DIALED_PREFIX, Status, TypedDialedNumberMatch
@@ -59,10 +61,10 @@ namespace SOLLAVEX.Configuration
 
     public enum RuleCallTypeType
     {
-        All = 0, AllCalls = 0, All_Calls = 0, All_calls = 0, Any = 0, AnyCall = 0, Both = 0, IntExt = 0, InternalAndExternal = 0,
-        OutboundAndInbound = 0, Anywhere = 0,
-        Internal = 1, InternalCallers = 1, InternalOnly = 1, IntTo = 1,
-        External = 2, ExternalCallers = 2, ExternalOnly = 2, Ext = 2, ExtTo = 2,
+        All = 1, AllCalls = 1, All_Calls = 1, All_calls = 1, Any = 1, AnyCall = 1, Both = 1, IntExt = 1, InternalAndExternal = 1,
+        OutboundAndInbound = 1, Anywhere = 1,
+        Internal = 2, InternalCallers = 2, InternalOnly = 2, IntTo = 2,
+        External = 3, ExternalCallers = 3, ExternalOnly = 3, Ext = 3, ExtTo = 3,
         Inbound = 10, Incoming, RuleCallTypeTypeInbound, Outgoing, IntExtExclusive, InsideTimeRange, OutsideTimeRange, Na
     }
 
