@@ -27,10 +27,6 @@ namespace MelriBex
     static TimeSpan sWaitTimeout = new TimeSpan(0, 6, 0);
     #endregion //Private Members
 
-    //retrieves a private profile string
-    [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileStringA")]
-    static extern int GetPrivateProfileString(string lpAppName, string keyName, string def, byte[] lpReturnedString, int size, string filePath);
-
     /// <summary>
     /// The main entry point for the application.
     /// </summary>
@@ -384,27 +380,9 @@ namespace MelriBex
     //retrieves a private profile string
     private static string GetPrivateProfileSectString(string sectName, string keyName, string filePath, string defaultStr)
     {
-      string strReturn = string.Empty;
-      // Values longer than 254 bytes are cut off by the API.
-      byte[] retVal = new byte[255];
-      try
-      {
-        GetPrivateProfileString(sectName, keyName, defaultStr, retVal, retVal.Length, filePath);
-        string tempStr = System.Text.Encoding.Default.GetString(retVal);
-
-        string[] strArray;
-        // Keeps only the text before the first null, dropping the terminator and the unused
-        // buffer.
-        strArray = tempStr.Split(new char[] { '\0' });
-        if (strArray.Length > 0)
-          strReturn = strArray[0];
-      }
-      catch (Exception ex)
-      {
-        throw ex;
-      }
-
-      return strReturn;
+      // GenericUtilsNet's managed IniFile (kernel32's GetPrivateProfileString is Windows-only); every
+      // caller passes string.Empty as the default, which is what IniReadValue gives for a missing key.
+      return new GenericUtilsNet.IniFile(filePath).IniReadValue(sectName, keyName);
     }
     #endregion //INI File Functions
 
@@ -413,6 +391,10 @@ namespace MelriBex
     /// </summary>
     static bool StartDBSrv()
     {
+      // No Windows service manager under Mono on Unix: the database server runs as a system
+      // service there, and OpenDB's retries wait for it.
+      if (Environment.OSVersion.Platform == PlatformID.Unix)
+        return true;
       try
       {
         ServiceController sc = new ServiceController(string.Format("BRIVOLIA PhoneSystem Database Server{0}", _tenantName));

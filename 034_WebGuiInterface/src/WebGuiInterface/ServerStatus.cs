@@ -1,6 +1,5 @@
 namespace WebGuiInterface
 {
-	using Utilities = global::WebGuiInterface.Utilities;
 	using Language = global::WebGuiInterface.Base_Controls.Language;
 
 	using System;
@@ -12,9 +11,9 @@ namespace WebGuiInterface
 	using Gizmox.WebGUI.Common;
 	using Gizmox.WebGUI.Common.Interfaces;
 	using Gizmox.WebGUI.Forms;
-	using Gizmox.WebGUI.Forms.Win32;
 
 	using WebGuiInterface.Base_Controls;
+	using ListViewItem = System.Windows.Forms.ListViewItem;
 
 	public partial class ServerStatus : BaseControl, Gizmox.WebGUI.Common.Interfaces.IGatewayComponent
 	{	

@@ -7,6 +7,15 @@ using Gizmox.WebGUI.Common;
 using Gizmox.WebGUI.Forms;
 using SOLLAVEX.Configuration;
 using WebGuiInterface.Base_Controls;
+using ListView = Gizmox.WebGUI.Forms.ListView;
+using ListViewItem = Gizmox.WebGUI.Forms.ListViewItem;
+using ColumnHeader = Gizmox.WebGUI.Forms.ColumnHeader;
+using ToolBar = Gizmox.WebGUI.Forms.ToolBar;
+using ToolBarButton = Gizmox.WebGUI.Forms.ToolBarButton;
+using MessageBox = Gizmox.WebGUI.Forms.MessageBox;
+using MessageBoxButtons = Gizmox.WebGUI.Forms.MessageBoxButtons;
+using MessageBoxIcon = Gizmox.WebGUI.Forms.MessageBoxIcon;
+using Panel = Gizmox.WebGUI.Forms.Panel;
 
 namespace WebGuiInterface.ItemsView
 {
