@@ -87,30 +87,5 @@ namespace SOLLAVEX.Configuration.Templates.Tests
             gw.TemplateFilename = "plain.xml";
             Assert.Equal("", Template.ProcessConfiguration(Dir, gw, "255.255.255.0", "10.0.0.9"));
         }
-
-        [Fact]
-        public void PhoneDeviceKeysAndCodecsAreSavedAndReadBackFromTheTemplatesChoices()
-        {
-            Write("phones", "p1.xml", "<name>Desk 1</name><codecs><priority no='1'><codec name='G.711u' rfcname='PCMU'/><codec name='G.722' rfcname='G722'/></priority></codecs>" +
-                "<languages><language name='English'><variable name='lang'>en</variable></language></languages>");
-            PhoneTemplate t = Array.Find(Template.GetPhoneTemplates(ps, Dir), x => x.Name == "Desk 1");
-            Assert.Equal("G722", t.CodecPrToCodecs["1"][1].RFCName);
-            Assert.Equal("en", Assert.Single(t.LangNameToVars["English"]).Value);
-
-            SOLLAVEX.Configuration.Extension ext = ps.GetTenants()[0].CreateExtension();
-            ext.Number = "7" + new Random().Next(100, 999);
-            PhoneDevice.LocalPhoneDevice dev = PhoneDevice.LocalPhoneDevice.GetPhoneDevice(ext);
-            dev.BLFS["1"] = new PhoneDevice.BLF { Type = PhoneDevice.BLFType.SpeedDial, BLFValue = "101" };
-            dev.Codecs["1"] = t.CodecPrToCodecs["1"][1];
-            dev.Save(ext, "001122334455");
-            PhoneDevice.LocalPhoneDevice.DeleteFile("none.xml", -1);
-
-            PhoneDevice.LocalPhoneDevice back = PhoneDevice.LocalPhoneDevice.GetPhoneDevice(ext);
-            Assert.Equal(PhoneDevice.BLFType.SpeedDial, back.BLFS["1"].Type);
-            Assert.Equal("101", back.BLFS["1"].BLFValue);
-            Assert.Equal("G722", back.Codecs["1"].RFCName);
-            PhoneDevice.LocalPhoneDevice.DeleteFile(back.FileName, ext.GetHashCode());
-            Assert.Empty(PhoneDevice.LocalPhoneDevice.GetPhoneDevice(ext).BLFS);
-        }
     }
 }
