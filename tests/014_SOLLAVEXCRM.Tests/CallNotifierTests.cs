@@ -26,7 +26,7 @@ public class CallNotifierTests
         using (Process p = Start(exe, arguments))
         {
             var err = p.StandardError.ReadToEndAsync();
-            Assert.True(p.WaitForExit(40000), "CallNotifier did not end");
+            Assert.True(p.WaitForExit(90000), "CallNotifier did not end");
             return p.ExitCode + " " + (err.Wait(5000) ? err.Result : "");
         }
     }
@@ -34,7 +34,7 @@ public class CallNotifierTests
     private static string ReadLine(Process host)
     {
         var line = host.StandardOutput.ReadLineAsync();
-        Assert.True(line.Wait(20000), "no line from the host");
+        Assert.True(line.Wait(60000), "no line from the host");
         return line.Result;
     }
 

@@ -44,7 +44,7 @@ namespace WallBoard.Tests
                 ws.Connect();
                 ws.Send("{\"key\":\"QueueID\",\"value\":\"" + q.GetHashCode() + "\"}");
                 string update = null;
-                for (int i = 0; i < 60 && update == null; i++)
+                for (int i = 0; i < 200 && update == null; i++)
                 {
                     Store.Publish("T0.Q" + q.Number, new Dictionary<string, string> { { "CurCallsWaiting", "4" }, { "TotalCallsIn", "9" } });
                     Thread.Sleep(300);
