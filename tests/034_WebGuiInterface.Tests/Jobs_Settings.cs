@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using SOLLAVEX.Configuration;
+using Xunit;
+using WallBoard.Utils;
+using F = System.Windows.Forms;
+using static WebGuiInterface.Tests.ConsoleTests;
+
+namespace WebGuiInterface.Tests
+{
+    // The settings screens' jobs, from the logged-in console.
+    public class Jobs_Settings : IClassFixture<LoggedInConsole>
+    {
+        readonly LoggedInConsole console;
+
+        public Jobs_Settings(LoggedInConsole console)
+        {
+            this.console = console;
+        }
+
+        static string T(string key)
+        {
+            return Base_Controls.Language.GetTranslation(key);
+        }
+
+        static string Param(string name)
+        {
+            Parameter p = PhoneSystem.Root.GetParameterByName(name);
+            return p == null ? null : p.Value;
+        }
+
+        static void Click(object owner, string method)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(owner, new object[] { null, EventArgs.Empty });
+        }
+
+        List<string> SelectNode(NodeType type)
+        {
+            MainForm form = console.Form;
+            return OnUi(form, () =>
+            {
+                Stack<F.TreeNode> todo = new Stack<F.TreeNode>(form.mainTreeView.Nodes.Cast<F.TreeNode>());
+                while (todo.Count > 0)
+                {
+                    F.TreeNode n = todo.Pop();
+                    if (n.Tag is NodeTag && ((NodeTag)n.Tag).TypeOfNode == type)
+                    {
+                        form.mainTreeView.SelectedNode = null;
+                        form.mainTreeView.SelectedNode = n;
+                        return;
+                    }
+                    foreach (F.TreeNode c in n.Nodes) todo.Push(c);
+                }
+                throw new InvalidOperationException("no node " + type);
+            });
+        }
+
+        [Fact]
+        public void GeneralSettingsSaveOperatorHoursHolidaysMailAndNotifications()
+        {
+            SetParameter("OPERATOR", "201");
+            Tenant tenant = PhoneSystem.Root.GetTenants()[0];
+            if (tenant.GetSpecialMenus().Length == 0)
+            {
+                SpecialMenu menu = tenant.CreateSpecialMenu();
+                menu.Number = "999";
+                menu.Save();
+            }
+            Assert.Empty(SelectNode(NodeType.SettingsGeneral));
+            Assert.Contains(T("gensett.gen.gr4.invalidopext"), console.OnScreen<GenSettings>(gen =>
+            {
+                Field<F.TextBox>(gen, "opExtTextBox").Text = "20";
+                Field<F.Button>(gen, "applyButon").PerformClick();
+            }));
+            Assert.Equal("201", Param("OPERATOR"));
+
+            List<string> boxes = console.OnScreen<GenSettings>(gen =>
+            {
+                Field<F.TextBox>(gen, "opExtTextBox").Text = "201";
+                using (SetUpSpecificHours hours = new SetUpSpecificHours(Field<List<HourRangeLocal>>(gen, "_hoursRangeList"), "", true))
+                {
+                    hours.Show();
+                    Field<F.DateTimePicker>(hours, "fromMTimePicker").Value = DateTime.Today.AddHours(9);
+                    Field<F.DateTimePicker>(hours, "toMTimePicker").Value = DateTime.Today.AddHours(17);
+                    Field<F.Button>(hours, "addMButton").PerformClick();
+                    Field<F.Button>(hours, "okButton").PerformClick();
+                }
+                using (SetHolidays holidays = new SetHolidays(Field<List<OfficeHoliday>>(gen, "_officeHolidays")))
+                {
+                    holidays.Show();
+                    Field<F.TextBox>(holidays, "nameTextBox").Text = "New Year";
+                    Field<F.Button>(holidays, "addButton").PerformClick();
+                    Field<F.Button>(holidays, "okButton").PerformClick();
+                }
+                Field<F.TextBox>(gen, "mailSvTextBox").Text = "127.0.0.1:2525";
+                Field<F.TextBox>(gen, "replyAddrTextBox").Text = "pbx@example.org";
+                Field<F.CheckBox>(gen, "notifyUserCheckBox").Checked = true;
+                object notif = Field<object>(gen, "_emailNotif");
+                Field<F.TextBox>(notif, "emailTextBox").Text = "admin@example.org";
+                Field<F.CheckBox>(notif, "hddFullCheckBox").Checked = true;
+                Field<F.Button>(gen, "applyButon").PerformClick();
+            });
+            Assert.True(Param("MLSRVADDR") == "127.0.0.1", string.Join(" | ", boxes));
+            Assert.Equal("2525", Param("MLSRVPORT"));
+            Assert.Equal("pbx@example.org", Param(ParameterDefinitions.ReplyAddr.Name));
+            Assert.Equal("1", Param(ParameterDefinitions.NotiFyUserWhenExtAdd.Name));
+            Assert.Equal("admin@example.org", Param(ParameterDefinitions.EmailErrorCodes.Name));
+            Assert.NotEmpty(Param(ParameterDefinitions.PBXErrorCodes.Name));
+            tenant = PhoneSystem.Root.GetTenants()[0];
+            Assert.Contains(tenant.OfficeHoursRanges, r => r.DayOfWeek == DayOfWeek.Monday && r.StartTime.Hour == 9 && r.EndTime.Hour == 17);
+            Assert.Contains(tenant.GetOfficeHolidays(), h => h.Name == "New Year" && h.Day == 1 && h.Month == 1);
+        }
+    }
+}
