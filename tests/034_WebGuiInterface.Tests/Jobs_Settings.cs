@@ -113,5 +113,39 @@ namespace WebGuiInterface.Tests
             Assert.Contains(tenant.OfficeHoursRanges, r => r.DayOfWeek == DayOfWeek.Monday && r.StartTime.Hour == 9 && r.EndTime.Hour == 17);
             Assert.Contains(tenant.GetOfficeHolidays(), h => h.Name == "New Year" && h.Day == 1 && h.Month == 1);
         }
+    
+        [Fact]
+        public void AdvancedOptionsSaveEachTabAsParametersAndRefuseAnEmptyDialCode()
+        {
+            Assert.Empty(SelectNode(NodeType.Advance));
+            string park = Param(ParameterDefinitions.DialCodePark.Name);
+            Assert.Contains(T("adv.dial.gr1.errcode"), console.OnScreen<AdvancedOptions>(adv =>
+            {
+                Field<F.TextBox>(adv, "parkCallTextBox").Text = "";
+                Click(adv, "applyButon_Click");
+            }));
+            Assert.Equal(park, Param(ParameterDefinitions.DialCodePark.Name));
+
+            List<string> boxes = console.OnScreen<AdvancedOptions>(adv =>
+            {
+                Field<F.TextBox>(adv, "parkCallTextBox").Text = "*91";
+                Field<F.TextBox>(adv, "areaCodeTextBox").Text = "020";
+                Field<F.TextBox>(adv, "failAuthTextBox").Text = "30";
+                Field<F.RadioButton>(adv, "mediumLogRadioButton").Checked = true;
+                Field<F.TextBox>(adv, "callHistIntTextBox").Text = "60";
+                F.DataGridView grid = Field<F.DataGridView>(adv, "prmDataGridView");
+                grid.Rows[grid.Rows.Add()].Cells["prmName"].Value = "JOBSPARAM";
+                grid.Rows[grid.Rows.Count - 2].Cells["prmValue"].Value = "7";
+                Click(adv, "applyButon_Click");
+            });
+            Assert.True(Param(ParameterDefinitions.DialCodePark.Name) == "*91", string.Join(" | ", boxes));
+            Assert.Equal("020", Param(ParameterDefinitions.AreaCode.Name));
+            Assert.Equal("30", Param(ParameterDefinitions.HackFailedAuth.Name));
+            Assert.Equal("2", Param(ParameterDefinitions.SystemLoggingLevel.Name));
+            // Call data recording is a licensed feature: disabled and left unsaved in the free version.
+            Assert.Null(Param(ParameterDefinitions.CallHistInt.Name));
+            console.OnScreen<AdvancedOptions>(adv => Assert.False(Field<F.TextBox>(adv, "callHistIntTextBox").Enabled));
+            Assert.Equal("7", Param("JOBSPARAM"));
+        }
     }
 }
