@@ -147,5 +147,59 @@ namespace WebGuiInterface.Tests
             console.OnScreen<AdvancedOptions>(adv => Assert.False(Field<F.TextBox>(adv, "callHistIntTextBox").Enabled));
             Assert.Equal("7", Param("JOBSPARAM"));
         }
+    
+        [Fact]
+        public void NetworkSettingsSavePortsAndPublicAddressAndRefuseABadPort()
+        {
+            Assert.Empty(SelectNode(NodeType.Network));
+            string sip = Param(ParameterDefinitions.SipPort.Name);
+            Assert.Contains(T("network.corectfields"), console.OnScreen<NetworkSettings>(net =>
+            {
+                Field<F.CheckBox>(net, "switchStunCheckBox").Checked = true;
+                Field<F.TextBox>(net, "sipPortTextBox").Text = "70000";
+                Click(net, "applyButon_Click");
+            }));
+            Assert.Equal(sip, Param(ParameterDefinitions.SipPort.Name));
+
+            List<string> boxes = console.OnScreen<NetworkSettings>(net =>
+            {
+                Field<F.TextBox>(net, "sipPortTextBox").Text = "5070";
+                Field<F.TextBox>(net, "fIPortTextBox").Text = "9000";
+                Field<F.TextBox>(net, "lastIPortTextBox").Text = "9049";
+                Field<F.TextBox>(net, "fExPortTextBox").Text = "9000";
+                Field<F.TextBox>(net, "lExtPortTextBox").Text = "9049";
+                Field<F.TextBox>(net, "pubIpCtcTextBox").Text = "127.0.0.1";
+                Field<F.TextBox>(net, "lisPortTextBox").Text = "5090";
+                Field<F.TextBox>(net, "ipTextBox").Text = "127.0.0.1";
+                Click(net, "applyButon_Click");
+            });
+            Assert.True(Param(ParameterDefinitions.SipPort.Name) == "5070", string.Join(" | ", boxes));
+            Assert.Equal("9000", Param(ParameterDefinitions.FirstLocalPort.Name));
+            Assert.Equal("9049", Param(ParameterDefinitions.LastExtPort.Name));
+            Assert.Equal("127.0.0.1", Param(ParameterDefinitions.PbxPublicIp.Name));
+            Assert.Equal("127.0.0.1", Param(ParameterDefinitions.MsExtAddress.Name));
+        }
+
+        [Fact]
+        public void PhonebookAddsAnEntryAndRefusesOneWithoutNumber()
+        {
+            Assert.Empty(SelectNode(NodeType.PhoneBook));
+            Func<string, List<string>> add = number => console.OnScreen<Phonebook>(book =>
+            {
+                using (AddPhoneEntry dialog = new AddPhoneEntry(book))
+                {
+                    dialog.Show();
+                    Field<F.TextBox>(dialog, "fNameTextBox").Text = "Jane";
+                    Field<F.TextBox>(dialog, "lNameTextBox").Text = "Roe";
+                    Field<F.TextBox>(dialog, "phoneTextBox").Text = number;
+                    Field<F.Button>(dialog, "okButton").PerformClick();
+                }
+            });
+            Assert.Contains(T("phonebook.add.fielderr"), add(""));
+            Assert.DoesNotContain(PhoneSystem.Root.GetTenants()[0].GetPhoneBookEntries(), e => e.LastName == "Roe");
+            List<string> boxes = add("0200555123");
+            Assert.True(PhoneSystem.Root.GetTenants()[0].GetPhoneBookEntries().Any(e => e.FirstName == "Jane" && e.PhoneNumber == "0200555123"),
+                string.Join(" | ", boxes));
+        }
     }
 }
