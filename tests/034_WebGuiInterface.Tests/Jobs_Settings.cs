@@ -201,5 +201,58 @@ namespace WebGuiInterface.Tests
             Assert.True(PhoneSystem.Root.GetTenants()[0].GetPhoneBookEntries().Any(e => e.FirstName == "Jane" && e.PhoneNumber == "0200555123"),
                 string.Join(" | ", boxes));
         }
+    
+        // Hands a file to a screen's upload handler as the file dialog does when the user picks it.
+        static void Upload(object screen, string handler, string file)
+        {
+            Gizmox.WebGUI.Forms.OpenFileDialog dialog = new Gizmox.WebGUI.Forms.OpenFileDialog();
+            dialog.Files.Add(new Gizmox.WebGUI.Common.Resources.HttpPostedFileHandle { PostedFileName = file });
+            screen.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(screen, new object[] { dialog, new System.ComponentModel.CancelEventArgs() });
+        }
+
+        [Fact]
+        public void SystemPromptsSwitchTheActiveSetAndTakeAnUploadedPrompt()
+        {
+            foreach (string folder in new[] { "jobs_a", "jobs_b" })
+            {
+                if (PhoneSystem.Root.GetPromptSets().Any(p => p.Folder == folder))
+                    continue;
+                PromptSet set = PhoneSystem.Root.CreatePromptSet();
+                set.PromptSetName = folder;
+                set.Folder = folder;
+                set.PromptSetType = PromptSetType.Custom;
+                Prompt prompt = set.CreatePrompt();
+                prompt.ID = "P1";
+                prompt.Filename = "p1.wav";
+                set.Prompts = new[] { prompt };
+                set.Save();
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(AppDir, "Data", "Ivr", "Prompts", "Sets", folder));
+            }
+            SetParameter(ParameterDefinitions.CurrPromptName.Name, "jobs_a");
+            string upload = System.IO.Path.Combine(AppDir, "new.wav");
+            System.IO.File.WriteAllText(upload, "RIFF");
+
+            Assert.Empty(SelectNode(NodeType.SystemPrompts));
+            List<string> boxes = console.OnScreen<SysPrompts>(screen =>
+            {
+                using (SysPromptManageDlg manage = new SysPromptManageDlg(Field<PromptSet>(screen, "_currentPrompt"),
+                    (ManagePromptDelegate)Delegate.CreateDelegate(typeof(ManagePromptDelegate), screen, "SetCurrentPrompt")))
+                {
+                    manage.Show();
+                    F.ListBox sets = Field<F.ListBox>(manage, "setsListBox");
+                    sets.SelectedIndex = sets.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "jobs_b");
+                    Field<F.Button>(manage, "activeButton").PerformClick();
+                    Field<F.Button>(manage, "deleteButton").PerformClick();
+                }
+                Field<F.DataGridView>(screen, "sysPromptsDataGridView").Rows[0].Selected = true;
+                Upload(screen, "browseDlg_FileOk", upload);
+            });
+            Assert.Equal(new[] { T("sysprompt.errdelete") }, boxes);
+            Assert.Equal("jobs_b", Param(ParameterDefinitions.CurrPromptName.Name));
+            PromptSet active = PhoneSystem.Root.GetPromptSets().Single(p => p.Folder == "jobs_b");
+            Assert.Equal("new.wav", active.Prompts[0].Filename);
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(AppDir, "Data", "Ivr", "Prompts", "Sets", "jobs_b", "new.wav")));
+        }
     }
 }
