@@ -254,5 +254,39 @@ namespace WebGuiInterface.Tests
             Assert.Equal("new.wav", active.Prompts[0].Filename);
             Assert.True(System.IO.File.Exists(System.IO.Path.Combine(AppDir, "Data", "Ivr", "Prompts", "Sets", "jobs_b", "new.wav")));
         }
+    
+        [Fact]
+        public void TemplateEditorSavesAnEditedTemplateUnderANewFileAndRefusesATakenName()
+        {
+            string dir = System.IO.Path.Combine(AppDir, "Data", "Fax", "Cfg");
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "FaxServerCfg.php"), "port=4000\r\n");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "Other.php"), "other");
+
+            Assert.Empty(SelectNode(NodeType.TemplateEditor));
+            List<string> boxes = console.OnScreen<TemplateEditor>(editor =>
+            {
+                Field<F.ComboBox>(editor, "typeComboBox").SelectedIndex = 1;
+                F.ComboBox names = Field<F.ComboBox>(editor, "nameComboBox");
+                names.SelectedIndex = names.Items.Cast<object>().ToList().FindIndex(n => n.ToString() == "FaxServerCfg.php");
+                Field<F.TextBox>(editor, "editorTextBox").Text = "port=4100\r\n";
+                Field<F.Button>(editor, "applyButton").PerformClick();
+            });
+            Assert.Single(boxes, b => b.StartsWith("[SaveTemplateFile]"));
+
+            boxes = console.OnScreen<TemplateEditor>(editor =>
+            {
+                // The dialog the editor showed (closed above), opened again as the editor opens it.
+                SaveTemplateFile save = new SaveTemplateFile(dir, "FaxServerCfg.php", editor.SaveFile);
+                save.Show();
+                Field<F.TextBox>(save, "templateFileTextBox").Text = "Other.php";
+                Field<F.Button>(save, "okButton").PerformClick();
+                Field<F.TextBox>(save, "templateFileTextBox").Text = "FaxCopy.php";
+                Field<F.Button>(save, "okButton").PerformClick();
+            });
+            Assert.Equal(new[] { T("savefiletempl.fileexistserr") }, boxes);
+            Assert.Equal("other", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "Other.php")));
+            Assert.Equal("port=4100\r\n", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "FaxCopy.php")));
+        }
     }
 }
