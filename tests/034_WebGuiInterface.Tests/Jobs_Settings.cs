@@ -288,5 +288,33 @@ namespace WebGuiInterface.Tests
             Assert.Equal("other", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "Other.php")));
             Assert.Equal("port=4100\r\n", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "FaxCopy.php")));
         }
+    
+        [Fact]
+        public void BillingRatesSavedAsTenantPropertiesAndImportedFromAFileButNotFromCsv()
+        {
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "billMenuItem"), EventArgs.Empty)));
+            Func<TenantProperty[]> rates = () => PhoneSystem.Root.GetTenants()[0].GetProperties().Where(p => p.Name.StartsWith("BILL_")).ToArray();
+            List<string> boxes = console.OnScreen<BillingInf>(bill =>
+            {
+                F.DataGridView grid = Field<F.DataGridView>(bill, "billDataGridView");
+                F.DataGridViewRow row = grid.Rows[grid.Rows.Add()];
+                row.Cells["name"].Value = "Local";
+                row.Cells["prefix"].Value = "020";
+                row.Cells["rate"].Value = "0.05";
+                bill.GetType().GetMethod("OnToolButtonClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(bill, new object[] { Field<object>(bill, "applyToolButton"), EventArgs.Empty });
+            });
+            Assert.True(rates().Any(p => p.Value.Contains("n=\"Local\" p=\"020\" r=\"0.05\"")), string.Join(" | ", boxes));
+
+            string csv = System.IO.Path.Combine(AppDir, "rates.csv");
+            System.IO.File.WriteAllText(csv, "Mobile,07,0.20");
+            string xml = System.IO.Path.Combine(AppDir, "rates.xml");
+            System.IO.File.WriteAllText(xml, "<TenantProperties><p><name>BILL_0009</name><value n=\"Mobile\" p=\"07\" r=\"0.20\"/></p></TenantProperties>");
+            Assert.Equal(new[] { T("bill.err.import") }, console.OnScreen<BillingInf>(bill => Upload(bill, "importDlg_FileOk", csv)));
+            Assert.DoesNotContain(rates(), p => p.Value.Contains("Mobile"));
+            Assert.Empty(console.OnScreen<BillingInf>(bill => Upload(bill, "importDlg_FileOk", xml)));
+            Assert.Contains(rates(), p => p.Name == "BILL_0009" && p.Value.Contains("n=\"Mobile\""));
+        }
     }
 }

@@ -58,7 +58,7 @@ namespace WebGuiInterface
 		private Panel gridBillPanel;
 
 		List<TenantProperty> backUpTenantList = new List<TenantProperty>();
-		private List<System.Windows.Forms.DataGridViewRow> _billingsRowsList;
+		private List<System.Windows.Forms.DataGridViewRow> _billingsRowsList = new List<System.Windows.Forms.DataGridViewRow>();
 		private XmlDocument _xmlDoc;
 		// ReSharper restore InconsistentNaming
 
