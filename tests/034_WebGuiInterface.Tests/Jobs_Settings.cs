@@ -316,5 +316,28 @@ namespace WebGuiInterface.Tests
             Assert.Empty(console.OnScreen<BillingInf>(bill => Upload(bill, "importDlg_FileOk", xml)));
             Assert.Contains(rates(), p => p.Name == "BILL_0009" && p.Value.Contains("n=\"Mobile\""));
         }
+    
+        [Fact]
+        public void MailTemplateCustomisedFromGeneralSettings()
+        {
+            string dir = System.IO.Path.Combine(AppDir, "Data", "Templates");
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "MailTemplate.txt"), "Welcome %name%");
+            Assert.Empty(SelectNode(NodeType.SettingsGeneral));
+            List<string> boxes = console.OnScreen<GenSettings>(gen =>
+            {
+                Click(gen, "button1_Click");
+                using (CustmizeMail mail = new CustmizeMail())
+                {
+                    mail.Show();
+                    F.TextBox text = Field<F.TextBox>(mail, "mailTextBox");
+                    Assert.Equal("Welcome %name%", text.Text);
+                    text.Text = "Hello %name%, your extension is ready";
+                    Field<F.Button>(mail, "saveButton").PerformClick();
+                }
+            });
+            Assert.Single(boxes, b => b.StartsWith("[CustmizeMail]"));
+            Assert.Equal("Hello %name%, your extension is ready", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "MailTemplate.txt")));
+        }
     }
 }
