@@ -339,5 +339,93 @@ namespace WebGuiInterface.Tests
             Assert.Single(boxes, b => b.StartsWith("[CustmizeMail]"));
             Assert.Equal("Hello %name%, your extension is ready", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "MailTemplate.txt")));
         }
+    
+        // The update server of the INI's [General] UpdateServer (http://127.0.0.1:8098/updates):
+        // serves the files put here, 404 for others.
+        static readonly Dictionary<string, byte[]> Served = new Dictionary<string, byte[]>();
+        static System.Net.HttpListener updateServer;
+
+        static void Serve(string path, byte[] content)
+        {
+            lock (Served)
+            {
+                Served[path] = content;
+                if (updateServer != null)
+                    return;
+                updateServer = new System.Net.HttpListener();
+                updateServer.Prefixes.Add("http://127.0.0.1:8098/updates/");
+                updateServer.Start();
+            }
+            new System.Threading.Thread(() =>
+            {
+                while (true)
+                {
+                    System.Net.HttpListenerContext context = updateServer.GetContext();
+                    byte[] body;
+                    lock (Served)
+                        Served.TryGetValue(context.Request.Url.AbsolutePath, out body);
+                    context.Response.StatusCode = body == null ? 404 : 200;
+                    if (body != null)
+                    {
+                        context.Response.ContentLength64 = body.Length;
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                    }
+                    context.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        [Fact]
+        public void UpdateCheckerListsTheServicePacksOfTheUpdateServer()
+        {
+            SetParameter(ParameterDefinitions.SPSvn.Name, "100");
+            string resource = IntPtr.Size == 4 ? "resource_name32" : "resource_name64";
+            Serve("/updates/servicepackupdate.xml", System.Text.Encoding.UTF8.GetBytes("<updates>"
+                + "<sp><" + resource + ">sp1.exe</" + resource + "><spname>Service pack 1</spname><version>1.1</version><spversion>90</spversion></sp>"
+                + "<sp><" + resource + ">sp2.exe</" + resource + "><spname>Service pack 2</spname><version>1.2</version><spversion>120</spversion></sp></updates>"));
+            Assert.Empty(SelectNode(NodeType.UpdateCheck));
+            console.OnScreen<UpdatesChecker>(checker =>
+            {
+                F.DataGridViewRow[] rows = Field<F.DataGridView>(checker, "checkUpdatesDataGridView").Rows.Cast<F.DataGridViewRow>().ToArray();
+                Assert.Equal(new[] { "Service pack 1", "Service pack 2" }, rows.Select(r => r.Cells[1].Value.ToString()));
+                // The installed one (90 <= 100) cannot be picked; the newer one can.
+                Assert.True(rows[0].Cells[0].ReadOnly);
+                Assert.False(rows[1].Cells[0].ReadOnly);
+            });
+        }
+
+        [Fact]
+        public void PromptSetUpdateInstallsTheDownloadedPackage()
+        {
+            System.IO.MemoryStream zip = new System.IO.MemoryStream();
+            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream z = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(zip))
+            {
+                foreach (var entry in new Dictionary<string, string> {
+                    { "jobs_fr/setinfo.xml", "<set><info id=\"jobs_fr\" name=\"Jobs French\" version=\"2\" language=\"FR\" system=\"0\"><description>French</description></info>"
+                        + "<prompts><prompt id=\"P1\" file=\"bonjour.wav\">Bonjour</prompt></prompts></set>" },
+                    { "jobs_fr/bonjour.wav", "RIFF" } })
+                {
+                    z.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(entry.Key));
+                    byte[] data = System.Text.Encoding.UTF8.GetBytes(entry.Value);
+                    z.Write(data, 0, data.Length);
+                }
+            }
+            Serve("/updates/promptsets/jobs_fr.zip", zip.ToArray());
+            Serve("/updates/promptsets/promptsets.lst", System.Text.Encoding.UTF8.GetBytes("jobs_fr|Jobs French|2|http://127.0.0.1:8098/updates/promptsets/jobs_fr.zip\n"));
+
+            Assert.Empty(SelectNode(NodeType.SysPrompts));
+            List<string> boxes = console.OnScreen<System_Updates.SysPromptsUpdates>(updates =>
+            {
+                F.ListView list = Field<F.ListView>(updates, "promptsListView");
+                Assert.Equal("Jobs French", list.Items[0].SubItems[1].Text);
+                list.Items[0].Checked = true;
+                Click(updates, "downloadToolButton_Click");
+            });
+            PromptSet installed = PhoneSystem.Root.GetPromptSets().FirstOrDefault(p => p.Folder == "jobs_fr");
+            Assert.True(installed != null, string.Join(" | ", boxes));
+            Assert.Equal("2", installed.Version);
+            Assert.Equal("bonjour.wav", installed.Prompts.Single().Filename);
+            Assert.Equal("RIFF", System.IO.File.ReadAllText(System.IO.Path.Combine(AppDir, "Data", "Ivr", "Prompts", "Sets", "jobs_fr", "bonjour.wav")));
+        }
     }
 }
