@@ -115,39 +115,41 @@ namespace WebGuiInterface.Tests
         }
     
         [Fact]
-        public void AdvancedOptionsSaveEachTabAsParametersAndRefuseAnEmptyDialCode()
+        public void AdvancedOptionsSaveEachTabAsParametersAndRefuseAnEmptyAntiHackLimit()
         {
             Assert.Empty(SelectNode(NodeType.Advance));
-            string park = Param(ParameterDefinitions.DialCodePark.Name);
-            Assert.Contains(T("adv.dial.gr1.errcode"), console.OnScreen<AdvancedOptions>(adv =>
+            string failAuth = Param(ParameterDefinitions.HackFailedAuth.Name);
+            Assert.Contains(T("adv.ahacking.emptystrerr"), console.OnScreen<AdvancedOptions>(adv =>
             {
-                Field<F.TextBox>(adv, "parkCallTextBox").Text = "";
+                Field<F.TextBox>(adv, "failAuthTextBox").Text = "";
                 Click(adv, "applyButon_Click");
             }));
-            Assert.Equal(park, Param(ParameterDefinitions.DialCodePark.Name));
+            Assert.Equal(failAuth, Param(ParameterDefinitions.HackFailedAuth.Name));
 
             List<string> boxes = console.OnScreen<AdvancedOptions>(adv =>
             {
-                Field<F.TextBox>(adv, "parkCallTextBox").Text = "*91";
                 Field<F.TextBox>(adv, "areaCodeTextBox").Text = "020";
                 Field<F.TextBox>(adv, "failAuthTextBox").Text = "30";
                 Field<F.RadioButton>(adv, "mediumLogRadioButton").Checked = true;
-                Field<F.TextBox>(adv, "callHistIntTextBox").Text = "60";
                 F.DataGridView grid = Field<F.DataGridView>(adv, "prmDataGridView");
                 grid.Rows[grid.Rows.Add()].Cells["prmName"].Value = "JOBSPARAM";
                 grid.Rows[grid.Rows.Count - 2].Cells["prmValue"].Value = "7";
                 Click(adv, "applyButon_Click");
             });
-            Assert.True(Param(ParameterDefinitions.DialCodePark.Name) == "*91", string.Join(" | ", boxes));
-            Assert.Equal("020", Param(ParameterDefinitions.AreaCode.Name));
+            Assert.True(Param(ParameterDefinitions.AreaCode.Name) == "020", string.Join(" | ", boxes));
             Assert.Equal("30", Param(ParameterDefinitions.HackFailedAuth.Name));
             Assert.Equal("2", Param(ParameterDefinitions.SystemLoggingLevel.Name));
-            // Call data recording is a licensed feature: disabled and left unsaved in the free version.
-            Assert.Null(Param(ParameterDefinitions.CallHistInt.Name));
-            console.OnScreen<AdvancedOptions>(adv => Assert.False(Field<F.TextBox>(adv, "callHistIntTextBox").Enabled));
             Assert.Equal("7", Param("JOBSPARAM"));
+            // Dial codes and call data recording are licensed: disabled in the free version, and
+            // call data recording is left unsaved.
+            Assert.Null(Param(ParameterDefinitions.CallHistInt.Name));
+            console.OnScreen<AdvancedOptions>(adv =>
+            {
+                Assert.False(Field<F.TextBox>(adv, "parkCallTextBox").Enabled);
+                Assert.False(Field<F.TextBox>(adv, "callHistIntTextBox").Enabled);
+            });
         }
-    
+
         [Fact]
         public void NetworkSettingsSavePortsAndPublicAddressAndRefuseABadPort()
         {
@@ -244,6 +246,12 @@ namespace WebGuiInterface.Tests
                     sets.SelectedIndex = sets.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "jobs_b");
                     Field<F.Button>(manage, "activeButton").PerformClick();
                     Field<F.Button>(manage, "deleteButton").PerformClick();
+                }
+                // Recording and playing prompts by phone are licensed: off in the free version.
+                foreach (string button in new[] { "recordToolButton", "playByPhoneToolButton" })
+                {
+                    object b = Field<object>(screen, button);
+                    Assert.False((bool)b.GetType().GetProperty("Enabled").GetValue(b), button);
                 }
                 Field<F.DataGridView>(screen, "sysPromptsDataGridView").Rows[0].Selected = true;
                 Upload(screen, "browseDlg_FileOk", upload);
