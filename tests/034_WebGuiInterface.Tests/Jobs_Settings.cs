@@ -435,5 +435,42 @@ namespace WebGuiInterface.Tests
             Assert.Equal("bonjour.wav", installed.Prompts.Single().Filename);
             Assert.Equal("RIFF", System.IO.File.ReadAllText(System.IO.Path.Combine(AppDir, "Data", "Ivr", "Prompts", "Sets", "jobs_fr", "bonjour.wav")));
         }
+    
+        [Fact]
+        public void TemplateAndLanguageUpdatesInstallTheDownloadedFiles()
+        {
+            string templates = System.IO.Path.Combine(AppDir, "Data", "Templates", "gateway");
+            string languages = System.IO.Path.Combine(AppDir, "Data", "Http", "includes");
+            System.IO.Directory.CreateDirectory(templates);
+            System.IO.Directory.CreateDirectory(languages);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(languages, "ManagementLanguages.xml"), "<languages><management culture=\"de\">strings_de.ini</management></languages>");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(languages, "strings_de.ini"), "version=1\n");
+            Serve("/updates/templates/gateway/gatewaytemplate.xml", System.Text.Encoding.UTF8.GetBytes(
+                "<doc><t><name>Jobs gateway</name><version>3</version><fileName>jobsgw.xml</fileName><image></image><description>FXO</description></t></doc>"));
+            Serve("/updates/templates/gateway/jobsgw.xml", System.Text.Encoding.UTF8.GetBytes("<doc><header><version>3</version></header></doc>"));
+            Serve("/updates/languagefiles/languageupdates.xml", System.Text.Encoding.UTF8.GetBytes(
+                "<languages><management><German culture=\"de\" version=\"2\">de_2.ini</German></management></languages>"));
+            Serve("/updates/languagefiles/de_2.ini", System.Text.Encoding.UTF8.GetBytes("version=2\nlogin=Anmelden\n"));
+
+            Assert.Empty(SelectNode(NodeType.GatewayTemplates));
+            Assert.Empty(console.OnScreen<System_Updates.Templates>(updates =>
+            {
+                F.ListView list = Field<F.ListView>(updates, "templatesListView");
+                Assert.Equal("Jobs gateway", list.Items[0].SubItems[1].Text);
+                list.Items[0].Checked = true;
+                Click(updates, "downloadToolButton_Click");
+            }));
+            Assert.Equal("<doc><header><version>3</version></header></doc>", System.IO.File.ReadAllText(System.IO.Path.Combine(templates, "jobsgw.xml")));
+
+            Assert.Empty(SelectNode(NodeType.LanguageUpdates));
+            Assert.Empty(console.OnScreen<System_Updates.LanguageUpdates>(updates =>
+            {
+                F.ListView list = Field<F.ListView>(updates, "languagestListView");
+                Assert.Equal(T("out of date"), list.Items[0].SubItems[3].Text);
+                list.Items[0].Checked = true;
+                Click(updates, "downloadToolButton_Click");
+            }));
+            Assert.Equal("version=2\nlogin=Anmelden\n", System.IO.File.ReadAllText(System.IO.Path.Combine(languages, "strings_de.ini")));
+        }
     }
 }
