@@ -246,5 +246,27 @@ namespace WebGuiInterface.Tests
                 System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(status, new object[] { null, EventArgs.Empty })));
             Assert.Contains(rows(), r => r.Contains("call ended"));
         }
+    
+
+        [Fact]
+        public void AddsAPhonebookEntryAndRefusesOneWithoutName()
+        {
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.PhoneBook));
+            Func<string, List<string>> add = first => console.OnScreen<Phonebook>(book =>
+            {
+                using (AddPhoneEntry dialog = new AddPhoneEntry(book))
+                {
+                    dialog.Show();
+                    Field<F.TextBox>(dialog, "fNameTextBox").Text = first;
+                    Field<F.TextBox>(dialog, "phoneTextBox").Text = "5551234";
+                    Field<F.Button>(dialog, "okButton").PerformClick();
+                }
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("phonebook.add.fielderr"), add(""));
+            Assert.DoesNotContain(PhoneSystem.Root.GetTenants()[0].GetPhoneBookEntries(), e => e.PhoneNumber == "5551234");
+            Assert.Empty(add("Bob"));
+            PhoneBookEntry entry = PhoneSystem.Root.GetTenants()[0].GetPhoneBookEntries().Single(e => e.PhoneNumber == "5551234");
+            Assert.Equal("Bob", entry.FirstName);
+        }
     }
 }
