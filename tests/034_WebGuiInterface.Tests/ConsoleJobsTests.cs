@@ -268,5 +268,27 @@ namespace WebGuiInterface.Tests
             PhoneBookEntry entry = PhoneSystem.Root.GetTenants()[0].GetPhoneBookEntries().Single(e => e.PhoneNumber == "5551234");
             Assert.Equal("Bob", entry.FirstName);
         }
+    
+
+        [Fact]
+        public void AddsAnOutboundRuleAndRefusesOneWithoutName()
+        {
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addOutRuleMenuItem"), EventArgs.Empty)));
+            Func<string, List<string>> apply = name => console.OnScreen<wizards.CreateOutboundRule>(rule =>
+            {
+                Field<F.TextBox>(rule, "ruleNameTextBox").Text = name;
+                Field<F.TextBox>(rule, "callsToNoStartTextBox").Text = "9";
+                F.ComboBox route = Field<F.ComboBox>(rule, "routeComboBox1");
+                route.SelectedIndex = route.Items.Count - 1;
+                Field<F.Button>(rule, "applyButton").PerformClick();
+            });
+            Assert.Contains("Please enter a name for this rule", apply(""));
+            Assert.Empty(PhoneSystem.Root.GetTenants()[0].GetOutboundRules().Where(r => r.Name == "Local calls"));
+            List<string> boxes = apply("Local calls");
+            OutboundRule added = PhoneSystem.Root.GetTenants()[0].GetOutboundRules().SingleOrDefault(r => r.Name == "Local calls");
+            Assert.True(added != null, string.Join(" | ", boxes));
+            Assert.Equal("9", added.Prefix);
+        }
     }
 }
