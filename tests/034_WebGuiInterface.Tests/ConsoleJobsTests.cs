@@ -17,9 +17,7 @@ namespace WebGuiInterface.Tests
 
         public LoggedInConsole()
         {
-            SetParameter("WEBSERVERUSER", "admin");
-            SetParameter("WEBSERVERPASS", "secret");
-            SetParameter("ENL", "3");
+            SetParameter("APPPATH", AppDir);   // opens the test store first
             if (PhoneSystem.Root.GetDNByNumber("201") == null)
             {
                 Extension ext = PhoneSystem.Root.GetTenants()[0].CreateExtension("201");
@@ -32,7 +30,7 @@ namespace WebGuiInterface.Tests
             {
                 LoginForm login = Form.Controls.OfType<LoginForm>().Single();
                 Field<F.TextBox>(login, "userNameTextBox").Text = "admin";
-                Field<F.TextBox>(login, "passwordTextBox").Text = "secret";
+                Field<F.TextBox>(login, "passwordTextBox").Text = "admin";
                 Field<F.Button>(login, "LoginButton").PerformClick();
             });
         }
@@ -145,17 +143,17 @@ namespace WebGuiInterface.Tests
             {
                 List<string> boxes = console.OnScreen<GenSettings>(gen =>
                 {
-                    Field<F.TextBox>(gen, "oldPaswTextBox").Text = "secret";
+                    Field<F.TextBox>(gen, "oldPaswTextBox").Text = "admin";
                     Field<F.TextBox>(gen, "newPassTextBox").Text = "newsecret";
                     Field<F.TextBox>(gen, "confPassTextBox").Text = "other";
                     Field<F.Button>(gen, "applyButon").PerformClick();
                 });
                 Assert.Contains(Base_Controls.Language.GetTranslation("gensett.admcred.gr1.invalidpass"), boxes);
-                Assert.Equal("secret", PhoneSystem.Root.GetParameterByName("WEBSERVERPASS").Value);
+                Assert.Equal("admin", PhoneSystem.Root.GetParameterByName("WEBSERVERPASS").Value);
 
                 boxes = console.OnScreen<GenSettings>(gen =>
                 {
-                    Field<F.TextBox>(gen, "oldPaswTextBox").Text = "secret";
+                    Field<F.TextBox>(gen, "oldPaswTextBox").Text = "admin";
                     Field<F.TextBox>(gen, "newPassTextBox").Text = "newsecret";
                     Field<F.TextBox>(gen, "confPassTextBox").Text = "newsecret";
                     Field<F.Button>(gen, "applyButon").PerformClick();
@@ -164,7 +162,7 @@ namespace WebGuiInterface.Tests
             }
             finally
             {
-                SetParameter("WEBSERVERPASS", "secret");
+                SetParameter("WEBSERVERPASS", "admin");
             }
         }
     
@@ -289,6 +287,31 @@ namespace WebGuiInterface.Tests
             OutboundRule added = PhoneSystem.Root.GetTenants()[0].GetOutboundRules().SingleOrDefault(r => r.Name == "Local calls");
             Assert.True(added != null, string.Join(" | ", boxes));
             Assert.Equal("9", added.Prefix);
+        }
+    
+
+        [Fact]
+        public void AddsARingGroupAndRefusesOneWithoutName()
+        {
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addRingGrMenuItem"), EventArgs.Empty)));
+            Func<string, List<string>> apply = name => console.OnScreen<RingGroupUI>(group =>
+            {
+                Field<F.TextBox>(group, "virMachNoTextBox").Text = "810";
+                Field<F.TextBox>(group, "nameTextBox").Text = name;
+                Field<F.Button>(group, "applyButton").PerformClick();
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("ringgr.emptyname"), apply(""));
+            Assert.Empty(console.OnScreen<RingGroupUI>(group =>
+            {
+                Field<F.ListBox>(group, "extListBox").SelectedIndex = 0;
+                Field<F.Button>(group, "addExtButton").PerformClick();
+            }));
+            List<string> boxes = apply("Support");
+            RingGroup added = PhoneSystem.Root.GetTenants()[0].GetRingGroups().SingleOrDefault(r => r.Name == "Support");
+            Assert.True(added != null, string.Join(" | ", boxes));
+            Assert.Equal("810", added.Number);
+            Assert.Single(added.Members);
         }
     }
 }

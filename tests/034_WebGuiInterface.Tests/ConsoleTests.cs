@@ -23,6 +23,11 @@ namespace WebGuiInterface.Tests
 
         static ConsoleTests()
         {
+            // A copy of the sample store (login admin/admin, extensions, group, IVR, gateway line, codecs).
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "stubs", "PhoneSystem", "sample", "PhoneSystem.xml")))
+                dir = Path.GetDirectoryName(dir);
+            File.Copy(Path.Combine(dir, "stubs", "PhoneSystem", "sample", "PhoneSystem.xml"), StorePath, true);
             Environment.SetEnvironmentVariable("PHONESYSTEM_STORE", StorePath);
             Directory.CreateDirectory(Path.Combine(AppDir, "Data", "Logs"));
             File.WriteAllText(Path.Combine(AppDir, "Data", "Logs", "BRIVOLIAPhoneSystem.log"), "12:00:01|PhoneSystem:server started<br>");
@@ -113,36 +118,16 @@ namespace WebGuiInterface.Tests
         [Fact]
         public void LogsInShowsEachScreenAndLogsOut()
         {
-            SetParameter("WEBSERVERUSER", "admin");
-            SetParameter("WEBSERVERPASS", "secret");
+            // The sample store has no VoIP provider: one with a line, for its nodes.
             Tenant tenant = PhoneSystem.Root.GetTenants()[0];
-            Extension ext = tenant.CreateExtension("100");
-            ext.FirstName = "Test";
-            ext.Save();
-            // One of each kind of object that has its own node in the tree.
-            Group grp = tenant.CreateGroup();
-            grp.Name = "Sales";
-            grp.Members = new DN[] { ext };
-            grp.Save();
-            IVR ivr = tenant.CreateIVR();
-            ivr.Number = "802";
-            ivr.Name = "Main menu";
-            ivr.Save();
-            Gateway gateway = PhoneSystem.Root.CreateGateway();
-            gateway.Name = "FXO";
-            gateway.Host = "127.0.0.1";
-            gateway.Save();
             VoipProvider provider = PhoneSystem.Root.CreateVoipProvider();
             provider.Name = "Trunk";
             provider.Host = "127.0.0.1";
             provider.Save();
-            foreach (Gateway g in new Gateway[] { gateway, provider })
-            {
-                ExternalLine line = tenant.CreateExternalLine(g);
-                line.Number = g == gateway ? "10000" : "10001";
-                line.SimultaneousCalls = 1;
-                line.Save();
-            }
+            ExternalLine line = tenant.CreateExternalLine(provider);
+            line.Number = "10001";
+            line.SimultaneousCalls = 1;
+            line.Save();
 
             Thread ui;
             MainForm form = Start(out ui);
@@ -165,7 +150,7 @@ namespace WebGuiInterface.Tests
                 // Right credentials: the main window with its tree, menu and toolbar.
                 boxes = OnUi(form, () =>
                 {
-                    Field<F.TextBox>(login, "passwordTextBox").Text = "secret";
+                    Field<F.TextBox>(login, "passwordTextBox").Text = "admin";
                     Field<F.Button>(login, "LoginButton").PerformClick();
                 });
                 Assert.Empty(boxes);
