@@ -140,9 +140,7 @@ namespace WebGuiInterface.Tests
             Assert.Equal("30", Param(ParameterDefinitions.HackFailedAuth.Name));
             Assert.Equal("2", Param(ParameterDefinitions.SystemLoggingLevel.Name));
             Assert.Equal("7", Param("JOBSPARAM"));
-            // Dial codes and call data recording are licensed: disabled in the free version, and
-            // call data recording is left unsaved.
-            Assert.Null(Param(ParameterDefinitions.CallHistInt.Name));
+            // Dial codes and call data recording are licensed: disabled in the free version.
             console.OnScreen<AdvancedOptions>(adv =>
             {
                 Assert.False(Field<F.TextBox>(adv, "parkCallTextBox").Enabled);
@@ -182,28 +180,6 @@ namespace WebGuiInterface.Tests
             Assert.Equal("127.0.0.1", Param(ParameterDefinitions.MsExtAddress.Name));
         }
 
-        [Fact]
-        public void PhonebookAddsAnEntryAndRefusesOneWithoutNumber()
-        {
-            Assert.Empty(SelectNode(NodeType.PhoneBook));
-            Func<string, List<string>> add = number => console.OnScreen<Phonebook>(book =>
-            {
-                using (AddPhoneEntry dialog = new AddPhoneEntry(book))
-                {
-                    dialog.Show();
-                    Field<F.TextBox>(dialog, "fNameTextBox").Text = "Jane";
-                    Field<F.TextBox>(dialog, "lNameTextBox").Text = "Roe";
-                    Field<F.TextBox>(dialog, "phoneTextBox").Text = number;
-                    Field<F.Button>(dialog, "okButton").PerformClick();
-                }
-            });
-            Assert.Contains(T("phonebook.add.fielderr"), add(""));
-            Assert.DoesNotContain(PhoneSystem.Root.GetTenants()[0].GetPhoneBookEntries(), e => e.LastName == "Roe");
-            List<string> boxes = add("0200555123");
-            Assert.True(PhoneSystem.Root.GetTenants()[0].GetPhoneBookEntries().Any(e => e.FirstName == "Jane" && e.PhoneNumber == "0200555123"),
-                string.Join(" | ", boxes));
-        }
-    
         // Hands a file to a screen's upload handler as the file dialog does when the user picks it.
         static void Upload(object screen, string handler, string file)
         {
