@@ -313,5 +313,32 @@ namespace WebGuiInterface.Tests
             Assert.Equal("810", added.Number);
             Assert.Single(added.Members);
         }
+    
+
+        [Fact]
+        public void AddsACallQueueWithAnAgentAndRefusesOneWithoutName()
+        {
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addCallQMenuItem"), EventArgs.Empty)));
+            Func<string, List<string>> apply = name => console.OnScreen<CallQueueUC>(queue =>
+            {
+                Field<F.TextBox>(queue, "virMachNoTextBox").Text = "811";
+                Field<F.TextBox>(queue, "nameTextBox").Text = name;
+                typeof(CallQueueUC).GetMethod("applyButton_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(queue, new object[] { null, EventArgs.Empty });
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("queue.emptyname"), apply(""));
+            Assert.Empty(console.OnScreen<CallQueueUC>(queue =>
+            {
+                Field<F.ListBox>(queue, "extListBox").SelectedIndex = 0;
+                typeof(CallQueueUC).GetMethod("addExtButton_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(queue, new object[] { null, EventArgs.Empty });
+            }));
+            List<string> boxes = apply("Helpdesk");
+            Queue added = PhoneSystem.Root.GetTenants()[0].GetQueues().SingleOrDefault(q => q.Name == "Helpdesk");
+            Assert.True(added != null, string.Join(" | ", boxes));
+            Assert.Equal("811", added.Number);
+            Assert.Single(added.Members);
+        }
     }
 }
