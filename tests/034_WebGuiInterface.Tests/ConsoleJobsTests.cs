@@ -340,5 +340,28 @@ namespace WebGuiInterface.Tests
             Assert.Equal("811", added.Number);
             Assert.Single(added.Members);
         }
+    
+
+        [Fact]
+        public void AddsADigitalReceptionistAndRefusesOneWithoutName()
+        {
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addDigRecMenuItem"), EventArgs.Empty)));
+            Func<string, List<string>> apply = name => console.OnScreen<DigitalReceptionistUC>(ivr =>
+            {
+                Field<F.TextBox>(ivr, "extNoTextBox").Text = "812";
+                Field<F.TextBox>(ivr, "extNameTextBox").Text = name;
+                Field<F.TextBox>(ivr, "promptTextBox").Text = "welcome.wav";
+                typeof(DigitalReceptionistUC).GetMethod("applyButton_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(ivr, new object[] { null, EventArgs.Empty });
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("ivr.nameerr"), apply(""));
+            Assert.Null(PhoneSystem.Root.GetDNByNumber("812"));
+            List<string> boxes = apply("Night menu");
+            IVR added = PhoneSystem.Root.GetDNByNumber("812") as IVR;
+            Assert.True(added != null, string.Join(" | ", boxes));
+            Assert.Equal("Night menu", added.Name);
+            Assert.Equal("welcome.wav", added.PromptFilename);
+        }
     }
 }
