@@ -363,5 +363,27 @@ namespace WebGuiInterface.Tests
             Assert.Equal("Night menu", added.Name);
             Assert.Equal("welcome.wav", added.PromptFilename);
         }
+    
+
+        [Fact]
+        public void AddsAFaxExtensionAndRefusesABadMailAddress()
+        {
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.Fax));
+            Assert.Empty(console.OnScreen<ItemsView.FaxView>(view => typeof(ItemsView.FaxView).GetMethod("OnToolButtonClick",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty })));
+            Func<string, List<string>> apply = mail => console.OnScreen<Fax>(fax =>
+            {
+                Field<F.TextBox>(fax, "faxExtTextBox").Text = "888";
+                Field<F.TextBox>(fax, "faxMailAddrTextBox").Text = mail;
+                typeof(Fax).GetMethod("applyButon_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(fax, new object[] { null, EventArgs.Empty });
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("fax.invalidmail"), apply("not a mail"));
+            Assert.Null(PhoneSystem.Root.GetDNByNumber("888"));
+            List<string> boxes = apply("fax@example.org");
+            FaxExtension added = PhoneSystem.Root.GetDNByNumber("888") as FaxExtension;
+            Assert.True(added != null, string.Join(" | ", boxes));
+            Assert.Equal("fax@example.org", added.FaxEmailAddress);
+        }
     }
 }
