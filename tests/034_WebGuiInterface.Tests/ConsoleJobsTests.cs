@@ -385,5 +385,25 @@ namespace WebGuiInterface.Tests
             Assert.True(added != null, string.Join(" | ", boxes));
             Assert.Equal("fax@example.org", added.FaxEmailAddress);
         }
+    
+
+        [Fact]
+        public void EditsAGatewayLineAndRefusesZeroCalls()
+        {
+            Assert.Empty(SelectNode(t => t.NodeValue is ExternalLine && ((ExternalLine)t.NodeValue).Number == "10000"));
+            Func<string, List<string>> save = calls => console.OnScreen<EditExternalLine>(edit =>
+            {
+                F.TextBox[] boxes = Field<Gizmox.WebGUI.Forms.TextBox[]>(edit, "boxes");
+                boxes[0].Text = "0201234567";
+                boxes[4].Text = calls;
+                Field<F.Button>(edit, "saveButton").PerformClick();
+            });
+            Assert.Contains("The number of simultaneous calls must be between 1 and 256", save("0"));
+            ExternalLine line = (ExternalLine)PhoneSystem.Root.GetDNByNumber("10000");
+            Assert.Equal(1, line.SimultaneousCalls);
+            Assert.Empty(save("2"));
+            Assert.Equal(2, line.SimultaneousCalls);
+            Assert.Equal("0201234567", line.ExternalNumber);
+        }
     }
 }
