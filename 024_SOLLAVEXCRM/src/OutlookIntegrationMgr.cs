@@ -35,6 +35,7 @@ namespace SOLLAVEX.CRM
 		private OutlookIntegrationConfigurationForm outlookIntegrationConfigurationForm = new OutlookIntegrationConfigurationForm();
 		private OutlookIntegrationConfigurationControl outlookIntegrationConfigurationControl = new OutlookIntegrationConfigurationControl();
 		private TcpChannel channel = null;
+		private static bool serviceRegistered = false;
 		private readonly object lockObj = new object();
 		private System.Threading.Timer hideContactRecordTimer = null;
 
@@ -59,7 +60,13 @@ namespace SOLLAVEX.CRM
 						settings.Add("rejectRemoteRequests", true);
 						channel = new TcpChannel(settings, null, sinkProvider);
 						ChannelServices.RegisterChannel(channel, false);
-						RemotingConfiguration.RegisterWellKnownServiceType(typeof(OutboundCallRequestServiceProvider), "OutboundCallRequestServiceProvider", WellKnownObjectMode.SingleCall);
+						// The service stays registered for the process (a second registration throws "Uri already in use"),
+						// so a Start after Stop only opens a new channel.
+						if (!serviceRegistered)
+						{
+							RemotingConfiguration.RegisterWellKnownServiceType(typeof(OutboundCallRequestServiceProvider), "OutboundCallRequestServiceProvider", WellKnownObjectMode.SingleCall);
+							serviceRegistered = true;
+						}
 						configurationManager.SetValue("Microsoft Outlook Integration Mgr", "ChannelUri", (channel.ChannelData as ChannelDataStore).ChannelUris[0]);
 						outlookIntegrationConfigurationControl.RefreshContactFolderList();
 					}

@@ -56,12 +56,17 @@ namespace MyPhoneComLibrary.TAPICRMHandler.CRMHandler
                 d["portName"] = string.Format("{0}_{1}_{2}", "IPC3CXMyPhone", arguments.Replace(".", string.Empty),
                                                     Environment.UserName.Trim().ToLower());
                 
-                SecurityIdentifier sid = WindowsIdentity.GetCurrent().User;
-                NTAccount currentUser = sid.Translate(typeof(NTAccount)) as NTAccount;
+                // Mono has no Windows accounts (WindowsIdentity.User is not implemented there); its pipe is a
+                // socket file of the user's own.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
+                    SecurityIdentifier sid = WindowsIdentity.GetCurrent().User;
+                    NTAccount currentUser = sid.Translate(typeof(NTAccount)) as NTAccount;
 
-                // Acquire based on the SID of the user running this instance,
-                // so only processes of the same user account can connect to the channel
-                d["authorizedGroup"] = currentUser.Value;
+                    // Acquire based on the SID of the user running this instance,
+                    // so only processes of the same user account can connect to the channel
+                    d["authorizedGroup"] = currentUser.Value;
+                }
                 // Set to false so that processes other than the creator can open the named pipe.
                 // Access stays limited by the authorized group.
                 d["exclusiveAddressUse"] = false;
@@ -73,7 +78,8 @@ namespace MyPhoneComLibrary.TAPICRMHandler.CRMHandler
                 stServerChannel = new IpcServerChannel(d, null);
 
                 // Register the server channel.
-                ChannelServices.RegisterChannel(stServerChannel, true);
+                // Mono's IPC channel (a Unix socket) is not securable.
+                ChannelServices.RegisterChannel(stServerChannel, Environment.OSVersion.Platform == PlatformID.Win32NT);
 
                 // Registered as a singleton, so all callers share one CallsReceiver instance.
                 RemotingConfiguration.RegisterWellKnownServiceType

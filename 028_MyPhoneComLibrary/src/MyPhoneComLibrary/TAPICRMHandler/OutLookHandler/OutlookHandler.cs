@@ -322,6 +322,18 @@ namespace MyPhoneComLibrary.TAPICRMHandler.OutLookHandler
             if (processes.Length > 0)
                 return true;
 
+            // Mono runs Outlook.exe under the name mono: look for it in the command lines.
+            foreach (Process process in Process.GetProcesses())
+            {
+                try
+                {
+                    if (process.ProcessName.StartsWith("mono") && System.IO.File.ReadAllText("/proc/" + process.Id + "/cmdline").IndexOf("Outlook.exe", StringComparison.OrdinalIgnoreCase) >= 0)
+                        return true;
+                }
+                catch
+                {
+                }
+            }
             return false;
         }
 
@@ -333,7 +345,7 @@ namespace MyPhoneComLibrary.TAPICRMHandler.OutLookHandler
         {
             while (true)
             {
-                if (Process.GetProcessesByName("Outlook").Length == 0)
+                if (!IsOutlookRunning())
                 {
                     Thread.Sleep(5000);
                     continue;
@@ -348,7 +360,7 @@ namespace MyPhoneComLibrary.TAPICRMHandler.OutLookHandler
                 MyPhoneComExtension.Root.OutlookRunStateChanged(true);
 
                 //wait for outlook to be killed
-                while (Process.GetProcessesByName("Outlook").Length != 0)
+                while (IsOutlookRunning())
                     Thread.Sleep(2000);
 
                 _outlookRunning = false;
