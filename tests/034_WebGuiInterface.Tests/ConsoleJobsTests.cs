@@ -202,5 +202,49 @@ namespace WebGuiInterface.Tests
                 Assert.All(keys.Controls.Cast<F.Control>().Where(c => !(c is F.PictureBox)), c => Assert.False(c.Enabled, c.Name));
             });
         }
+    
+
+        [Fact]
+        public void BlacklistsACallerAndRefusesAnEmptyNumber()
+        {
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.BlackList));
+            Func<string, List<string>> add = number => console.OnScreen<BlackList>(list =>
+            {
+                using (AddBlacklistEntry dialog = new AddBlacklistEntry(list, null))
+                {
+                    dialog.Show();
+                    Field<F.TextBox>(dialog, "numberTextBox").Text = number;
+                    Field<F.TextBox>(dialog, "descTextBox").Text = "spam";
+                    Field<F.Button>(dialog, "okButton").PerformClick();
+                }
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("editext.blacklst.emptyblkerr"), add(" "));
+            Assert.Empty(add("0900123"));
+            Assert.Empty(console.OnScreen<BlackList>(list => typeof(BlackList).GetMethod("OnApplyButtonClick",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(list, new object[] { null, EventArgs.Empty })));
+            TenantProperty entry = PhoneSystem.Root.GetTenants()[0].GetProperties().Single(p => p.Name.StartsWith("BLACKLIST_"));
+            Assert.Equal("0900123", entry.Value);
+            Assert.Equal("spam", entry.Description);
+        }
+    
+
+        [Fact]
+        public void ServerActivityLogShowsTheLogAndItsNewEntries()
+        {
+            Func<string[]> rows = () =>
+            {
+                string[] texts = null;
+                console.OnScreen<ServerStatus>(status => texts = Field<F.ListView>(status, "srvStatListView").Items.Cast<F.ListViewItem>()
+                    .Select(i => string.Join(" ", i.SubItems.Cast<F.ListViewItem.ListViewSubItem>().Select(x => x.Text))).ToArray());
+                return texts;
+            };
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.ServerStatus));
+            Assert.Contains(rows(), r => r.Contains("server started"));
+
+            System.IO.File.AppendAllText(System.IO.Path.Combine(AppDir, "Data", "Logs", "BRIVOLIAPhoneSystem.log"), "12:00:02|PhoneSystem:call ended<br>");
+            Assert.Empty(console.OnScreen<ServerStatus>(status => typeof(ServerStatus).GetMethod("OnToolButtonClick",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(status, new object[] { null, EventArgs.Empty })));
+            Assert.Contains(rows(), r => r.Contains("call ended"));
+        }
     }
 }

@@ -177,7 +177,8 @@ namespace VoiceMailScanner
         public void init()
         {
             mBinPath  = AppDomain.CurrentDomain.BaseDirectory;
-            mBasePath = Path.Combine( GlobalProperties.AppDataPath , "Data\\Ivr\\Voicemail\\Extensions" );
+            // Separate parts, so the folder watcher gets a native path on Unix too.
+            mBasePath = Path.Combine( GlobalProperties.AppDataPath , "Data", "Ivr", "Voicemail", "Extensions" );
             Log.Info("VMMonitor: Path=", mBasePath);
             watcher = new VMBoxWatcher( mBasePath );
             mOMdelay = new Delay();
@@ -648,7 +649,7 @@ namespace VoiceMailScanner
            RenamedEventHandler onranamed;
 
            Dictionary<String, Int32> updatedDirs = new Dictionary<string, int>();
-           char[] separator=new char[]{'\\'};
+           char[] separator=new char[]{'\\', Path.DirectorySeparatorChar};
            /// <summary>
            /// The event starts signalled, so the first iteration scans immediately. The watcher
            /// still reports no dirs, so toscan stays empty on that pass.
@@ -708,8 +709,8 @@ namespace VoiceMailScanner
 
            private void OnChanged( object source, FileSystemEventArgs e )
            {
-               // Relative paths under the base look like "<ext>\\file", so the first segment is
-               // the extension folder.
+               // Relative paths under the base look like "<ext>\\file" ("<ext>/file" on Unix), so
+               // the first segment is the extension folder.
                String[] splitted = e.Name.Split( separator );
                if( splitted.Length>0 ) 
                {
