@@ -127,6 +127,7 @@ public class MyPhoneTests
         try
         {
             Assert.False(extension.IsOutlookRunning);
+            Thread.Sleep(3000);   // the start-up attempt has found no Outlook; Outlook opens later
             Process outlook = StartOutlook();
             Assert.True(WaitFor(() => extension.IsOutlookRunning, 10));
             Assert.True(WaitFor(ManagerListens, 15));
