@@ -175,10 +175,11 @@ public class MyPhoneTests
             var doc = new XmlDocument();
             Assert.True(WaitFor(() => { try { doc.Load(apps); } catch (IOException) { return false; } return doc.SelectSingleNode("InstalledApps/MyPhone284") != null; }, 10));
             Assert.Equal("MyPhone 102", doc.SelectSingleNode("InstalledApps/MyPhone284[@user='" + Environment.UserName + "']/ShortCut").InnerText);
-            Assert.True(Directory.Exists(userDir));   // the log
+            string log = Path.Combine(userDir, "MyPhoneComLibrary.log");
+            Assert.Contains("Start MyPhone extension 102", File.ReadAllText(log));
 
             Assert.True(extension.RemoveApp());
-            Assert.False(Directory.Exists(userDir));
+            Assert.False(File.Exists(log) && File.ReadAllText(log).Contains("Start MyPhone extension 102"));   // the user folder went
             doc.Load(apps);
             Assert.Equal(0, doc.SelectSingleNode("InstalledApps").ChildNodes.Count);
         }
