@@ -405,5 +405,25 @@ namespace WebGuiInterface.Tests
             Assert.Equal(2, line.SimultaneousCalls);
             Assert.Equal("0201234567", line.ExternalNumber);
         }
+    
+
+        [Fact]
+        public void DeletesExtensionsButNotTheOperator()
+        {
+            SetParameter("OPERATOR", "201");
+            Extension doomed = PhoneSystem.Root.GetTenants()[0].CreateExtension("207");
+            doomed.Save();
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.ExtNode && t.NodeValue == null));
+            List<string> boxes = console.OnScreen<ExtensionsView>(view =>
+            {
+                foreach (F.ListViewItem item in Field<F.ListView>(view, "extListView").Items)
+                    item.Selected = item.Tag is Extension && (((Extension)item.Tag).Number == "201" || ((Extension)item.Tag).Number == "207");
+                view.OnToolButtonClick(Field<object>(view, "deleteExtToolBtn"), EventArgs.Empty);
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("extview.errOpext").Replace("%%ext%%", "201"), boxes);
+            WaitFor(() => PhoneSystem.Root.GetDNByNumber("207") == null);
+            Assert.Null(PhoneSystem.Root.GetDNByNumber("207"));
+            Assert.NotNull(PhoneSystem.Root.GetDNByNumber("201"));
+        }
     }
 }
