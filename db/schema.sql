@@ -1,3 +1,29 @@
+-- 011 setup wizard: system parameters and the prompt sets it imports (promptlang = one set per
+-- language, prompt = its prompts).
+CREATE TABLE IF NOT EXISTS parameter (
+    idparameter serial PRIMARY KEY,
+    name varchar(255) NOT NULL UNIQUE,
+    value text NOT NULL DEFAULT '',
+    description text NOT NULL DEFAULT ''
+);
+CREATE TABLE IF NOT EXISTS promptlang (
+    idpromptlang serial PRIMARY KEY,
+    langcode varchar(10) NOT NULL,
+    culturecode varchar(10) NOT NULL,
+    promptsettype integer NOT NULL DEFAULT 1,
+    promptsetname varchar(255) NOT NULL DEFAULT '',
+    usealtnumber boolean NOT NULL DEFAULT false,
+    folder varchar(260) NOT NULL DEFAULT '',
+    version varchar(255) NOT NULL DEFAULT '',
+    description varchar(255) NOT NULL DEFAULT ''
+);
+CREATE TABLE IF NOT EXISTS prompt (
+    idprompt serial PRIMARY KEY,
+    fkidpromptlang integer NOT NULL REFERENCES promptlang (idpromptlang) ON DELETE CASCADE,
+    promptcode varchar(255) NOT NULL,
+    transcription text NOT NULL DEFAULT '',
+    file varchar(255) NOT NULL DEFAULT ''
+);
 -- 022/016/012 call history: written by CallHistoryUpdater (callhistory3 ids are max+1, calldetails.idcallhistory2
 -- holds the callhistory3 id), read through dnallocation (kind: 1 extension, 3 ring group, 4 queue, 5 DR,
 -- 6 external line, 7 special menu, 11 fax); CallLogBackup backs up, restores and purges all of them (of the
@@ -118,6 +144,14 @@ CREATE OR REPLACE FUNCTION CallCent_ChartByDay(varchar, date, varchar) RETURNS T
 $$ SELECT * FROM callcent_chart($1, $2, 'd', $3) $$ LANGUAGE sql STABLE;
 CREATE OR REPLACE FUNCTION CallCent_ChartByMonth(varchar, date, varchar) RETURNS TABLE (period varchar, calls bigint) AS
 $$ SELECT * FROM callcent_chart($1, $2, 'm', $3) $$ LANGUAGE sql STABLE;
+-- 026 AssistantClient: chat history (as on part/callhistory).
+CREATE SEQUENCE IF NOT EXISTS schat_history_mess;
+CREATE SEQUENCE IF NOT EXISTS schat_dest2chat_mess;
+CREATE TABLE IF NOT EXISTS chat_history_mess (id_chat_history int PRIMARY KEY DEFAULT nextval('schat_history_mess'),
+  from_no varchar(64), time_received timestamp, message text);
+CREATE TABLE IF NOT EXISTS chat_dest2chat_mess (id_chat_dest2chat_mess int PRIMARY KEY DEFAULT nextval('schat_dest2chat_mess'),
+  fk_id_chat_mess int, to_no varchar(64), received bool DEFAULT false, is_visibleto_src bool DEFAULT true,
+  is_visibleto_tono bool DEFAULT true);
 -- 030 QStatProcessor: queue and agent counter history; the row nearest to QCS_START_TIME is the reset baseline.
 CREATE TABLE IF NOT EXISTS callcent_queuestat (
     q_id varchar(64), queueno varchar(32), timeofupdate timestamp NOT NULL,

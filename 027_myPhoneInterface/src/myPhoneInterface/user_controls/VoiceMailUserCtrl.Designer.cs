@@ -77,17 +77,18 @@ namespace myPhoneInterface.user_controls
             this.m_datagridVoiceMail.BackgroundColor = System.Drawing.SystemColors.Window;
             this.m_datagridVoiceMail.BorderColor = System.Drawing.SystemColors.WindowFrame;
             this.m_datagridVoiceMail.BorderStyle = Gizmox.WebGUI.Forms.BorderStyle.FixedSingle;
-            this.m_datagridVoiceMail.Columns.AddRange(new Gizmox.WebGUI.Forms.DataGridViewColumn[] {
+            this.m_datagridVoiceMail.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.dataGridViewTextBoxColumn9,
             this.dataGridViewTextBoxColumn8,
             this.dataGridViewTextBoxColumn10});
             this.m_datagridVoiceMail.EditMode = Gizmox.WebGUI.Forms.DataGridViewEditMode.EditProgrammatically;
+            this.m_datagridVoiceMail.AllowUserToAddRows = false;
             this.m_datagridVoiceMail.ItemsPerPage = 500;
             this.m_datagridVoiceMail.Location = new System.Drawing.Point(13, 65);
             this.m_datagridVoiceMail.Name = "m_datagridVoiceMail";
             this.m_datagridVoiceMail.RowHeadersBorderStyle = Gizmox.WebGUI.Forms.DataGridViewHeaderBorderStyle.Raised;
             this.m_datagridVoiceMail.RowHeadersWidth = 50;
-            this.m_datagridVoiceMail.SelectionMode = Gizmox.WebGUI.Forms.DataGridViewSelectionMode.FullColumnSelect;
+            this.m_datagridVoiceMail.SelectionMode = Gizmox.WebGUI.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.m_datagridVoiceMail.Size = new System.Drawing.Size(961, 265);
             this.m_datagridVoiceMail.TabIndex = 14;
             this.m_datagridVoiceMail.SelectionChanged += new System.EventHandler(this.m_datagridVoiceMail_SelectionChanged);
