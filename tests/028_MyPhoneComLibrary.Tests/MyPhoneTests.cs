@@ -173,7 +173,7 @@ public class MyPhoneTests
             MyPhoneComExtension extension = StartExtension("102", false, "28.4");
             extension.Stop();
             var doc = new XmlDocument();
-            Assert.True(WaitFor(() => { try { doc.Load(apps); } catch (IOException) { return false; } return doc.SelectSingleNode("InstalledApps/MyPhone284") != null; }, 10));
+            Assert.True(WaitFor(() => { try { doc.Load(apps); } catch (IOException) { return false; } catch (XmlException) { return false; } return doc.SelectSingleNode("InstalledApps/MyPhone284") != null; }, 10));
             Assert.Equal("MyPhone 102", doc.SelectSingleNode("InstalledApps/MyPhone284[@user='" + Environment.UserName + "']/ShortCut").InnerText);
             string log = Path.Combine(userDir, "MyPhoneComLibrary.log");
             Assert.Contains("Start MyPhone extension 102", File.ReadAllText(log));
