@@ -94,8 +94,9 @@ namespace WebGuiInterface
         private TreeView gwPortsTree;
         private int _tenantIndex;
         private int _btnPanelXPos;
-        private DestinationType _destOffHours;
-        private DestinationType _destOutOffHours;
+        // The designer checks "connect to extension" in both groups before it wires their events.
+        private DestinationType _destOffHours = DestinationType.Extension;
+        private DestinationType _destOutOffHours = DestinationType.Extension;
         private bool _createNew;
         private bool _sameDidNos;
         private bool _allowBulkEdit;

@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using SOLLAVEX.Configuration;
+using Xunit;
+using F = System.Windows.Forms;
+using static WebGuiInterface.Tests.ConsoleTests;
+
+namespace WebGuiInterface.Tests
+{
+    // Call routing screens' jobs: inbound and outbound rules, digital receptionist, ring groups,
+    // and the licence-gated bridges, call queues and fax extensions; each opened as a user would.
+    public class Jobs_Routing : IClassFixture<LoggedInConsole>
+    {
+        readonly LoggedInConsole console;
+
+        public Jobs_Routing(LoggedInConsole console)
+        {
+            this.console = console;
+            // A phone system always holds its codecs (the ring group screen lists them).
+            if (PhoneSystem.Root.GetCodecs().Length == 0)
+                new Codec { Name = "PCMU", RFCName = "PCMU" }.Save();
+        }
+
+        static Tenant Tenant { get { return PhoneSystem.Root.GetTenants()[0]; } }
+
+        static void None(List<string> boxes)
+        {
+            Assert.True(boxes.Count == 0, string.Join(" | ", boxes));
+        }
+
+        static void Has(string key, List<string> boxes)
+        {
+            Assert.True(boxes.Contains(Base_Controls.Language.GetTranslation(key)), key + ": " + string.Join(" | ", boxes));
+        }
+
+        static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+                Thread.Sleep(100);
+        }
+
+        List<string> Menu(string item)
+        {
+            return OnUi(console.Form, () => console.Form.OnMenuItemClick(Field<object>(console.Form, item), EventArgs.Empty));
+        }
+
+        // Selects the tree node of that type, which opens its screen.
+        List<string> Node(NodeType type)
+        {
+            MainForm form = console.Form;
+            return OnUi(form, () =>
+            {
+                Stack<F.TreeNode> todo = new Stack<F.TreeNode>(form.mainTreeView.Nodes.Cast<F.TreeNode>());
+                while (todo.Count > 0)
+                {
+                    F.TreeNode n = todo.Pop();
+                    if (n.Tag is NodeTag && ((NodeTag)n.Tag).TypeOfNode == type)
+                    {
+                        form.mainTreeView.SelectedNode = null;
+                        form.mainTreeView.SelectedNode = n;
+                        return;
+                    }
+                    foreach (F.TreeNode c in n.Nodes) todo.Push(c);
+                }
+                throw new InvalidOperationException("no node " + type);
+            });
+        }
+
+        // Runs a screen's private handler, as its toolbar button does.
+        static void Handler(object screen, string name, object sender)
+        {
+            screen.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, new object[] { sender, EventArgs.Empty });
+        }
+
+        static void Pick(F.ListControl list, string text)
+        {
+            IEnumerable<object> items = list is F.ListBox ? ((F.ListBox)list).Items.Cast<object>() : ((F.ComboBox)list).Items.Cast<object>();
+            if (list is F.ListBox) ((F.ListBox)list).ClearSelected();
+            list.SelectedIndex = items.Select((item, i) => item.ToString().StartsWith(text) ? i : -1).First(i => i >= 0);
+        }
+
+        [Fact]
+        public void AddsARingGroupAndRefusesAnEmptyNumber()
+        {
+            None(Menu("addRingGrMenuItem"));
+            Func<string, List<string>> save = number => console.OnScreen<RingGroupUI>(ui =>
+            {
+                Field<F.TextBox>(ui, "virMachNoTextBox").Text = number;
+                Field<F.TextBox>(ui, "nameTextBox").Text = "Sales ring";
+                if (Field<F.ListBox>(ui, "membListBox").Items.Count == 0)
+                {
+                    Pick(Field<F.ListBox>(ui, "extListBox"), "201");
+                    Field<F.Button>(ui, "addExtButton").PerformClick();
+                }
+                Field<F.Button>(ui, "applyButton").PerformClick();
+            });
+            Has("ringgr.invalidVirtExt", save(""));
+            Assert.DoesNotContain(Tenant.GetRingGroups(), g => g.Name == "Sales ring");
+
+            None(save("811"));
+            RingGroup group = Tenant.GetRingGroups().Single(g => g.Number == "811");
+            Assert.Equal("Sales ring", group.Name);
+            Assert.Equal(new[] { "201" }, group.Members.Select(m => m.Number));
+        }
+
+        [Fact]
+        public void AddsOutboundRulesReordersTheirPrioritiesAndRefusesAnEmptyName()
+        {
+            Func<string, List<string>> add = name =>
+            {
+                None(Menu("addOutRuleMenuItem"));
+                return console.OnScreen<wizards.CreateOutboundRule>(ui =>
+                {
+                    Field<F.TextBox>(ui, "ruleNameTextBox").Text = name;
+                    Field<F.TextBox>(ui, "callsToNoStartTextBox").Text = "0";
+                    Field<F.Button>(ui, "applyButton").PerformClick();
+                });
+            };
+            Has("Please enter a name for this rule", add(""));
+            int before = Tenant.GetOutboundRules().Length;
+            Assert.Equal(before, Tenant.GetOutboundRules().Length);
+
+            None(add("Local"));
+            None(add("Mobile"));
+            OutboundRule local = Tenant.GetOutboundRules().Single(r => r.Name == "Local");
+            OutboundRule mobile = Tenant.GetOutboundRules().Single(r => r.Name == "Mobile");
+            Assert.Equal("0", local.Prefix);
+            Assert.True(local.Priority < mobile.Priority);
+
+            // Outbound rules list: move "Mobile" above "Local".
+            None(Node(NodeType.OutBoundRules));
+            None(console.OnScreen<ItemsView.OutboundRuleView>(view =>
+            {
+                F.ListView list = Field<F.ListView>(view, "outboundListView");
+                list.Items.Cast<F.ListViewItem>().Single(i => i.Tag == mobile).Selected = true;
+                Handler(view, "moveUpToolBarButton_Click", null);
+            }));
+            Assert.True(mobile.Priority < local.Priority, mobile.Priority + " " + local.Priority);
+        }
+
+        [Fact]
+        public void AddsAnInboundRuleForADidAndRefusesAnEmptyDid()
+        {
+            if (!Tenant.GetExternalLines().Any(l => l.Number == "10811"))
+            {
+                Gateway gateway = PhoneSystem.Root.CreateGateway();
+                gateway.Name = "Routing FXO";
+                gateway.Host = "127.0.0.1";
+                gateway.Save();
+                ExternalLine created = Tenant.CreateExternalLine(gateway);
+                created.Number = "10811";
+                created.SimultaneousCalls = 1;
+                created.Save();
+            }
+            ExternalLine line = Tenant.GetExternalLines().Single(l => l.Number == "10811");
+
+            None(Menu("addDidMenuItem"));
+            Func<string, List<string>> save = did => console.OnScreen<InboundRules>(ui =>
+            {
+                F.TreeView ports = Field<F.TreeView>(ui, "gwPortsTree");
+                foreach (F.TreeNode gw in ports.Nodes)
+                    foreach (F.TreeNode n in gw.Nodes)
+                        n.Checked = ((n.Tag as NodeTag).NodeValue as ExternalLine) == line;
+                Field<F.TextBox>(ui, "didTextBox").Text = did;
+                Pick(Field<F.ComboBox>(ui, "extOffComboBox"), "201");
+                Field<F.Button>(ui, "applyButton").PerformClick();
+            });
+            Has("didnotvalid", save(""));
+            Assert.Empty(line.RoutingRules);
+
+            None(save("5550811"));
+            WaitFor(() => line.RoutingRules.Length > 0);
+            ExternalLineRule rule = line.RoutingRules.First(r => r.Data == "5550811");
+            Assert.Equal(DestinationType.Extension, rule.Forward.To);
+            Assert.Equal("201", rule.Forward.Internal.Number);
+        }
+
+        [Fact]
+        public void AddsADigitalReceptionistWithKeysAndPromptAndRefusesAnMp3Prompt()
+        {
+            None(Menu("addDigRecMenuItem"));
+            Func<string, List<string>> save = prompt => console.OnScreen<DigitalReceptionistUC>(ui =>
+            {
+                Field<F.TextBox>(ui, "extNoTextBox").Text = "813";
+                Field<F.TextBox>(ui, "extNameTextBox").Text = "Welcome menu";
+                Field<F.TextBox>(ui, "promptTextBox").Text = prompt;
+                Field<F.ComboBox>(ui, "comboBoxAct2").SelectedIndex = 2;
+                Pick(Field<F.ComboBox>(ui, "extNoComboBox2"), "201");
+                Field<F.ComboBox>(ui, "comboBoxAct10").SelectedIndex = 1;
+                Field<F.Button>(ui, "applyButton").PerformClick();
+            });
+            Has("queue.mp3error", save("welcome.mp3"));
+            Assert.DoesNotContain(Tenant.GetIVRs(), i => i.Number == "813");
+
+            None(save("welcome.wav"));
+            IVR ivr = Tenant.GetIVRs().Single(i => i.Number == "813");
+            Assert.Equal("Welcome menu", ivr.Name);
+            Assert.Equal("welcome.wav", ivr.PromptFilename);
+            IVRForward key1 = ivr.Forwards.Single(f => f.Number == 1);
+            Assert.Equal(IVRForwardType.IVF_EXTENSION, key1.ForwardType);
+            Assert.Equal("201", key1.ForwardDN.Number);
+            Assert.Equal(IVRForwardType.IVF_DISCONNECT, ivr.Forwards.Single(f => f.Number == 9).ForwardType);
+        }
+
+        [Fact]
+        public void BridgesQueuesAndFaxExtensionsCannotBeSavedInTheFreeVersion()
+        {
+            None(Menu("addBridgeMenuItem"));
+            console.OnScreen<wizards.AddBridge>(ui =>
+                Assert.False(Field<F.Button>(ui, "nextButton").Enabled || Field<F.Button>(ui, "finishButton").Enabled));
+
+            None(Menu("addCallQMenuItem"));
+            console.OnScreen<CallQueueUC>(ui =>
+            {
+                // Agents can be picked, but neither Apply nor OK saves the queue.
+                Pick(Field<F.ListBox>(ui, "extListBox"), "201");
+                Field<F.Button>(ui, "addExtButton").PerformClick();
+                Assert.Single(Field<F.ListBox>(ui, "membListBox").Items);
+                Assert.False(Field<F.Button>(ui, "applyButton").Enabled || Field<F.Button>(ui, "okButton").Enabled);
+            });
+
+            None(Node(NodeType.Fax));
+            None(console.OnScreen<ItemsView.FaxView>(view => Handler(view, "OnToolButtonClick", Field<object>(view, "addFaxToolBarButton"))));
+            console.OnScreen<Fax>(ui =>
+                Assert.False(Field<F.Button>(ui, "applyButon").Enabled || Field<F.Button>(ui, "okButton").Enabled));
+        }
+    }
+}
