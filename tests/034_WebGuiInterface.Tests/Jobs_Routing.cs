@@ -119,8 +119,8 @@ namespace WebGuiInterface.Tests
                     Field<F.Button>(ui, "applyButton").PerformClick();
                 });
             };
-            Has("Please enter a name for this rule", add(""));
             int before = Tenant.GetOutboundRules().Length;
+            Has("Please enter a name for this rule", add(""));
             Assert.Equal(before, Tenant.GetOutboundRules().Length);
 
             None(add("Local"));
@@ -203,6 +203,8 @@ namespace WebGuiInterface.Tests
             Assert.Equal(IVRForwardType.IVF_EXTENSION, key1.ForwardType);
             Assert.Equal("201", key1.ForwardDN.Number);
             Assert.Equal(IVRForwardType.IVF_DISCONNECT, ivr.Forwards.Single(f => f.Number == 9).ForwardType);
+            // Recording the prompt from a phone is not in the free version.
+            Has("notavilablefreevers", console.OnScreen<DigitalReceptionistUC>(ui => Handler(ui, "recordButton_Click", null)));
         }
 
         [Fact]
