@@ -104,6 +104,22 @@ namespace WebGuiInterface.Tests
             RingGroup group = Tenant.GetRingGroups().Single(g => g.Number == "811");
             Assert.Equal("Sales ring", group.Name);
             Assert.Equal(new[] { "201" }, group.Members.Select(m => m.Number));
+
+            // The console's change timer puts the new group in the tree.
+            MainForm form = console.Form;
+            bool shown = false;
+            WaitFor(() =>
+            {
+                form.Invoke(new Action(() => shown = form.mainTreeView.Nodes.Cast<F.TreeNode>().SelectMany(Flatten)
+                    .Any(n => n.Tag is NodeTag && ((NodeTag)n.Tag).NodeValue == group && n.Text == "Sales ring")));
+                return shown;
+            });
+            Assert.True(shown);
+        }
+
+        static IEnumerable<F.TreeNode> Flatten(F.TreeNode node)
+        {
+            return new[] { node }.Concat(node.Nodes.Cast<F.TreeNode>().SelectMany(Flatten));
         }
 
         [Fact]
