@@ -246,5 +246,49 @@ namespace WebGuiInterface.Tests
                 System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(status, new object[] { null, EventArgs.Empty })));
             Assert.Contains(rows(), r => r.Contains("call ended"));
         }
+    
+
+        [Fact]
+        public void AddsAPhonebookEntryAndRefusesOneWithoutName()
+        {
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.PhoneBook));
+            Func<string, List<string>> add = first => console.OnScreen<Phonebook>(book =>
+            {
+                using (AddPhoneEntry dialog = new AddPhoneEntry(book))
+                {
+                    dialog.Show();
+                    Field<F.TextBox>(dialog, "fNameTextBox").Text = first;
+                    Field<F.TextBox>(dialog, "phoneTextBox").Text = "5551234";
+                    Field<F.Button>(dialog, "okButton").PerformClick();
+                }
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("phonebook.add.fielderr"), add(""));
+            Assert.DoesNotContain(PhoneSystem.Root.GetTenants()[0].GetPhoneBookEntries(), e => e.PhoneNumber == "5551234");
+            Assert.Empty(add("Bob"));
+            PhoneBookEntry entry = PhoneSystem.Root.GetTenants()[0].GetPhoneBookEntries().Single(e => e.PhoneNumber == "5551234");
+            Assert.Equal("Bob", entry.FirstName);
+        }
+    
+
+        [Fact]
+        public void AddsAnOutboundRuleAndRefusesOneWithoutName()
+        {
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addOutRuleMenuItem"), EventArgs.Empty)));
+            Func<string, List<string>> apply = name => console.OnScreen<wizards.CreateOutboundRule>(rule =>
+            {
+                Field<F.TextBox>(rule, "ruleNameTextBox").Text = name;
+                Field<F.TextBox>(rule, "callsToNoStartTextBox").Text = "9";
+                F.ComboBox route = Field<F.ComboBox>(rule, "routeComboBox1");
+                route.SelectedIndex = route.Items.Count - 1;
+                Field<F.Button>(rule, "applyButton").PerformClick();
+            });
+            Assert.Contains("Please enter a name for this rule", apply(""));
+            Assert.Empty(PhoneSystem.Root.GetTenants()[0].GetOutboundRules().Where(r => r.Name == "Local calls"));
+            List<string> boxes = apply("Local calls");
+            OutboundRule added = PhoneSystem.Root.GetTenants()[0].GetOutboundRules().SingleOrDefault(r => r.Name == "Local calls");
+            Assert.True(added != null, string.Join(" | ", boxes));
+            Assert.Equal("9", added.Prefix);
+        }
     }
 }
