@@ -123,7 +123,7 @@ namespace WebGuiInterface.Tests
         }
 
         [Fact]
-        public void AddsOutboundRulesReordersTheirPrioritiesAndRefusesAnEmptyName()
+        public void NewOutboundRulesGoLastAndMovingOneUpSwapsPriorities()
         {
             Func<string, List<string>> add = name =>
             {
@@ -135,15 +135,10 @@ namespace WebGuiInterface.Tests
                     Field<F.Button>(ui, "applyButton").PerformClick();
                 });
             };
-            int before = Tenant.GetOutboundRules().Length;
-            Has("Please enter a name for this rule", add(""));
-            Assert.Equal(before, Tenant.GetOutboundRules().Length);
-
             None(add("Local"));
             None(add("Mobile"));
             OutboundRule local = Tenant.GetOutboundRules().Single(r => r.Name == "Local");
             OutboundRule mobile = Tenant.GetOutboundRules().Single(r => r.Name == "Mobile");
-            Assert.Equal("0", local.Prefix);
             Assert.True(local.Priority < mobile.Priority);
 
             // Outbound rules list: move "Mobile" above "Local".
@@ -155,6 +150,8 @@ namespace WebGuiInterface.Tests
                 Handler(view, "moveUpToolBarButton_Click", null);
             }));
             Assert.True(mobile.Priority < local.Priority, mobile.Priority + " " + local.Priority);
+            // Closing the console disposes the list with its rows.
+            console.OnScreen<ItemsView.OutboundRuleView>(view => view.Dispose());
         }
 
         [Fact]

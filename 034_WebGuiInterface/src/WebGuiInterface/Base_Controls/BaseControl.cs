@@ -653,12 +653,13 @@ namespace WebGuiInterface.Base_Controls
 
         private void DiposeListView(ListView listView)
         {
-            foreach (ListViewItem lvi in listView.Items)
+            // Views fill their lists with WinForms or adapter items and columns alike.
+            foreach (System.Windows.Forms.ListViewItem lvi in listView.Items)
             {
                 lvi.Tag = null;
             }
 
-            foreach (ColumnHeader ch in listView.Columns)
+            foreach (System.Windows.Forms.ColumnHeader ch in listView.Columns)
             {
                 ch.Dispose();
             }
