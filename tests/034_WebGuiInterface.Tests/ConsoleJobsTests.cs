@@ -17,9 +17,7 @@ namespace WebGuiInterface.Tests
 
         public LoggedInConsole()
         {
-            SetParameter("WEBSERVERUSER", "admin");
-            SetParameter("WEBSERVERPASS", "secret");
-            SetParameter("ENL", "3");
+            SetParameter("APPPATH", AppDir);   // opens the test store first
             if (PhoneSystem.Root.GetDNByNumber("201") == null)
             {
                 Extension ext = PhoneSystem.Root.GetTenants()[0].CreateExtension("201");
@@ -32,7 +30,7 @@ namespace WebGuiInterface.Tests
             {
                 LoginForm login = Form.Controls.OfType<LoginForm>().Single();
                 Field<F.TextBox>(login, "userNameTextBox").Text = "admin";
-                Field<F.TextBox>(login, "passwordTextBox").Text = "secret";
+                Field<F.TextBox>(login, "passwordTextBox").Text = "admin";
                 Field<F.Button>(login, "LoginButton").PerformClick();
             });
         }
@@ -145,17 +143,17 @@ namespace WebGuiInterface.Tests
             {
                 List<string> boxes = console.OnScreen<GenSettings>(gen =>
                 {
-                    Field<F.TextBox>(gen, "oldPaswTextBox").Text = "secret";
+                    Field<F.TextBox>(gen, "oldPaswTextBox").Text = "admin";
                     Field<F.TextBox>(gen, "newPassTextBox").Text = "newsecret";
                     Field<F.TextBox>(gen, "confPassTextBox").Text = "other";
                     Field<F.Button>(gen, "applyButon").PerformClick();
                 });
                 Assert.Contains(Base_Controls.Language.GetTranslation("gensett.admcred.gr1.invalidpass"), boxes);
-                Assert.Equal("secret", PhoneSystem.Root.GetParameterByName("WEBSERVERPASS").Value);
+                Assert.Equal("admin", PhoneSystem.Root.GetParameterByName("WEBSERVERPASS").Value);
 
                 boxes = console.OnScreen<GenSettings>(gen =>
                 {
-                    Field<F.TextBox>(gen, "oldPaswTextBox").Text = "secret";
+                    Field<F.TextBox>(gen, "oldPaswTextBox").Text = "admin";
                     Field<F.TextBox>(gen, "newPassTextBox").Text = "newsecret";
                     Field<F.TextBox>(gen, "confPassTextBox").Text = "newsecret";
                     Field<F.Button>(gen, "applyButon").PerformClick();
@@ -164,7 +162,7 @@ namespace WebGuiInterface.Tests
             }
             finally
             {
-                SetParameter("WEBSERVERPASS", "secret");
+                SetParameter("WEBSERVERPASS", "admin");
             }
         }
     
@@ -289,6 +287,143 @@ namespace WebGuiInterface.Tests
             OutboundRule added = PhoneSystem.Root.GetTenants()[0].GetOutboundRules().SingleOrDefault(r => r.Name == "Local calls");
             Assert.True(added != null, string.Join(" | ", boxes));
             Assert.Equal("9", added.Prefix);
+        }
+    
+
+        [Fact]
+        public void AddsARingGroupAndRefusesOneWithoutName()
+        {
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addRingGrMenuItem"), EventArgs.Empty)));
+            Func<string, List<string>> apply = name => console.OnScreen<RingGroupUI>(group =>
+            {
+                Field<F.TextBox>(group, "virMachNoTextBox").Text = "810";
+                Field<F.TextBox>(group, "nameTextBox").Text = name;
+                Field<F.Button>(group, "applyButton").PerformClick();
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("ringgr.emptyname"), apply(""));
+            Assert.Empty(console.OnScreen<RingGroupUI>(group =>
+            {
+                Field<F.ListBox>(group, "extListBox").SelectedIndex = 0;
+                Field<F.Button>(group, "addExtButton").PerformClick();
+            }));
+            List<string> boxes = apply("Support");
+            RingGroup added = PhoneSystem.Root.GetTenants()[0].GetRingGroups().SingleOrDefault(r => r.Name == "Support");
+            Assert.True(added != null, string.Join(" | ", boxes));
+            Assert.Equal("810", added.Number);
+            Assert.Single(added.Members);
+        }
+    
+
+        [Fact]
+        public void AddsACallQueueWithAnAgentAndRefusesOneWithoutName()
+        {
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addCallQMenuItem"), EventArgs.Empty)));
+            Func<string, List<string>> apply = name => console.OnScreen<CallQueueUC>(queue =>
+            {
+                Field<F.TextBox>(queue, "virMachNoTextBox").Text = "811";
+                Field<F.TextBox>(queue, "nameTextBox").Text = name;
+                typeof(CallQueueUC).GetMethod("applyButton_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(queue, new object[] { null, EventArgs.Empty });
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("queue.emptyname"), apply(""));
+            Assert.Empty(console.OnScreen<CallQueueUC>(queue =>
+            {
+                Field<F.ListBox>(queue, "extListBox").SelectedIndex = 0;
+                typeof(CallQueueUC).GetMethod("addExtButton_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(queue, new object[] { null, EventArgs.Empty });
+            }));
+            List<string> boxes = apply("Helpdesk");
+            Queue added = PhoneSystem.Root.GetTenants()[0].GetQueues().SingleOrDefault(q => q.Name == "Helpdesk");
+            Assert.True(added != null, string.Join(" | ", boxes));
+            Assert.Equal("811", added.Number);
+            Assert.Single(added.Members);
+        }
+    
+
+        [Fact]
+        public void AddsADigitalReceptionistAndRefusesOneWithoutName()
+        {
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addDigRecMenuItem"), EventArgs.Empty)));
+            Func<string, List<string>> apply = name => console.OnScreen<DigitalReceptionistUC>(ivr =>
+            {
+                Field<F.TextBox>(ivr, "extNoTextBox").Text = "812";
+                Field<F.TextBox>(ivr, "extNameTextBox").Text = name;
+                Field<F.TextBox>(ivr, "promptTextBox").Text = "welcome.wav";
+                typeof(DigitalReceptionistUC).GetMethod("applyButton_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(ivr, new object[] { null, EventArgs.Empty });
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("ivr.nameerr"), apply(""));
+            Assert.Null(PhoneSystem.Root.GetDNByNumber("812"));
+            List<string> boxes = apply("Night menu");
+            IVR added = PhoneSystem.Root.GetDNByNumber("812") as IVR;
+            Assert.True(added != null, string.Join(" | ", boxes));
+            Assert.Equal("Night menu", added.Name);
+            Assert.Equal("welcome.wav", added.PromptFilename);
+        }
+    
+
+        [Fact]
+        public void AddsAFaxExtensionAndRefusesABadMailAddress()
+        {
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.Fax));
+            Assert.Empty(console.OnScreen<ItemsView.FaxView>(view => typeof(ItemsView.FaxView).GetMethod("OnToolButtonClick",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty })));
+            Func<string, List<string>> apply = mail => console.OnScreen<Fax>(fax =>
+            {
+                Field<F.TextBox>(fax, "faxExtTextBox").Text = "888";
+                Field<F.TextBox>(fax, "faxMailAddrTextBox").Text = mail;
+                typeof(Fax).GetMethod("applyButon_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(fax, new object[] { null, EventArgs.Empty });
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("fax.invalidmail"), apply("not a mail"));
+            Assert.Null(PhoneSystem.Root.GetDNByNumber("888"));
+            List<string> boxes = apply("fax@example.org");
+            FaxExtension added = PhoneSystem.Root.GetDNByNumber("888") as FaxExtension;
+            Assert.True(added != null, string.Join(" | ", boxes));
+            Assert.Equal("fax@example.org", added.FaxEmailAddress);
+        }
+    
+
+        [Fact]
+        public void EditsAGatewayLineAndRefusesZeroCalls()
+        {
+            Assert.Empty(SelectNode(t => t.NodeValue is ExternalLine && ((ExternalLine)t.NodeValue).Number == "10000"));
+            Func<string, List<string>> save = calls => console.OnScreen<EditExternalLine>(edit =>
+            {
+                F.TextBox[] boxes = Field<Gizmox.WebGUI.Forms.TextBox[]>(edit, "boxes");
+                boxes[0].Text = "0201234567";
+                boxes[4].Text = calls;
+                Field<F.Button>(edit, "saveButton").PerformClick();
+            });
+            Assert.Contains("The number of simultaneous calls must be between 1 and 256", save("0"));
+            ExternalLine line = (ExternalLine)PhoneSystem.Root.GetDNByNumber("10000");
+            Assert.Equal(1, line.SimultaneousCalls);
+            Assert.Empty(save("2"));
+            Assert.Equal(2, line.SimultaneousCalls);
+            Assert.Equal("0201234567", line.ExternalNumber);
+        }
+    
+
+        [Fact]
+        public void DeletesExtensionsButNotTheOperator()
+        {
+            SetParameter("OPERATOR", "201");
+            Extension doomed = PhoneSystem.Root.GetTenants()[0].CreateExtension("207");
+            doomed.Save();
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.ExtNode && t.NodeValue == null));
+            List<string> boxes = console.OnScreen<ExtensionsView>(view =>
+            {
+                foreach (F.ListViewItem item in Field<F.ListView>(view, "extListView").Items)
+                    item.Selected = item.Tag is Extension && (((Extension)item.Tag).Number == "201" || ((Extension)item.Tag).Number == "207");
+                view.OnToolButtonClick(Field<object>(view, "deleteExtToolBtn"), EventArgs.Empty);
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("extview.errOpext").Replace("%%ext%%", "201"), boxes);
+            WaitFor(() => PhoneSystem.Root.GetDNByNumber("207") == null);
+            Assert.Null(PhoneSystem.Root.GetDNByNumber("207"));
+            Assert.NotNull(PhoneSystem.Root.GetDNByNumber("201"));
         }
     }
 }
