@@ -10,8 +10,8 @@ using static WebGuiInterface.Tests.ConsoleTests;
 
 namespace WebGuiInterface.Tests
 {
-    // Call routing screens' jobs: inbound and outbound rules, digital receptionist, ring groups,
-    // and the licence-gated bridges, call queues and fax extensions; each opened as a user would.
+    // Call routing screens' jobs beyond ConsoleJobsTests: inbound DID rules, outbound rule priorities,
+    // digital receptionist keys, and the licence gate on bridges, call queues and fax extensions.
     public class Jobs_Routing : IClassFixture<LoggedInConsole>
     {
         readonly LoggedInConsole console;
@@ -19,9 +19,6 @@ namespace WebGuiInterface.Tests
         public Jobs_Routing(LoggedInConsole console)
         {
             this.console = console;
-            // A phone system always holds its codecs (the ring group screen lists them).
-            if (PhoneSystem.Root.GetCodecs().Length == 0)
-                new Codec { Name = "PCMU", RFCName = "PCMU" }.Save();
         }
 
         static Tenant Tenant { get { return PhoneSystem.Root.GetTenants()[0]; } }
@@ -75,46 +72,9 @@ namespace WebGuiInterface.Tests
             screen.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, new object[] { sender, EventArgs.Empty });
         }
 
-        static void Pick(F.ListControl list, string text)
+        static void Pick(F.ComboBox list, string text)
         {
-            IEnumerable<object> items = list is F.ListBox ? ((F.ListBox)list).Items.Cast<object>() : ((F.ComboBox)list).Items.Cast<object>();
-            if (list is F.ListBox) ((F.ListBox)list).ClearSelected();
-            list.SelectedIndex = items.Select((item, i) => item.ToString().StartsWith(text) ? i : -1).First(i => i >= 0);
-        }
-
-        [Fact]
-        public void AddsARingGroupAndRefusesAnEmptyNumber()
-        {
-            None(Menu("addRingGrMenuItem"));
-            Func<string, List<string>> save = number => console.OnScreen<RingGroupUI>(ui =>
-            {
-                Field<F.TextBox>(ui, "virMachNoTextBox").Text = number;
-                Field<F.TextBox>(ui, "nameTextBox").Text = "Sales ring";
-                if (Field<F.ListBox>(ui, "membListBox").Items.Count == 0)
-                {
-                    Pick(Field<F.ListBox>(ui, "extListBox"), "201");
-                    Field<F.Button>(ui, "addExtButton").PerformClick();
-                }
-                Field<F.Button>(ui, "applyButton").PerformClick();
-            });
-            Has("ringgr.invalidVirtExt", save(""));
-            Assert.DoesNotContain(Tenant.GetRingGroups(), g => g.Name == "Sales ring");
-
-            None(save("811"));
-            RingGroup group = Tenant.GetRingGroups().Single(g => g.Number == "811");
-            Assert.Equal("Sales ring", group.Name);
-            Assert.Equal(new[] { "201" }, group.Members.Select(m => m.Number));
-
-            // The console's change timer puts the new group in the tree.
-            MainForm form = console.Form;
-            bool shown = false;
-            WaitFor(() =>
-            {
-                form.Invoke(new Action(() => shown = form.mainTreeView.Nodes.Cast<F.TreeNode>().SelectMany(Flatten)
-                    .Any(n => n.Tag is NodeTag && ((NodeTag)n.Tag).NodeValue == group && n.Text == "Sales ring")));
-                return shown;
-            });
-            Assert.True(shown);
+            list.SelectedIndex = list.Items.Cast<object>().Select((item, i) => item.ToString().StartsWith(text) ? i : -1).First(i => i >= 0);
         }
 
         static IEnumerable<F.TreeNode> Flatten(F.TreeNode node)
@@ -216,6 +176,16 @@ namespace WebGuiInterface.Tests
             Assert.Equal(IVRForwardType.IVF_EXTENSION, key1.ForwardType);
             Assert.Equal("201", key1.ForwardDN.Number);
             Assert.Equal(IVRForwardType.IVF_DISCONNECT, ivr.Forwards.Single(f => f.Number == 9).ForwardType);
+            // The console's change timer puts the new receptionist in the tree.
+            MainForm form = console.Form;
+            bool shown = false;
+            WaitFor(() =>
+            {
+                form.Invoke(new Action(() => shown = form.mainTreeView.Nodes.Cast<F.TreeNode>().SelectMany(Flatten)
+                    .Any(n => n.Tag is NodeTag && ((NodeTag)n.Tag).NodeValue == ivr && n.Text == "Welcome menu")));
+                return shown;
+            });
+            Assert.True(shown);
             // Recording the prompt from a phone is not in the free version.
             Has("notavilablefreevers", console.OnScreen<DigitalReceptionistUC>(ui => Handler(ui, "recordButton_Click", null)));
         }
@@ -229,13 +199,7 @@ namespace WebGuiInterface.Tests
 
             None(Menu("addCallQMenuItem"));
             console.OnScreen<CallQueueUC>(ui =>
-            {
-                // Agents can be picked, but neither Apply nor OK saves the queue.
-                Pick(Field<F.ListBox>(ui, "extListBox"), "201");
-                Field<F.Button>(ui, "addExtButton").PerformClick();
-                Assert.Single(Field<F.ListBox>(ui, "membListBox").Items);
-                Assert.False(Field<F.Button>(ui, "applyButton").Enabled || Field<F.Button>(ui, "okButton").Enabled);
-            });
+                Assert.False(Field<F.Button>(ui, "applyButton").Enabled || Field<F.Button>(ui, "okButton").Enabled));
 
             None(Node(NodeType.Fax));
             None(console.OnScreen<ItemsView.FaxView>(view => Handler(view, "OnToolButtonClick", Field<object>(view, "addFaxToolBarButton"))));
