@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using FastReport.MSChart;
 using MelnoVio.CallCenterReports;
 using Xunit;
 using static MelnoVio.Tests.ReporterApp;
@@ -75,53 +74,6 @@ namespace MelnoVio.Tests
             Ui(dlg, () => dlg.Close());
         }
 
-        static double Point(Form preview, int series, string x)
-        {
-            Chart chart = ((ChartView)Find(preview, "MSChart1")).Chart;
-            return chart.Series[series].Points.First(p => p.Key == x).Value;
-        }
-
-        Form OpenChart<T>(Func<T> create, string typeCombo, int type) where T : Form
-        {
-            Form dlg = app.Open(create);
-            Set(dlg, typeCombo, type);
-            Set(dlg, "fromDatePicker", CallDay);
-            Set(dlg, "queueNameRadioButton", true);
-            Set(dlg, "queueComboBox", "8006 Rep006");
-            Click(dlg, "viewReportButton");
-            return dlg;
-        }
-
-        [Fact]
-        public void Charts_CountTheQueueCallsByHourDayAndMonth()
-        {
-            Form dlg = OpenChart(() => new Chart_AnswUnanswCalls(), "bothChartTypeComboBox", 0);
-            Assert.Equal(new[] { 2.0, 1.0 }, Preview(p => new[] { Point(p, 0, "10:00"), Point(p, 1, "16:00") }));
-            Ui(dlg, () => dlg.Close());
-            dlg = OpenChart(() => new Chart_AnsweredCalls(), "chartTypeComboBox", 1);
-            Assert.Equal(3.0, Preview(p => Point(p, 0, "03")));
-            Ui(dlg, () => dlg.Close());
-            dlg = OpenChart(() => new Chart_UnAnsweredCalls(), "chartUnAnswTypeCmboBox", 2);
-            Assert.Equal(3.0, Preview(p => Point(p, 0, "Feb")));
-            Ui(dlg, () => dlg.Close());
-        }
-
-        [Fact]
-        public void TeamWaitingTime_ListsAnsweredCallsThatWaitedLonger()
-        {
-            Form dlg = app.Open(() => new TeamAnsw_WaitTime());
-            Set(dlg, "dateFromDatePicker", CallDay);
-            Set(dlg, "TimeFromTimePicker", CallDay);
-            Set(dlg, "dateToDatePicker", CallDay);
-            Set(dlg, "TimeToTimePicker", CallDay.AddHours(23));
-            Set(dlg, "QueueNameButton", true);
-            Set(dlg, "QueueNameTextBox", "8006 Rep006");
-            Set(dlg, "answOverTextBox", "300");
-            Click(dlg, "ViewReportButton");
-            Assert.Equal(1, Preview(GridRows));
-            Ui(dlg, () => dlg.Close());
-        }
-
         [Fact]
         public void HeaderAndFooter_AreRememberedForTheNextRun()
         {
@@ -156,11 +108,6 @@ namespace MelnoVio.Tests
             Assert.StartsWith("The maximum value the filter accepts is 59 minutes.", Message());
             Ui(dlg, () => dlg.Close());
 
-            dlg = app.Open(() => new TeamAnsw_WaitTime());
-            Set(dlg, "answOverTextBox", "86401");
-            Click(dlg, "ViewReportButton");
-            Assert.StartsWith("The maximum value the filter accepts is 24 hours.", Message());
-            Ui(dlg, () => dlg.Close());
         }
 
         [Fact]

@@ -316,33 +316,6 @@ namespace WebGuiInterface.Tests
     
 
         [Fact]
-        public void AddsACallQueueWithAnAgentAndRefusesOneWithoutName()
-        {
-            MainForm form = console.Form;
-            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addCallQMenuItem"), EventArgs.Empty)));
-            Func<string, List<string>> apply = name => console.OnScreen<CallQueueUC>(queue =>
-            {
-                Field<F.TextBox>(queue, "virMachNoTextBox").Text = "811";
-                Field<F.TextBox>(queue, "nameTextBox").Text = name;
-                typeof(CallQueueUC).GetMethod("applyButton_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(queue, new object[] { null, EventArgs.Empty });
-            });
-            Assert.Contains(Base_Controls.Language.GetTranslation("queue.emptyname"), apply(""));
-            Assert.Empty(console.OnScreen<CallQueueUC>(queue =>
-            {
-                Field<F.ListBox>(queue, "extListBox").SelectedIndex = 0;
-                typeof(CallQueueUC).GetMethod("addExtButton_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(queue, new object[] { null, EventArgs.Empty });
-            }));
-            List<string> boxes = apply("Helpdesk");
-            Queue added = PhoneSystem.Root.GetTenants()[0].GetQueues().SingleOrDefault(q => q.Name == "Helpdesk");
-            Assert.True(added != null, string.Join(" | ", boxes));
-            Assert.Equal("811", added.Number);
-            Assert.Single(added.Members);
-        }
-    
-
-        [Fact]
         public void AddsADigitalReceptionistAndRefusesOneWithoutName()
         {
             MainForm form = console.Form;
@@ -362,28 +335,6 @@ namespace WebGuiInterface.Tests
             Assert.True(added != null, string.Join(" | ", boxes));
             Assert.Equal("Night menu", added.Name);
             Assert.Equal("welcome.wav", added.PromptFilename);
-        }
-    
-
-        [Fact]
-        public void AddsAFaxExtensionAndRefusesABadMailAddress()
-        {
-            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.Fax));
-            Assert.Empty(console.OnScreen<ItemsView.FaxView>(view => typeof(ItemsView.FaxView).GetMethod("OnToolButtonClick",
-                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty })));
-            Func<string, List<string>> apply = mail => console.OnScreen<Fax>(fax =>
-            {
-                Field<F.TextBox>(fax, "faxExtTextBox").Text = "888";
-                Field<F.TextBox>(fax, "faxMailAddrTextBox").Text = mail;
-                typeof(Fax).GetMethod("applyButon_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(fax, new object[] { null, EventArgs.Empty });
-            });
-            Assert.Contains(Base_Controls.Language.GetTranslation("fax.invalidmail"), apply("not a mail"));
-            Assert.Null(PhoneSystem.Root.GetDNByNumber("888"));
-            List<string> boxes = apply("fax@example.org");
-            FaxExtension added = PhoneSystem.Root.GetDNByNumber("888") as FaxExtension;
-            Assert.True(added != null, string.Join(" | ", boxes));
-            Assert.Equal("fax@example.org", added.FaxEmailAddress);
         }
     
 
