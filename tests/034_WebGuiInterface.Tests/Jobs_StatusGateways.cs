@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using SOLLAVEX.Configuration;
+using SOLLAVEX.PBXAPI;
+using Xunit;
+using F = System.Windows.Forms;
+using static WebGuiInterface.Tests.ConsoleTests;
+
+namespace WebGuiInterface.Tests
+{
+    // Status screens, PSTN gateways and VoIP providers, run from the console's start.
+    public class Jobs_StatusGateways : IClassFixture<LoggedInConsole>
+    {
+        readonly LoggedInConsole console;
+
+        public Jobs_StatusGateways(LoggedInConsole console)
+        {
+            this.console = console;
+        }
+
+        static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                if (condition()) return true;
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
+        static Tenant Tenant { get { return PhoneSystem.Root.GetTenants()[0]; } }
+
+        static Extension Ext(string number)
+        {
+            Extension ext = PhoneSystem.Root.GetDNByNumber(number) as Extension;
+            if (ext == null)
+            {
+                ext = Tenant.CreateExtension(number);
+                ext.FirstName = "Ext" + number;
+                ext.Save();
+            }
+            return ext;
+        }
+
+        static void Invoke(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        List<string> SelectNode(Func<NodeTag, bool> match)
+        {
+            MainForm form = console.Form;
+            return OnUi(form, () =>
+            {
+                Stack<F.TreeNode> todo = new Stack<F.TreeNode>(form.mainTreeView.Nodes.Cast<F.TreeNode>());
+                while (todo.Count > 0)
+                {
+                    F.TreeNode n = todo.Pop();
+                    if (n.Tag is NodeTag && match((NodeTag)n.Tag))
+                    {
+                        form.mainTreeView.SelectedNode = null;
+                        form.mainTreeView.SelectedNode = n;
+                        return;
+                    }
+                    foreach (F.TreeNode c in n.Nodes) todo.Push(c);
+                }
+                throw new InvalidOperationException("no such node");
+            });
+        }
+
+        // The rows of a list view of the screen shown, each as its subitems' texts.
+        string[][] Rows<T>(string listField) where T : F.Control
+        {
+            string[][] rows = null;
+            console.OnScreen<T>(screen => rows = Field<F.ListView>(screen, listField).Items.Cast<F.ListViewItem>()
+                .Select(i => i.SubItems.Cast<F.ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray());
+            return rows;
+        }
+
+        [Fact]
+        public void ExtensionStatusShowsACallUntilItEndsAndKeepsHangUpGated()
+        {
+            Ext("211");
+            Ext("212");
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.LineStatus));
+            Assert.Contains(Rows<ExtStatus>("extStatListView"), r => r.Contains("211"));
+
+            PBXConnection pbx = new PBXConnection();
+            pbx.MakeCall("211", "212");
+            ActiveConnection call = Ext("211").GetActiveConnections().Single();
+            string connected = Base_Controls.Language.GetTranslation("extStat.connStr");
+            Assert.True(WaitFor(() => Rows<ExtStatus>("extStatListView").Any(r => r.Contains("211") && r.Contains(connected))));
+
+            // Hang-up is a licensed feature: the free version leaves it disabled on a call's row.
+            console.OnScreen<ExtStatus>(status =>
+            {
+                F.ListView list = Field<F.ListView>(status, "extStatListView");
+                F.ListViewItem row = list.Items.Cast<F.ListViewItem>().First(i => i.Tag == call);
+                row.Selected = true;
+                Invoke(status, "extStatListView_SelectedIndexChanged", null, EventArgs.Empty);
+                Assert.False(Field<F.ToolStripButton>(status, "disconnectToolButton").Enabled);
+            });
+
+            pbx.DropCall(call.CallID, "211");
+            Assert.True(WaitFor(() => !Rows<ExtStatus>("extStatListView").Any(r => r.Contains("211") && r.Contains(connected))));
+        }
+
+        [Fact]
+        public void LineAndSystemStatusListTheirNumbers()
+        {
+            VoipProvider provider = PhoneSystem.Root.CreateVoipProvider();
+            provider.Name = "StatusTrunk";
+            provider.Host = "127.0.0.1";
+            provider.Save();
+            ExternalLine line = Tenant.CreateExternalLine(provider);
+            line.Number = "10211";
+            line.SimultaneousCalls = 1;
+            line.Save();
+            IVR ivr = Tenant.CreateIVR();
+            ivr.Number = "821";
+            ivr.Name = "Status menu";
+            ivr.Save();
+
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.lineTrunkStatus));
+            string[][] lines = Rows<ExtStatus>("extStatListView");
+            Assert.Contains(lines, r => r.Contains("10211"));
+            Assert.DoesNotContain(lines, r => r.Contains("821"));
+
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.SystemStatus));
+            string[][] system = Rows<ExtStatus>("extStatListView");
+            Assert.Contains(system, r => r.Contains("821"));
+            Assert.DoesNotContain(system, r => r.Contains("10211") || r.Contains("211"));
+        }
+
+        [Fact]
+        public void RegistrationInfoRefreshesTheSelectedLinesRegistration()
+        {
+            VoipProvider provider = PhoneSystem.Root.CreateVoipProvider();
+            provider.Name = "RegTrunk";
+            provider.Host = "127.0.0.1";
+            provider.Save();
+            ExternalLine line = Tenant.CreateExternalLine(provider);
+            line.Number = "10212";
+            line.ExternalNumber = "5550100";
+            line.SimultaneousCalls = 1;
+            line.Save();
+
+            List<string> raised = new List<string>();
+            NotificationEventHandler seen = (s, e) => { lock (raised) if (e.EntityName == "REGISTRATION") raised.Add(((DN)e.ConfObject).Number); };
+            PhoneSystem.Root.Updated += seen;
+            try
+            {
+                Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.RegistrationInfo));
+                Assert.Contains(Rows<RegistrationInfo>("registrationInfoListView"), r => r.Contains("10212") && r.Contains("5550100"));
+                Assert.Empty(console.OnScreen<RegistrationInfo>(info =>
+                {
+                    // Nothing selected: the refresh button stays off.
+                    Assert.False(Field<F.ToolStripButton>(info, "refreshBtn").Enabled);
+                    F.ListView list = Field<F.ListView>(info, "registrationInfoListView");
+                    list.Items.Cast<F.ListViewItem>().First(i => i.Tag == line).Selected = true;
+                    Invoke(info, "registrationInfoListView_SelectedIndexChanged", null, EventArgs.Empty);
+                    F.ToolStripButton refresh = Field<F.ToolStripButton>(info, "refreshBtn");
+                    Assert.True(refresh.Enabled);
+                    Invoke(info, "OnToolButtonClick", refresh, EventArgs.Empty);
+                }));
+                lock (raised) Assert.Equal(new[] { "10212" }, raised);
+            }
+            finally
+            {
+                PhoneSystem.Root.Updated -= seen;
+            }
+        }
+
+        [Fact]
+        public void PhonesStatusListsTheExtensionsPhones()
+        {
+            Extension ext = Ext("213");
+            PhoneDevice phone = ext.CreatePhoneDevice();
+            phone.MAC = "000b82123456";
+            phone.TemplateFilename = "generic.ph.xml";
+            ext.PhoneDevices = new[] { phone };
+            ext.Save();
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.PhonesStatus));
+            Assert.Contains(Rows<PhonesStatus>("phonesListView"), r => r[0] == "213" && r.Contains("000b82123456") && r.Contains("generic.ph.xml"));
+        }
+    }
+}
