@@ -187,5 +187,111 @@ namespace WebGuiInterface.Tests
             Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.PhonesStatus));
             Assert.Contains(Rows<PhonesStatus>("phonesListView"), r => r[0] == "213" && r.Contains("000b82123456") && r.Contains("generic.ph.xml"));
         }
+    
+
+        // The install folder's sample templates (gateway, provider) copied into the console's install folder.
+        static void CopyTemplates()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "install", "Data", "Templates")))
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            foreach (string file in Directory.GetFiles(Path.Combine(dir, "install", "Data", "Templates"), "*.xml", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(AppDir, "Data", "Templates", Path.GetFileName(Path.GetDirectoryName(file)), Path.GetFileName(file));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to, true);
+            }
+        }
+
+        string Page()
+        {
+            string name = null;
+            console.Form.Invoke(new Action(() => name = console.Form.mainPanel.Controls.Cast<F.Control>().Single().GetType().Name));
+            return name;
+        }
+
+        List<string> Click<T>(string button, Action<T> fill = null) where T : F.Control
+        {
+            return console.OnScreen<T>(page =>
+            {
+                if (fill != null) fill(page);
+                Field<F.Button>(page, button).PerformClick();
+            });
+        }
+
+        [Fact]
+        public void AddsAPstnGatewayFromItsTemplate()
+        {
+            CopyTemplates();
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addVoipGateWMenuItem"), EventArgs.Empty)));
+            List<string> boxes = Click<wizards.AddPstnLine>("nextButton", p => Field<F.TextBox>(p, "gwNameTextBox").Text = "");
+            Assert.Contains(Base_Controls.Language.GetTranslation("addpstn.emptyname"), boxes);
+            boxes = Click<wizards.AddPstnLine>("nextButton", p => Field<F.TextBox>(p, "gwNameTextBox").Text = "Office FXO");
+            Assert.True(Page() == "GenConfigPage", Page() + string.Join(" | ", boxes));
+            boxes = Click<wizards.GenConfigPage>("nextButton", p => p.Controls.OfType<user_controls.GenConfigCustCtrl>().Single(c => c.MainTextBox.Tag != null).MainTextBox.Text = "gwsecret");
+            Assert.True(Page() == "EditVoipGateway", Page() + string.Join(" | ", boxes));
+            boxes = Click<wizards.EditVoipGateway>("nextButton", p => { Field<F.TextBox>(p, "hostTextBox").Text = "127.0.0.1"; Field<F.TextBox>(p, "portTextBox").Text = "5062"; });
+            Assert.True(Page() == "CreateLines", Page() + string.Join(" | ", boxes));
+            boxes = Click<wizards.CreateLines>("nextButton");
+            Assert.True(Page() == "CreateOutboundRule", Page() + string.Join(" | ", boxes));
+            Gateway gateway = PhoneSystem.Root.GetGateways().Single(g => g.Name == "Office FXO");
+            Assert.Equal("127.0.0.1", gateway.Host);
+            Assert.Equal(5062, gateway.Port);
+            Assert.Equal("GenericFxo.xml", gateway.TemplateFilename);
+            Assert.Equal(2, Tenant.GetExternalLines().Count(l => l.Gateway == gateway));
+
+            // Download its configuration: IP and mask asked, the file offered for saving.
+            string saved = Path.Combine(AppDir, "gateway_download.cfg");
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.PstnDevices && t.NodeValue == null));
+            F.Timer answer = null;
+            console.Form.Invoke(new Action(() =>
+            {
+                answer = new F.Timer { Interval = 10 };
+                answer.Tick += delegate
+                {
+                    foreach (F.Form f in F.Application.OpenForms.Cast<F.Form>().ToArray())
+                    {
+                        if (f is SubnetMask)
+                        {
+                            Field<F.TextBox>(f, "ipTextBox").Text = "127.0.0.5";
+                            F.Button ok = Field<F.Button>(f, "okButton");
+                            f.BeginInvoke(new Action(ok.PerformClick));
+                        }
+                        else if (f.Modal && f.GetType().Namespace == "System.Windows.Forms")
+                        {
+                            List<F.Control> all = new List<F.Control>();
+                            Stack<F.Control> todo = new Stack<F.Control>(new[] { (F.Control)f });
+                            while (todo.Count > 0) { F.Control c = todo.Pop(); all.Add(c); foreach (F.Control k in c.Controls) todo.Push(k); }
+                            all.OfType<F.ComboBox>().First(c => c.Text == "gateway.cfg").Text = saved;
+                            F.Button save = all.OfType<F.Button>().First(b => b.Text == "Save");
+                            f.BeginInvoke(new Action(save.PerformClick));
+                        }
+                    }
+                };
+                answer.Start();
+            }));
+            try
+            {
+                boxes = console.OnScreen<GatewayView>(view =>
+                {
+                    F.ListView list = Field<F.ListView>(view, "gatewayListView");
+                    list.Items.Cast<F.ListViewItem>().First(i => i.Tag == gateway).Selected = true;
+                    Invoke(view, "gatewayListView_SelectedIndexChanged", null, EventArgs.Empty);
+                    F.ToolStripButton download = Field<F.ToolStripButton>(view, "genConfigButton");
+                    Assert.True(download.Visible);
+                    Invoke(view, "OnToolButtonClick", download, EventArgs.Empty);
+                });
+            }
+            finally
+            {
+                console.Form.Invoke(new Action(answer.Stop));
+            }
+            Assert.True(File.Exists(saved), string.Join(" | ", boxes));
+            string config = File.ReadAllText(saved);
+            Assert.Contains("ip=127.0.0.5", config);
+            Assert.Contains("pbx=127.0.0.1:5062", config);
+            Assert.Contains("password=gwsecret", config);
+        }
     }
 }
