@@ -293,5 +293,35 @@ namespace WebGuiInterface.Tests
             Assert.Contains("pbx=127.0.0.1:5062", config);
             Assert.Contains("password=gwsecret", config);
         }
+
+        [Fact]
+        public void AddsAVoipProviderFromItsTemplate()
+        {
+            CopyTemplates();
+            Ext("214");
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addVoipProvmenuItem"), EventArgs.Empty)));
+            List<string> boxes = Click<wizards.AddVoipProvider>("nextButton", p => Field<F.TextBox>(p, "providerNameTextBox").Text = "");
+            Assert.Contains(Base_Controls.Language.GetTranslation("voipprovider.emptyprov"), boxes);
+            boxes = Click<wizards.AddVoipProvider>("nextButton", p => Field<F.TextBox>(p, "providerNameTextBox").Text = "Local SIP");
+            Assert.True(Page() == "EditVoipProperties", Page() + string.Join(" | ", boxes));
+            boxes = Click<wizards.EditVoipProperties>("nextButton");
+            Assert.True(Page() == "AccountDetails", Page() + string.Join(" | ", boxes));
+            boxes = Click<wizards.AccountDetails>("nextButton", p =>
+            {
+                Field<F.TextBox>(p, "extNoTextBox").Text = "5550214";
+                Field<F.TextBox>(p, "authIDTextBox").Text = "sip214";
+                Field<F.TextBox>(p, "authPassTextBox").Text = "pw214";
+                Field<F.TextBox>(p, "maxSimultaneousTextBox").Text = "2";
+            });
+            Assert.True(Page() == "VoipProviderRules", Page() + string.Join(" | ", boxes));
+            boxes = Click<wizards.VoipProviderRules>("nextButton");
+            Assert.True(Page() == "CreateOutboundRule", Page() + string.Join(" | ", boxes));
+            VoipProvider provider = PhoneSystem.Root.GetVoipProviders().Single(g => g.Name == "Local SIP");
+            Assert.Equal("127.0.0.1", provider.Host);
+            ExternalLine line = Tenant.GetExternalLines().Single(l => l.Gateway == provider);
+            Assert.Equal("5550214", line.ExternalNumber);
+            Assert.Equal("sip214", line.AuthID);
+        }
     }
 }
