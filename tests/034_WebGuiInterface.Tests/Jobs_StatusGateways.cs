@@ -72,6 +72,22 @@ namespace WebGuiInterface.Tests
             });
         }
 
+        bool HasNode(Func<NodeTag, bool> match)
+        {
+            bool found = false;
+            console.Form.Invoke(new Action(() =>
+            {
+                Stack<F.TreeNode> todo = new Stack<F.TreeNode>(console.Form.mainTreeView.Nodes.Cast<F.TreeNode>());
+                while (todo.Count > 0 && !found)
+                {
+                    F.TreeNode n = todo.Pop();
+                    found = n.Tag is NodeTag && match((NodeTag)n.Tag);
+                    foreach (F.TreeNode c in n.Nodes) todo.Push(c);
+                }
+            }));
+            return found;
+        }
+
         // The rows of a list view of the screen shown, each as its subitems' texts.
         string[][] Rows<T>(string listField) where T : F.Control
         {
@@ -322,6 +338,38 @@ namespace WebGuiInterface.Tests
             ExternalLine line = Tenant.GetExternalLines().Single(l => l.Gateway == provider);
             Assert.Equal("5550214", line.ExternalNumber);
             Assert.Equal("sip214", line.AuthID);
+        }
+
+        [Fact]
+        public void EditsAGatewayAndItsLinesDids()
+        {
+            SetParameter("OPERATOR", "215");
+            Ext("215");
+            Gateway gateway = PhoneSystem.Root.CreateGateway();
+            gateway.Name = "Edit FXO";
+            gateway.Host = "127.0.0.1";
+            gateway.Port = 5064;
+            gateway.Save();
+            ExternalLine line = Tenant.CreateExternalLine(gateway);
+            line.Number = "10215";
+            line.AuthID = "fxo215";
+            line.SimultaneousCalls = 1;
+            line.Save();
+
+            // The tree takes in the new gateway on its next refresh.
+            Func<NodeTag, bool> node = t => t.TypeOfNode == NodeType.PstnDevices && t.NodeValue == gateway;
+            Assert.True(WaitFor(() => HasNode(node)));
+            Assert.Empty(SelectNode(node));
+            console.OnScreen<EditVoipGateway>(p => Field<F.TabControl>(p, "tabControl1").SelectedTab = Field<F.TabPage>(p, "tabPage5"));
+            List<string> boxes = Click<EditVoipGateway>("addDIDButton", p => Field<F.TextBox>(p, "didNoTextBox").Text = "");
+            Assert.Contains(Base_Controls.Language.GetTranslation("didnotvalid"), boxes);
+            boxes = Click<EditVoipGateway>("addDIDButton", p => Field<F.TextBox>(p, "didNoTextBox").Text = "5551000-5551002");
+            boxes.AddRange(Click<EditVoipGateway>("applyButton", p => Field<F.TextBox>(p, "registrarProxyHostTextBox").Text = "127.0.0.2"));
+            Assert.True(gateway.Host == "127.0.0.2", string.Join(" | ", boxes));
+            ExternalLine saved = Tenant.GetExternalLines().Single(l => l.Number == "10215");
+            Assert.Equal(new[] { "5551000", "5551001", "5551002" },
+                saved.RoutingRules.Where(r => r.Conditions.Condition.Type == RuleConditionType.External).Select(r => r.Data).OrderBy(d => d));
+            Assert.All(saved.RoutingRules, r => Assert.Equal("215", r.Forward.Internal.Number));
         }
     }
 }
