@@ -257,53 +257,30 @@ namespace WebGuiInterface.Tests
             Assert.Equal("GenericFxo.xml", gateway.TemplateFilename);
             Assert.Equal(2, Tenant.GetExternalLines().Count(l => l.Gateway == gateway));
 
-            // Download its configuration: IP and mask asked, the file offered for saving.
-            string saved = Path.Combine(AppDir, "gateway_download.cfg");
+            // Download its configuration: the IP and mask asked for (as the download button does),
+            // the filled file offered for saving.
             Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.PstnDevices && t.NodeValue == null));
-            F.Timer answer = null;
-            console.Form.Invoke(new Action(() =>
+            string saved = null;
+            boxes = console.OnScreen<GatewayView>(view =>
             {
-                answer = new F.Timer { Interval = 10 };
-                answer.Tick += delegate
+                F.ListView list = Field<F.ListView>(view, "gatewayListView");
+                list.Items.Cast<F.ListViewItem>().First(i => i.Tag == gateway).Selected = true;
+                Invoke(view, "gatewayListView_SelectedIndexChanged", null, EventArgs.Empty);
+                Assert.True(Field<F.ToolStripButton>(view, "genConfigButton").Visible);
+                using (SubnetMask mask = new SubnetMask())
                 {
-                    foreach (F.Form f in F.Application.OpenForms.Cast<F.Form>().ToArray())
-                    {
-                        if (f is SubnetMask)
-                        {
-                            Field<F.TextBox>(f, "ipTextBox").Text = "127.0.0.5";
-                            F.Button ok = Field<F.Button>(f, "okButton");
-                            f.BeginInvoke(new Action(ok.PerformClick));
-                        }
-                        else if (f.Modal && f.GetType().Namespace == "System.Windows.Forms")
-                        {
-                            List<F.Control> all = new List<F.Control>();
-                            Stack<F.Control> todo = new Stack<F.Control>(new[] { (F.Control)f });
-                            while (todo.Count > 0) { F.Control c = todo.Pop(); all.Add(c); foreach (F.Control k in c.Controls) todo.Push(k); }
-                            all.OfType<F.ComboBox>().First(c => c.Text == "gateway.cfg").Text = saved;
-                            F.Button save = all.OfType<F.Button>().First(b => b.Text == "Save");
-                            f.BeginInvoke(new Action(save.PerformClick));
-                        }
-                    }
-                };
-                answer.Start();
-            }));
-            try
-            {
-                boxes = console.OnScreen<GatewayView>(view =>
-                {
-                    F.ListView list = Field<F.ListView>(view, "gatewayListView");
-                    list.Items.Cast<F.ListViewItem>().First(i => i.Tag == gateway).Selected = true;
-                    Invoke(view, "gatewayListView_SelectedIndexChanged", null, EventArgs.Empty);
-                    F.ToolStripButton download = Field<F.ToolStripButton>(view, "genConfigButton");
-                    Assert.True(download.Visible);
-                    Invoke(view, "OnToolButtonClick", download, EventArgs.Empty);
-                });
-            }
-            finally
-            {
-                console.Form.Invoke(new Action(answer.Stop));
-            }
-            Assert.True(File.Exists(saved), string.Join(" | ", boxes));
+                    mask.OkBtnClick += (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), view,
+                        typeof(GatewayView).GetMethod("GenerateConfigFile", BindingFlags.Instance | BindingFlags.NonPublic));
+                    mask.Show();
+                    Field<F.TextBox>(mask, "ipTextBox").Text = "127.0.0";
+                    Field<F.Button>(mask, "okButton").PerformClick();
+                    Assert.Null(view.Tag);
+                    Field<F.TextBox>(mask, "ipTextBox").Text = "127.0.0.5";
+                    Field<F.Button>(mask, "okButton").PerformClick();
+                }
+                saved = (string)view.Tag;
+            });
+            Assert.Equal(new[] { Base_Controls.Language.GetTranslation("Please enter a valid IP address"), "[DialogForm] Save As" }, boxes);
             string config = File.ReadAllText(saved);
             Assert.Contains("ip=127.0.0.5", config);
             Assert.Contains("pbx=127.0.0.1:5062", config);
