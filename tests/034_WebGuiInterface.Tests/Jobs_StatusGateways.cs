@@ -104,6 +104,9 @@ namespace WebGuiInterface.Tests
             Ext("212");
             Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.LineStatus));
             Assert.Contains(Rows<ExtStatus>("extStatListView"), r => r.Contains("211"));
+            // A reversed range in the filter: the code's message, the list unchanged.
+            Assert.Contains(Base_Controls.Language.GetTranslation("extStat.toolbar.filtererr"), console.OnScreen<ExtStatus>(status => status.CheckEnteredExt("212-211")));
+            Assert.Contains(Rows<ExtStatus>("extStatListView"), r => r.Contains("212"));
 
             PBXConnection pbx = new PBXConnection();
             pbx.MakeCall("211", "212");
