@@ -1,0 +1,355 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using SOLLAVEX.Configuration;
+using SOLLAVEX.PBXAPI;
+using Xunit;
+using F = System.Windows.Forms;
+using static WebGuiInterface.Tests.ConsoleTests;
+
+namespace WebGuiInterface.Tests
+{
+    // Status screens, PSTN gateways and VoIP providers, run from the console's start.
+    public class Jobs_StatusGateways : IClassFixture<LoggedInConsole>
+    {
+        readonly LoggedInConsole console;
+
+        public Jobs_StatusGateways(LoggedInConsole console)
+        {
+            this.console = console;
+        }
+
+        static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                if (condition()) return true;
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
+        static Tenant Tenant { get { return PhoneSystem.Root.GetTenants()[0]; } }
+
+        static Extension Ext(string number)
+        {
+            Extension ext = PhoneSystem.Root.GetDNByNumber(number) as Extension;
+            if (ext == null)
+            {
+                ext = Tenant.CreateExtension(number);
+                ext.FirstName = "Ext" + number;
+                ext.Save();
+            }
+            return ext;
+        }
+
+        static void Invoke(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        List<string> SelectNode(Func<NodeTag, bool> match)
+        {
+            MainForm form = console.Form;
+            return OnUi(form, () =>
+            {
+                Stack<F.TreeNode> todo = new Stack<F.TreeNode>(form.mainTreeView.Nodes.Cast<F.TreeNode>());
+                while (todo.Count > 0)
+                {
+                    F.TreeNode n = todo.Pop();
+                    if (n.Tag is NodeTag && match((NodeTag)n.Tag))
+                    {
+                        form.mainTreeView.SelectedNode = null;
+                        form.mainTreeView.SelectedNode = n;
+                        return;
+                    }
+                    foreach (F.TreeNode c in n.Nodes) todo.Push(c);
+                }
+                throw new InvalidOperationException("no such node");
+            });
+        }
+
+        bool HasNode(Func<NodeTag, bool> match)
+        {
+            bool found = false;
+            console.Form.Invoke(new Action(() =>
+            {
+                Stack<F.TreeNode> todo = new Stack<F.TreeNode>(console.Form.mainTreeView.Nodes.Cast<F.TreeNode>());
+                while (todo.Count > 0 && !found)
+                {
+                    F.TreeNode n = todo.Pop();
+                    found = n.Tag is NodeTag && match((NodeTag)n.Tag);
+                    foreach (F.TreeNode c in n.Nodes) todo.Push(c);
+                }
+            }));
+            return found;
+        }
+
+        // The rows of a list view of the screen shown, each as its subitems' texts.
+        string[][] Rows<T>(string listField) where T : F.Control
+        {
+            string[][] rows = null;
+            console.OnScreen<T>(screen => rows = Field<F.ListView>(screen, listField).Items.Cast<F.ListViewItem>()
+                .Select(i => i.SubItems.Cast<F.ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray());
+            return rows;
+        }
+
+        [Fact]
+        public void ExtensionStatusShowsACallUntilItEndsAndKeepsHangUpGated()
+        {
+            Ext("211");
+            Ext("212");
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.LineStatus));
+            Assert.Contains(Rows<ExtStatus>("extStatListView"), r => r.Contains("211"));
+            // A reversed range in the filter: the code's message, the list unchanged.
+            Assert.Contains(Base_Controls.Language.GetTranslation("extStat.toolbar.filtererr"), console.OnScreen<ExtStatus>(status => status.CheckEnteredExt("212-211")));
+            Assert.Contains(Rows<ExtStatus>("extStatListView"), r => r.Contains("212"));
+
+            PBXConnection pbx = new PBXConnection();
+            pbx.MakeCall("211", "212");
+            ActiveConnection call = Ext("211").GetActiveConnections().Single();
+            string connected = Base_Controls.Language.GetTranslation("extStat.connStr");
+            Assert.True(WaitFor(() => Rows<ExtStatus>("extStatListView").Any(r => r.Contains("211") && r.Contains(connected))));
+
+            // Hang-up is a licensed feature: the free version leaves it disabled on a call's row.
+            console.OnScreen<ExtStatus>(status =>
+            {
+                F.ListView list = Field<F.ListView>(status, "extStatListView");
+                F.ListViewItem row = list.Items.Cast<F.ListViewItem>().First(i => i.Tag == call);
+                row.Selected = true;
+                Invoke(status, "extStatListView_SelectedIndexChanged", null, EventArgs.Empty);
+                Assert.False(Field<F.ToolStripButton>(status, "disconnectToolButton").Enabled);
+            });
+
+            pbx.DropCall(call.CallID, "211");
+            Assert.True(WaitFor(() => !Rows<ExtStatus>("extStatListView").Any(r => r.Contains("211") && r.Contains(connected))));
+        }
+
+        [Fact]
+        public void LineAndSystemStatusListTheirNumbers()
+        {
+            VoipProvider provider = PhoneSystem.Root.CreateVoipProvider();
+            provider.Name = "StatusTrunk";
+            provider.Host = "127.0.0.1";
+            provider.Save();
+            ExternalLine line = Tenant.CreateExternalLine(provider);
+            line.Number = "10211";
+            line.SimultaneousCalls = 1;
+            line.Save();
+            IVR ivr = Tenant.CreateIVR();
+            ivr.Number = "821";
+            ivr.Name = "Status menu";
+            ivr.Save();
+
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.lineTrunkStatus));
+            string[][] lines = Rows<ExtStatus>("extStatListView");
+            Assert.Contains(lines, r => r.Contains("10211"));
+            Assert.DoesNotContain(lines, r => r.Contains("821"));
+
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.SystemStatus));
+            string[][] system = Rows<ExtStatus>("extStatListView");
+            Assert.Contains(system, r => r.Contains("821"));
+            Assert.DoesNotContain(system, r => r.Contains("10211") || r.Contains("211"));
+        }
+
+        [Fact]
+        public void RegistrationInfoRefreshesTheSelectedLinesRegistration()
+        {
+            VoipProvider provider = PhoneSystem.Root.CreateVoipProvider();
+            provider.Name = "RegTrunk";
+            provider.Host = "127.0.0.1";
+            provider.Save();
+            ExternalLine line = Tenant.CreateExternalLine(provider);
+            line.Number = "10212";
+            line.ExternalNumber = "5550100";
+            line.SimultaneousCalls = 1;
+            line.Save();
+
+            List<string> raised = new List<string>();
+            NotificationEventHandler seen = (s, e) => { lock (raised) if (e.EntityName == "REGISTRATION") raised.Add(((DN)e.ConfObject).Number); };
+            PhoneSystem.Root.Updated += seen;
+            try
+            {
+                Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.RegistrationInfo));
+                Assert.Contains(Rows<RegistrationInfo>("registrationInfoListView"), r => r.Contains("10212") && r.Contains("5550100"));
+                Assert.Empty(console.OnScreen<RegistrationInfo>(info =>
+                {
+                    // Nothing selected: the refresh button stays off.
+                    Assert.False(Field<F.ToolStripButton>(info, "refreshBtn").Enabled);
+                    F.ListView list = Field<F.ListView>(info, "registrationInfoListView");
+                    list.Items.Cast<F.ListViewItem>().First(i => i.Tag == line).Selected = true;
+                    Invoke(info, "registrationInfoListView_SelectedIndexChanged", null, EventArgs.Empty);
+                    F.ToolStripButton refresh = Field<F.ToolStripButton>(info, "refreshBtn");
+                    Assert.True(refresh.Enabled);
+                    Invoke(info, "OnToolButtonClick", refresh, EventArgs.Empty);
+                }));
+                lock (raised) Assert.Equal(new[] { "10212" }, raised);
+            }
+            finally
+            {
+                PhoneSystem.Root.Updated -= seen;
+            }
+        }
+
+        [Fact]
+        public void PhonesStatusListsTheExtensionsPhones()
+        {
+            Extension ext = Ext("213");
+            PhoneDevice phone = ext.CreatePhoneDevice();
+            phone.MAC = "000b82123456";
+            phone.TemplateFilename = "generic.ph.xml";
+            ext.PhoneDevices = new[] { phone };
+            ext.Save();
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.PhonesStatus));
+            Assert.Contains(Rows<PhonesStatus>("phonesListView"), r => r[0] == "213" && r.Contains("000b82123456") && r.Contains("generic.ph.xml"));
+        }
+    
+
+        // The install folder's sample templates (gateway, provider) copied into the console's install folder.
+        static void CopyTemplates()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "install", "Data", "Templates")))
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            foreach (string file in Directory.GetFiles(Path.Combine(dir, "install", "Data", "Templates"), "*.xml", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(AppDir, "Data", "Templates", Path.GetFileName(Path.GetDirectoryName(file)), Path.GetFileName(file));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to, true);
+            }
+        }
+
+        string Page()
+        {
+            string name = null;
+            console.Form.Invoke(new Action(() => name = console.Form.mainPanel.Controls.Cast<F.Control>().Single().GetType().Name));
+            return name;
+        }
+
+        List<string> Click<T>(string button, Action<T> fill = null) where T : F.Control
+        {
+            return console.OnScreen<T>(page =>
+            {
+                if (fill != null) fill(page);
+                Field<F.Button>(page, button).PerformClick();
+            });
+        }
+
+        [Fact]
+        public void AddsAPstnGatewayFromItsTemplate()
+        {
+            CopyTemplates();
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addVoipGateWMenuItem"), EventArgs.Empty)));
+            List<string> boxes = Click<wizards.AddPstnLine>("nextButton", p => Field<F.TextBox>(p, "gwNameTextBox").Text = "");
+            Assert.Contains(Base_Controls.Language.GetTranslation("addpstn.emptyname"), boxes);
+            boxes = Click<wizards.AddPstnLine>("nextButton", p => Field<F.TextBox>(p, "gwNameTextBox").Text = "Office FXO");
+            Assert.True(Page() == "GenConfigPage", Page() + string.Join(" | ", boxes));
+            boxes = Click<wizards.GenConfigPage>("nextButton", p => p.Controls.OfType<user_controls.GenConfigCustCtrl>().Single(c => c.MainTextBox.Tag != null).MainTextBox.Text = "gwsecret");
+            Assert.True(Page() == "EditVoipGateway", Page() + string.Join(" | ", boxes));
+            boxes = Click<wizards.EditVoipGateway>("nextButton", p => { Field<F.TextBox>(p, "hostTextBox").Text = "127.0.0.1"; Field<F.TextBox>(p, "portTextBox").Text = "5062"; });
+            Assert.True(Page() == "CreateLines", Page() + string.Join(" | ", boxes));
+            boxes = Click<wizards.CreateLines>("nextButton");
+            Assert.True(Page() == "CreateOutboundRule", Page() + string.Join(" | ", boxes));
+            Gateway gateway = PhoneSystem.Root.GetGateways().Single(g => g.Name == "Office FXO");
+            Assert.Equal("127.0.0.1", gateway.Host);
+            Assert.Equal(5062, gateway.Port);
+            Assert.Equal("GenericFxo.xml", gateway.TemplateFilename);
+            Assert.Equal(2, Tenant.GetExternalLines().Count(l => l.Gateway == gateway));
+
+            // Download its configuration: the IP and mask asked for (as the download button does),
+            // the filled file offered for saving.
+            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.PstnDevices && t.NodeValue == null));
+            string saved = null;
+            boxes = console.OnScreen<GatewayView>(view =>
+            {
+                F.ListView list = Field<F.ListView>(view, "gatewayListView");
+                list.Items.Cast<F.ListViewItem>().First(i => i.Tag == gateway).Selected = true;
+                Invoke(view, "gatewayListView_SelectedIndexChanged", null, EventArgs.Empty);
+                Assert.True(Field<F.ToolStripButton>(view, "genConfigButton").Visible);
+                using (SubnetMask mask = new SubnetMask())
+                {
+                    mask.OkBtnClick += (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), view,
+                        typeof(GatewayView).GetMethod("GenerateConfigFile", BindingFlags.Instance | BindingFlags.NonPublic));
+                    mask.Show();
+                    Field<F.TextBox>(mask, "ipTextBox").Text = "127.0.0";
+                    Field<F.Button>(mask, "okButton").PerformClick();
+                    Assert.Null(view.Tag);
+                    Field<F.TextBox>(mask, "ipTextBox").Text = "127.0.0.5";
+                    Field<F.Button>(mask, "okButton").PerformClick();
+                }
+                saved = (string)view.Tag;
+            });
+            Assert.Equal(new[] { Base_Controls.Language.GetTranslation("Please enter a valid IP address"), "[DialogForm] Save As" }, boxes);
+            string config = File.ReadAllText(saved);
+            Assert.Contains("ip=127.0.0.5", config);
+            Assert.Contains("pbx=127.0.0.1:5062", config);
+            Assert.Contains("password=gwsecret", config);
+        }
+
+        [Fact]
+        public void AddsAVoipProviderFromItsTemplate()
+        {
+            CopyTemplates();
+            Ext("214");
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addVoipProvmenuItem"), EventArgs.Empty)));
+            List<string> boxes = Click<wizards.AddVoipProvider>("nextButton", p => Field<F.TextBox>(p, "providerNameTextBox").Text = "");
+            Assert.Contains(Base_Controls.Language.GetTranslation("voipprovider.emptyprov"), boxes);
+            boxes = Click<wizards.AddVoipProvider>("nextButton", p => Field<F.TextBox>(p, "providerNameTextBox").Text = "Local SIP");
+            Assert.True(Page() == "EditVoipProperties", Page() + string.Join(" | ", boxes));
+            boxes = Click<wizards.EditVoipProperties>("nextButton");
+            Assert.True(Page() == "AccountDetails", Page() + string.Join(" | ", boxes));
+            boxes = Click<wizards.AccountDetails>("nextButton", p =>
+            {
+                Field<F.TextBox>(p, "extNoTextBox").Text = "5550214";
+                Field<F.TextBox>(p, "authIDTextBox").Text = "sip214";
+                Field<F.TextBox>(p, "authPassTextBox").Text = "pw214";
+                Field<F.TextBox>(p, "maxSimultaneousTextBox").Text = "2";
+            });
+            Assert.True(Page() == "VoipProviderRules", Page() + string.Join(" | ", boxes));
+            boxes = Click<wizards.VoipProviderRules>("nextButton");
+            Assert.True(Page() == "CreateOutboundRule", Page() + string.Join(" | ", boxes));
+            VoipProvider provider = PhoneSystem.Root.GetVoipProviders().Single(g => g.Name == "Local SIP");
+            Assert.Equal("127.0.0.1", provider.Host);
+            ExternalLine line = Tenant.GetExternalLines().Single(l => l.Gateway == provider);
+            Assert.Equal("5550214", line.ExternalNumber);
+            Assert.Equal("sip214", line.AuthID);
+        }
+
+        [Fact]
+        public void EditsAGatewayAndItsLinesDids()
+        {
+            SetParameter("OPERATOR", "215");
+            Ext("215");
+            Gateway gateway = PhoneSystem.Root.CreateGateway();
+            gateway.Name = "Edit FXO";
+            gateway.Host = "127.0.0.1";
+            gateway.Port = 5064;
+            gateway.Save();
+            ExternalLine line = Tenant.CreateExternalLine(gateway);
+            line.Number = "10215";
+            line.AuthID = "fxo215";
+            line.SimultaneousCalls = 1;
+            line.Save();
+
+            // The tree takes in the new gateway on its next refresh.
+            Func<NodeTag, bool> node = t => t.TypeOfNode == NodeType.PstnDevices && t.NodeValue == gateway;
+            Assert.True(WaitFor(() => HasNode(node)));
+            Assert.Empty(SelectNode(node));
+            console.OnScreen<EditVoipGateway>(p => Field<F.TabControl>(p, "tabControl1").SelectedTab = Field<F.TabPage>(p, "tabPage5"));
+            List<string> boxes = Click<EditVoipGateway>("addDIDButton", p => Field<F.TextBox>(p, "didNoTextBox").Text = "");
+            Assert.Contains(Base_Controls.Language.GetTranslation("didnotvalid"), boxes);
+            boxes = Click<EditVoipGateway>("addDIDButton", p => Field<F.TextBox>(p, "didNoTextBox").Text = "5551000-5551002");
+            boxes.AddRange(Click<EditVoipGateway>("applyButton", p => Field<F.TextBox>(p, "registrarProxyHostTextBox").Text = "127.0.0.2"));
+            Assert.True(gateway.Host == "127.0.0.2", string.Join(" | ", boxes));
+            ExternalLine saved = Tenant.GetExternalLines().Single(l => l.Number == "10215");
+            Assert.Equal(new[] { "5551000", "5551001", "5551002" },
+                saved.RoutingRules.Where(r => r.Conditions.Condition.Type == RuleConditionType.External).Select(r => r.Data).OrderBy(d => d));
+            Assert.All(saved.RoutingRules, r => Assert.Equal("215", r.Forward.Internal.Number));
+        }
+    }
+}
