@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using SOLLAVEX.Configuration;
+using Xunit;
+using F = System.Windows.Forms;
+using static WebGuiInterface.Tests.ConsoleTests;
+
+namespace WebGuiInterface.Tests
+{
+    // The extension screens' jobs (list, add, edit, delete, forwarding, hours, provisioning, CSV import, groups).
+    public class Jobs_Extensions : IClassFixture<LoggedInConsole>
+    {
+        readonly LoggedInConsole console;
+
+        public Jobs_Extensions(LoggedInConsole console)
+        {
+            this.console = console;
+        }
+
+        static Tenant Tenant { get { return PhoneSystem.Root.GetTenants()[0]; } }
+
+        static Extension Ext(string number)
+        {
+            return PhoneSystem.Root.GetDNByNumber(number) as Extension;
+        }
+
+        // A fresh extension with its own number (any one left by an earlier run is removed first).
+        static Extension NewExt(string number, string first)
+        {
+            if (Ext(number) != null)
+                Ext(number).Delete();
+            Extension ext = Tenant.CreateExtension(number);
+            ext.FirstName = first;
+            ext.AuthID = number;
+            ext.Save();
+            return ext;
+        }
+
+        static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+                Thread.Sleep(100);
+        }
+
+        static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+                .First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(owner, args);
+        }
+
+        // Opens the extension list from the tree.
+        List<string> OpenList()
+        {
+            MainForm form = console.Form;
+            return OnUi(form, () =>
+            {
+                F.TreeNode node = form.mainTreeView.Nodes.Cast<F.TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<F.TreeNode>()))
+                    .First(n => n.Tag is NodeTag && ((NodeTag)n.Tag).TypeOfNode == NodeType.ExtNode && ((NodeTag)n.Tag).NodeValue == null);
+                form.mainTreeView.SelectedNode = null;
+                form.mainTreeView.SelectedNode = node;
+            });
+        }
+
+        // Selects the rows of the given numbers in the extension list and clicks a toolbar button.
+        List<string> ClickOnList(string button, params string[] numbers)
+        {
+            return console.OnScreen<ExtensionsView>(view =>
+            {
+                foreach (F.ListViewItem item in Field<F.ListView>(view, "extListView").Items)
+                    item.Selected = numbers.Contains(item.SubItems[1].Text);
+                view.OnToolButtonClick(Field<object>(view, button), EventArgs.Empty);
+            });
+        }
+
+        [Fact]
+        public void ListsTheExtensions()
+        {
+            NewExt("310", "Listed").LastName = "Row";
+            Ext("310").EmailAddress = "row@example.org";
+            Ext("310").Save();
+            Assert.Empty(OpenList());
+            console.OnScreen<ExtensionsView>(view =>
+            {
+                F.ListViewItem row = Field<F.ListView>(view, "extListView").Items.Cast<F.ListViewItem>().Single(i => i.SubItems[1].Text == "310");
+                Assert.Equal(new[] { "Listed", "Row", "row@example.org" }, new[] { row.SubItems[2].Text, row.SubItems[3].Text, row.SubItems[4].Text });
+            });
+        }
+
+        [Fact]
+        public void DeletesAnExtensionButNotTheOperator()
+        {
+            NewExt("311", "Operator");
+            NewExt("312", "Leaving");
+            SetParameter("OPERATOR", "311");
+            try
+            {
+                Assert.Empty(OpenList());
+                List<string> boxes = ClickOnList("deleteExtToolBtn", "311", "312");
+                Assert.Contains(Base_Controls.Language.GetTranslation("extview.errOpext").Replace("%%ext%%", "311"), boxes);
+                Assert.Null(Ext("312"));
+                Assert.NotNull(Ext("311"));
+                console.OnScreen<ExtensionsView>(view => Assert.DoesNotContain(
+                    Field<F.ListView>(view, "extListView").Items.Cast<F.ListViewItem>(), i => i.SubItems[1].Text == "312"));
+            }
+            finally
+            {
+                SetParameter("OPERATOR", "201");
+            }
+        }
+
+        [Fact]
+        public void EditsAnExtensionAndRefusesANumberStartingWithZero()
+        {
+            NewExt("313", "Before");
+            Assert.Empty(OpenList());
+            Assert.Empty(ClickOnList("editExtToolBarButton", "313"));
+            List<string> boxes = console.OnScreen<EditExtension>(edit =>
+            {
+                Field<F.TextBox>(edit, "dnTextBox").Text = "013";
+                Field<F.Button>(edit, "okButton").PerformClick();
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("editext.invalidextnumber"), boxes);
+            Assert.Null(PhoneSystem.Root.GetDNByNumber("013"));
+
+            boxes = console.OnScreen<EditExtension>(edit =>
+            {
+                Field<F.TextBox>(edit, "dnTextBox").Text = "314";
+                Field<F.TextBox>(edit, "firstNameTextBox").Text = "After";
+                Field<F.Button>(edit, "okButton").PerformClick();
+            });
+            WaitFor(() => Ext("314") != null);
+            Assert.True(Ext("314") != null, string.Join(" | ", boxes));
+            Assert.Equal("After", Ext("314").FirstName);
+            Assert.Null(Ext("313"));
+            console.OnScreen<ExtensionsView>(view => Assert.Contains(
+                Field<F.ListView>(view, "extListView").Items.Cast<F.ListViewItem>(), i => i.SubItems[1].Text == "314"));
+        }
+
+        [Fact]
+        public void AddsAnExtensionWithVoicemailAndOptionsAndRefusesALettersPin()
+        {
+            if (Ext("315") != null)
+                Ext("315").Delete();
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addExtensionItem"), EventArgs.Empty)));
+            Action<EditExtension, string> fill = (edit, pin) =>
+            {
+                Field<F.TextBox>(edit, "dnTextBox").Text = "315";
+                Field<F.TextBox>(edit, "firstNameTextBox").Text = "Vera";
+                Field<F.TextBox>(edit, "emailTextBox").Text = "vera@example.org";
+                Field<F.TextBox>(edit, "authIDTextBox").Text = "vera315";
+                Field<F.TextBox>(edit, "authPasswordTextBox").Text = "s3cretpass";
+                Field<F.CheckBox>(edit, "vmailEncheckBox").Checked = true;
+                Field<F.TextBox>(edit, "pinNoTextBox").Text = pin;
+                Field<F.CheckBox>(edit, "callerIDCheckBox").Checked = true;
+                Field<F.ComboBox>(edit, "emOptComboBox").SelectedIndex = 2;
+                Field<F.ComboBox>(edit, "dTimeComboBox").SelectedIndex = 1;
+                Field<F.CheckBox>(edit, "pbxCheckBox").Checked = true;
+                Field<F.TextBox>(edit, "callerIDTextBox").Text = "5550100";
+                Field<F.Button>(edit, "applyButton").PerformClick();
+            };
+            List<string> boxes = console.OnScreen<EditExtension>(edit => fill(edit, "12ab"));
+            Assert.Contains(Base_Controls.Language.GetTranslation("Please enter valid values for") + " " +
+                Base_Controls.Language.GetTranslation("editext.gen.grp3.pinnum"), boxes);
+            Assert.Null(Ext("315"));
+
+            boxes = console.OnScreen<EditExtension>(edit => fill(edit, "4711"));
+            WaitFor(() => Ext("315") != null);
+            Extension ext = Ext("315");
+            Assert.True(ext != null, string.Join(" | ", boxes));
+            Assert.Equal(new object[] { "Vera", "vera@example.org", "vera315", "s3cretpass", "4711", "5550100" },
+                new object[] { ext.FirstName, ext.EmailAddress, ext.AuthID, ext.AuthPassword, ext.VMPIN, ext.OutboundCallerID });
+            Assert.True(ext.VMEnabled && ext.VMPlayCallerID && ext.DeliverAudio);
+            Assert.Equal(2, (int)ext.VMEmailOptions);
+            Assert.Equal(1, (int)ext.VMPlayMsgDateTime);
+        }
+    }
+}
