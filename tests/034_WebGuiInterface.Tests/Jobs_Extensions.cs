@@ -176,5 +176,32 @@ namespace WebGuiInterface.Tests
             Assert.Equal(2, (int)ext.VMEmailOptions);
             Assert.Equal(1, (int)ext.VMPlayMsgDateTime);
         }
+            [Fact]
+        public void ForwardsUnansweredCallsToAnExternalNumberAndRefusesAnEmptyOne()
+        {
+            NewExt("320", "Forward");
+            Assert.Empty(OpenList());
+            Assert.Empty(ClickOnList("editExtToolBarButton", "320"));
+            Assert.Empty(console.OnScreen<EditExtension>(edit => Field<F.TabControl>(edit, "tabControl1").SelectedIndex = 1));
+            Func<string, List<string>> save = number => console.OnScreen<EditExtension>(edit =>
+            {
+                AdvancedFwRules fw = Field<AdvancedFwRules>(edit, "_advFwRules");
+                Field<F.TextBox>(fw, "noAnswTimeout").Text = "25";
+                Field<F.RadioButton>(fw, "skypeAvNoAnswRadioButton").Checked = true;
+                Field<F.TextBox>(fw, "skypeAvNoAnswTextBox").Text = number;
+                Field<F.Button>(edit, "applyButton").PerformClick();
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("Please Enter a valid External number"), save(" "));
+            Assert.Null(Ext("320").FwdProfiles.FirstOrDefault(p => p.Name == "Available"));
+
+            List<string> boxes = save("0711555");
+            WaitFor(() => Ext("320").FwdProfiles.Any(p => p.Name == "Available"));
+            FwdProfile available = Ext("320").FwdProfiles.FirstOrDefault(p => p.Name == "Available");
+            Assert.True(available != null, string.Join(" | ", boxes));
+            ExtensionRule noAnswer = available.ForwardingRules.First(r => r.Conditions.Condition.Type == RuleConditionType.NoAnswer);
+            Assert.Equal(DestinationType.Mobile, noAnswer.Forward.To);
+            Assert.Equal("0711555", noAnswer.Forward.External);
+            Assert.Equal("25", Ext("320").GetPropertyByName(WallBoard.Utils.ParameterDefinitions.ExtAvailableTimeout.Name).Value);
+        }
     }
 }

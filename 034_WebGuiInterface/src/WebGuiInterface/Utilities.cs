@@ -508,7 +508,10 @@ namespace WebGuiInterface
                         extLineRule.Forward.External = value.ToString();
                     break;
                 default:
-                    extLineRule.Forward.Internal = value as DN;
+                    if (value is string)
+                        extLineRule.Forward.External = (string)value;
+                    else
+                        extLineRule.Forward.Internal = value as DN;
                     break;
             }
             extLineRule.Forward.To = dest;
