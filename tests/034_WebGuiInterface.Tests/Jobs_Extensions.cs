@@ -203,5 +203,38 @@ namespace WebGuiInterface.Tests
             Assert.Equal("0711555", noAnswer.Forward.External);
             Assert.Equal("25", Ext("320").GetPropertyByName(WallBoard.Utils.ParameterDefinitions.ExtAvailableTimeout.Name).Value);
         }
+            [Fact]
+        public void AddsAnExceptionRuleToSeveralExtensionsAndRefusesAnEmptyCaller()
+        {
+            NewExt("321", "Exc");
+            NewExt("322", "Exc");
+            Assert.Empty(OpenList());
+            Assert.Empty(ClickOnList("editExtToolBarButton", "321", "322"));
+            Assert.Empty(console.OnScreen<EditExtension>(edit =>
+                Field<F.TabControl>(edit, "tabControl1").SelectedTab = Field<F.TabPage>(edit, "extExceptionTabPage")));
+            Func<string, List<string>> add = caller => console.OnScreen<EditExtension>(edit =>
+            {
+                using (AddExceptionRule dialog = new AddExceptionRule(Field<ExceptionRules>(edit, "_excRules"), Ext("321"), null))
+                {
+                    dialog.Show();
+                    Field<F.TextBox>(dialog, "callsFromCallerTextBox").Text = caller;
+                    Field<F.ComboBox>(dialog, "hoursComboBox").SelectedIndex = 1;
+                    Field<F.RadioButton>(dialog, "externalNoRadioButton").Checked = true;
+                    Field<F.TextBox>(dialog, "externalNoTextBox").Text = "0711999";
+                    Field<F.Button>(dialog, "okButton").PerformClick();
+                }
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("Please Enter a valid caller id"), add(""));
+            Assert.Empty(add("0900111"));
+            List<string> boxes = console.OnScreen<EditExtension>(edit => Field<F.Button>(edit, "applyButton").PerformClick());
+            foreach (string number in new[] { "321", "322" })
+            {
+                WaitFor(() => Ext(number).OverrideProfile != null);
+                Assert.True(Ext(number).OverrideProfile != null, string.Join(" | ", boxes));
+                ExtensionRule rule = Ext(number).OverrideProfile.ForwardingRules.Single();
+                Assert.Equal(new[] { "0900111", "0711999" }, new[] { rule.Data, rule.Forward.External });
+                Assert.Equal(DestinationType.External, rule.Forward.To);
+            }
+        }
     }
 }
