@@ -236,5 +236,44 @@ namespace WebGuiInterface.Tests
                 Assert.Equal(DestinationType.External, rule.Forward.To);
             }
         }
+            [Fact]
+        public void SetsCustomOfficeHoursAndRefusesSpecificHoursWithoutRanges()
+        {
+            NewExt("323", "Hours");
+            Assert.Empty(OpenList());
+            Assert.Empty(ClickOnList("editExtToolBarButton", "323"));
+            List<string> boxes = console.OnScreen<EditExtension>(edit =>
+            {
+                Field<F.TabControl>(edit, "tabControl1").SelectedTab = Field<F.TabPage>(edit, "officeHoursTabPage");
+                Field<F.RadioButton>(Field<ExtCustomHours>(edit, "_hoursUserCtrl"), "specificOffHrsRadioButton").Checked = true;
+                Field<F.Button>(edit, "applyButton").PerformClick();
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("editext.officehrs.offhrserr"), boxes);
+            Assert.Empty(Ext("323").FwdProfiles.Where(p => p.Name == "CustomHours"));
+
+            boxes = console.OnScreen<EditExtension>(edit =>
+            {
+                ExtCustomHours hours = Field<ExtCustomHours>(edit, "_hoursUserCtrl");
+                Field<F.Button>(hours, "configSpecificHrsButton").PerformClick(); // its dialog is closed unanswered
+            });
+            boxes = console.OnScreen<EditExtension>(edit =>
+            {
+                using (SetUpSpecificHours dialog = new SetUpSpecificHours(Field<List<HourRangeLocal>>(Field<ExtCustomHours>(edit, "_hoursUserCtrl"), "_hoursRangeOffice"), "", false))
+                {
+                    dialog.Show();
+                    Field<F.DateTimePicker>(dialog, "fromMTimePicker").Value = new DateTime(2026, 1, 5, 8, 0, 0);
+                    Field<F.DateTimePicker>(dialog, "toMTimePicker").Value = new DateTime(2026, 1, 5, 17, 0, 0);
+                    Field<F.Button>(dialog, "addMButton").PerformClick();
+                    Field<F.Button>(dialog, "okButton").PerformClick();
+                }
+                Field<F.Button>(edit, "applyButton").PerformClick();
+            });
+            WaitFor(() => Ext("323").FwdProfiles.Any(p => p.Name == "CustomHours"));
+            FwdProfile custom = Ext("323").FwdProfiles.FirstOrDefault(p => p.Name == "CustomHours");
+            Assert.True(custom != null, string.Join(" | ", boxes));
+            HoursRange range = custom.ForwardingRules[0].HoursRanges.Single();
+            Assert.Equal(DayOfWeek.Monday, range.DayOfWeek);
+            Assert.Equal(new[] { 8, 17 }, new[] { range.StartTime.Hour, range.EndTime.Hour });
+        }
     }
 }
