@@ -275,5 +275,38 @@ namespace WebGuiInterface.Tests
             Assert.Equal(DayOfWeek.Monday, range.DayOfWeek);
             Assert.Equal(new[] { 8, 17 }, new[] { range.StartTime.Hour, range.EndTime.Hour });
         }
+            [Fact]
+        public void ProvisionsAPhoneAndRefusesABadMacAddress()
+        {
+            string phones = System.IO.Path.Combine(AppDir, "Data", "Templates", "phones");
+            System.IO.Directory.CreateDirectory(phones);
+            System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../install/Data/Templates/phones/GenericSipPhone.xml"),
+                System.IO.Path.Combine(phones, "GenericSipPhone.xml"), true);
+            NewExt("324", "Phone");
+            Assert.Empty(OpenList());
+            Assert.Empty(ClickOnList("editExtToolBarButton", "324"));
+            Func<string, List<string>> save = mac => console.OnScreen<EditExtension>(edit =>
+            {
+                Field<F.TabControl>(edit, "tabControl1").SelectedTab = Field<F.TabPage>(edit, "provisionTabPage");
+                object prov = Field<object>(edit, "_provisionExt");
+                Field<F.TextBox>(prov, "macTextBox").Text = mac;
+                F.ComboBox model = Field<F.ComboBox>(prov, "modelComboBox");
+                model.SelectedItem = model.Items.Cast<object>().Single(i => i.ToString() == "Generic SIP Phone");
+                Field<F.ComboBox>(prov, "interfaceComboBox").SelectedIndex = 0;
+                Field<F.Button>(edit, "applyButton").PerformClick();
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("Please enter valid values for") + " " + Base_Controls.Language.GetTranslation("editext.macaddr"),
+                save("00:11:22:33:44:5G"));
+            Assert.Empty(Ext("324").PhoneDevices);
+
+            List<string> boxes = save("00:11:22:33:44:55");
+            WaitFor(() => Ext("324").PhoneDevices.Length > 0);
+            Assert.True(Ext("324").PhoneDevices.Length == 1, string.Join(" | ", boxes));
+            PhoneDevice device = Ext("324").PhoneDevices[0];
+            Assert.Equal(new[] { "001122334455", "GenericSipPhone.xml" }, new[] { device.MAC, device.TemplateFilename });
+            string file = System.IO.Path.Combine(AppDir, "Data", "Http", "Interface", "provisioning", device.ProvisioningFilename);
+            WaitFor(() => System.IO.File.Exists(file));
+            Assert.Contains("account.extension=324", System.IO.File.ReadAllText(file));
+        }
     }
 }
