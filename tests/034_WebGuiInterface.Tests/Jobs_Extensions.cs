@@ -308,5 +308,38 @@ namespace WebGuiInterface.Tests
             WaitFor(() => System.IO.File.Exists(file));
             Assert.Contains("account.extension=324", System.IO.File.ReadAllText(file));
         }
+            [Fact]
+        public void ImportsExtensionsFromCsvAndRefusesAnotherFileType()
+        {
+            foreach (string n in new[] { "330", "3301" })
+                if (Ext(n) != null) Ext(n).Delete();
+            string dir = System.IO.Path.Combine(AppDir, "import");
+            System.IO.Directory.CreateDirectory(dir);
+            Func<string, List<string>> import = name =>
+            {
+                string file = System.IO.Path.Combine(dir, name);
+                System.IO.File.WriteAllText(file, "330,Ann,Csv,ann@example.org,ann330,pw330pass\n3301,Too,Long\n");
+                return console.OnScreen<ExtensionsView>(view =>
+                {
+                    Gizmox.WebGUI.Forms.OpenFileDialog dialog = new Gizmox.WebGUI.Forms.OpenFileDialog();
+                    dialog.Files.Add(new Gizmox.WebGUI.Common.Resources.HttpPostedFileHandle { PostedFileName = file });
+                    Call(view, "browseDlg_FileOk", dialog, new System.ComponentModel.CancelEventArgs());
+                    // The test closes every modal window at once; closing the progress window would cancel the import.
+                    F.Form progress = Field<F.Form>(view, "_progressCtrl");
+                    if (progress != null)
+                        progress.Closing -= (System.ComponentModel.CancelEventHandler)Delegate.CreateDelegate(typeof(System.ComponentModel.CancelEventHandler), view, "_progressCtrl_Closing");
+                });
+            };
+            Assert.Empty(OpenList());
+            Assert.Contains(Base_Controls.Language.GetTranslation("phonebook.import.err"), import("extensions.txt"));
+            Assert.Null(Ext("330"));
+
+            List<string> boxes = import("extensions.csv");
+            WaitFor(() => Ext("330") != null);
+            Assert.True(Ext("330") != null, string.Join(" | ", boxes));
+            Assert.Equal(new[] { "Ann", "Csv", "ann@example.org", "ann330", "pw330pass" },
+                new[] { Ext("330").FirstName, Ext("330").LastName, Ext("330").EmailAddress, Ext("330").AuthID, Ext("330").AuthPassword });
+            Assert.Null(Ext("3301"));
+        }
     }
 }
