@@ -341,5 +341,34 @@ namespace WebGuiInterface.Tests
                 new[] { Ext("330").FirstName, Ext("330").LastName, Ext("330").EmailAddress, Ext("330").AuthID, Ext("330").AuthPassword });
             Assert.Null(Ext("3301"));
         }
+            [Fact]
+        public void AddsAndEditsAnExtensionGroupAndRefusesAnEmptyName()
+        {
+            NewExt("340", "Grp");
+            NewExt("341", "Grp");
+            Assert.Empty(OpenList());
+            Assert.Empty(ClickOnList("addExtGrpToolBarButton", "340", "341"));
+            Func<string, List<string>> save = name => console.OnScreen<EditGroups>(edit =>
+            {
+                Field<F.TextBox>(edit, "nameTextBox").Text = name;
+                Field<F.Button>(edit, "okButton").PerformClick();
+            });
+            Assert.Contains(Base_Controls.Language.GetTranslation("editGrp.invalidname"), save(" "));
+            Assert.DoesNotContain(Tenant.GetExtensionGroups(), g => g.Name == "Jobs group");
+
+            Assert.Empty(save("Jobs group"));
+            Group group = Tenant.GetExtensionGroups().Single(g => g.Name == "Jobs group");
+            Assert.Equal(new[] { "340", "341" }, group.Members.Select(m => m.Number).OrderBy(n => n));
+
+            Assert.Empty(ClickOnList("editExtGrpToolBarButton", "340"));
+            Assert.Empty(console.OnScreen<EditGroups>(edit =>
+            {
+                F.ListBox members = Field<F.ListBox>(edit, "membListBox");
+                members.SelectedItem = members.Items.Cast<object>().Single(i => i.ToString().StartsWith("341 "));
+                Field<F.Button>(edit, "remExtButton").PerformClick();
+                Field<F.Button>(edit, "applyButton").PerformClick();
+            }));
+            Assert.Equal(new[] { "340" }, Tenant.GetExtensionGroups().Single(g => g.Name == "Jobs group").Members.Select(m => m.Number));
+        }
     }
 }
