@@ -10,13 +10,21 @@ using static WebGuiInterface.Tests.ConsoleTests;
 namespace WebGuiInterface.Tests
 {
     // The extension screens' jobs (list, add, edit, delete, forwarding, hours, provisioning, CSV import, groups).
-    public class Jobs_Extensions : IClassFixture<LoggedInConsole>
+    public class Jobs_Extensions : IClassFixture<LoggedInConsole>, IDisposable
     {
         readonly LoggedInConsole console;
 
         public Jobs_Extensions(LoggedInConsole console)
         {
             this.console = console;
+        }
+
+        // Each test ends once the console's background saves are done (no progress window left)
+        // and its tree has taken in the store's changes (on its 4 s timer).
+        public void Dispose()
+        {
+            WaitFor(() => (bool)console.Form.Invoke(new Func<bool>(() => !F.Application.OpenForms.OfType<ProgressBarForm>().Any()
+                && Field<System.Collections.ICollection>(console.Form, "updatedObj").Count == 0 && Field<System.Collections.ICollection>(console.Form, "delObj").Count == 0)));
         }
 
         static Tenant Tenant { get { return PhoneSystem.Root.GetTenants()[0]; } }
@@ -254,7 +262,7 @@ namespace WebGuiInterface.Tests
             Assert.Contains(Base_Controls.Language.GetTranslation("editext.officehrs.offhrserr"), boxes);
             Assert.Empty(Ext("323").FwdProfiles.Where(p => p.Name == "CustomHours"));
 
-            boxes = console.OnScreen<EditExtension>(edit =>
+            console.OnScreen<EditExtension>(edit =>
             {
                 ExtCustomHours hours = Field<ExtCustomHours>(edit, "_hoursUserCtrl");
                 Field<F.Button>(hours, "configSpecificHrsButton").PerformClick(); // its dialog is closed unanswered
