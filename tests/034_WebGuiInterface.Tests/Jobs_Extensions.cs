@@ -260,7 +260,7 @@ namespace WebGuiInterface.Tests
                 Field<F.Button>(edit, "applyButton").PerformClick();
             });
             Assert.Contains(Base_Controls.Language.GetTranslation("editext.officehrs.offhrserr"), boxes);
-            Assert.Empty(Ext("323").FwdProfiles.Where(p => p.Name == "CustomHours"));
+            Assert.DoesNotContain(Ext("323").FwdProfiles, p => p.Name == "CustomHours");
 
             console.OnScreen<EditExtension>(edit =>
             {
