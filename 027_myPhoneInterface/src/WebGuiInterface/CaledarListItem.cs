@@ -1,5 +1,5 @@
 using System;
-using myPhoneInterface.Base_Controls;
+using WebGuiInterface.Base_Controls;
 
 namespace WebGuiInterface
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Gizmox.WebGUI.Forms;
-using Gizmox.WebGUI.GraphX;
 using Gizmox.WebGUI.Common;
-using myPhoneInterface;
 using SOLLAVEX.Configuration;
 namespace WebGuiInterface {
     /// <summary>
@@ -883,7 +881,7 @@ namespace WebGuiInterface {
                 // added, so each day's list never holds overlapping ranges.
                 if (!this.IsValidEntry(this.mondayListBox, item))
                 {
-                    Gizmox.WebGUI.Forms.MessageBox.Show(myPhoneInterface.Base_Controls.Language.GetTranslation("The time interval already exist. Please choose another one"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Warning);
+                    Gizmox.WebGUI.Forms.MessageBox.Show(Base_Controls.Language.GetTranslation("The time interval already exist. Please choose another one"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Warning);
                     return;
                 }
 
@@ -900,7 +898,7 @@ namespace WebGuiInterface {
                 item.to = this.toTuesdayTimePicker.Value;
                 if (!this.IsValidEntry(this.tuesdayListBox, item))
                 {
-                    Gizmox.WebGUI.Forms.MessageBox.Show(myPhoneInterface.Base_Controls.Language.GetTranslation("The time interval already exist. Please choose another one"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Warning);
+                    Gizmox.WebGUI.Forms.MessageBox.Show(Base_Controls.Language.GetTranslation("The time interval already exist. Please choose another one"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Warning);
                     return;
                 }
 
@@ -918,7 +916,7 @@ namespace WebGuiInterface {
                 item.to = this.toWednesdayTimePicker.Value;
                 if (!this.IsValidEntry(this.wednesdayListBox, item))
                 {
-                    Gizmox.WebGUI.Forms.MessageBox.Show(myPhoneInterface.Base_Controls.Language.GetTranslation("The time interval already exist. Please choose another one"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Warning);
+                    Gizmox.WebGUI.Forms.MessageBox.Show(Base_Controls.Language.GetTranslation("The time interval already exist. Please choose another one"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Warning);
                     return;
                 }
 
@@ -935,7 +933,7 @@ namespace WebGuiInterface {
                 item.to = this.toThursdayTimePicker.Value;
                 if (!this.IsValidEntry(this.thursdayListBox, item))
                 {
-                    Gizmox.WebGUI.Forms.MessageBox.Show(myPhoneInterface.Base_Controls.Language.GetTranslation("The time interval already exist. Please choose another one"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Warning);
+                    Gizmox.WebGUI.Forms.MessageBox.Show(Base_Controls.Language.GetTranslation("The time interval already exist. Please choose another one"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Warning);
                     return;
                 }
 
@@ -952,7 +950,7 @@ namespace WebGuiInterface {
                 item.to = this.toFridayTimePicker.Value;
                 if (!this.IsValidEntry(this.fridayListBox, item))
                 {
-                    Gizmox.WebGUI.Forms.MessageBox.Show(myPhoneInterface.Base_Controls.Language.GetTranslation("The time interval already exist. Please choose another one"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Warning);
+                    Gizmox.WebGUI.Forms.MessageBox.Show(Base_Controls.Language.GetTranslation("The time interval already exist. Please choose another one"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Warning);
                     return;
                 }
 
@@ -970,7 +968,7 @@ namespace WebGuiInterface {
                 item.to = this.toSaturdayTimePicker.Value;
                 if (!this.IsValidEntry(this.saturdayListBox, item))
                 {
-                    Gizmox.WebGUI.Forms.MessageBox.Show(myPhoneInterface.Base_Controls.Language.GetTranslation("The time interval already exist. Please choose another one"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Warning);
+                    Gizmox.WebGUI.Forms.MessageBox.Show(Base_Controls.Language.GetTranslation("The time interval already exist. Please choose another one"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Warning);
                     return;
                 }
 
@@ -987,7 +985,7 @@ namespace WebGuiInterface {
                 item.to = this.toSundayTimePicker.Value;
                 if (!this.IsValidEntry(this.sundayListBox, item))
                 {
-                    Gizmox.WebGUI.Forms.MessageBox.Show(myPhoneInterface.Base_Controls.Language.GetTranslation("The time interval already exist. Please choose another one"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Warning);
+                    Gizmox.WebGUI.Forms.MessageBox.Show(Base_Controls.Language.GetTranslation("The time interval already exist. Please choose another one"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Warning);
                     return;
                 }
 
@@ -1080,7 +1078,7 @@ namespace WebGuiInterface {
             {
                 Utilities.SetError(toTimePicker, label);
 
-                Gizmox.WebGUI.Forms.MessageBox.Show(myPhoneInterface.Base_Controls.Language.GetTranslation("offhours.midnighterr"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Error);
+                Gizmox.WebGUI.Forms.MessageBox.Show(Base_Controls.Language.GetTranslation("offhours.midnighterr"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Error);
                 return false;
             }
 

@@ -1,4 +1,4 @@
-namespace myPhoneInterface
+namespace WebGuiInterface
 {
     using System;
     using System.ComponentModel;
