@@ -1,4 +1,4 @@
-// Copy of 005_CallHistoryService SOLLAVEX.ExtSheduller.ThreadSafeDictionary, in the namespace 026, 030 and 033 import.
+// The one copy of 005_CallHistoryService SOLLAVEX.ExtSheduller.ThreadSafeDictionary, in the namespace 026, 030 and 033 import; 005 uses it too.
 using System.Collections.Generic;
 using System.Threading;
 

@@ -6,6 +6,7 @@ using SOLLAVEX.Configuration;
 using System.Reflection;
 using System.Threading;
 using CallHistoryService.OtherTasks;
+using QStatProcessor.SafeCollections;
 
 
 namespace SOLLAVEX.ExtSheduller
