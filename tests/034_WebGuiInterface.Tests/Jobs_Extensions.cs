@@ -43,6 +43,8 @@ namespace WebGuiInterface.Tests
             ext.FirstName = first;
             ext.AuthID = number;
             ext.Save();
+            // The five forwarding profiles that every extension gets when it is added or imported.
+            Utilities.CreateDefProfiles(ext, ExtProfileStatus.Available);
             return ext;
         }
 
@@ -201,13 +203,12 @@ namespace WebGuiInterface.Tests
                 Field<F.Button>(edit, "applyButton").PerformClick();
             });
             Assert.Contains(Base_Controls.Language.GetTranslation("Please Enter a valid External number"), save(" "));
-            Assert.Null(Ext("320").FwdProfiles.FirstOrDefault(p => p.Name == "Available"));
+            Func<FwdProfile> available = () => Ext("320").FwdProfiles.Single(p => p.Name == "Available");
+            Assert.Empty(available().ForwardingRules);
 
-            List<string> boxes = save("0711555");
-            WaitFor(() => Ext("320").FwdProfiles.Any(p => p.Name == "Available"));
-            FwdProfile available = Ext("320").FwdProfiles.FirstOrDefault(p => p.Name == "Available");
-            Assert.True(available != null, string.Join(" | ", boxes));
-            ExtensionRule noAnswer = available.ForwardingRules.First(r => r.Conditions.Condition.Type == RuleConditionType.NoAnswer);
+            Assert.Empty(save("0711555"));
+            WaitFor(() => available().ForwardingRules.Length > 0);
+            ExtensionRule noAnswer = available().ForwardingRules.First(r => r.Conditions.Condition.Type == RuleConditionType.NoAnswer);
             Assert.Equal(DestinationType.Mobile, noAnswer.Forward.To);
             Assert.Equal("0711555", noAnswer.Forward.External);
             Assert.Equal("25", Ext("320").GetPropertyByName(WallBoard.Utils.ParameterDefinitions.ExtAvailableTimeout.Name).Value);
@@ -236,11 +237,10 @@ namespace WebGuiInterface.Tests
             });
             Assert.Contains(Base_Controls.Language.GetTranslation("Please Enter a valid caller id"), add(""));
             Assert.Empty(add("0900111"));
-            List<string> boxes = console.OnScreen<EditExtension>(edit => Field<F.Button>(edit, "applyButton").PerformClick());
+            Assert.Empty(console.OnScreen<EditExtension>(edit => Field<F.Button>(edit, "applyButton").PerformClick()));
             foreach (string number in new[] { "321", "322" })
             {
                 WaitFor(() => Ext(number).OverrideProfile != null);
-                Assert.True(Ext(number).OverrideProfile != null, string.Join(" | ", boxes));
                 ExtensionRule rule = Ext(number).OverrideProfile.ForwardingRules.Single();
                 Assert.Equal(new[] { "0900111", "0711999" }, new[] { rule.Data, rule.Forward.External });
                 Assert.Equal(DestinationType.External, rule.Forward.To);

@@ -324,9 +324,11 @@ namespace WebGuiInterface.Tests
             Assert.Equal("Hello %name%, your extension is ready", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "MailTemplate.txt")));
         }
     
-        // The update server of the INI's [General] UpdateServer (http://127.0.0.1:8098/updates):
-        // serves the files put here, 404 for others.
+        // The update server of the INI's [General] UpdateServer (http://127.0.0.1:8098/updates)
+        // and the management web pages (the INI's [WebServer] HttpPort): serves the files put
+        // here, 404 for others, and notes each request.
         static readonly Dictionary<string, byte[]> Served = new Dictionary<string, byte[]>();
+        static readonly List<string> Requested = new List<string>();
         static System.Net.HttpListener updateServer;
 
         static void Serve(string path, byte[] content)
@@ -338,6 +340,7 @@ namespace WebGuiInterface.Tests
                     return;
                 updateServer = new System.Net.HttpListener();
                 updateServer.Prefixes.Add("http://127.0.0.1:8098/updates/");
+                updateServer.Prefixes.Add("http://127.0.0.1:5000/management/");
                 updateServer.Start();
             }
             new System.Threading.Thread(() =>
@@ -347,7 +350,10 @@ namespace WebGuiInterface.Tests
                     System.Net.HttpListenerContext context = updateServer.GetContext();
                     byte[] body;
                     lock (Served)
+                    {
                         Served.TryGetValue(context.Request.Url.AbsolutePath, out body);
+                        Requested.Add(context.Request.Url.PathAndQuery);
+                    }
                     context.Response.StatusCode = body == null ? 404 : 200;
                     if (body != null)
                     {
@@ -424,9 +430,11 @@ namespace WebGuiInterface.Tests
             Serve("/updates/templates/gateway/gatewaytemplate.xml", System.Text.Encoding.UTF8.GetBytes(
                 "<doc><t><name>Jobs gateway</name><version>3</version><fileName>jobsgw.xml</fileName><image></image><description>FXO</description></t></doc>"));
             Serve("/updates/templates/gateway/jobsgw.xml", System.Text.Encoding.UTF8.GetBytes("<doc><header><version>3</version></header></doc>"));
-            Serve("/updates/languagefiles/languageupdates.xml", System.Text.Encoding.UTF8.GetBytes(
-                "<languages><management><German culture=\"de\" version=\"2\">de_2.ini</German></management></languages>"));
+            Serve("/updates/languagefiles/languageupdates.xml", System.Text.Encoding.UTF8.GetBytes("<languages><management>"
+                + "<German culture=\"de\" version=\"2\">de_2.ini</German><French culture=\"fr\" version=\"1\">fr_1.ini</French></management></languages>"));
             Serve("/updates/languagefiles/de_2.ini", System.Text.Encoding.UTF8.GetBytes("version=2\nlogin=Anmelden\n"));
+            Serve("/updates/languagefiles/fr_1.ini", System.Text.Encoding.UTF8.GetBytes("version=1\nlogin=Connexion\n"));
+            Serve("/management/index.aspx", new byte[0]);
 
             Assert.Empty(SelectNode(NodeType.GatewayTemplates));
             Assert.Empty(console.OnScreen<System_Updates.Templates>(updates =>
@@ -443,10 +451,41 @@ namespace WebGuiInterface.Tests
             {
                 F.ListView list = Field<F.ListView>(updates, "languagestListView");
                 Assert.Equal(T("out of date"), list.Items[0].SubItems[3].Text);
+                Assert.Equal(T("new"), list.Items[1].SubItems[3].Text);
                 list.Items[0].Checked = true;
+                list.Items[1].Checked = true;
                 Click(updates, "downloadToolButton_Click");
             }));
             Assert.Equal("version=2\nlogin=Anmelden\n", System.IO.File.ReadAllText(System.IO.Path.Combine(languages, "strings_de.ini")));
+            // A new language: its file under the server's name, added to the list of languages,
+            // and the management web pages told to reload them.
+            Assert.Equal("version=1\nlogin=Connexion\n", System.IO.File.ReadAllText(System.IO.Path.Combine(languages, "fr_1.ini")));
+            Assert.Contains("<French culture=\"fr\">fr_1.ini</French>", System.IO.File.ReadAllText(System.IO.Path.Combine(languages, "ManagementLanguages.xml")));
+            lock (Served)
+                Assert.Contains("/management/index.aspx?reset_lang=reset", Requested);
+        }
+
+        [Fact]
+        public void OtherUpdatesInstallTheNewerPhoneModelList()
+        {
+            SetParameter("PHONEDEVICESVERSION", "1.0.5");
+            Serve("/updates/otherupdates/otherupdates.xml", System.Text.Encoding.UTF8.GetBytes(
+                "<updates><devices><version>1.0.7</version><link>http://127.0.0.1:8098/updates/otherupdates/devices.xml</link></devices></updates>"));
+            Serve("/updates/otherupdates/devices.xml", System.Text.Encoding.UTF8.GetBytes("<devices><device id=\"JobsPhone/2.1\">"
+                + "<field name=\"Manufacturer\">Jobs</field><field name=\"Model\">JP2</field><field name=\"Revision\">2.1</field>"
+                + "<field name=\"CanReinvite\">1</field><field name=\"CanReplaces\">0</field></device></devices>"));
+
+            Assert.Empty(SelectNode(NodeType.OtherUpdates));
+            Assert.Empty(console.OnScreen<System_Updates.OtherUpdates>(updates =>
+            {
+                F.ListView list = Field<F.ListView>(updates, "othersUpListView");
+                Assert.Equal(T("out of date"), list.Items[0].SubItems[2].Text);
+                list.Items[0].Checked = true;
+                Click(updates, "downloadToolButton_Click");
+            }));
+            PhoneModel model = PhoneSystem.Root.GetPhoneModels().Single(m => m.UserAgentIdentifier == "JobsPhone/2.1");
+            Assert.Equal(new object[] { "Jobs", "JP2", "2.1", true, false, false }, new object[] { model.Manufacturer, model.ModelName, model.Revision, model.CanReinvite, model.CanReplaces, model.CanBlankSDP });
+            Assert.Equal("1.0.7", Param("PHONEDEVICESVERSION"));
         }
     }
 }

@@ -15,6 +15,9 @@ namespace SOLLAVEX.Configuration
         public string Name { get { return Get<string>(); } set { Set(value); } }
         public bool IsRegistered { get { return Get<bool>(); } internal set { Set(value); } }
 
+        /// <summary>The number, as screen titles show a DN ("Edit extension-100").</summary>
+        public override string ToString() { return Number; }
+
         /// <summary>Voicemail box counters; setting them on a stored DN stores them and raises VMBOXINFO.</summary>
         public VMBInformation VoiceMailBox
         {
