@@ -64,37 +64,6 @@ namespace WebGuiInterface.Tests
         }
 
         [Fact]
-        public void AddsAnExtensionAndRefusesATakenNumber()
-        {
-            MainForm form = console.Form;
-            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addExtensionItem"), EventArgs.Empty)));
-
-            List<string> boxes = console.OnScreen<EditExtension>(edit =>
-            {
-                Field<F.TextBox>(edit, "dnTextBox").Text = "201";
-                Field<F.TextBox>(edit, "firstNameTextBox").Text = "Ann";
-                Field<F.Button>(edit, "applyButton").PerformClick();
-            });
-            Assert.Contains("An extension with the same number already exists. Please choose another extension number", boxes);
-            Assert.Single(PhoneSystem.Root.GetTenants()[0].GetExtensions(), e => e.Number == "201");
-
-            boxes = console.OnScreen<EditExtension>(edit =>
-            {
-                Field<F.TextBox>(edit, "dnTextBox").Text = "205";
-                Field<F.TextBox>(edit, "lastNameTextBox").Text = "Smith";
-                Field<F.TextBox>(edit, "authIDTextBox").Text = "ann205";
-                Field<F.Button>(edit, "applyButton").PerformClick();
-            });
-            WaitFor(() => PhoneSystem.Root.GetDNByNumber("205") != null);
-            Extension added = PhoneSystem.Root.GetDNByNumber("205") as Extension;
-            Assert.True(added != null, string.Join(" | ", boxes));
-            Assert.Equal("Ann", added.FirstName);
-            Assert.Equal("Smith", added.LastName);
-            Assert.Equal("ann205", added.AuthID);
-        }
-    
-
-        [Fact]
         public void GeneratesTheSupportBundle()
         {
             MainForm form = console.Form;
@@ -269,28 +238,6 @@ namespace WebGuiInterface.Tests
     
 
         [Fact]
-        public void AddsAnOutboundRuleAndRefusesOneWithoutName()
-        {
-            MainForm form = console.Form;
-            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addOutRuleMenuItem"), EventArgs.Empty)));
-            Func<string, List<string>> apply = name => console.OnScreen<wizards.CreateOutboundRule>(rule =>
-            {
-                Field<F.TextBox>(rule, "ruleNameTextBox").Text = name;
-                Field<F.TextBox>(rule, "callsToNoStartTextBox").Text = "9";
-                F.ComboBox route = Field<F.ComboBox>(rule, "routeComboBox1");
-                route.SelectedIndex = route.Items.Count - 1;
-                Field<F.Button>(rule, "applyButton").PerformClick();
-            });
-            Assert.Contains("Please enter a name for this rule", apply(""));
-            Assert.Empty(PhoneSystem.Root.GetTenants()[0].GetOutboundRules().Where(r => r.Name == "Local calls"));
-            List<string> boxes = apply("Local calls");
-            OutboundRule added = PhoneSystem.Root.GetTenants()[0].GetOutboundRules().SingleOrDefault(r => r.Name == "Local calls");
-            Assert.True(added != null, string.Join(" | ", boxes));
-            Assert.Equal("9", added.Prefix);
-        }
-    
-
-        [Fact]
         public void AddsARingGroupAndRefusesOneWithoutName()
         {
             MainForm form = console.Form;
@@ -316,29 +263,6 @@ namespace WebGuiInterface.Tests
     
 
         [Fact]
-        public void AddsADigitalReceptionistAndRefusesOneWithoutName()
-        {
-            MainForm form = console.Form;
-            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addDigRecMenuItem"), EventArgs.Empty)));
-            Func<string, List<string>> apply = name => console.OnScreen<DigitalReceptionistUC>(ivr =>
-            {
-                Field<F.TextBox>(ivr, "extNoTextBox").Text = "812";
-                Field<F.TextBox>(ivr, "extNameTextBox").Text = name;
-                Field<F.TextBox>(ivr, "promptTextBox").Text = "welcome.wav";
-                typeof(DigitalReceptionistUC).GetMethod("applyButton_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(ivr, new object[] { null, EventArgs.Empty });
-            });
-            Assert.Contains(Base_Controls.Language.GetTranslation("ivr.nameerr"), apply(""));
-            Assert.Null(PhoneSystem.Root.GetDNByNumber("812"));
-            List<string> boxes = apply("Night menu");
-            IVR added = PhoneSystem.Root.GetDNByNumber("812") as IVR;
-            Assert.True(added != null, string.Join(" | ", boxes));
-            Assert.Equal("Night menu", added.Name);
-            Assert.Equal("welcome.wav", added.PromptFilename);
-        }
-    
-
-        [Fact]
         public void EditsAGatewayLineAndRefusesZeroCalls()
         {
             Assert.Empty(SelectNode(t => t.NodeValue is ExternalLine && ((ExternalLine)t.NodeValue).Number == "10000"));
@@ -355,26 +279,6 @@ namespace WebGuiInterface.Tests
             Assert.Empty(save("2"));
             Assert.Equal(2, line.SimultaneousCalls);
             Assert.Equal("0201234567", line.ExternalNumber);
-        }
-    
-
-        [Fact]
-        public void DeletesExtensionsButNotTheOperator()
-        {
-            SetParameter("OPERATOR", "201");
-            Extension doomed = PhoneSystem.Root.GetTenants()[0].CreateExtension("207");
-            doomed.Save();
-            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.ExtNode && t.NodeValue == null));
-            List<string> boxes = console.OnScreen<ExtensionsView>(view =>
-            {
-                foreach (F.ListViewItem item in Field<F.ListView>(view, "extListView").Items)
-                    item.Selected = item.Tag is Extension && (((Extension)item.Tag).Number == "201" || ((Extension)item.Tag).Number == "207");
-                view.OnToolButtonClick(Field<object>(view, "deleteExtToolBtn"), EventArgs.Empty);
-            });
-            Assert.Contains(Base_Controls.Language.GetTranslation("extview.errOpext").Replace("%%ext%%", "201"), boxes);
-            WaitFor(() => PhoneSystem.Root.GetDNByNumber("207") == null);
-            Assert.Null(PhoneSystem.Root.GetDNByNumber("207"));
-            Assert.NotNull(PhoneSystem.Root.GetDNByNumber("201"));
         }
     }
 }

@@ -155,9 +155,9 @@ namespace WebGuiInterface.Tests
                 Ext("315").Delete();
             MainForm form = console.Form;
             Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "addExtensionItem"), EventArgs.Empty)));
-            Action<EditExtension, string> fill = (edit, pin) =>
+            Action<EditExtension, string, string> fill = (edit, number, pin) =>
             {
-                Field<F.TextBox>(edit, "dnTextBox").Text = "315";
+                Field<F.TextBox>(edit, "dnTextBox").Text = number;
                 Field<F.TextBox>(edit, "firstNameTextBox").Text = "Vera";
                 Field<F.TextBox>(edit, "emailTextBox").Text = "vera@example.org";
                 Field<F.TextBox>(edit, "authIDTextBox").Text = "vera315";
@@ -171,12 +171,15 @@ namespace WebGuiInterface.Tests
                 Field<F.TextBox>(edit, "callerIDTextBox").Text = "5550100";
                 Field<F.Button>(edit, "applyButton").PerformClick();
             };
-            List<string> boxes = console.OnScreen<EditExtension>(edit => fill(edit, "12ab"));
+            Assert.Contains("An extension with the same number already exists. Please choose another extension number",
+                console.OnScreen<EditExtension>(edit => fill(edit, "201", "4711")));
+            Assert.Single(Tenant.GetExtensions(), e => e.Number == "201");
+            List<string> boxes = console.OnScreen<EditExtension>(edit => fill(edit, "315", "12ab"));
             Assert.Contains(Base_Controls.Language.GetTranslation("Please enter valid values for") + " " +
                 Base_Controls.Language.GetTranslation("editext.gen.grp3.pinnum"), boxes);
             Assert.Null(Ext("315"));
 
-            boxes = console.OnScreen<EditExtension>(edit => fill(edit, "4711"));
+            boxes = console.OnScreen<EditExtension>(edit => fill(edit, "315", "4711"));
             WaitFor(() => Ext("315") != null);
             Extension ext = Ext("315");
             Assert.True(ext != null, string.Join(" | ", boxes));

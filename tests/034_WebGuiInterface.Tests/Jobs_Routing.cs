@@ -95,9 +95,12 @@ namespace WebGuiInterface.Tests
                     Field<F.Button>(ui, "applyButton").PerformClick();
                 });
             };
+            Assert.Contains("Please enter a name for this rule", add(""));
+            Assert.DoesNotContain(Tenant.GetOutboundRules(), r => r.Name == "");
             None(add("Local"));
             None(add("Mobile"));
             OutboundRule local = Tenant.GetOutboundRules().Single(r => r.Name == "Local");
+            Assert.Equal("0", local.Prefix);
             OutboundRule mobile = Tenant.GetOutboundRules().Single(r => r.Name == "Mobile");
             Assert.True(local.Priority < mobile.Priority);
 
@@ -155,20 +158,21 @@ namespace WebGuiInterface.Tests
         public void AddsADigitalReceptionistWithKeysAndPromptAndRefusesAnMp3Prompt()
         {
             None(Menu("addDigRecMenuItem"));
-            Func<string, List<string>> save = prompt => console.OnScreen<DigitalReceptionistUC>(ui =>
+            Func<string, string, List<string>> save = (name, prompt) => console.OnScreen<DigitalReceptionistUC>(ui =>
             {
                 Field<F.TextBox>(ui, "extNoTextBox").Text = "813";
-                Field<F.TextBox>(ui, "extNameTextBox").Text = "Welcome menu";
+                Field<F.TextBox>(ui, "extNameTextBox").Text = name;
                 Field<F.TextBox>(ui, "promptTextBox").Text = prompt;
                 Field<F.ComboBox>(ui, "comboBoxAct2").SelectedIndex = 2;
                 Pick(Field<F.ComboBox>(ui, "extNoComboBox2"), "201");
                 Field<F.ComboBox>(ui, "comboBoxAct10").SelectedIndex = 1;
                 Field<F.Button>(ui, "applyButton").PerformClick();
             });
-            Has("queue.mp3error", save("welcome.mp3"));
+            Has("ivr.nameerr", save("", "welcome.wav"));
+            Has("queue.mp3error", save("Welcome menu", "welcome.mp3"));
             Assert.DoesNotContain(Tenant.GetIVRs(), i => i.Number == "813");
 
-            None(save("welcome.wav"));
+            None(save("Welcome menu", "welcome.wav"));
             IVR ivr = Tenant.GetIVRs().Single(i => i.Number == "813");
             Assert.Equal("Welcome menu", ivr.Name);
             Assert.Equal("welcome.wav", ivr.PromptFilename);
