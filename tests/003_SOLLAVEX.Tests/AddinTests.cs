@@ -11,14 +11,6 @@ using Outlook = Microsoft.Office.Interop.Outlook;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 [assembly: TestCaseOrderer("ByNameOrderer", "003_SOLLAVEX.Tests")]
 
-public class ByNameOrderer : Xunit.Sdk.ITestCaseOrderer
-{
-    public System.Collections.Generic.IEnumerable<T> OrderTestCases<T>(System.Collections.Generic.IEnumerable<T> testCases) where T : Xunit.Abstractions.ITestCase
-    {
-        return testCases.OrderBy(t => t.TestMethod.Method.Name);
-    }
-}
-
 /// <summary>The 2003/2007 add-in in the stand-in Outlook, with the phone client's integration manager running.</summary>
 public class AddinTests
 {

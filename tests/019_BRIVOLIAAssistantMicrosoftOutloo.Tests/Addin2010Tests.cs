@@ -12,14 +12,6 @@ using Outlook = Microsoft.Office.Interop.Outlook;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 [assembly: TestCaseOrderer("ByNameOrderer", "019_BRIVOLIAAssistantMicrosoftOutloo.Tests")]
 
-public class ByNameOrderer : Xunit.Sdk.ITestCaseOrderer
-{
-    public System.Collections.Generic.IEnumerable<T> OrderTestCases<T>(System.Collections.Generic.IEnumerable<T> testCases) where T : Xunit.Abstractions.ITestCase
-    {
-        return testCases.OrderBy(t => t.TestMethod.Method.Name);
-    }
-}
-
 /// <summary>The Assistant's Outlook 2010 add-in in the stand-in Outlook, with the Assistant's Outlook plug-in running.</summary>
 public class Addin2010Tests
 {

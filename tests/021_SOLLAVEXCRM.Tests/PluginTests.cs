@@ -9,14 +9,6 @@ using Outlook = Microsoft.Office.Interop.Outlook;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 [assembly: TestCaseOrderer("ByNameOrderer", "021_SOLLAVEXCRM.Tests")]
 
-public class ByNameOrderer : Xunit.Sdk.ITestCaseOrderer
-{
-    public System.Collections.Generic.IEnumerable<T> OrderTestCases<T>(System.Collections.Generic.IEnumerable<T> testCases) where T : Xunit.Abstractions.ITestCase
-    {
-        return testCases.OrderBy(t => t.TestMethod.Method.Name);
-    }
-}
-
 /// <summary>The Assistant's Outlook plug-in as its host uses it, against the 2010 add-in in the stand-in Outlook.</summary>
 public class PluginTests
 {

@@ -35,6 +35,28 @@ namespace WebGuiInterface.Tests
             });
         }
 
+        // Selects the tree node whose tag matches, which opens its screen.
+        public List<string> SelectNode(Func<NodeTag, bool> match)
+        {
+            MainForm form = Form;
+            return OnUi(form, () =>
+            {
+                Stack<F.TreeNode> todo = new Stack<F.TreeNode>(form.mainTreeView.Nodes.Cast<F.TreeNode>());
+                while (todo.Count > 0)
+                {
+                    F.TreeNode n = todo.Pop();
+                    if (n.Tag is NodeTag && match((NodeTag)n.Tag))
+                    {
+                        form.mainTreeView.SelectedNode = null;
+                        form.mainTreeView.SelectedNode = n;
+                        return;
+                    }
+                    foreach (F.TreeNode c in n.Nodes) todo.Push(c);
+                }
+                throw new InvalidOperationException("no such node");
+            });
+        }
+
         // Runs action with the screen the main panel shows.
         public List<string> OnScreen<T>(Action<T> action) where T : F.Control
         {
@@ -55,12 +77,6 @@ namespace WebGuiInterface.Tests
         public ConsoleJobsTests(LoggedInConsole console)
         {
             this.console = console;
-        }
-
-        static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 100 && !condition(); i++)
-                Thread.Sleep(100);
         }
 
         [Fact]
@@ -136,32 +152,11 @@ namespace WebGuiInterface.Tests
         }
     
 
-        // Selects the tree node whose tag matches, which opens its screen.
-        List<string> SelectNode(Func<NodeTag, bool> match)
-        {
-            MainForm form = console.Form;
-            return OnUi(form, () =>
-            {
-                Stack<F.TreeNode> todo = new Stack<F.TreeNode>(form.mainTreeView.Nodes.Cast<F.TreeNode>());
-                while (todo.Count > 0)
-                {
-                    F.TreeNode n = todo.Pop();
-                    if (n.Tag is NodeTag && match((NodeTag)n.Tag))
-                    {
-                        form.mainTreeView.SelectedNode = null;
-                        form.mainTreeView.SelectedNode = n;
-                        return;
-                    }
-                    foreach (F.TreeNode c in n.Nodes) todo.Push(c);
-                }
-                throw new InvalidOperationException("no such node");
-            });
-        }
 
         [Fact]
         public void PhoneKeysStayDisabledInTheFreeVersion()
         {
-            Assert.Empty(SelectNode(t => t.NodeValue is Extension && ((Extension)t.NodeValue).Number == "201"));
+            Assert.Empty(console.SelectNode(t => t.NodeValue is Extension && ((Extension)t.NodeValue).Number == "201"));
             console.OnScreen<EditExtension>(edit =>
             {
                 F.Control keys = Field<F.Control>(Field<object>(edit, "_provisionExt"), "blfGroupBox");
@@ -174,7 +169,7 @@ namespace WebGuiInterface.Tests
         [Fact]
         public void BlacklistsACallerAndRefusesAnEmptyNumber()
         {
-            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.BlackList));
+            Assert.Empty(console.SelectNode(t => t.TypeOfNode == NodeType.BlackList));
             Func<string, List<string>> add = number => console.OnScreen<BlackList>(list =>
             {
                 using (AddBlacklistEntry dialog = new AddBlacklistEntry(list, null))
@@ -205,7 +200,7 @@ namespace WebGuiInterface.Tests
                     .Select(i => string.Join(" ", i.SubItems.Cast<F.ListViewItem.ListViewSubItem>().Select(x => x.Text))).ToArray());
                 return texts;
             };
-            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.ServerStatus));
+            Assert.Empty(console.SelectNode(t => t.TypeOfNode == NodeType.ServerStatus));
             Assert.Contains(rows(), r => r.Contains("server started"));
 
             System.IO.File.AppendAllText(System.IO.Path.Combine(AppDir, "Data", "Logs", "BRIVOLIAPhoneSystem.log"), "12:00:02|PhoneSystem:call ended<br>");
@@ -218,7 +213,7 @@ namespace WebGuiInterface.Tests
         [Fact]
         public void AddsAPhonebookEntryAndRefusesOneWithoutName()
         {
-            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.PhoneBook));
+            Assert.Empty(console.SelectNode(t => t.TypeOfNode == NodeType.PhoneBook));
             Func<string, List<string>> add = first => console.OnScreen<Phonebook>(book =>
             {
                 using (AddPhoneEntry dialog = new AddPhoneEntry(book))
@@ -265,7 +260,7 @@ namespace WebGuiInterface.Tests
         [Fact]
         public void EditsAGatewayLineAndRefusesZeroCalls()
         {
-            Assert.Empty(SelectNode(t => t.NodeValue is ExternalLine && ((ExternalLine)t.NodeValue).Number == "10000"));
+            Assert.Empty(console.SelectNode(t => t.NodeValue is ExternalLine && ((ExternalLine)t.NodeValue).Number == "10000"));
             Func<string, List<string>> save = calls => console.OnScreen<EditExternalLine>(edit =>
             {
                 F.TextBox[] boxes = Field<Gizmox.WebGUI.Forms.TextBox[]>(edit, "boxes");

@@ -48,6 +48,16 @@ namespace WebGuiInterface.Tests
             p.Save();
         }
 
+        internal static Tenant FirstTenant { get { return PhoneSystem.Root.GetTenants()[0]; } }
+
+        // Waits up to ten seconds for condition.
+        internal static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+                Thread.Sleep(100);
+            return condition();
+        }
+
         internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);

@@ -27,8 +27,6 @@ namespace WebGuiInterface.Tests
                 && Field<System.Collections.ICollection>(console.Form, "updatedObj").Count == 0 && Field<System.Collections.ICollection>(console.Form, "delObj").Count == 0)));
         }
 
-        static Tenant Tenant { get { return PhoneSystem.Root.GetTenants()[0]; } }
-
         static Extension Ext(string number)
         {
             return PhoneSystem.Root.GetDNByNumber(number) as Extension;
@@ -39,19 +37,13 @@ namespace WebGuiInterface.Tests
         {
             if (Ext(number) != null)
                 Ext(number).Delete();
-            Extension ext = Tenant.CreateExtension(number);
+            Extension ext = FirstTenant.CreateExtension(number);
             ext.FirstName = first;
             ext.AuthID = number;
             ext.Save();
             // The five forwarding profiles that every extension gets when it is added or imported.
             Utilities.CreateDefProfiles(ext, ExtProfileStatus.Available);
             return ext;
-        }
-
-        static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 100 && !condition(); i++)
-                Thread.Sleep(100);
         }
 
         static object Call(object owner, string method, params object[] args)
@@ -173,7 +165,7 @@ namespace WebGuiInterface.Tests
             };
             Assert.Contains("An extension with the same number already exists. Please choose another extension number",
                 console.OnScreen<EditExtension>(edit => fill(edit, "201", "4711")));
-            Assert.Single(Tenant.GetExtensions(), e => e.Number == "201");
+            Assert.Single(FirstTenant.GetExtensions(), e => e.Number == "201");
             List<string> boxes = console.OnScreen<EditExtension>(edit => fill(edit, "315", "12ab"));
             Assert.Contains(Base_Controls.Language.GetTranslation("Please enter valid values for") + " " +
                 Base_Controls.Language.GetTranslation("editext.gen.grp3.pinnum"), boxes);
@@ -369,10 +361,10 @@ namespace WebGuiInterface.Tests
                 Field<F.Button>(edit, "okButton").PerformClick();
             });
             Assert.Contains(Base_Controls.Language.GetTranslation("editGrp.invalidname"), save(" "));
-            Assert.DoesNotContain(Tenant.GetExtensionGroups(), g => g.Name == "Jobs group");
+            Assert.DoesNotContain(FirstTenant.GetExtensionGroups(), g => g.Name == "Jobs group");
 
             Assert.Empty(save("Jobs group"));
-            Group group = Tenant.GetExtensionGroups().Single(g => g.Name == "Jobs group");
+            Group group = FirstTenant.GetExtensionGroups().Single(g => g.Name == "Jobs group");
             Assert.Equal(new[] { "340", "341" }, group.Members.Select(m => m.Number).OrderBy(n => n));
 
             Assert.Empty(ClickOnList("editExtGrpToolBarButton", "340"));
@@ -383,7 +375,7 @@ namespace WebGuiInterface.Tests
                 Field<F.Button>(edit, "remExtButton").PerformClick();
                 Field<F.Button>(edit, "applyButton").PerformClick();
             }));
-            Assert.Equal(new[] { "340" }, Tenant.GetExtensionGroups().Single(g => g.Name == "Jobs group").Members.Select(m => m.Number));
+            Assert.Equal(new[] { "340" }, FirstTenant.GetExtensionGroups().Single(g => g.Name == "Jobs group").Members.Select(m => m.Number));
         }
     }
 }

@@ -21,8 +21,6 @@ namespace WebGuiInterface.Tests
             this.console = console;
         }
 
-        static Tenant Tenant { get { return PhoneSystem.Root.GetTenants()[0]; } }
-
         static void None(List<string> boxes)
         {
             Assert.True(boxes.Count == 0, string.Join(" | ", boxes));
@@ -33,12 +31,6 @@ namespace WebGuiInterface.Tests
             Assert.True(boxes.Contains(Base_Controls.Language.GetTranslation(key)), key + ": " + string.Join(" | ", boxes));
         }
 
-        static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 100 && !condition(); i++)
-                Thread.Sleep(100);
-        }
-
         List<string> Menu(string item)
         {
             return OnUi(console.Form, () => console.Form.OnMenuItemClick(Field<object>(console.Form, item), EventArgs.Empty));
@@ -47,23 +39,7 @@ namespace WebGuiInterface.Tests
         // Selects the tree node of that type, which opens its screen.
         List<string> Node(NodeType type)
         {
-            MainForm form = console.Form;
-            return OnUi(form, () =>
-            {
-                Stack<F.TreeNode> todo = new Stack<F.TreeNode>(form.mainTreeView.Nodes.Cast<F.TreeNode>());
-                while (todo.Count > 0)
-                {
-                    F.TreeNode n = todo.Pop();
-                    if (n.Tag is NodeTag && ((NodeTag)n.Tag).TypeOfNode == type)
-                    {
-                        form.mainTreeView.SelectedNode = null;
-                        form.mainTreeView.SelectedNode = n;
-                        return;
-                    }
-                    foreach (F.TreeNode c in n.Nodes) todo.Push(c);
-                }
-                throw new InvalidOperationException("no node " + type);
-            });
+            return console.SelectNode(t => t.TypeOfNode == type);
         }
 
         // Runs a screen's private handler, as its toolbar button does.
@@ -96,12 +72,12 @@ namespace WebGuiInterface.Tests
                 });
             };
             Assert.Contains("Please enter a name for this rule", add(""));
-            Assert.DoesNotContain(Tenant.GetOutboundRules(), r => r.Name == "");
+            Assert.DoesNotContain(FirstTenant.GetOutboundRules(), r => r.Name == "");
             None(add("Local"));
             None(add("Mobile"));
-            OutboundRule local = Tenant.GetOutboundRules().Single(r => r.Name == "Local");
+            OutboundRule local = FirstTenant.GetOutboundRules().Single(r => r.Name == "Local");
             Assert.Equal("0", local.Prefix);
-            OutboundRule mobile = Tenant.GetOutboundRules().Single(r => r.Name == "Mobile");
+            OutboundRule mobile = FirstTenant.GetOutboundRules().Single(r => r.Name == "Mobile");
             Assert.True(local.Priority < mobile.Priority);
 
             // Outbound rules list: move "Mobile" above "Local".
@@ -120,18 +96,18 @@ namespace WebGuiInterface.Tests
         [Fact]
         public void AddsAnInboundRuleForADidAndRefusesAnEmptyDid()
         {
-            if (!Tenant.GetExternalLines().Any(l => l.Number == "10811"))
+            if (!FirstTenant.GetExternalLines().Any(l => l.Number == "10811"))
             {
                 Gateway gateway = PhoneSystem.Root.CreateGateway();
                 gateway.Name = "Routing FXO";
                 gateway.Host = "127.0.0.1";
                 gateway.Save();
-                ExternalLine created = Tenant.CreateExternalLine(gateway);
+                ExternalLine created = FirstTenant.CreateExternalLine(gateway);
                 created.Number = "10811";
                 created.SimultaneousCalls = 1;
                 created.Save();
             }
-            ExternalLine line = Tenant.GetExternalLines().Single(l => l.Number == "10811");
+            ExternalLine line = FirstTenant.GetExternalLines().Single(l => l.Number == "10811");
 
             None(Menu("addDidMenuItem"));
             Func<string, List<string>> save = did => console.OnScreen<InboundRules>(ui =>
@@ -170,10 +146,10 @@ namespace WebGuiInterface.Tests
             });
             Has("ivr.nameerr", save("", "welcome.wav"));
             Has("queue.mp3error", save("Welcome menu", "welcome.mp3"));
-            Assert.DoesNotContain(Tenant.GetIVRs(), i => i.Number == "813");
+            Assert.DoesNotContain(FirstTenant.GetIVRs(), i => i.Number == "813");
 
             None(save("Welcome menu", "welcome.wav"));
-            IVR ivr = Tenant.GetIVRs().Single(i => i.Number == "813");
+            IVR ivr = FirstTenant.GetIVRs().Single(i => i.Number == "813");
             Assert.Equal("Welcome menu", ivr.Name);
             Assert.Equal("welcome.wav", ivr.PromptFilename);
             IVRForward key1 = ivr.Forwards.Single(f => f.Number == 1);

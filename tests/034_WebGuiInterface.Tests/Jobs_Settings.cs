@@ -39,23 +39,7 @@ namespace WebGuiInterface.Tests
 
         List<string> SelectNode(NodeType type)
         {
-            MainForm form = console.Form;
-            return OnUi(form, () =>
-            {
-                Stack<F.TreeNode> todo = new Stack<F.TreeNode>(form.mainTreeView.Nodes.Cast<F.TreeNode>());
-                while (todo.Count > 0)
-                {
-                    F.TreeNode n = todo.Pop();
-                    if (n.Tag is NodeTag && ((NodeTag)n.Tag).TypeOfNode == type)
-                    {
-                        form.mainTreeView.SelectedNode = null;
-                        form.mainTreeView.SelectedNode = n;
-                        return;
-                    }
-                    foreach (F.TreeNode c in n.Nodes) todo.Push(c);
-                }
-                throw new InvalidOperationException("no node " + type);
-            });
+            return console.SelectNode(t => t.TypeOfNode == type);
         }
 
         [Fact]

@@ -22,24 +22,12 @@ namespace WebGuiInterface.Tests
             this.console = console;
         }
 
-        static bool WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 100; i++)
-            {
-                if (condition()) return true;
-                Thread.Sleep(100);
-            }
-            return false;
-        }
-
-        static Tenant Tenant { get { return PhoneSystem.Root.GetTenants()[0]; } }
-
         static Extension Ext(string number)
         {
             Extension ext = PhoneSystem.Root.GetDNByNumber(number) as Extension;
             if (ext == null)
             {
-                ext = Tenant.CreateExtension(number);
+                ext = FirstTenant.CreateExtension(number);
                 ext.FirstName = "Ext" + number;
                 ext.Save();
             }
@@ -49,27 +37,6 @@ namespace WebGuiInterface.Tests
         static void Invoke(object owner, string method, params object[] args)
         {
             owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
-        }
-
-        List<string> SelectNode(Func<NodeTag, bool> match)
-        {
-            MainForm form = console.Form;
-            return OnUi(form, () =>
-            {
-                Stack<F.TreeNode> todo = new Stack<F.TreeNode>(form.mainTreeView.Nodes.Cast<F.TreeNode>());
-                while (todo.Count > 0)
-                {
-                    F.TreeNode n = todo.Pop();
-                    if (n.Tag is NodeTag && match((NodeTag)n.Tag))
-                    {
-                        form.mainTreeView.SelectedNode = null;
-                        form.mainTreeView.SelectedNode = n;
-                        return;
-                    }
-                    foreach (F.TreeNode c in n.Nodes) todo.Push(c);
-                }
-                throw new InvalidOperationException("no such node");
-            });
         }
 
         bool HasNode(Func<NodeTag, bool> match)
@@ -102,7 +69,7 @@ namespace WebGuiInterface.Tests
         {
             Ext("211");
             Ext("212");
-            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.LineStatus));
+            Assert.Empty(console.SelectNode(t => t.TypeOfNode == NodeType.LineStatus));
             Assert.Contains(Rows<ExtStatus>("extStatListView"), r => r.Contains("211"));
             // A reversed range in the filter: the code's message, the list unchanged.
             Assert.Contains(Base_Controls.Language.GetTranslation("extStat.toolbar.filtererr"), console.OnScreen<ExtStatus>(status => status.CheckEnteredExt("212-211")));
@@ -135,21 +102,21 @@ namespace WebGuiInterface.Tests
             provider.Name = "StatusTrunk";
             provider.Host = "127.0.0.1";
             provider.Save();
-            ExternalLine line = Tenant.CreateExternalLine(provider);
+            ExternalLine line = FirstTenant.CreateExternalLine(provider);
             line.Number = "10211";
             line.SimultaneousCalls = 1;
             line.Save();
-            IVR ivr = Tenant.CreateIVR();
+            IVR ivr = FirstTenant.CreateIVR();
             ivr.Number = "821";
             ivr.Name = "Status menu";
             ivr.Save();
 
-            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.lineTrunkStatus));
+            Assert.Empty(console.SelectNode(t => t.TypeOfNode == NodeType.lineTrunkStatus));
             string[][] lines = Rows<ExtStatus>("extStatListView");
             Assert.Contains(lines, r => r.Contains("10211"));
             Assert.DoesNotContain(lines, r => r.Contains("821"));
 
-            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.SystemStatus));
+            Assert.Empty(console.SelectNode(t => t.TypeOfNode == NodeType.SystemStatus));
             string[][] system = Rows<ExtStatus>("extStatListView");
             Assert.Contains(system, r => r.Contains("821"));
             Assert.DoesNotContain(system, r => r.Contains("10211") || r.Contains("211"));
@@ -162,7 +129,7 @@ namespace WebGuiInterface.Tests
             provider.Name = "RegTrunk";
             provider.Host = "127.0.0.1";
             provider.Save();
-            ExternalLine line = Tenant.CreateExternalLine(provider);
+            ExternalLine line = FirstTenant.CreateExternalLine(provider);
             line.Number = "10212";
             line.ExternalNumber = "5550100";
             line.SimultaneousCalls = 1;
@@ -173,7 +140,7 @@ namespace WebGuiInterface.Tests
             PhoneSystem.Root.Updated += seen;
             try
             {
-                Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.RegistrationInfo));
+                Assert.Empty(console.SelectNode(t => t.TypeOfNode == NodeType.RegistrationInfo));
                 Assert.Contains(Rows<RegistrationInfo>("registrationInfoListView"), r => r.Contains("10212") && r.Contains("5550100"));
                 Assert.Empty(console.OnScreen<RegistrationInfo>(info =>
                 {
@@ -203,7 +170,7 @@ namespace WebGuiInterface.Tests
             phone.TemplateFilename = "generic.ph.xml";
             ext.PhoneDevices = new[] { phone };
             ext.Save();
-            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.PhonesStatus));
+            Assert.Empty(console.SelectNode(t => t.TypeOfNode == NodeType.PhonesStatus));
             Assert.Contains(Rows<PhonesStatus>("phonesListView"), r => r[0] == "213" && r.Contains("000b82123456") && r.Contains("generic.ph.xml"));
         }
     
@@ -258,11 +225,11 @@ namespace WebGuiInterface.Tests
             Assert.Equal("127.0.0.1", gateway.Host);
             Assert.Equal(5062, gateway.Port);
             Assert.Equal("GenericFxo.xml", gateway.TemplateFilename);
-            Assert.Equal(2, Tenant.GetExternalLines().Count(l => l.Gateway == gateway));
+            Assert.Equal(2, FirstTenant.GetExternalLines().Count(l => l.Gateway == gateway));
 
             // Download its configuration: the IP and mask asked for (as the download button does),
             // the filled file offered for saving.
-            Assert.Empty(SelectNode(t => t.TypeOfNode == NodeType.PstnDevices && t.NodeValue == null));
+            Assert.Empty(console.SelectNode(t => t.TypeOfNode == NodeType.PstnDevices && t.NodeValue == null));
             string saved = null;
             boxes = console.OnScreen<GatewayView>(view =>
             {
@@ -315,7 +282,7 @@ namespace WebGuiInterface.Tests
             Assert.True(Page() == "CreateOutboundRule", Page() + string.Join(" | ", boxes));
             VoipProvider provider = PhoneSystem.Root.GetVoipProviders().Single(g => g.Name == "Local SIP");
             Assert.Equal("127.0.0.1", provider.Host);
-            ExternalLine line = Tenant.GetExternalLines().Single(l => l.Gateway == provider);
+            ExternalLine line = FirstTenant.GetExternalLines().Single(l => l.Gateway == provider);
             Assert.Equal("5550214", line.ExternalNumber);
             Assert.Equal("sip214", line.AuthID);
         }
@@ -330,7 +297,7 @@ namespace WebGuiInterface.Tests
             gateway.Host = "127.0.0.1";
             gateway.Port = 5064;
             gateway.Save();
-            ExternalLine line = Tenant.CreateExternalLine(gateway);
+            ExternalLine line = FirstTenant.CreateExternalLine(gateway);
             line.Number = "10215";
             line.AuthID = "fxo215";
             line.SimultaneousCalls = 1;
@@ -339,14 +306,14 @@ namespace WebGuiInterface.Tests
             // The tree takes in the new gateway on its next refresh.
             Func<NodeTag, bool> node = t => t.TypeOfNode == NodeType.PstnDevices && t.NodeValue == gateway;
             Assert.True(WaitFor(() => HasNode(node)));
-            Assert.Empty(SelectNode(node));
+            Assert.Empty(console.SelectNode(node));
             console.OnScreen<EditVoipGateway>(p => Field<F.TabControl>(p, "tabControl1").SelectedTab = Field<F.TabPage>(p, "tabPage5"));
             List<string> boxes = Click<EditVoipGateway>("addDIDButton", p => Field<F.TextBox>(p, "didNoTextBox").Text = "");
             Assert.Contains(Base_Controls.Language.GetTranslation("didnotvalid"), boxes);
             boxes = Click<EditVoipGateway>("addDIDButton", p => Field<F.TextBox>(p, "didNoTextBox").Text = "5551000-5551002");
             boxes.AddRange(Click<EditVoipGateway>("applyButton", p => Field<F.TextBox>(p, "registrarProxyHostTextBox").Text = "127.0.0.2"));
             Assert.True(gateway.Host == "127.0.0.2", string.Join(" | ", boxes));
-            ExternalLine saved = Tenant.GetExternalLines().Single(l => l.Number == "10215");
+            ExternalLine saved = FirstTenant.GetExternalLines().Single(l => l.Number == "10215");
             Assert.Equal(new[] { "5551000", "5551001", "5551002" },
                 saved.RoutingRules.Where(r => r.Conditions.Condition.Type == RuleConditionType.External).Select(r => r.Data).OrderBy(d => d));
             Assert.All(saved.RoutingRules, r => Assert.Equal("215", r.Forward.Internal.Number));

@@ -6,7 +6,6 @@ using SOLLAVEX.Configuration;
 using System.Reflection;
 using System.Threading;
 using CallHistoryService.OtherTasks;
-using QStatProcessor.SafeCollections;
 
 
 namespace SOLLAVEX.ExtSheduller
