@@ -19,4 +19,10 @@ done
 for d in Data Data/Logs Data/Logs/CallHistory Data/Ivr Data/Ivr/Voicemail Data/Ivr/Voicemail/Extensions Data/Ivr/Prompts Data/Backups Data/DBUpdate Data/Templates Data/Http Data/Http/functions; do
   mkdir -p "$here/$d"
 done
+# The programs write the folder both as Bin and as bin (one folder on Windows).
+ln -sfn Bin "$here/bin"
+# The service-pack updater (017) and the libraries it needs, where the console (034) takes them from.
+for f in PhoneSystemUpdater.exe PhoneSystemUpdater.exe.config LoggerNet.dll ICSharpCode.SharpZipLib.dll; do
+  ln -sf "../../017_PhoneSystemUpdater/bin/Debug/net48/$f" "$here/Bin/$f"
+done
 echo "AppPath = $here/"

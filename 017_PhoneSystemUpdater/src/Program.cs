@@ -48,8 +48,11 @@ namespace PhoneSystemUpdater
 
             try
             {
-                Log.Info(string.Format("Restarting {0}", restartExe));
-                Process.Start(new ProcessStartInfo(restartExe) { UseShellExecute = false });
+                // After an applied update the console is told the new build and service pack on its command line
+                // (brivolia_updater <SVN version> <SP version>), which it saves as parameters.
+                string restartArgs = result == 0 ? string.Format("brivolia_updater \"{0}\" \"{1}\"", args[4], args[5]) : string.Empty;
+                Log.Info(string.Format("Restarting {0} {1}", restartExe, restartArgs));
+                Process.Start(new ProcessStartInfo(restartExe, restartArgs) { UseShellExecute = false });
             }
             catch (Exception ex)
             {

@@ -34,17 +34,18 @@ namespace PhoneSystemUpdater.Tests
             return zip;
         }
 
-        // Runs PhoneSystemUpdater.exe as the console starts it; the program to restart is a script leaving a marker.
+        // Runs PhoneSystemUpdater.exe as the console starts it; the program to restart is a script writing its
+        // arguments into a marker.
         int RunUpdater(string zip)
         {
             string restart = Path.Combine(dir, "restart.sh");
-            File.WriteAllText(restart, "#!/bin/sh\necho restarted > '" + Restarted + "'\n");
+            File.WriteAllText(restart, "#!/bin/sh\necho \"$@\" > '" + Restarted + "'\n");
             Process.Start("chmod", "+x '" + restart + "'").WaitForExit();
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PhoneSystemUpdater.exe");
             var p = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" \"{2}\" \"{3}\" \"{4}\" \"12345\" \"SP1\"",
                 exe, AppRoot, AppData, zip, restart)) { UseShellExecute = false });
             Assert.True(p.WaitForExit(30000));
-            for (int i = 0; i < 50 && !File.Exists(Restarted); i++)
+            for (int i = 0; i < 50 && !(File.Exists(Restarted) && new FileInfo(Restarted).Length > 0); i++)
                 System.Threading.Thread.Sleep(100);
             return p.ExitCode;
         }
@@ -59,7 +60,7 @@ namespace PhoneSystemUpdater.Tests
             Assert.Equal("new", File.ReadAllText(Path.Combine(AppRoot, "Bin", "a.txt")));
             Assert.Equal("new", File.ReadAllText(Path.Combine(AppRoot, "Bin", "Sub", "b.txt")));
             Assert.Equal("old", File.ReadAllText(RollBackCopy));
-            Assert.True(File.Exists(Restarted));
+            Assert.Equal("brivolia_updater 12345 SP1\n", File.ReadAllText(Restarted));
         }
 
         [Fact]
@@ -68,7 +69,7 @@ namespace PhoneSystemUpdater.Tests
             Setup();
             Assert.Equal(1, RunUpdater(Path.Combine(dir, "missing.zip")));
             Assert.Contains("FileNotFoundException", UpdaterLog);
-            Assert.True(File.Exists(Restarted));
+            Assert.Equal("\n", File.ReadAllText(Restarted));
         }
 
         [Fact]
