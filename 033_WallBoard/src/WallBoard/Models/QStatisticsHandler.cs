@@ -7,6 +7,7 @@ using System.Xml.Serialization;
 using cmStatus;
 using QStatProcessor;
 using QStatProcessor.SafeCollections;
+using AssistantClient.Web.Utilities;
 using Sollavex.Assistant.Utilities;
 using WallBoard.Utils;
 using SOLLAVEX.Configuration;
