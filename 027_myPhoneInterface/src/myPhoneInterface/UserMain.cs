@@ -49,6 +49,7 @@ namespace myPhoneInterface
                 return;
             }
             Language.Initialize((Session["lang"] as string) ?? "myPhone_string_en.ini");
+            WebGuiInterface.Base_Controls.Language.Initialize((Session["lang"] as string) ?? "myPhone_string_en.ini");
 
             homeLink = new LinkLabel();
             homeLink.Dock = DockStyle.Top;
