@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.ServiceModel.DomainServices.Server;
 using AssistantClient.Web.Models.MyPhone;
-using AssistantClient.Web.Models.MyPhone.CallHistory;
 using AssistantClient.Web.Models.MyPhone.ChatHistory;
 using AssistantClient.Web.Models.MyPhone.DataHolders;
 using MyPhoneSrv.Enums;
@@ -37,10 +36,13 @@ namespace AssistantClient.Tests
             for (int i = 0; i < 3; i++)
                 Sql("INSERT INTO callhistory3 (idcallhistory3, starttime, duration, from_no, to_no, callerid, is_answ, lastdialednumber, grpanswdetail, group_no) " +
                     "VALUES (@p0, @p1, interval '00:01:05', '0301', '2602', '0301', true, '2602', 0, '')", 260200 + i, DateTime.UtcNow.AddMinutes(-i));
-            var page = (ExtCallHistManager)Host.Service("2602").Execute("GetCallHistory", user.UserID, "2602", HistoryCallType.ReceivedCall, 0, 2);
-            Assert.Equal(3, page.CallsCount);
-            Assert.Equal(2, page.Calls.Count);
-            Assert.Equal("00:01:05", page.Calls[0].CallDuration);
+            Host.Get("s-hist", "AuthenticationService.svc?op=Login&userName=2602&password=" + Host.Md5("2602"));
+            var page = (Dictionary<string, object>)Host.Get("s-hist",
+                "AssistantDomainService.svc?op=GetCallHistory&extID=" + user.UserID + "&extNo=2602&callType=ReceivedCall&startPos=0&endPos=2");
+            Assert.Equal(3, page["CallsCount"]);
+            var calls = (object[])page["Calls"];
+            Assert.Equal(2, calls.Length);
+            Assert.Equal("00:01:05", ((Dictionary<string, object>)calls[0])["CallDuration"]);
         }
 
         [Fact]

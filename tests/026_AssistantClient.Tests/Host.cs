@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using System.ServiceModel.Channels;
+using System.ServiceModel.DomainServices.Hosting;
 using System.ServiceModel.DomainServices.Server;
 using System.Web;
+using System.Web.Hosting;
+using System.Web.Script.Serialization;
 using System.Web.SessionState;
 using AssistantClient.Web;
 using AssistantClient.Web.Models.Serivice;
@@ -35,13 +39,38 @@ namespace AssistantClient.Tests
             }
         }
 
+        static readonly Dictionary<string, SessionStateItemCollection> _sessions = new Dictionary<string, SessionStateItemCollection>();
+
         /// <summary>A request of the client with this session on the current thread.</summary>
         public static void Request(string sessionID)
         {
-            var ctx = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null));
-            SessionStateUtility.AddHttpSessionStateToContext(ctx, new HttpSessionStateContainer(sessionID, new SessionStateItemCollection(),
+            Request(sessionID, new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null)));
+        }
+
+        static void Request(string sessionID, HttpContext ctx)
+        {
+            SessionStateItemCollection items;
+            lock (_sessions)
+                if (!_sessions.TryGetValue(sessionID, out items)) _sessions[sessionID] = items = new SessionStateItemCollection();
+            SessionStateUtility.AddHttpSessionStateToContext(ctx, new HttpSessionStateContainer(sessionID, items,
                 new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
             HttpContext.Current = ctx;
+        }
+
+        /// <summary>A GET of the site's *.svc handler in this session, as the README calls it: the answer's JSON read.</summary>
+        public static object Get(string sessionID, string pathAndQuery)
+        {
+            // JavaScriptSerializer reads its settings from the configuration, which outside a site works only outside a request.
+            HttpContext.Current = null;
+            var json = new JavaScriptSerializer();
+            RuntimeHelpers.RunClassConstructor(typeof(DomainServiceHttpHandler).TypeHandle);
+            string[] parts = pathAndQuery.Split('?');
+            var answer = new StringWriter();
+            Request(sessionID, new HttpContext(new SimpleWorkerRequest("/", AppDomain.CurrentDomain.BaseDirectory, parts[0], parts[1], answer)));
+            new DomainServiceHttpHandler().ProcessRequest(HttpContext.Current);
+            HttpContext.Current.Response.Flush();
+            Assert.Equal(200, HttpContext.Current.Response.StatusCode);
+            return json.DeserializeObject(answer.ToString());
         }
 
         public static string Md5(string text)
