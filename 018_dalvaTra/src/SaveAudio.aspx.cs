@@ -11,10 +11,6 @@ public partial class SaveAudio : System.Web.UI.Page
         String extnum = Request.Params["ext"];
         String fpath = Request.Params["file"];
         System.Web.HttpPostedFile msgFile = Request.Files.Get("msg");
-        while (msgFile.InputStream.Length < msgFile.ContentLength)
-        {
-            Response.Flush();
-        }
 
         XmlDocument doc = Utils.CreateVxml();
         XmlNode vxml = doc.FirstChild;
@@ -33,6 +29,10 @@ public partial class SaveAudio : System.Web.UI.Page
 
         if (extnum != null && fpath != null && msgFile != null && msgFile.ContentLength > 0)
         {
+            while (msgFile.InputStream.Length < msgFile.ContentLength)
+            {
+                Response.Flush();
+            }
 
             // Send message in from 
             if(extnum == "")

@@ -123,6 +123,8 @@ namespace dalvaTra.Tests
             string answer = site.Get("SaveAudio.aspx", Form("ext", "101", "file", "/Ivr/Voicemail/Data/101/name.wav"), Wav);
             Assert.Contains("<var name=\"saved\" expr=\"1\" />", answer);
             Assert.Equal(Wav, File.ReadAllBytes(Path.Combine(site.Dir, "install/Data/Ivr/Voicemail/Data/101/name.wav")));
+            // a POST without the recording answers the VXML with saved=0
+            Assert.Contains("<var name=\"saved\" expr=\"0\" />", site.Get("SaveAudio.aspx", Form("ext", "101", "file", "/Ivr/Voicemail/Data/101/none.wav")));
         }
 
         [Fact]
