@@ -714,7 +714,7 @@ namespace sollavex.assistant
             StringBuilder sb = new StringBuilder();
 
             string stime = DateTime.Now.ToString("yyyy'-'MM'-'dd'-'HH':'mm':'ss");
-            if (smsg.Contains(",")) sb.Append('"');
+            if (smsg.Contains(",") || smsg.Contains("\"")) sb.Append('"');
             foreach (char ch in smsg)
             {
                 if (ch == '\r' || ch == '\n')
@@ -724,7 +724,7 @@ namespace sollavex.assistant
                 else
                     sb.Append(ch);
             }
-            if (smsg.Contains(",")) sb.Append('"');
+            if (smsg.Contains(",") || smsg.Contains("\"")) sb.Append('"');
 
             string sdir = IniFolder.Config["Chat"].Get("LogDir", Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "BRIVOLIA\\Data\\Logs\\ChatHistory")).Value;
             string sline = string.Format("{0},{1},{2},{3}", stime, ssender, sdestination, sb.ToString());

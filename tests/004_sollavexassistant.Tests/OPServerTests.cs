@@ -114,6 +114,11 @@ namespace sollavex.assistant.Tests
                                       "BRIVOLIA", "Data", "Logs", "ChatHistory");
             Assert.Contains(",100,101,\"" + text + "\"", File.ReadAllText(Path.Combine(log, "chathistory.csv")));
             Assert.Contains(text, File.ReadAllText(Path.Combine(log, "chathistory_101.csv")));
+            string quoted = "hi John \"two\" " + Guid.NewGuid().ToString("N");
+            chat.SetDataParameter("m", quoted);
+            Assert.Equal(SipResponseCodes.x200_OK, a.Send(SipRequestTypes.SIP_MESSAGE, chat));
+            b.WaitFor<OPCustomOperation>(o => (string)o.GetDataParameter("m") == quoted);
+            Assert.Contains(",100,101,\"" + quoted.Replace("\"", "\"\"") + "\"" + Environment.NewLine, File.ReadAllText(Path.Combine(log, "chathistory.csv")));
 
             chat.SetDataParameter("e", "109");
             Assert.Equal(SipResponseCodes.x486_Busy_Here, a.Send(SipRequestTypes.SIP_MESSAGE, chat));
