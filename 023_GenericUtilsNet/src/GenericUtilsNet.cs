@@ -518,7 +518,7 @@ namespace GenericUtilsNet
 				return "null";
 			if (entry == "''")
 				return "''";
-			return "'" + entry.ToString() + "'";
+			return "'" + entry.Replace("'", "''") + "'";
 		}
 		/// <summary>
 		/// 

@@ -62,7 +62,7 @@ public class CallLogBackupTests : IClassFixture<TestDb>
 		mDb.Exec("DELETE FROM callhistory3; DELETE FROM calldetails; DELETE FROM chat_history_mess;"
 			+ "INSERT INTO callhistory3 (idcallhistory3, callid, duration, starttime, answertime, from_no, to_no, is_answ, rate) VALUES (7, 'c7', '00:01:30', '2024-03-05 10:00:00', null, '100', '0044123', true, 0.5);"
 			+ "INSERT INTO calldetails (idcalldetail, idcallhistory2, detailnum, dest_num, starttime, dur, status, is_compl) VALUES (41, 7, 1, '0044123', '2024-03-05 10:00:00', '00:01:30', 6, true);"
-			+ "INSERT INTO chat_history_mess (id_chat_history, from_no, message) VALUES (3, '100', 'hi');");
+			+ "INSERT INTO chat_history_mess (id_chat_history, from_no, message) VALUES (3, '100', 'it''s John');");
 		CallLogIface cli = new CallLogIface();
 		cli.SetConxString(mDb.Conx);
 		string zip = Path.Combine(Path.GetTempPath(), "clb_rt_" + Guid.NewGuid().ToString("N") + ".zip");
@@ -83,6 +83,7 @@ public class CallLogBackupTests : IClassFixture<TestDb>
 		Assert.Equal(DBNull.Value, row[2]);
 		Assert.Equal(true, row[3]);
 		Assert.Equal(0.5, row[4]);
+		Assert.Equal("it's John", mDb.Query("select message from chat_history_mess where id_chat_history=3").Rows[0][0]);
 		// The key sequence restarts after the restored ids.
 		Assert.Equal(42L, mDb.Query("select nextval('sqcalldetail')").Rows[0][0]);
 		File.Delete(zip);
