@@ -126,7 +126,7 @@ namespace OutlookStandIn
             contact.FullName = "Sample Contact";
             contact.BusinessTelephoneNumber = "+1 555 0100";
             contact.Save();
-            application.Inspectors.NewInspector += i => Console.WriteLine("Inspector opened: " + ((i.CurrentItem as Outlook.ContactItem)?.FullName ?? "(new contact) " + (i.CurrentItem as Outlook.ContactItem)?.BusinessTelephoneNumber));
+            application.Inspectors.NewInspector += i => { var c = i.CurrentItem as Outlook.ContactItem; Console.WriteLine("Inspector opened: " + (string.IsNullOrEmpty(c?.FullName) ? "(new contact) " + c?.BusinessTelephoneNumber : c.FullName)); };
 
             object addIn = AddinHost.Load(application, Assembly.LoadFrom(args[0]));
             application.Explorers.Add(contacts);
