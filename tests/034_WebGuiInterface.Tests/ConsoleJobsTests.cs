@@ -108,6 +108,17 @@ namespace WebGuiInterface.Tests
             }
             System.IO.File.Delete(bundle);
         }
+
+        [Fact]
+        public void AScreenReplacedInThePanelIsDisposedWithItsGrid()
+        {
+            MainForm form = console.Form;
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "billMenuItem"), EventArgs.Empty)));
+            BillingInf billing = null;
+            console.OnScreen<BillingInf>(bill => billing = bill);
+            Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "billMenuItem"), EventArgs.Empty)));
+            Assert.True(billing.IsDisposed);
+        }
     
 
         [Fact]

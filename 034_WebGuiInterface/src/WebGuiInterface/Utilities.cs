@@ -198,13 +198,19 @@ namespace WebGuiInterface
         #endregion
 
         #region Controls
+        /// <summary>Shows ctrl alone in the panel, filling it; the screens it replaces are disposed.</summary>
         public static void ControlToPanel(Panel panel, Control ctrl)
         {
             if (ctrl != null)
             {
+                Control[] replaced = new Control[panel.Controls.Count];
+                panel.Controls.CopyTo(replaced, 0);
                 panel.Controls.Clear();
                 ctrl.Dock = System.Windows.Forms.DockStyle.Fill;
                 panel.Controls.Add(ctrl);
+                foreach (Control old in replaced)
+                    if (old != ctrl)
+                        old.Dispose();
             }
         }
 

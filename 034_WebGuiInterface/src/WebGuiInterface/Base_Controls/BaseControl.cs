@@ -685,9 +685,8 @@ namespace WebGuiInterface.Base_Controls
                 row.Dispose();
             }
 
-            foreach (DataGridViewColumn col in grid.Columns)
+            foreach (System.Windows.Forms.DataGridViewColumn col in grid.Columns)
             {
-                col.HeaderCell = null;
                 col.Dispose();
             }
 
