@@ -30,11 +30,14 @@ namespace Gizmox.WebGUI.Forms
         }
 
         /// <summary>
-        /// Keeps the main form's controls as they are now, to put back on Redirect.
+        /// Keeps the main form's controls as they are now, to put back on Redirect. Once loaded, the
+        /// main form fills the screen, as the web page fills the browser window.
         /// </summary>
         public static void Init(Form main, System.Windows.Forms.Control login)
         {
             mainForm = main;
+            main.StartPosition = FormStartPosition.Manual;
+            main.Load += delegate { main.Bounds = Screen.PrimaryScreen.WorkingArea; };
             loginForm = login;
             mainControls = new System.Windows.Forms.Control[main.Controls.Count];
             main.Controls.CopyTo(mainControls, 0);
