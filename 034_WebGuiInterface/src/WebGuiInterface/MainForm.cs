@@ -237,6 +237,8 @@ namespace WebGuiInterface
 
         private void _timer_Tick( object sender, EventArgs e )
         {
+            // The tree's rows are laid out again once, after all the changes (one node a row).
+            mainTreeView.BeginUpdate();
             try
             {
                 if( stopTimer )
@@ -358,6 +360,10 @@ namespace WebGuiInterface
                     _modalDlgVis = true;
                     DisplDlgAsync( Language.GetTranslation( "An exception occurred in MainForm Error: " ) + ex.Message + " Stack + " + ex.StackTrace );
                 }
+            }
+            finally
+            {
+                mainTreeView.EndUpdate();
             }
         }
 
