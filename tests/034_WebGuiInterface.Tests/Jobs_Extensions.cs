@@ -177,7 +177,7 @@ namespace WebGuiInterface.Tests
             Assert.True(ext != null, string.Join(" | ", boxes));
             Assert.Equal(new object[] { "Vera", "vera@example.org", "vera315", "s3cretpass", "4711", "5550100" },
                 new object[] { ext.FirstName, ext.EmailAddress, ext.AuthID, ext.AuthPassword, ext.VMPIN, ext.OutboundCallerID });
-            Assert.True(ext.VMEnabled && ext.VMPlayCallerID && ext.DeliverAudio);
+            Assert.True(ext.Enabled && ext.VMEnabled && ext.VMPlayCallerID && ext.DeliverAudio);
             Assert.Equal(2, (int)ext.VMEmailOptions);
             Assert.Equal(1, (int)ext.VMPlayMsgDateTime);
         }

@@ -285,6 +285,7 @@ namespace WebGuiInterface.Tests
             ExternalLine line = FirstTenant.GetExternalLines().Single(l => l.Gateway == provider);
             Assert.Equal("5550214", line.ExternalNumber);
             Assert.Equal("sip214", line.AuthID);
+            Assert.Matches(@"^1\d{4}$", line.Number);
         }
 
         [Fact]

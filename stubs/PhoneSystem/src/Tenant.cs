@@ -27,17 +27,28 @@ namespace SOLLAVEX.Configuration
         public OfficeHoliday[] GetOfficeHolidays() { return Children<OfficeHoliday>(); }
         public OutboundRule[] GetOutboundRules() { return Children<OutboundRule>(); }
 
-        public Extension CreateExtension() { return Create<Extension>(); }
-        public Extension CreateExtension(string number)
+        /// <summary>A new extension starts enabled.</summary>
+        public Extension CreateExtension()
         {
             Extension e = Create<Extension>();
+            e.Enabled = true;
+            return e;
+        }
+        public Extension CreateExtension(string number)
+        {
+            Extension e = CreateExtension();
             e.Number = number;
             return e;
         }
+        /// <summary>A new line proposes the next number from 10000 that no DN of the tenant has.</summary>
         public ExternalLine CreateExternalLine(Gateway gateway)
         {
             ExternalLine l = Create<ExternalLine>();
             l.Gateway = gateway;
+            DN[] dns = GetDN();
+            int n = 10000;
+            while (dns.Any(d => d.Number == n.ToString())) n++;
+            l.Number = n.ToString();
             return l;
         }
         public TenantProperty CreateProperty() { return Create<TenantProperty>(); }
