@@ -18,6 +18,7 @@ public static class ServiceHost
 	public static readonly string Store = Path.Combine(Root, "PhoneSystem.xml");
 	public static readonly string Log = Install + "Data/Logs/CallHistoryService.log";
 	public static readonly string VoicemailRoot = Install + "Data/Ivr/Voicemail/Extensions/";
+	public static readonly string Smdr = "127.0.0.1:" + FreePort();
 
 	static ServiceHost()
 	{
@@ -33,20 +34,25 @@ public static class ServiceHost
 			Directory.CreateDirectory(k);
 			File.WriteAllText(Path.Combine(k, "values.xml"), "<values>\n<value name=\"AppPath\" type=\"string\">" + Install + "</value>\n</values>\n");
 		}
+		File.Copy(Path.Combine(dir, "stubs", "PhoneSystem", "sample", "PhoneSystem.xml"), Store);
 		Environment.SetEnvironmentVariable("PHONESYSTEM_STORE", Store);
 		// Mono's file-based event log, shared by the service and the test (Mono has no Windows event log)
 		Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Root + "/eventlog");
-		// what the call-history loop reads each pass: one pass a second, into the database, no CDR output, no SMDR
-		Param("CALLHISTMODE", "-h3");
-		Param("CALLHISTTODB", "true");
-		Param("CALLHISTWEEKLY", "false");
+		// the sample store's call-history parameters, with one pass a second and SMDR on a free port
 		Param("CALLHISTITERIVL", "1");
-		Param("CDRENABLE", "0");
-		foreach (string p in new[] { "CALLHISTTEMPLSINGLE", "CALLHISTTEMPLPERCALL", "CALLHISTTEMPLSOCK", "CALLHISTTEMPLSOCKLISTEN", "SMDRHOSTPORT", "INTERCOM" })
-			Param(p, "");
+		Param("SMDRHOSTPORT", Smdr);
 	}
 
 	public static PhoneSystem Ps { get { return PhoneSystem.Root; } }
+
+	static int FreePort()
+	{
+		System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
+	}
 
 	public static void Param(string name, string value)
 	{

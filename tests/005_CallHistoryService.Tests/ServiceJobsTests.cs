@@ -132,6 +132,7 @@ public class ServiceJobsTests : IClassFixture<RunningService>
 		Assert.Equal(TimeSpan.FromSeconds(60), t.Rows[0]["duration"]);
 		Assert.True(File.Exists(Install + "Data/Logs/CallHistory/CallHistory20240305.log"));
 		Assert.Contains("No License file found", ReadLog());
+		Assert.Contains("SMDR Listening on " + Smdr, ReadLog());
 		Assert.False(Directory.Exists(Install + "Data/Logs/CallHistoryOutput"));
 	}
 

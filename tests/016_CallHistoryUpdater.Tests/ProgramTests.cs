@@ -25,6 +25,9 @@ public class ProgramTests
 		File.WriteAllText(config, "<configuration><appSettings><add key=\"LogPath\" value=\"" + logs
 			+ "\"/><add key=\"LogName\" value=\"callhistory.log\"/><add key=\"HistProcessingMode\" value=\"-h3\"/></appSettings></configuration>");
 		string bin = AppDomain.CurrentDomain.BaseDirectory;
+		// the sample store, unchanged: its CALLHIST* parameters send the call to the database
+		File.Copy(Path.Combine(bin, "../../../../../stubs/PhoneSystem/sample/PhoneSystem.xml"), logs + "PhoneSystem.xml");
+		Environment.SetEnvironmentVariable("PHONESYSTEM_STORE", logs + "PhoneSystem.xml");
 		AppDomain dom = AppDomain.CreateDomain(id, null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = config });
 		try
 		{

@@ -138,6 +138,20 @@ namespace myPhoneInterface.Tests
                 Assert.Equal(12, monday.EndTime.Hour);
                 Assert.Contains("5550127", File.ReadAllText(Portal.Store));
             }
+            // Office hours alone, saved in two sessions.
+            for (int k = 0; k < 2; k++)
+                using (UserMain main = Portal.Page("101", MenuFormatPick.ExtensionSettings, out tabs))
+                {
+                    Portal.Find<F.RadioButton>(main, "specificOffHrsRadioButton").Checked = true;
+                    Portal.Dialogs(() => Portal.Find<F.Button>(main, "configSpecificHrsButton").PerformClick(), dlg =>
+                    {
+                        Portal.Find<F.Button>(dlg, k == 0 ? "addTuesdayButton" : "addFridayButton").PerformClick();
+                        Portal.Find<F.Button>(dlg, "okButton").PerformClick();
+                        return true;
+                    });
+                    Assert.Empty(Portal.Dialogs(() => tabs.SelectedTab.Controls.OfType<F.Button>().First().PerformClick()));
+                    Assert.Equal(k + 1, main.LoggedExtension.FwdProfiles.First(p => p.Name == "CustomHours").ForwardingRules[0].HoursRanges.Length);
+                }
         }
 
         [Fact]
@@ -268,7 +282,6 @@ namespace myPhoneInterface.Tests
                 Assert.Equal(2, main.LoggedExtension.GetPhoneBookEntries().Count(e => e.LastName == "Pbtest"));
 
                 string prov = Path.Combine(Portal.AppData, "Data/Http/Interface/provisioning");
-                Directory.CreateDirectory(prov);
                 tabs.SelectedIndex = 0;
                 F.Application.DoEvents();
                 Assert.Contains("Mary", File.ReadAllText(Path.Combine(prov, "gs_phonebook.xml")));
