@@ -16,7 +16,7 @@ for key in "$reg/brivolia/phonesystem" "$reg/wow6432node/brivolia/phonesystem"; 
 </values>
 XML
 done
-for d in Data Data/Logs Data/Logs/CallHistory Data/Ivr Data/Ivr/Voicemail Data/Ivr/Voicemail/Extensions Data/Ivr/Prompts Data/Backups Data/DBUpdate Data/Templates Data/Http Data/Http/functions; do
+for d in Data Data/Logs Data/Logs/CallHistory Data/Ivr Data/Ivr/Voicemail Data/Ivr/Voicemail/Extensions Data/Ivr/Prompts Data/Backups Data/DBUpdate Data/Templates Data/Http Data/Http/functions Data/Http/Interface/provisioning; do
   mkdir -p "$here/$d"
 done
 # The programs write the folder both as Bin and as bin (one folder on Windows).
