@@ -31,6 +31,7 @@ namespace sollavex.assistant
         Extension m_extension = null;
         OPUserGroupRights m_rights = null;
         SortedList<int, ChatMessage> m_messages = new SortedList<int, ChatMessage>();
+        static readonly object s_chatDispatchLock = new object();
         class ChatMessage
         {
             public SipServerSession Sender;
@@ -285,7 +286,7 @@ namespace sollavex.assistant
                         string smsg = (string)co.GetDataParameter("m");
                         bool bsent = false;
 
-                        lock (m_messages)
+                        lock (s_chatDispatchLock)
                         {
                             foreach (SipServerSession opss in this.SipCommander.Sessions)
                             {
