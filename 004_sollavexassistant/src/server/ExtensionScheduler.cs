@@ -37,8 +37,8 @@ namespace sollavex.assistant.server
         /// <summary>
         /// The key is a hash code, and it holds the profile an extension had before being switched
         /// to Away, so the return from Away can restore the matching pair (Available/Out of office
-        /// or Custom 1/Custom 2). HandleAwayTime and HandleExtTimerUpdate key this by SysExt hash,
-        /// while HandleInOffTime and HandleOutOffTime key it by the LocalExtension hash.
+        /// or Custom 1/Custom 2). HandleAwayTime, HandleExtTimerUpdate, HandleInOffTime and
+        /// HandleOutOffTime all key this by SysExt hash.
         /// </summary>
         private Dictionary<int, string> _prevCurProfile;
         /// <summary>
@@ -329,7 +329,7 @@ namespace sollavex.assistant.server
         /// </summary>
         private void HandleInOffTime(LocalExtension localExt, ref bool saveExt)
         {
-            int extLocalObjHash = localExt.GetHashCode();
+            int extLocalObjHash = localExt.SysExt.GetHashCode();
             if (localExt.SysExt.CurrentProfile == null
                 || localExt.SysExt.CurrentProfile.Name.Equals("Out of office")
                 || (localExt.SysExt.CurrentProfile.Name.Equals("Away") && (!_prevCurProfile.ContainsKey(extLocalObjHash) || _prevCurProfile[extLocalObjHash].Equals("Available"))))
@@ -368,7 +368,7 @@ namespace sollavex.assistant.server
         /// </summary>
         private void HandleOutOffTime(LocalExtension localExt, ref bool saveExt)
         {
-            int extLocalObjHash = localExt.GetHashCode();
+            int extLocalObjHash = localExt.SysExt.GetHashCode();
             if (localExt.SysExt.CurrentProfile == null
                     || localExt.SysExt.CurrentProfile.Name.Equals("Available")
                     || (localExt.SysExt.CurrentProfile.Name.Equals("Away") && (!_prevCurProfile.ContainsKey(extLocalObjHash) || _prevCurProfile[extLocalObjHash].Equals("Available"))))
