@@ -583,11 +583,16 @@ namespace EventNotifier
 
         private bool eventEntryParser(string instanceId)
         {
-            for (int i = 0; i < PBXERRORCODES.Length; i++ )
+            string[] codes = PBXERRORCODES;
+            if (codes == null)
+            {
+                return false;
+            }
+            for (int i = 0; i < codes.Length; i++ )
             {
                 // Exact string comparison against the trimmed codes, so "4099" does not match
                 // "04099".
-                if (string.Compare(PBXERRORCODES[i], instanceId) == 0)
+                if (string.Compare(codes[i], instanceId) == 0)
                 {
                     return true;
                 }
