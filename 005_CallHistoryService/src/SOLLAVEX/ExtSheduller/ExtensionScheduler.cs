@@ -651,9 +651,9 @@ namespace SOLLAVEX.ExtSheduller
         private void HandleAwayTime(LocalExtension localExt, ref bool saveExt)
         {
             FwdProfile idleProf = this.GetProfileBeforeIdle(localExt.SysExt);
-            // When the extension is not on Available or Custom 1, it is switched to Away and the
+            // When the extension is on Available or Custom 1, it is switched to Away and the
             // previous profile is stored, so it can be restored when the away hours end.
-            if (idleProf == null || !(NameInCollection(idleProf.Name, "Available", "Custom 1")))
+            if (idleProf == null || NameInCollection(idleProf.Name, "Available", "Custom 1"))
             {
                 if(idleProf != null)
                     _prevCurProfile[localExt.SysExt.GetHashCode()] = idleProf.Name;
@@ -670,10 +670,9 @@ namespace SOLLAVEX.ExtSheduller
 
         private void HandleInOffTime(LocalExtension localExt, ref bool saveExt)
         {
-            // This method keys _prevCurProfile by the LocalExtension hash, while HandleAwayTime,
-            // CheckProfileChanges and the timer path key it by the SysExt hash, so the two sets of
-            // keys only match if both hashes are equal.
-            Int32 hashKey = localExt.GetHashCode(); 
+            // This method keys _prevCurProfile by the SysExt hash, as HandleAwayTime,
+            // CheckProfileChanges and the timer path do.
+            Int32 hashKey = localExt.SysExt.GetHashCode(); 
             FwdProfile idleProf = GetProfileBeforeIdle(localExt.SysExt); 
             // Out of office, or Away that was entered from Available or without a record, returns
             // to Available.
@@ -702,7 +701,7 @@ namespace SOLLAVEX.ExtSheduller
 
         private void HandleOutOffTime(LocalExtension localExt, ref bool saveExt)
         {
-            Int32 hashKey = localExt.GetHashCode(); 
+            Int32 hashKey = localExt.SysExt.GetHashCode(); 
             FwdProfile idleProf = GetProfileBeforeIdle(localExt.SysExt); 
             // Mirror of HandleInOffTime: Available and Custom 1 become Out of office and Custom 2,
             // and Away goes to the partner of the profile it was entered from.
