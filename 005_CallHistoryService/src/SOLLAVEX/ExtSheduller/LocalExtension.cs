@@ -94,8 +94,8 @@ namespace SOLLAVEX.ExtSheduller
         /// <param name="rawValue"></param>
         public LocalExtension(string rawValue)
         {
-            // An empty or non-numeric value parses to int.MaxValue, whose low byte is 255, so
-            // every flag comes out set.
+            // An empty or non-numeric value parses to int.MaxValue, which is read as the
+            // no-value default: global office hours only.
             GetCheckState(rawValue, ref UseGlobalOffHours,
                 ref SwitchStatToOutOff, ref AutoLogOutQueue, ref AutoDisableOutCalls, ref SetStatToAway);
             // Init runs after the flags are parsed and touches only the range tables and the
@@ -386,7 +386,7 @@ namespace SOLLAVEX.ExtSheduller
             int retVal = LocalExtension.StringToInt(rawValue);
             // Only the low byte is kept. For example, 17 becomes 0b10001, which sets global hours
             // and disables outgoing calls, while 256 becomes 0 and clears all flags.
-            byte flags = (byte)retVal;
+            byte flags = retVal == int.MaxValue ? GlobalOffHoursByte : (byte)retVal;
             useGlobalOffHours = (flags & GlobalOffHoursByte) == GlobalOffHoursByte;
             switchStatToOutOff = (flags & SwitchStatToOutOffByte) == SwitchStatToOutOffByte;
 	        autoLogOutQueue = (flags & AutoLogOutQueueByte) == AutoLogOutQueueByte;
