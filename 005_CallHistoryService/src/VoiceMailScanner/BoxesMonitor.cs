@@ -79,8 +79,8 @@ namespace VoiceMailScanner
                     Log.Info( "VMMonitor: template file is not specified. Default notification template will be used." );
                 }
                 // The defaults are applied only when the file failed to load. A file that loaded
-                // but lacks a node leaves that pattern null, so the getters below would fail on
-                // Trim.
+                // but lacks a node leaves that pattern null, so the getters below return an empty
+                // string for it.
                 if( loaded ) return;
 
                 fromDisplayNamePattern = "%%CALLER%%";
@@ -148,12 +148,12 @@ namespace VoiceMailScanner
 
             public String getFromDisplayName( ExtInfo omext, VoiceMailInfo vm, DateTime dt )
             {
-               return ReplaceParamPlaceholders( fromDisplayNamePattern.Trim(), omext, vm, dt );
+               return ReplaceParamPlaceholders( fromDisplayNamePattern==null ? null : fromDisplayNamePattern.Trim(), omext, vm, dt );
             }
 
             public String getSubject( ExtInfo omext, VoiceMailInfo vm, DateTime dt)
             {
-               return ReplaceParamPlaceholders( subjectPattern.Trim(), omext, vm, dt );
+               return ReplaceParamPlaceholders( subjectPattern==null ? null : subjectPattern.Trim(), omext, vm, dt );
             }
 
             public String getBody( ExtInfo omext, VoiceMailInfo vm,DateTime dt )
