@@ -406,24 +406,25 @@ namespace MelnoVio.CallCenterReports{
             // Single quotes are doubled because the DN is placed inside a SQL string literal. A
             // null DN becomes an empty string.
             string queueDN = (_queueDN ?? string.Empty).Replace("'", "''");
+            string dateFrom = fromDatePicker.Value.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
 
             if (bothChartTypeComboBox.SelectedIndex == 0)
             {
                 // The third argument is the grouping flag: 'h' hourly, 'd' daily, 'm' monthly. The
-                // date comes from DateTime.ToString() in the current culture and is read by the
-                // database as a date literal.
+                // date is written in ISO yyyy-MM-dd form with the invariant culture and is read by
+                // the database as a date literal.
                 sqlSelectCom = "SELECT * from CallCent_Chart_AnUansw('{0}',(date '{1}'), '{2}')";
-                sqlQuery = String.Format(sqlSelectCom, queueDN, prmStringDateFrom, 'h');
+                sqlQuery = String.Format(sqlSelectCom, queueDN, dateFrom, 'h');
             }
             else if (bothChartTypeComboBox.SelectedIndex == 1)
             {
                 sqlSelectCom = "SELECT * from CallCent_Chart_AnUansw('{0}',(date '{1}'), '{2}')";
-                sqlQuery = String.Format(sqlSelectCom, queueDN, prmStringDateFrom, 'd');
+                sqlQuery = String.Format(sqlSelectCom, queueDN, dateFrom, 'd');
             }
             else
             {
                 sqlSelectCom = "SELECT * from CallCent_Chart_AnUansw('{0}',(date '{1}'), '{2}')";
-                sqlQuery = String.Format(sqlSelectCom, queueDN, prmStringDateFrom, 'm');
+                sqlQuery = String.Format(sqlSelectCom, queueDN, dateFrom, 'm');
             }
         }
         private void CloseButton_Click(object sender, System.EventArgs e)
