@@ -823,14 +823,14 @@ namespace MelnoVio.CallCenterReports
                 //convert time to 23:59:59
                 prmDateTo = fromDatePicker.Value.Date.AddHours(23).AddMinutes(59).AddSeconds(59);
 
-                prmStringDateFrom = prmDateFrom.ToString();
+                prmStringDateFrom = prmDateFrom.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
                 prmStringDateTo = prmDateTo.ToString();
             }
             else if (chartTypeComboBox.SelectedIndex == 1)
             {
                 // Month and year views still send the full picked date to SQL. prmStringDateTo is
                 // only display text. For example, month 3 gives "March " followed by the year.
-                prmStringDateFrom = fromDatePicker.Value.Date.ToString();
+                prmStringDateFrom = fromDatePicker.Value.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
                 monthFormat = fromDatePicker.Value.Month.ToString();
                 yearFormat = fromDatePicker.Value.Year.ToString();
 
@@ -863,7 +863,7 @@ namespace MelnoVio.CallCenterReports
             {
                 // Year view: the display text runs from January to December of the picked year,
                 // for example "January Y to December Y".
-                prmStringDateFrom = fromDatePicker.Value.Date.ToString();
+                prmStringDateFrom = fromDatePicker.Value.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
                 yearFormat = fromDatePicker.Value.Year.ToString();
                 prmStringDateTo = "January " + yearFormat + " to December " + yearFormat;
 
@@ -887,6 +887,7 @@ namespace MelnoVio.CallCenterReports
             Utility.Log("Set Report Parameters to ini file-- Call Center Edition");
             // Stores the header under the same key that OnLoad reads, so the next opening shows
             // the last header used.
+            rptFooter = ReportFooterTextBox.Text;
             Utility.SetHeaderFooter("AnswChartsForQueueCCE", ReportHeaderTextBox.Text, rptFooter);
         }
 
@@ -1009,7 +1010,7 @@ namespace MelnoVio.CallCenterReports
             if (chartTypeComboBox.SelectedIndex == 0)
             {
 
-                // The date goes in as the picked day's ToString text, cast with date. The chart
+                // The date goes in as the picked day in yyyy-MM-dd form, cast with date. The chart
                 // function receives the full day even for month and year views.
                 sqlQuery = string.Format("SELECT * from CallCent_ChartByHour('{0}',(date '{1}'), '{2}')", queueDN, prmStringDateFrom, 'a');
             }
