@@ -945,20 +945,21 @@ namespace MelnoVio.CallCenterReports
 			// Single quotes are doubled so the DN stays inside its SQL literal, e.g. O'Brien
 			// becomes O''Brien.
 			string queueDN = (_queueDN ?? String.Empty).Replace("'", "''");
+			string sqlDateFrom = fromDatePicker.Value.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
 			if (chartUnAnswTypeCmboBox.SelectedIndex == 0)
 			{
-				// The date literal is the picker date as DateTime.ToString() gives it in the
+				// The date literal is the picker date in yyyy-MM-dd form, independent of the
 				// current culture. All three modes pass the same three arguments, and only the
 				// function name changes.
-				sqlQuery = String.Format("SELECT * from CallCent_ChartByHour('{0}',(date '{1}'), '{2}')", queueDN, prmStringDateFrom, 'u');
+				sqlQuery = String.Format("SELECT * from CallCent_ChartByHour('{0}',(date '{1}'), '{2}')", queueDN, sqlDateFrom, 'u');
 			}
 			else if (chartUnAnswTypeCmboBox.SelectedIndex == 1)
 			{
-				sqlQuery = String.Format("SELECT * from CallCent_ChartByDay('{0}',(date '{1}'), '{2}')", queueDN, prmStringDateFrom, 'u');
+				sqlQuery = String.Format("SELECT * from CallCent_ChartByDay('{0}',(date '{1}'), '{2}')", queueDN, sqlDateFrom, 'u');
 			}
 			else
 			{
-				sqlQuery = String.Format("SELECT * from CallCent_ChartByMonth('{0}',(date '{1}'), '{2}')", queueDN, prmStringDateFrom, 'u');
+				sqlQuery = String.Format("SELECT * from CallCent_ChartByMonth('{0}',(date '{1}'), '{2}')", queueDN, sqlDateFrom, 'u');
 			}
 		}
 
