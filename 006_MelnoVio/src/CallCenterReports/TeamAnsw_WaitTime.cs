@@ -798,7 +798,6 @@ namespace MelnoVio.CallCenterReports
                     // ShowDialog blocks here until the worker queues progress.Close on the UI
                     // thread, or Cancel is pressed.
                     progress.ShowDialog();
-                    printReport();
                     Cursor = Cursors.Arrow;
                 }
             }
@@ -938,8 +937,8 @@ namespace MelnoVio.CallCenterReports
             // Date and Time filters, as set in combo boxes
             prmDateFrom = dateFromDatePicker.Value.Date + TimeFromTimePicker.Value.TimeOfDay;
             prmDateTo = dateToDatePicker.Value.Date + TimeToTimePicker.Value.TimeOfDay;
-            prmStringDateFrom = prmDateFrom.ToString();
-            prmStringDateTo = prmDateTo.ToString();
+            prmStringDateFrom = prmDateFrom.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            prmStringDateTo = prmDateTo.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 
             //Queue Names fiters, as set in combo box
             String queueNames = String.Empty;
@@ -1000,7 +999,7 @@ namespace MelnoVio.CallCenterReports
                
                 // Single quotes in the queue DN are doubled so the value stays inside its SQL
                 // string literal. An empty DN is passed for all queues. The timestamps use the
-                // default DateTime text of the current culture.
+                // culture-independent yyyy-MM-dd HH:mm:ss text.
                 sqlStatement = string.Format("SELECT * from callcent_qteamwaitansw('{0}', (timestamp '{1}'), (timestamp '{2}'), (interval '{3}'))",
                   (_queueDN ?? string.Empty).Replace("'", "''"),
                     prmStringDateFrom,
