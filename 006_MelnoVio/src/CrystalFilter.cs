@@ -3,6 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using Npgsql;
 
 namespace MelnoVio
@@ -1092,13 +1093,23 @@ namespace MelnoVio
 
                 try
                 {
-                    // A failure here is logged only. The progress dialog is still closed and
-                    // ShowReport still runs on whatever was prepared.
+                    // A failure here is logged and reported to the user. The progress dialog is
+                    // closed and ShowReport does not run.
                     report1.Prepare();
                 }
                 catch(Exception ex)
                 {
                     Utility.Log(ex.ToString());
+                    if (!(ex is System.Threading.ThreadAbortException))
+                    {
+                        this.BeginInvoke(new MethodInvoker(() =>
+                        {
+                            progress.Close();
+                            MessageBox.Show(string.Format(
+                                "An Error occurred while preparing the report. {0}", ex.Message));
+                        }));
+                    }
+                    return;
                 }
                 
                 // Both UI calls are marshalled to the form's thread. The inner BeginInvoke queues
@@ -1188,13 +1199,13 @@ namespace MelnoVio
 			prmDateFrom = dateFromDatePicker.Value.Date + TimeFromTimePicker.Value.TimeOfDay;
 			prmDateTo = dateToDatePicker.Value.Date + TimeToTimePicker.Value.TimeOfDay;
             
-			// Formatted with the current culture. This string is later placed inside the SQL
+			// Formatted with the invariant culture. This string is later placed inside the SQL
 			// timestamp literal and also passed to the report.
-			prmStringDateFrom = prmDateFrom.ToString();
-			prmStringDateTo = prmDateTo.ToString();
+			prmStringDateFrom = prmDateFrom.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+			prmStringDateTo = prmDateTo.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 						
 			// This description is display text only. It uses Utility.GetCultureInfo, while the SQL
-			// literals use the current culture.
+			// literals use the invariant culture.
 			prmReportSettingsDescr = "Period from: "+(prmDateFrom.ToString(new System.Globalization.CultureInfo(Utility.GetCultureInfo)))+" to "+(prmDateTo.ToString(new System.Globalization.CultureInfo(Utility.GetCultureInfo)));
 
             if (CallsAnsweredButton.Checked) prmReportSettingsDescr += "  - Answered Calls";
@@ -1273,7 +1284,7 @@ namespace MelnoVio
 			if (DestinationNumberButton.Checked)
 				prmFilter = prmFilter + " AND (callhistory3.dialednumber = ('" + EscapeSqlText(DestinationNumberTextBox.Text) + "') OR callhistory3.lastdialednumber = ('" + EscapeSqlText(DestinationNumberTextBox.Text) + "') OR callhistory3.to_no = ('" + EscapeSqlText(DestinationNumberTextBox.Text) + "'))";
 			else if (startsWithRadioButton.Checked)
-                prmFilter = prmFilter + " AND (callhistory3.dialednumber ~ ('^" + EscapeSqlText(numberStartWithTextBox.Text) + "') OR callhistory3.lastdialednumber ~ ('^" + EscapeSqlText(numberStartWithTextBox.Text) + "') OR callhistory3.to_no ~ ('^" + EscapeSqlText(numberStartWithTextBox.Text) + "'))";
+                prmFilter = prmFilter + " AND (callhistory3.dialednumber ~ ('^" + EscapeSqlText(Regex.Escape(numberStartWithTextBox.Text)) + "') OR callhistory3.lastdialednumber ~ ('^" + EscapeSqlText(Regex.Escape(numberStartWithTextBox.Text)) + "') OR callhistory3.to_no ~ ('^" + EscapeSqlText(Regex.Escape(numberStartWithTextBox.Text)) + "'))";
             else if (DestinationInternalButton.Checked)
                 prmFilter += " AND CallHasOutbound(callhistory3.idcallhistory3)=false";
             else if (DestinationExternalButton.Checked)
