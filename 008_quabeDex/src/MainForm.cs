@@ -146,7 +146,8 @@ namespace _quabeDex
                 // registry key exists, one row turns red and the remove message is shown.
                 if (this.InstallErrImage.Visible == true || this.RegistryErrImage.Visible == true
                     || this.FolderErrImage.Visible == true || this.ServiceErrImage.Visible == true 
-                    || this.AssemblyErrorImage.Visible == true || this.AppDataErrorImage.Visible == true)
+                    || this.AssemblyErrorImage.Visible == true || this.AppDataErrorImage.Visible == true
+                    || this.ShortcutErrorImage.Visible == true)
                 {
                     this.InstallMessageLabel.Visible = true;
                     this.InstallMessageLabel.Text = "Please remove the highlighted item before installing BRIVOLIA Phone System";
