@@ -86,7 +86,10 @@ namespace VoiceMailScanner
                 {
                     Log.Info("Worker thread terminating");
                 }
-                mon.Close();
+                finally
+                {
+                    mon.Close();
+                }
             }
             catch (Exception ex)
             {
