@@ -226,7 +226,8 @@ namespace VoiceMailScanner
                             else
                             {
                                 Log.Info("No email set for Ext. ", vm.Extension);
-                                continue;
+                                if (delayFailed.TotalHours < 24)
+                                    continue;
                             }
                         }
 
@@ -362,10 +363,10 @@ namespace VoiceMailScanner
             sSmtp olds = mSmtp;
             SOLLAVEX.Configuration.Parameter p = null;
 
-            mSmtp.host = ps.GetParameterByName("MLSRVADDR").Value;
-            mSmtp.user = ps.GetParameterByName("MLSRVUSER").Value;
-            mSmtp.pass = ps.GetParameterByName("MLSRVPASSWORD").Value;
-            mSmtp.sender = ps.GetParameterByName("MLFROMADDR").Value;
+            mSmtp.host = GetParamValue(ps, "MLSRVADDR");
+            mSmtp.user = GetParamValue(ps, "MLSRVUSER");
+            mSmtp.pass = GetParamValue(ps, "MLSRVPASSWORD");
+            mSmtp.sender = GetParamValue(ps, "MLFROMADDR");
 
             if (!string.IsNullOrEmpty(mSmtp.host))
             {
@@ -408,6 +409,11 @@ namespace VoiceMailScanner
                 GenericUtilsNet.Mail.ReleaseClient();
                 Log.Info(String.Format("SMTP settings[{0}:{1},u={2},sender={3}]", mSmtp.host, mSmtp.port, mSmtp.user, mSmtp.sender));
             }
+        }
+        private static string GetParamValue(SOLLAVEX.Configuration.PhoneSystem ps, string name)
+        {
+            SOLLAVEX.Configuration.Parameter prm = ps.GetParameterByName(name);
+            return prm == null ? null : prm.Value;
         }
         /// <summary>
         /// Skipped while disconnected, so the previous extension list stays in use.
