@@ -209,6 +209,7 @@ namespace _welriRen
                 catch(Exception createExteEx)
                 {
                     Utility.Log("DBCreator.CreateExtensions exception: " + createExteEx.Message);
+                    throw;
                 }
 
                 Utility.WriteAdminSettings(Main.AdminUsername, Main.AdminPassword);
