@@ -210,7 +210,7 @@ namespace _welriRen
                     AdminCredentialsPage = new AdminCredentialsControl(GBox, this);
                 }
 
-                if (PreviousOperator == null && PreviousVoiceMail == null)
+                if (PreviousOperator == null)
                 {
                     if (PreviousExtensions == null || PreviousExtensions.Count == 0)
                     {
