@@ -35,6 +35,8 @@ namespace _welriRen
         public TextBox hostTextBox;
         private Label label2;
         MainForm Main;
+        // The template the four boxes were last filled from.
+        VoipProviderTemplate shownTemplate;
 #pragma warning restore 414
         protected override void Dispose(bool disposing)
         {
@@ -358,12 +360,19 @@ namespace _welriRen
         }
 
         /// <summary>
-        /// Runs on every repaint as well as on load, so each paint rewrites all four boxes from the
-        /// template or from the provider being edited.
+        /// Runs on every repaint as well as on load; a paint rewrites all four boxes from the
+        /// template or from the provider being edited when another template has been chosen, or
+        /// while none of them has been edited.
         /// </summary>
         private void VoipGatewaySettingsControl_Paint(object sender, EventArgs e)
         {
-            setVoIPSettings();
+            if (shownTemplate != Program.voipProvTempl ||
+                (!hostTextBox.Modified && !registProxyPortTextBox.Modified &&
+                !outboundProxyHostTextBox.Modified && !outboundPortTextBox.Modified))
+            {
+                shownTemplate = Program.voipProvTempl;
+                setVoIPSettings();
+            }
         }
 
         private void VoipGatewaySettingsControl_Load(object sender, EventArgs e)
