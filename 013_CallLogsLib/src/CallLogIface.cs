@@ -28,10 +28,10 @@ namespace CallLogsLib
                 // The parser is a shared static on DumpCSV, so it must be set immediately before
                 // each table call; the order of assignment and call matters.
                 DumpCSV.mParser = new CallHistoryParser();
-                // The path is concatenated directly, so it must end with a directory separator.
-                rowsCH = DumpCSV.BackupTable(path + "callhistory2.txt", "callhistory2", "order by idcallhistory2", "*");
+                // The file names are combined with the path, with or without a trailing directory separator.
+                rowsCH = DumpCSV.BackupTable(Path.Combine(path, "callhistory2.txt"), "callhistory2", "order by idcallhistory2", "*");
                 DumpCSV.mParser = new CallDetailsParser();
-                rowsCD = DumpCSV.BackupTable(path + "calldetails.txt", "calldetails", "order by idcalldetail", "*");
+                rowsCD = DumpCSV.BackupTable(Path.Combine(path, "calldetails.txt"), "calldetails", "order by idcalldetail", "*");
             }
         }
 
@@ -44,9 +44,9 @@ namespace CallLogsLib
             if (DBManager.Inst.IsValid())
             {
                 DumpCSV.mParser = new CallHistoryParser();
-                rowsCH = DumpCSV.RestoreTable(path + "callhistory2.txt", "callhistory2", "");
+                rowsCH = DumpCSV.RestoreTable(Path.Combine(path, "callhistory2.txt"), "callhistory2", "");
                 DumpCSV.mParser = new CallDetailsParser();
-                rowsCD = DumpCSV.RestoreTable(path + "calldetails.txt", "calldetails", "");
+                rowsCD = DumpCSV.RestoreTable(Path.Combine(path, "calldetails.txt"), "calldetails", "");
             }
         }
 
