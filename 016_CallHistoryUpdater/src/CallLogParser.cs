@@ -52,7 +52,7 @@ namespace CallHistoryUpdater
                 DateTime dtm;
                 try
                 {
-                    dtm = DateTime.ParseExact(words[1], "HH:mm:ss.fff dd/MM/yyyy", null);
+                    dtm = DateTime.ParseExact(words[1], "HH:mm:ss.fff dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch (Exception)
                 {
