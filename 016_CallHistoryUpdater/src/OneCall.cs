@@ -195,7 +195,7 @@ namespace CallHistoryUpdater
                             }
                             Details_AddNew(mDI.recCall_Reg.sDN, mDI.recCall_Reg.nSpecType, sThruDN, evt.dt, bMediator, chExtType);
 
-                            if (evt.from_kind == cnDnKind.ExtrnLine && mDI.sCallToSpecial.Length == 0 && mDI.sCallToSpecial != mDI.sCallFrom)
+                            if (evt.from_kind == cnDnKind.ExtrnLine && mDI.sCallToSpecial.Length > 0 && mDI.sCallToSpecial != mDI.sCallFrom)
                             {
                                 Details_AddNew(mDI.sCallToSpecial, cnSpecType.None, "", evt.dt, false, 'u');
                                 Details_SetParent(mDI.sCallToSpecial, mDI.recCall_Reg.sDN, true);
