@@ -210,9 +210,9 @@ namespace CallHistoryUpdater
                                 chExtType = 'k';
                             }
                             Details_AddNew(mDI.recCall_Reg.sDN, mDI.recCall_Reg.nSpecType, sThruDN, ed.dt, bIsMediator, chExtType);
-                            // The condition requires an empty sCallToSpecial, so this adds a
-                            // detail with an empty number.
-                            if (ed.from_kind == cnDnKind.ExtrnLine && mDI.sCallToSpecial.Length == 0 && mDI.sCallToSpecial != mDI.sCallFrom)
+                            // A recorded special-menu target other than the caller is added as a
+                            // dependant of this party.
+                            if (ed.from_kind == cnDnKind.ExtrnLine && mDI.sCallToSpecial.Length > 0 && mDI.sCallToSpecial != mDI.sCallFrom)
                             {
                                 Details_AddNew(mDI.sCallToSpecial, cnSpecType.None, "", ed.dt, false, 'u');
                                 Details_SetParent(mDI.sCallToSpecial, mDI.recCall_Reg.sDN, true);
@@ -737,7 +737,7 @@ namespace CallHistoryUpdater
                 }
                 else
                 {
-                    hP.nNextIdx = (ixn + 1);
+                    hP.nNextIdx = ixn;
                     break;
                 }
             }
