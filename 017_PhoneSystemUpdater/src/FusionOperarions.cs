@@ -92,9 +92,10 @@ namespace PhoneSystemUpdater
                     string[] valueNames = subKey.GetValueNames();
                     foreach (string name in valueNames)
                     {
-                        // This is a substring test on the simple name, so every value name
-                        // containing it is deleted.
-                        if (name.Contains(assName.Name))
+                        // Only value names whose simple name equals the assembly's simple name
+                        // are deleted.
+                        if (string.Equals(name, assName.Name, StringComparison.OrdinalIgnoreCase) ||
+                            name.StartsWith(assName.Name + ",", StringComparison.OrdinalIgnoreCase))
                         {
                             subKey.DeleteValue(name, false);
                         }
