@@ -97,6 +97,13 @@ public partial class _Default : System.Web.UI.Page
         return result;
     }
 
+    private string ScriptStr(string s)
+    {
+        if (s == null)
+            return "";
+        return s.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n");
+    }
+
     protected void Page_Load(object sender, EventArgs e)
     {
         string fromDn = this.Page.Request.Params.Get("IVRHandlerFROM");
@@ -144,7 +151,7 @@ public partial class _Default : System.Web.UI.Page
         else if (toTyped == "EndCall")
         {
             fwd_type = "end_call";
-            eCprompt = ParseForPrompt(this.Page.Request.Params.Get("IVRSubject"));
+            eCprompt = ParseForPrompt(this.Page.Request.Params.Get("IVRSubject") ?? "");
         }
         else if (dn != null)
         {
@@ -255,7 +262,7 @@ public partial class _Default : System.Web.UI.Page
                 switch (node.Attributes["name"].Value)
                 {
                     case "from":
-                        node.Attributes["expr"].Value = "'" + fromDn + "'";
+                        node.Attributes["expr"].Value = "'" + ScriptStr(fromDn) + "'";
                         break;
                     case "from_cname":
                         if (fromCallerName != null && fromCallerName != "")
@@ -268,13 +275,13 @@ public partial class _Default : System.Web.UI.Page
                         }
                         break;
                     case "to":
-                        node.Attributes["expr"].Value = "'" + toDn + "'";
+                        node.Attributes["expr"].Value = "'" + ScriptStr(toDn) + "'";
                         break;
                     case "menu":
-                        node.Attributes["expr"].Value = "'" + toTyped + "'";
+                        node.Attributes["expr"].Value = "'" + ScriptStr(toTyped) + "'";
                         break;
                     case "isid":
-                        node.Attributes["expr"].Value = "'" + isid + "'";
+                        node.Attributes["expr"].Value = "'" + ScriptStr(isid) + "'";
                         break;
                     case "ivr_menu_type":
                         node.Attributes["expr"].Value = "'" + fwd_type + "'";
@@ -283,10 +290,10 @@ public partial class _Default : System.Web.UI.Page
                         node.Attributes["expr"].Value = "'" + from_type + "'";
                         break;
                     case "ec_prompt":
-                        node.Attributes["expr"].Value = "'" + eCprompt + "'";
+                        node.Attributes["expr"].Value = "'" + ScriptStr(eCprompt) + "'";
                         break;
                     case "caller_name_audio":
-                        node.Attributes["expr"].Value = "'" + callerNameAudio + "'";
+                        node.Attributes["expr"].Value = "'" + ScriptStr(callerNameAudio) + "'";
                         break;
                     case "dr_link":
                         if (verto != null)
