@@ -40,6 +40,10 @@ public partial class SaveAudio : System.Web.UI.Page
                 try
                 {
                     // folder does not exist
+                    fpath = Path.GetFullPath(fpath);
+                    string dataPath = Path.GetFullPath(Path.Combine(Utils.GetVoicemailPath(), "..", ".."));
+                    if (!fpath.StartsWith(dataPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                        throw new UnauthorizedAccessException();
                     string folder = Path.GetDirectoryName(fpath);
                     Directory.CreateDirectory(folder);
                     msgFile.SaveAs(fpath);
@@ -56,7 +60,9 @@ public partial class SaveAudio : System.Web.UI.Page
                     vmBasePath = Path.GetFullPath(Path.Combine(vmBasePath, "..", ".."));
 
                     fpath = fpath.Replace('/', Path.DirectorySeparatorChar);
-                    fpath = Path.Combine(vmBasePath, "." + fpath);
+                    fpath = Path.GetFullPath(Path.Combine(vmBasePath, "." + fpath));
+                    if (!fpath.StartsWith(Path.Combine(vmBasePath, "Ivr", "Voicemail") + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                        throw new UnauthorizedAccessException();
                     string folder = Path.GetDirectoryName(fpath);
                     Directory.CreateDirectory(folder);
                     msgFile.SaveAs(fpath);
