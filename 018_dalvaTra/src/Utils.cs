@@ -289,7 +289,7 @@ public static class Utils
         if (extnum == null || password == null)
             return "Wrong arguments";
 
-        if (webpwd != null && password != webpwd)
+        if (string.IsNullOrEmpty(webpwd) || password != webpwd)
             return "Authentication failed!";
 
         SOLLAVEX.Configuration.DN dn = SOLLAVEX.Configuration.PhoneSystem.Root.GetDNByNumber(extnum);
