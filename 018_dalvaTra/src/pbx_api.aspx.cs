@@ -26,7 +26,7 @@ public partial class PbxAPI : System.Web.UI.Page
                 respStr = Utils.UpdateExt(Request.Params);
                 break;
             default:
-                respStr = "Function " + func + " is not supported";
+                respStr = "Function " + HttpUtility.HtmlEncode(func) + " is not supported";
                 break;
         }        
         Response.Output.Write(respStr);
