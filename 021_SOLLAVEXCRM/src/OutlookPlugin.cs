@@ -83,7 +83,7 @@ namespace SOLLAVEX.CRM
                 {
                     // Create a TCP channel for the Plugin object, so that it may be remoted
                     BinaryServerFormatterSinkProvider sinkProvider = new BinaryServerFormatterSinkProvider();
-                    sinkProvider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
+                    sinkProvider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Low;
                     System.Collections.Hashtable properties = new System.Collections.Hashtable();
                     properties.Add("port", 0); // 0 is used to get a random port
                     properties.Add("name", string.Empty);
