@@ -54,7 +54,11 @@ namespace SOLLAVEX.CRM
                 string contactFolderInfo = configurationManager.GetValue("Microsoft Outlook Plug-in", "EnabledContactFolder_" + i.ToString(), "");
                 contactFolderListBox.Items.Add(contactFolderInfo, true);
             }
-            int maxCompareLength = Convert.ToInt32(configurationManager.GetValue("Microsoft Outlook Add-in", "MaxCompareLength", "7"));
+            int maxCompareLength;
+            if (!int.TryParse(configurationManager.GetValue("Microsoft Outlook Add-in", "MaxCompareLength", "7"), out maxCompareLength))
+            {
+                maxCompareLength = 7;
+            }
             if (maxCompareLength < 5)
             {
                 maxCompareLength = 5;
