@@ -31,7 +31,7 @@ namespace CallHistoryLib
 			string s = "insert into History(EventType, EventTime, CallId, CallFrom, CallTo) values (";
 			// Quotes are doubled and null ids become empty strings so the literal SQL stays well
 			// formed.
-			s += eventType + ",'" + FormatSQL.Date(dt) + "','" + (callid ?? "").Replace("'", "''") + "','";
+			s += (int)eventType + ",'" + FormatSQL.Date(dt) + "','" + (callid ?? "").Replace("'", "''") + "','";
 			s += (srcDN ?? "").Replace("'", "''") + "','" + (destDN ?? "").Replace("'", "''") + "')";
 		
 			return GenericUtilsNet.DBManager.Inst.ExecCmd(s);
