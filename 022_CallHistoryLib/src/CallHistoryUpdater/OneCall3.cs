@@ -1035,7 +1035,7 @@ namespace CallHistoryUpdater
                     }
                     else
                     {
-                        nPair.nNextIdx = nDPIdx + 1;
+                        nPair.nNextIdx = nDPIdx;
                         break;
                     }
                 }
@@ -1257,8 +1257,7 @@ namespace CallHistoryUpdater
             public int Compare(EventData3 x, EventData3 y)
             {
                 // Equal timestamps fall back to internalID, so two events with the same time keep
-                // their arrival order. This never returns 0, even when an item is compared with
-                // itself.
+                // their arrival order. It returns 0 only when both time and internalID are equal.
                 int ret = DateTime.Compare(x.dt, y.dt);
                 if (ret == 0)
                 {
@@ -1266,7 +1265,7 @@ namespace CallHistoryUpdater
                     {
                         return -1;
                     }
-                    else
+                    else if (x.internalID > y.internalID)
                     {
                         return 1;
                     }
