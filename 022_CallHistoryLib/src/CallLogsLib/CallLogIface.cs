@@ -221,14 +221,16 @@ namespace CallLogsLib
         }
 
         /// <summary>
-        /// Empty text, "null" and invariant-culture numbers go through unquoted. An empty entry
-        /// therefore leaves an empty slot in the value list.
+        /// Empty text becomes null, and "null" and invariant-culture numbers go through unquoted.
         /// </summary>
         private static string SqlValue(string entry)
         {
             decimal number;
-            if (entry.Length == 0
-                || string.Equals(entry.Trim(), "null", StringComparison.OrdinalIgnoreCase)
+            if (entry.Length == 0)
+            {
+                return "null";
+            }
+            if (string.Equals(entry.Trim(), "null", StringComparison.OrdinalIgnoreCase)
                 || decimal.TryParse(entry, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
             {
                 return entry;
