@@ -31,8 +31,11 @@ namespace CallLogsLib
 				XmlDocument doc = new XmlDocument();
 				doc.XmlResolver = null;
 				// The first line must be a whole header element such as <header version="900" />.
-				StreamReader rd = new StreamReader(path);
-				string line = rd.ReadLine();
+				string line;
+				using (StreamReader rd = new StreamReader(path))
+				{
+					line = rd.ReadLine();
+				}
 				doc.LoadXml(line);
 				XmlNode h = doc.SelectSingleNode("/header");
 				if (h != null && h.Name == "header")
