@@ -83,15 +83,18 @@ namespace SOLLAVEX.CRM
       for (int i = 0; i < contactFolderCount; i++)
       {
         string path = configurationManager.GetValue("Microsoft Outlook Integration Mgr", "EnabledContactFolder_" + i, "");
-        // The Contains check keeps each path listed once. This covers both duplicate saved keys
+        // The IndexOf check keeps each path listed once. This covers both duplicate saved keys
         // and a reload through DiscardChanges into a list that already holds items. Saved paths
-        // are always added checked.
-        if (!contactFolderListBox.Items.Contains(path)) contactFolderListBox.Items.Add(path, true);
+        // are always checked.
+        int index = contactFolderListBox.Items.IndexOf(path);
+        if (index < 0) contactFolderListBox.Items.Add(path, true);
+        else contactFolderListBox.SetItemChecked(index, true);
       }
 
-      // A non-numeric stored value makes Convert.ToInt32 throw. Values below 5 are raised to 5, so
+      // A non-numeric stored value falls back to 7. Values below 5 are raised to 5, so
       // a stored 3 shows as 5, and the "99" mask caps entry at two digits.
-      int compareLength = Convert.ToInt32(configurationManager.GetValue("Microsoft Outlook Add-in", "MaxCompareLength", "7"));
+      int compareLength;
+      if (!int.TryParse(configurationManager.GetValue("Microsoft Outlook Add-in", "MaxCompareLength", "7"), out compareLength)) compareLength = 7;
       if (compareLength < 5) compareLength = 5;
       txtMaxCompareLength.Text = compareLength.ToString();
 
@@ -150,7 +153,7 @@ namespace SOLLAVEX.CRM
       isInitialized = true;
       if (isRefreshPending)
       {
-        refreshButton.PerformClick();
+        refreshButton_Click(refreshButton, EventArgs.Empty);
         isRefreshPending = false;
       }
     }
