@@ -73,10 +73,12 @@ namespace SOLLAVEX.CRM
             ms.Seek(0, SeekOrigin.Begin);
 
             CryptoStream cs = new CryptoStream(ms, tripleDES.CreateDecryptor(key, IV), CryptoStreamMode.Read);
-            // A single read of at most 100 bytes, so longer plaintext is cut off.
-            byte[] fromEncrypt = new byte[100];
+            // Reads until the stream ends; the plaintext is never longer than the ciphertext.
+            byte[] fromEncrypt = new byte[strToDecrypt.Length];
 
-            int len = cs.Read(fromEncrypt, 0, 100);
+            int len = 0, n;
+            while ((n = cs.Read(fromEncrypt, len, fromEncrypt.Length - len)) > 0)
+                len += n;
 
             byte[] realData = new byte[len];
             for (int i = 0; i < len; i++)
