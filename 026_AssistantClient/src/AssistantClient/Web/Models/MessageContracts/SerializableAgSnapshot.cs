@@ -51,13 +51,19 @@ namespace AssistantClient.Web.Models.MessageContracts
         }
 
         /// <summary>
-        /// The data contract serializer does not run constructors when deserialising, so after
-        /// deserialisation _readWriteLock is null and any property access throws.
+        /// The data contract serializer does not run constructors when deserialising, so the lock
+        /// is also created by the OnDeserializing callback below.
         /// </summary>
         private void InitLocalVars()
         {
             //Microsoft's ReadWrite lock
             _readWriteLock = new ReaderWriterLockSlim();
+        }
+
+        [OnDeserializing]
+        private void OnDeserializingInitLocalVars(StreamingContext context)
+        {
+            InitLocalVars();
         }
 
         [DataMember(Name = "QID")]
