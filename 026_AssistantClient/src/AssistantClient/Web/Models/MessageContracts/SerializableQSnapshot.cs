@@ -51,6 +51,12 @@ namespace AssistantClient.Web.Models.MessageContracts
 			this._readWriteLock = new ReaderWriterLockSlim();
 		}
 
+		[OnDeserializing]
+		private void OnDeserializingInitLocalVars(StreamingContext context)
+		{
+			this.InitLocalVars();
+		}
+
 		/// <summary>
 		/// EmitDefaultValue is false, so a value of zero is left out of the serialized message. The
 		/// client must treat a missing member as zero.
