@@ -198,8 +198,8 @@ namespace AssistantClient.Web.Models.MyPhone.ChatHistory
                 dbConn = CreateDBConnection();
                 // The writer keeps one connection for its whole life and tries up to 20 times,
                 // about 3 seconds apart, so start-up can block for roughly a minute. If every try
-                // fails, the exception goes to the catch below, the thread ends, and queued
-                // messages are never written.
+                // fails, the exception goes to the catch below, the thread ends, and the next
+                // added message starts a new writer for the queued messages.
                 OpenDBConn(dbConn, 20);
 
                 //While the main thead is still running
@@ -252,6 +252,10 @@ namespace AssistantClient.Web.Models.MyPhone.ChatHistory
             {
                 Log.Error("An error occurred on chat history manager write thread and the tread");
                 Log.Exception(exc);
+                lock (_lockObj)
+                {
+                    _messWriterTh = null;
+                }
             }
             finally
             {
