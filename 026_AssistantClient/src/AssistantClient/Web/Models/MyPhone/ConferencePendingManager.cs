@@ -33,8 +33,8 @@ namespace AssistantClient.Web.Models.MyPhone
     }
 
     /// <summary>
-    /// Holds the conferences waiting to start, in memory only. The list and the singleton are not
-    /// locked.
+    /// Holds the conferences waiting to start, in memory only. The list is locked while it is
+    /// changed or searched here; the singleton is not locked.
     /// </summary>
     public class ConferencePendingManager
     {
@@ -70,7 +70,8 @@ namespace AssistantClient.Web.Models.MyPhone
             {
                 string conferenceOwnner = activeCallsParticipants[0];
                 string activeParticipants = activeCallsParticipants[1];
-                pendingConferences.Add(new ConferencePendingItem(conferenceNumber, conferenceOwnner, activeParticipants));
+                lock (pendingConferences)
+                    pendingConferences.Add(new ConferencePendingItem(conferenceNumber, conferenceOwnner, activeParticipants));
             }
         }
 
@@ -98,7 +99,8 @@ namespace AssistantClient.Web.Models.MyPhone
                 {
                     // Only the first pending item with this number is joined and removed; any
                     // duplicates stay for later updates.
-                    pendingConference = pendingConferences.Find(r => r.ConferenceNumber == conferenceNumber);
+                    lock (pendingConferences)
+                        pendingConference = pendingConferences.Find(r => r.ConferenceNumber == conferenceNumber);
                     if (pendingConference != null)
                     {
                         try
@@ -110,8 +112,11 @@ namespace AssistantClient.Web.Models.MyPhone
                         {
                             // Removed even if joining threw, so a pending conference is joined at
                             // most once per item.
-                            if(pendingConferences.Contains(pendingConference))
-                                pendingConferences.Remove(pendingConference);
+                            lock (pendingConferences)
+                            {
+                                if(pendingConferences.Contains(pendingConference))
+                                    pendingConferences.Remove(pendingConference);
+                            }
                         }
                     }
                 }
