@@ -420,7 +420,7 @@ namespace AssistantClient.Web.Models.MyPhone.DataHolders
                     }
                 }
 
-                if (LocalFWProfile.HasSharedRules(sysExt, "Custom 2", new string[] { "AwayDummy" }))
+                if (!upProfiles.Contains("Custom 2") && LocalFWProfile.HasSharedRules(sysExt, "Custom 2", new string[] { "AwayDummy" }))
                 {
                     locProfile = GetProfileByName("Custom 2");
                     if (locProfile != null)
