@@ -188,6 +188,14 @@ namespace AssistantClient.Web.Models.MyPhone
                 if (!hasAwayHours && item.IsAwayHour)
                     hasAwayHours = true;
 
+                // A range that moves between busy and away affects both rules.
+                int prevIndx = this.HourList.IndexOf(item);
+                if (prevIndx != -1 && this.HourList[prevIndx].IsAwayHour != item.IsAwayHour)
+                {
+                    hasBusyHours = true;
+                    hasAwayHours = true;
+                }
+
                 SaveHourRangeUpdate(changedSet, item, this.HourList);
             }
 
