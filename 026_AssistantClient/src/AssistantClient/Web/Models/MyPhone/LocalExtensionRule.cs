@@ -97,6 +97,7 @@ namespace AssistantClient.Web.Models.MyPhone
             Hours = (LocalRuleHoursType)hoursType;
             To = to;
             Dn = dn;
+            _hrRangeLst = new List<LocalHourRange>();
             if(dn != null)
             {
                 InternalID = dn.GetHashCode();
