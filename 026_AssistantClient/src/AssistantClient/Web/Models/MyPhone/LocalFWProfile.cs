@@ -731,7 +731,7 @@ namespace AssistantClient.Web.Models.MyPhone
         /// <summary>
         /// Rebuilds the rules for the forward-all profiles: the internal forward-all first, then
         /// the external one, each with an extra all-hours rule when its option is on. Opt1 applies
-        /// to internal calls and Opt2 to external calls.
+        /// to external calls and Opt2 to internal calls.
         /// </summary>
         internal void SaveFWAllProfile(SOLLAVEX.Configuration.Extension sysExt, string dummyProfName, bool hasDependencies, params string[] profNames)
         {
@@ -753,7 +753,7 @@ namespace AssistantClient.Web.Models.MyPhone
             if (dummyProfile == null)
                 dummyProfile = sysExt.CreateFwdProfile(dummyProfName);
             
-            shareInfo = this.SaveFwAllRules(this.Opt1, hasSpecHours, hrRange, dummyProfile, Enums.LocalRuleCallType.InternalCallsOnly, ruleList, sysExt, searchIndHelper, profNames); 
+            shareInfo = this.SaveFwAllRules(this.Opt2, hasSpecHours, hrRange, dummyProfile, Enums.LocalRuleCallType.InternalCallsOnly, ruleList, sysExt, searchIndHelper, profNames); 
 
             if (hasDependencies)
             {
@@ -769,13 +769,13 @@ namespace AssistantClient.Web.Models.MyPhone
 
 
             // forward all external calls rule
-            shareInfo = this.SaveFwAllRules(this.Opt2, hasSpecHours, hrRange, dummyProfile, Enums.LocalRuleCallType.ExternalCallsOnly, ruleList, sysExt, searchIndHelper, profNames);
+            shareInfo = this.SaveFwAllRules(this.Opt1, hasSpecHours, hrRange, dummyProfile, Enums.LocalRuleCallType.ExternalCallsOnly, ruleList, sysExt, searchIndHelper, profNames);
             
             if (hasDependencies)
             {
                 // The external rules start after the internal ones, which take two list positions
-                // when Opt1 is on and one otherwise.
-                int ind =  this.Opt1?2:1;
+                // when Opt2 is on and one otherwise.
+                int ind =  this.Opt2?2:1;
                 if (shareInfo.Count > 0)
                 {
                     if (shareInfo.Count > 0 && shareInfo[0] && ruleList.Count > ind)
