@@ -148,8 +148,8 @@ namespace AssistantClient.Web.Models.MyPhone
         }
 
         /// <summary>
-        /// RIAID decides equality only when both sides have a non-zero RIAID; otherwise the SysID
-        /// hashes are compared.
+        /// RIAID decides equality when either side has a non-zero RIAID; only when both are zero
+        /// are the SysID hashes compared.
         /// </summary>
         public override bool Equals(object otherItem)
         {
@@ -160,9 +160,8 @@ namespace AssistantClient.Web.Models.MyPhone
             // throws.
             LocalPhoneBookEntry phbook = otherItem as LocalPhoneBookEntry;
 
-            if (!phbook.RIAID.Equals(new Guid()))
-                if (!RIAID.Equals(new Guid()))
-                    return phbook.RIAID.Equals(RIAID);
+            if (!phbook.RIAID.Equals(new Guid()) || !RIAID.Equals(new Guid()))
+                return phbook.RIAID.Equals(RIAID);
 
             return phbook.SysID.Equals(this.SysID);
         }
