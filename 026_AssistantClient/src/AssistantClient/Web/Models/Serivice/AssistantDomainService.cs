@@ -20,7 +20,7 @@ namespace AssistantClient.Web.Models.Serivice
     /// <summary>
     /// The application domain service
     /// </summary>
-    [EnableClientAccess(), ServiceBehaviorAttribute(IncludeExceptionDetailInFaults = true, AddressFilterMode = AddressFilterMode.Any)]
+    [EnableClientAccess(), ServiceBehaviorAttribute(IncludeExceptionDetailInFaults = false, AddressFilterMode = AddressFilterMode.Any)]
     [RequiresAuthentication]
     public class AssistantDomainService : DomainService
     {
