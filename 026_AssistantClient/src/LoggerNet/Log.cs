@@ -323,6 +323,7 @@ namespace LoggerNet
                     {
 
                         mLog.Close();
+                        mLog = null;
 
                         // Backups go to Backup\yyyyMMdd\ under the log's folder, one folder per
                         // day.
@@ -337,8 +338,8 @@ namespace LoggerNet
                         backupFld = backupFld + Path.GetFileNameWithoutExtension(path) + "." + DateTime.Now.ToString("HHmmss") + "." + Path.GetExtension(path);
                         File.Move(path, backupFld);
 
-                        // If the move or reopen throws, the catch leaves mLog closed but non-null,
-                        // and later writes fail silently.
+                        // If the move or reopen throws, the catch leaves mLog null, and later
+                        // writes are skipped silently.
                         mLog = File.AppendText(mLogPathFileName);
                         // Called while _lockObject is held; Monitor locks are re-entrant, so the
                         // nested Write does not deadlock.
