@@ -905,6 +905,11 @@ namespace Sollavex.Assistant.MessageContracts
                     }
                 }
 
+                if (!foundConn)
+                {
+                    ExternalParty = con.ExternalParty;
+                }
+
                 if (!foundConn && _externalParty != null)
                 {
                     // MakeCall and PlayFile are internal placeholders, not callers, so they are
