@@ -912,7 +912,7 @@ namespace Sollavex.Assistant.MessageContracts
             bool updated = false;
             if (sysExt.VoiceMailBox != null)
             {
-                if (sysExt.VoiceMailBox.New != _newVM)
+                if (sysExt.VoiceMailBox.New != _newVM && !(sysExt.VoiceMailBox.New == 0 && _newVM == -1))
                 {
                     // A real count of 0 is stored as -1 because 0 would be dropped from the
                     // serialised data by EmitDefaultValue = false. The value -1 is still emitted,
@@ -922,7 +922,7 @@ namespace Sollavex.Assistant.MessageContracts
                     updated = true;
 
                 }
-                if (sysExt.VoiceMailBox.Total != _totalVM)
+                if (sysExt.VoiceMailBox.Total != _totalVM && !(sysExt.VoiceMailBox.Total == 0 && _totalVM == -1))
                 {
                     // Same zero-to-minus-one mapping as the new count, so a total that drops to
                     // zero still reaches the client.
@@ -1005,13 +1005,13 @@ namespace Sollavex.Assistant.MessageContracts
                 }
                 this._grpIdToGrpName.Clear();
 
-                if (grpArr.Length > 0)
+                foreach (SOLLAVEX.Configuration.Group currGrp in grpArr)
                 {
-                    this._grpIdToGrpName[grpArr[0].GetHashCode()] = grpArr[0].Name;
+                    this._grpIdToGrpName[currGrp.GetHashCode()] = currGrp.Name;
 
                     if (this.GrpUpdated != null)
                     {
-                        this.GrpUpdated(this, grpArr[0].GetHashCode(), true, true);
+                        this.GrpUpdated(this, currGrp.GetHashCode(), true, true);
                     }
                 }
             }                     
