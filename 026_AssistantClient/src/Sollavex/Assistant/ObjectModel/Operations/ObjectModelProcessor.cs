@@ -321,8 +321,11 @@ namespace Sollavex.Assistant.ObjectModel.Operations
                 }
                 else
                 {
-                    // The lock was not acquired.
-                    AddEventToQueue(e, evType);
+                    // The lock was not acquired in time; wait for it.
+                    lock (_syncObjModelEv)
+                    {
+                        AddEventToQueue(e, evType);
+                    }
                 }
             }
             catch (Exception ex)
