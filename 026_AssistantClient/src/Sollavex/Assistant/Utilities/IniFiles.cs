@@ -110,8 +110,8 @@ namespace Sollavex.Assistant.Utilities
                 {
                     if (t != "")
                     {
-                        string[] keyValuePair = t.Split(new[] { '=' });
-                        // Splitting on every '=' keeps only the text before a second '='; a line
+                        string[] keyValuePair = t.Split(new[] { '=' }, 2);
+                        // Splitting at the first '=' keeps any later '=' in the value; a line
                         // with no '=' throws, and a repeated key throws on Add, and either stops
                         // the loop with earlier pairs already added.
                         hash.Add(keyValuePair[0], keyValuePair[1]);
