@@ -42,17 +42,19 @@ namespace BackupAndRestoreDb
         public static bool CopySection(string srcFilePath, string destFilePath, string sectionName, bool copySect)
         {
             bool retVal = false;
-            // A 2000-byte buffer caps what is read. A longer section is cut short, and the cut
-            // tail is written out as if it were complete.
+            // The buffer starts at 2000 bytes and is enlarged until the whole section fits.
             byte[] pwchRetControl = new byte[2000];
             string[] part_res;
             string tmp_res, res;
 
             try
             {
-                // The return value is ignored. If the section is missing, the buffer stays all
-                // zeros and nothing is copied.
-                GetPrivateProfileSection(sectionName, pwchRetControl, pwchRetControl.Length, srcFilePath);
+                // The return value is only used to detect a full buffer. If the section is missing,
+                // the buffer stays all zeros and nothing is copied.
+                while (GetPrivateProfileSection(sectionName, pwchRetControl, pwchRetControl.Length, srcFilePath) == pwchRetControl.Length - 2)
+                {
+                    pwchRetControl = new byte[pwchRetControl.Length * 2];
+                }
 
                 if (copySect)
                 {
@@ -74,10 +76,9 @@ namespace BackupAndRestoreDb
 
                             res = str; 
                             
-                            // Splitting on every '=' keeps only the text before the second one, so
-                            // a value that contains '=' is cut short. A line with no '=' throws,
-                            // which makes the method return false.
-                            string[] sect = res.Split('=');
+                            // Splitting at the first '=' keeps the whole value, even if it contains
+                            // '='. A line with no '=' throws, which makes the method return false.
+                            string[] sect = res.Split(new char[] { '=' }, 2);
                             WritePrivateProfileString(sectionName, sect[0], sect[1], destFilePath);
                         }
                     }
