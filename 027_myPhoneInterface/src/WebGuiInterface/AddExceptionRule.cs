@@ -74,10 +74,13 @@ namespace WebGuiInterface
                 // target can be any extension.
                 voiceMailComboBox.Items.Add(item);
             }
-            // This indexer throws if the tenant has no extensions, because the list is still empty
-            // at this point.
-            extensionComboBox.SelectedIndex = 0;
-            voiceMailComboBox.SelectedIndex = 0;
+            // The first extension is selected only when the tenant has extensions, because the
+            // list is still empty otherwise.
+            if (extensionComboBox.Items.Count > 0)
+            {
+                extensionComboBox.SelectedIndex = 0;
+                voiceMailComboBox.SelectedIndex = 0;
+            }
 
             SpecialMenu[] specialMenus = t.GetSpecialMenus();
             foreach (SpecialMenu currentMenu in specialMenus)
