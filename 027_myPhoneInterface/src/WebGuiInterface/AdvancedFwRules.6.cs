@@ -185,12 +185,15 @@ namespace WebGuiInterface
 			else if (toExtensNoAnswRadioButton.Checked)
 			{
 				// The combo box is read through Invoke rather than directly. Its selection is cast
-				// to GenericComboItem, so an empty selection leaves item null and the next line
-				// throws.
+				// to GenericComboItem, so an empty selection leaves item null and the previous
+				// destination values are kept.
 				GetSelItemDlg dlg = new GetSelItemDlg(GetSelectedItem);
 				GenericComboItem item = Invoke(dlg, extensionsNoAnswComboBox) as GenericComboItem;
-				destination = item.value;
-				destType = GetDestType(item);
+				if (item != null)
+				{
+					destination = item.value;
+					destType = GetDestType(item);
+				}
 			}
 			else if (skypeAvNoAnswRadioButton.Checked)
 			{
@@ -238,8 +241,11 @@ namespace WebGuiInterface
 				{
 					GetSelItemDlg dlg = new GetSelItemDlg(GetSelectedItem);
 					GenericComboItem item = Invoke(dlg, extNoAnswDiffBehavComboBox) as GenericComboItem;
-					destination = item.value;
-					destType = GetDestType(item);
+					if (item != null)
+					{
+						destination = item.value;
+						destType = GetDestType(item);
+					}
 				}
 				else if (skypeAvNoAnswDiffRadioButton.Checked)
 				{
@@ -282,8 +288,11 @@ namespace WebGuiInterface
 			{
 				GetSelItemDlg dlg = new GetSelItemDlg(GetSelectedItem);
 				GenericComboItem item = Invoke(dlg, extensionsPhoneBsyComboBox) as GenericComboItem;
-				destination = item.value;
-				destType = GetDestType(item);
+				if (item != null)
+				{
+					destination = item.value;
+					destType = GetDestType(item);
+				}
 			}
 			//Forward to extension or Skype Number
 			else if (skypeAvPhBsyRadioButton.Checked)
@@ -339,8 +348,11 @@ namespace WebGuiInterface
 				{
 					GetSelItemDlg dlg = new GetSelItemDlg(GetSelectedItem);
 					GenericComboItem item = Invoke(dlg, extPhBsyDiffBehComboBox) as GenericComboItem;
-					destination = item.value;
-					destType = GetDestType(item);
+					if (item != null)
+					{
+						destination = item.value;
+						destType = GetDestType(item);
+					}
 				}
 				//Forward to extension or Skype Number
 				else if (skypeAvPhBsyDiffRadioButton.Checked)
@@ -452,8 +464,11 @@ namespace WebGuiInterface
 			{
 				GetSelItemDlg dlg = new GetSelItemDlg(GetSelectedItem);
 				GenericComboItem item = Invoke(dlg, extensionsAwayIntComboBox) as GenericComboItem;
-				destination = item.value;
-				destType = GetDestType(item);
+				if (item != null)
+				{
+					destination = item.value;
+					destType = GetDestType(item);
+				}
 			}
 			//Forward to extension or Skype Number
 			else if (extSkypeAwayIntRadioButton.Checked)
@@ -523,8 +538,11 @@ namespace WebGuiInterface
 			{
 				GetSelItemDlg dlg = new GetSelItemDlg(GetSelectedItem);
 				GenericComboItem item = Invoke(dlg, extensionsAwayExtComboBox) as GenericComboItem;
-				destination = item.value;
-				destType = GetDestType(item);
+				if (item != null)
+				{
+					destination = item.value;
+					destType = GetDestType(item);
+				}
 			}
 			//Forward to extension or Skype Number
 			else if (skypeAwayExtRadioButton.Checked)
