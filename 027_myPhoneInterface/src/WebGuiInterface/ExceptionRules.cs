@@ -329,8 +329,15 @@ namespace WebGuiInterface
                
                 // A stored rule is taken out and appended again, so the saved array follows the
                 // grid's row order. For example, rules A, B, C with B moved up become B, A, C.
-                if (forwardRules.Contains(forwardRule))
-                    forwardRules.Remove(forwardRule);
+                int pos = forwardRules.IndexOf(forwardRule);
+                if (pos >= 0)
+                {
+                    forwardRules.RemoveAt(pos);
+                    if (indexesToChange != null)
+                        foreach (int key in new List<int>(indexesToChange.Keys))
+                            if (indexesToChange[key] > pos)
+                                indexesToChange[key]--;
+                }
 
                 if (indexesToChange == null)
                     indexesToChange = new Dictionary<int, int>();
@@ -357,6 +364,8 @@ namespace WebGuiInterface
                             // the hours are needed when forwardrule is ExcRule; if the forwardrule is saved the hours can't be reconstructed
                             exceptionsDataGridView.Rows[entry.Key].Cells[1].Tag = null;
                         }
+                        else if (exceptionsDataGridView.Rows[entry.Key].Cells[0].Tag == null && exceptionsDataGridView.Rows[entry.Key].Tag is List<ExtensionRule>)
+                            ((List<ExtensionRule>)exceptionsDataGridView.Rows[entry.Key].Tag)[ind] = fwProfile.ForwardingRules[entry.Value];
                         else // when extension array is bigger
                             ((List<ExtensionRule>)exceptionsDataGridView.Rows[entry.Key].Cells[0].Tag)[ind] = fwProfile.ForwardingRules[entry.Value];
                     }
