@@ -33,7 +33,7 @@ namespace WebGuiInterface
             try
             {
 
-                string time = DateTime.Now.ToString("yyyy:MM:dd hh:mm:ss");
+                string time = DateTime.Now.ToString("yyyy:MM:dd HH:mm:ss");
                 sw.WriteLine(time + "|" + message);
             }
             catch (Exception ex)
@@ -73,7 +73,7 @@ namespace WebGuiInterface
 
                     System.IO.StreamWriter sw = File.AppendText(filePath);
 
-                    string time = DateTime.Now.ToString("yyyy:MM:dd hh:mm:ss");
+                    string time = DateTime.Now.ToString("yyyy:MM:dd HH:mm:ss");
                     sw.WriteLine(time + "|" + mess);
                     sw.Flush();
                     sw.Close();
