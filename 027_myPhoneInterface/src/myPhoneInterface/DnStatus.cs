@@ -218,6 +218,12 @@ namespace myPhoneInterface
                 DisposeQueue(this._delExts, true);
                 DisposeQueue(this._upGroupsQueue, true);
                 DisposeQueue(this._delGroupsQueue, true);
+                this._updatedDns.Clear();
+                this._delDns.Clear();
+                this._updatedConns.Clear();
+                this._delConns.Clear();
+                this._updatedGroups.Clear();
+                this._delGroups.Clear();
                 this.groupsTreeView.Nodes.Clear();
 
                 DisposeItemsDict(this._groupsToNode, true);
@@ -712,8 +718,7 @@ namespace myPhoneInterface
 
                 ActiveConnection[] conAr = dn.GetActiveConnections();
                 // When a connection exists, only the first one sets the status. A status outside
-                // the three handled cases adds no status sub-item, which shifts the number and
-                // name one index left.
+                // the three handled cases adds an empty status sub-item, so the layout is kept.
                 if (conAr.Length > 0)
                 {
                     row.SubItems.Add(yImgStr);
@@ -728,6 +733,9 @@ namespace myPhoneInterface
                             break;
                         case ConnectionStatus.Ringing:
                             row.SubItems.Add(this.ringStr);
+                            break;
+                        default:
+                            row.SubItems.Add(string.Empty);
                             break;
                     }
                 }
@@ -1547,7 +1555,7 @@ namespace myPhoneInterface
                         {
                             this.groupsTreeView.SelectedNode = this.groupsTreeView.Nodes[0];
                         }
-                        this.groupsTreeView.Nodes[0].Nodes.Remove(this._groupsToNode[grp]);
+                        this._groupsToNode[grp].Remove();
                         this._groupsToNode.Remove(grp);
                     }
                 }
