@@ -112,10 +112,10 @@ namespace myPhoneInterface
                     {
                         continue;
                     }
-                    // Splits on every '=', so the value keeps only the text up to a second '='. A
+                    // Splits on the first '=' only, so the value keeps any further '='. A
                     // line without '=' or a key already in hash throws, and the catch shows a
                     // message and stops, keeping the entries added so far.
-                    string[] tmpV1 = tmpV.Split('=');
+                    string[] tmpV1 = tmpV.Split(new char[] { '=' }, 2);
                     hash.Add(tmpV1[0], tmpV1[1]);
                 }
             }
