@@ -362,6 +362,7 @@ namespace myPhoneInterface.user_controls
                         // only after that succeeds, so a failure leaves the row visible.
                         entry.Delete();
                         phoneBookListView.Items.Remove(item);
+                        _itemsChanged = true;
                     }
                 }
             }
@@ -386,7 +387,7 @@ namespace myPhoneInterface.user_controls
         }
 
         /// <summary>
-        /// Regenerates the directory files only if entries were added or edited since the last
+        /// Regenerates the directory files only if entries were added, edited or deleted since the last
         /// load.
         /// </summary>
         public void CheckPhoneBook()
