@@ -21,6 +21,7 @@ namespace myPhoneInterface
     {
         private int loginStatus;
         private Dictionary<string, int> _failedAuthDict;
+        private static readonly Dictionary<string, int> _sharedFailedAuthDict = new Dictionary<string, int>();
 
         private System.ComponentModel.IContainer components = null;
 
@@ -43,7 +44,7 @@ namespace myPhoneInterface
         public user_login()
         {
             InitializeComponent();
-            _failedAuthDict = new Dictionary<string, int>();
+            _failedAuthDict = _sharedFailedAuthDict;
         }
 
         #region GUI events functions
@@ -361,18 +362,27 @@ namespace myPhoneInterface
                     {
                         this.Session["user"] = varExt.Number;
                         loginStatus = 0;
+                        lock (_failedAuthDict)
+                        {
+                            _failedAuthDict.Remove(userName);
+                        }
                         return true;
                     }
                     loginStatus = 1;
-                    if (_failedAuthDict.ContainsKey(userName))
+                    int failedCount;
+                    lock (_failedAuthDict)
                     {
-                        _failedAuthDict[userName]++;
+                        if (_failedAuthDict.ContainsKey(userName))
+                        {
+                            _failedAuthDict[userName]++;
+                        }
+                        else
+                        {
+                            _failedAuthDict[userName] = 1;
+                        }
+                        failedCount = _failedAuthDict[userName];
                     }
-                    else
-                    {
-                        _failedAuthDict[userName] = 1;
-                    }
-                    if (_failedAuthDict[userName] > Utilities.NoOfTriesToDisAcc)
+                    if (failedCount > Utilities.NoOfTriesToDisAcc)
                     {
                             if (prop == null)
                             {
@@ -385,7 +395,10 @@ namespace myPhoneInterface
                                 ToString("yyyy/MM/dd HH:mm:ss", DateTimeFormatInfo.InvariantInfo);
                             prop.Save();
                             loginStatus = 4;
-                            _failedAuthDict[userName] = 0;
+                            lock (_failedAuthDict)
+                            {
+                                _failedAuthDict[userName] = 0;
+                            }
                     }
                     return false;
                 }
