@@ -122,9 +122,9 @@ namespace MyPhoneComLibrary.CustomCollections
                 _dictionaryLock.EnterReadLock();
                 try
                 {
-                    // Returns SortedList's live view, not a copy, so reading it after the lock is
-                    // released is not protected against writers.
-                    return _list.Keys;
+                    // Returns a read-only snapshot taken under the lock, so later writers do not
+                    // affect it.
+                    return new List<TKey>(_list.Keys).AsReadOnly();
                 }
                 finally
                 {
@@ -140,7 +140,7 @@ namespace MyPhoneComLibrary.CustomCollections
                 _dictionaryLock.EnterReadLock();
                 try
                 {
-                    return _list.Values;
+                    return new List<TValue>(_list.Values).AsReadOnly();
                 }
                 finally
                 {
