@@ -33,12 +33,18 @@ namespace MyPhoneComLibrary.TAPICRMHandler.OutLookHandler
 
         /// <summary>
         /// Resolves assemblies that fail to load while the integration starts; if loading by full
-        /// name throws or gives nothing, it falls back to the requesting assembly.
+        /// name throws or gives nothing, it returns null.
         /// </summary>
+        [ThreadStatic]
+        static bool _resolving;
+
         static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
+            if (_resolving)
+                return null;
             try
             {
+                _resolving = true;
                 Log.Info(string.Format("Load assembly: {0}", args.Name));
                 Assembly ret = Assembly.Load(args.Name);
                 if (ret != null)
@@ -46,7 +52,11 @@ namespace MyPhoneComLibrary.TAPICRMHandler.OutLookHandler
             }
             catch
             {}
-            return args.RequestingAssembly;
+            finally
+            {
+                _resolving = false;
+            }
+            return null;
         }
 
         /// <summary>
