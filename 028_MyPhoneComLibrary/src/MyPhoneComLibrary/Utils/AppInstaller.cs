@@ -459,7 +459,7 @@ namespace MyPhoneComLibrary.Utils
                     return;
                 }
                 // ReadWrite access means the open fails if another process holds the file, and the
-                // outer catch then leaves doc empty.
+                // outer catch then passes the error on to the caller.
                 fs = File.Open(filePath, FileMode.Open, FileAccess.ReadWrite);
                 try
                 {
@@ -493,6 +493,7 @@ namespace MyPhoneComLibrary.Utils
             }
             catch
             {
+                throw;
             }
             finally
             {
