@@ -113,6 +113,8 @@ namespace SOLLAVEXTapiHanlder
             {
                 Log.Error("An error occurred while initializing the TAPI connection");
                 Log.Error(string.Format("{0}: {1} {2}", ex.GetType().Name, ex.Message, ex.StackTrace));
+                _sTapiLoadFailed = true;
+                return false;
             }
 
             return true;
