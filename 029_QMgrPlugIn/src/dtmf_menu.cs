@@ -54,6 +54,7 @@ namespace QMgrPlugIn
 
         public void Dispose()
         {
+            Cancel();
         }
 
         public void Cancel()
@@ -93,6 +94,8 @@ namespace QMgrPlugIn
             // Unsubscribing before invoking handlers stops further digits from reaching a finished
             // menu.
             call_.OnDTMF -= call__OnDTMF;
+            done = true;
+            Reset(false, false);
             Action<string, Dtmf_Dial> handler = success_handlers_;
             if (handler != null)
             {
@@ -104,6 +107,7 @@ namespace QMgrPlugIn
         private void OnFailed()
         {
             call_.OnDTMF -= call__OnDTMF;
+            Reset(false, false);
             Action handler = failure_handlers_;
             if (handler != null)
             {
