@@ -207,12 +207,12 @@ namespace QStatProcessor
                     }
                     Boolean uploadProp = false;
                     Utilities.PrintLogMess(String.Format("remove agent: {0} from queue members:{1}", _sysExt, queue), QStatLogLevel.Info);
-                    if (_loggedInQStr != null && queue != null && _loggedInQStr.Contains(queue.Number))
+                    if (_loggedInQStr != null && queue != null && HasQNo(_loggedInQStr, queue.Number))
                     {
-                        // The "number," form is removed first, then any bare number, and the trim
-                        // cleans up the edges. For example, "100,200,300" without 200 gives
-                        // "100,300", and "100,200" gives "100," which becomes "100".
-                        LoggedInQStr = _loggedInQStr.Replace(String.Format("{0},", queue.Number), String.Empty).Replace(queue.Number, String.Empty).Trim(',');
+                        // Only the exact list entry is removed, and the trim cleans up the
+                        // edges. For example, "100,200,300" without 200 gives "100,300", and
+                        // "100,200" without 200 gives "100".
+                        LoggedInQStr = RemoveQNo(_loggedInQStr, queue.Number);
                         uploadProp = true;
                     }
                     if (_loggedInQueueIDs.Contains(qID))
@@ -277,9 +277,9 @@ namespace QStatProcessor
                             _loggedInQueueIDs.Remove(qID);
                         }
                         // When the number is not in the string, nothing is written back.
-                        if (_loggedInQStr.Contains(qNo))
+                        if (HasQNo(_loggedInQStr, qNo))
                         {
-                            LoggedInQStr = _loggedInQStr.Replace(String.Format("{0},", qNo), String.Empty).Replace(qNo, String.Empty).Trim(',');
+                            LoggedInQStr = RemoveQNo(_loggedInQStr, qNo);
                         }
                         else
                         {
@@ -343,7 +343,7 @@ namespace QStatProcessor
                         }
                         // When the number is already listed, the stored property is left
                         // unchanged.
-                        if (_loggedInQStr.Contains(qNo))
+                        if (HasQNo(_loggedInQStr, qNo))
                         {
                             uploadProp = false;
                         }
@@ -392,7 +392,7 @@ namespace QStatProcessor
                         ThreadSafeDictionary<int, ThreadSafeDictionary<int, AgentSnashot>> QIdToAgIDToAgSnapshot = QueueStatProcessor.Root.QIdToAgIDToAgSnapshot;
                         foreach (int qID in _parentQueues)
                         {
-                            if (!_loggedInQueueIDs.Contains(qID))
+                            if (_loggedInQueueIDs.Contains(qID))
                             {
                                 try
                                 {
@@ -442,11 +442,11 @@ namespace QStatProcessor
                     {
                         // Both the in-memory string and the stored value are rewritten. The stored
                         // value is read back first, so the two may differ.
-                        LoggedInQStr = _loggedInQStr.Replace(oldQNo, newQNo).Trim(',');
+                        LoggedInQStr = ReplaceQNo(_loggedInQStr, oldQNo, newQNo).Trim(',');
                         DNProperty utime = _sysExt.GetPropertyByName(AgentData.LoggedInQueuesPropName);
                         if (utime != null)
                         {
-                            Utilities.CreateOrUpdateProp(_sysExt, LoggedInQueuesPropName, LoggedInQueuesPropDescr, utime.Value.Replace(oldQNo, newQNo));
+                            Utilities.CreateOrUpdateProp(_sysExt, LoggedInQueuesPropName, LoggedInQueuesPropDescr, ReplaceQNo(utime.Value, oldQNo, newQNo));
                         }
                     }
                 }
@@ -536,6 +536,11 @@ namespace QStatProcessor
                     }
                 }
             }
+            _loggedInQueueIDs.Clear();
+            foreach (int qId in curentLoggedInAgQueIds)
+            {
+                _loggedInQueueIDs.Add(qId);
+            }
         }
 
         /// <summary>
@@ -549,6 +554,8 @@ namespace QStatProcessor
             {
                 Utilities.PrintLogMess(String.Format("Log out agent from all queues: {0} ", _sysExt), QStatLogLevel.Info);
                 CheckAgQueueStatusForAllQueues(QueueStatProcessor.Root.QIdToAgIDToAgSnapshot, false);
+                _loggedInQueueIDs.Clear();
+                _loggedInQStr = String.Empty;
                 if (prop != null)
                 {
                     try
@@ -615,6 +622,21 @@ namespace QStatProcessor
                 Utilities.PrintLogMess(String.Format("An error occurred while updating logged in queues for agent: {0} Logged in queues:{1}", _sysExt, _loggedInQStr), QStatLogLevel.Error);
                 Utilities.PrintException(ex);
             }
+        }
+
+        private static Boolean HasQNo(String list, String qNo)
+        {
+            return list.Split(',').Any(n => n.Trim() == qNo);
+        }
+
+        private static String RemoveQNo(String list, String qNo)
+        {
+            return String.Join(",", list.Split(',').Where(n => n.Trim() != qNo)).Trim(',');
+        }
+
+        private static String ReplaceQNo(String list, String oldQNo, String newQNo)
+        {
+            return String.Join(",", list.Split(',').Select(n => n.Trim() == oldQNo ? newQNo : n));
         }
 
         private void BuildLoggedInQs(String loggedInAgStr, ThreadSafeHashSet<int> loggedInQueues)
