@@ -71,6 +71,12 @@ namespace QStatProcessor
 
             dst._totalTalkTime = src._totalTalkTime;
             dst._totalWaitTime = src._totalWaitTime;
+            dst._longestWaitTime = src._longestWaitTime;
+
+            dst._totalCallsReachedMaxTime = src._totalCallsReachedMaxTime;
+            dst._totalUserRequestedEnd = src._totalUserRequestedEnd;
+            dst._totalCallbacksFailed = src._totalCallbacksFailed;
+            dst._totalCallbacksServiced = src._totalCallbacksServiced;
         }
 
         public int CallsInWait
