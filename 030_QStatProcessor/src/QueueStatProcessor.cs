@@ -426,9 +426,8 @@ namespace QStatProcessor
         {
             try
             {
-                // If the lock is not taken within OmEvSyncTimeOut, the event is enqueued without
-                // the lock. Queue and Dictionary are not thread safe, so this runs at the same
-                // time as the consumer.
+                // If the lock is not taken within OmEvSyncTimeOut, the event still waits for the
+                // lock before it is enqueued, because Queue and Dictionary are not thread safe.
                 if (Monitor.TryEnter(_syncObjModelEv, OmEvSyncTimeOut))
                 {
                     try
@@ -441,7 +440,8 @@ namespace QStatProcessor
                     }
                 }
                 else
-                    AddEventToQueue(e, evType);                
+                    lock (_syncObjModelEv)
+                        AddEventToQueue(e, evType);
             }
             catch (Exception ex)
             {
@@ -1048,22 +1048,24 @@ namespace QStatProcessor
                 if (_agIDToAgent.ContainsKey(dnID))
                 {
                     AgentData agData = _agIDToAgent[dnID];
+                    string oldNumber = agData.Agent.Number;
                     agData.Agent = ext;
                     agData.ChekUpAgData();
 
-                    // agData.Agent was set to ext a few lines above, so this comparison is always
-                    // equal and the number map is not updated here.
-                    if (agData.Agent.Number != ext.Number)
+                    // The number held before the update is compared, so a changed number is
+                    // remapped here.
+                    if (oldNumber != ext.Number)
                     {
-                        if (_dnNoToID.ContainsKey(agData.Agent.Number))
-                            _dnNoToID.Remove(agData.Agent.Number);
+                        if (_dnNoToID.ContainsKey(oldNumber))
+                            _dnNoToID.Remove(oldNumber);
                         _dnNoToID[ext.Number] = dnID;
                     }
 
                     Queue[] extQueueArr = ext.GetQueues();
 
                     //if the agent is logged outside of a queue send down; 
-                    if (agData.ParentQueuesSet.Count != extQueueArr.Length)
+                    if (agData.ParentQueuesSet.Count != extQueueArr.Length ||
+                            extQueueArr.Any(q => !agData.ParentQueuesSet.Contains(q.GetHashCode())))
                     {
                         HandleQueueMembUpdated(agData, extQueueArr, ext, dnID);
                     }
@@ -1194,9 +1196,9 @@ namespace QStatProcessor
         {
             try
             {
-                // More tracked queues than current ones means the agent left some queues. Fewer
-                // means it joined some.
-                if (agentData.ParentQueuesSet.Count > queueArr.Length)
+                // Tracked queues missing from the current ones were left by the agent. Current
+                // queues not yet tracked were joined.
+                if (agentData.ParentQueuesSet.Count > 0)
                 {
                     Queue[] dnQArr = dn.GetQueues();
 
@@ -1231,7 +1233,7 @@ namespace QStatProcessor
                         }
                     }
                 }
-                else if (agentData.ParentQueuesSet.Count < queueArr.Length)
+                if (queueArr.Length > 0)
                 {
                     foreach (Queue q in queueArr)
                     {
@@ -1420,6 +1422,8 @@ namespace QStatProcessor
                             else
                                 ReadDbConuters(prevDataReader, qStartSnapshot);
                         }
+                        else
+                            ReadDbConuters(prevDataReader, qStartSnapshot);
                     }
 
                     #endregion
@@ -1574,6 +1578,8 @@ namespace QStatProcessor
                             else
                                 ReadAgentDbCounters(prevDataReader, agDbSnapshot);
                         }
+                        else
+                            ReadAgentDbCounters(prevDataReader, agDbSnapshot);
                     }
 
                     #endregion
