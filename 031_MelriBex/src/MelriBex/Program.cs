@@ -543,8 +543,8 @@ namespace MelriBex
       {
         foreach (XmlNode childNode in parentNodeToCheck.ChildNodes)
         {
-          // Nodes match when they have the same name, the same attribute count, and one shared
-          // attribute as decided by HaveTheSameAttributes.
+          // Nodes match when they have the same name, the same attribute count, and the same
+          // attribute values as decided by HaveTheSameAttributes.
           if (childNode.Name.Equals(nodeToAdd.Name) && childNode.Attributes.Count == nodeToAdd.Attributes.Count && HaveTheSameAttributes(childNode, nodeToAdd))
           {
             return true;
@@ -565,8 +565,8 @@ namespace MelriBex
     }
 
     /// <summary>
-    /// Returns true as soon as any one attribute of node1 is in node2 with the same value, ignoring
-    /// case and surrounding whitespace; other attributes may differ. Two nodes with no attributes
+    /// Returns true when every attribute of node1 is in node2 with the same value, ignoring
+    /// case and surrounding whitespace. Two nodes with no attributes
     /// give false.
     /// </summary>
     static bool HaveTheSameAttributes(XmlNode node1, XmlNode node2)
@@ -577,6 +577,10 @@ namespace MelriBex
         if (node2.Attributes[attr.Name] != null && string.Compare(node2.Attributes[attr.Name].Value.Trim(), attr.Value.Trim(), true) == 0)
         {
           bIdentical = true;
+        }
+        else
+        {
+          return false;
         }
       }
 
