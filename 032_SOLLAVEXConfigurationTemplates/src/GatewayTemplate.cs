@@ -213,7 +213,7 @@ namespace SOLLAVEX.Configuration.Templates
 
         public FieldStatusType MatchingStrategyFieldStatus
         {
-            get { return FieldStatusType.Unspecified; }
+            get { return _MatchingStrategyFieldStatus; }
         }
 
         public string[] DeviceConfigDataStream
