@@ -89,7 +89,7 @@ namespace Gizmox.WebGUI.Forms
 			}
 			set
 			{
-                if (value.Equals("-"))
+                if (value == "-")
                 {
                     System.Windows.Forms.ToolStripDropDown item = this.Parent as System.Windows.Forms.ToolStripDropDownMenu;
                     // With no dropdown parent yet, nothing happens and the text is not stored
