@@ -124,7 +124,7 @@ namespace WebGuiInterface
 			// or a value attribute are skipped.
 			foreach (XmlNode node in root.ChildNodes)
 			{
-				if (node.Attributes["value"] != null && node.Attributes["key"] != null)
+				if (node.Attributes != null && node.Attributes["value"] != null && node.Attributes["key"] != null)
 				{
 					_appSettings[node.Attributes["key"].Value] = node.Attributes["value"].Value;
 				}
