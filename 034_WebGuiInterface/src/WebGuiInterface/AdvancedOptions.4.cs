@@ -122,8 +122,8 @@ namespace WebGuiInterface
             //first check the null cases
             if (row1.Cells[prmDataGridView.SortedColumn.Index].Value == null)
             {
-                // Checked before row2, so two null cells return this branch and are not reported
-                // as equal.
+                // Checked before row2; two null cells are reported as equal.
+                if (row2.Cells[prmDataGridView.SortedColumn.Index].Value == null) return 0;
                 return -1 * (prmDataGridView.SortOrder == SortOrder.Ascending ? 1 : -1);
             }
             if (row2.Cells[prmDataGridView.SortedColumn.Index].Value == null)
