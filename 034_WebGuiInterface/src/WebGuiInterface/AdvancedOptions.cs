@@ -381,7 +381,8 @@ namespace WebGuiInterface
                         // as "mail.local:5060" fills the host box with "mail.local" and the port
                         // box with "5060". The parameter is kept in the host box's Tag even when
                         // it is empty, so saving can still reach it.
-                        exchangePortTextBox.Text = temp[1];
+                        if (temp.Length > 1)
+                            exchangePortTextBox.Text = temp[1];
                     }
                     exchageHostTextBox.Tag = param;
                 }
