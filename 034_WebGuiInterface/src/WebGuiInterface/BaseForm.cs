@@ -179,15 +179,16 @@ namespace WebGuiInterface
                 args = new ArrayList();
             }
             (args as ArrayList).Add(thFct);
-            // The thread starts before the progress dialog exists, so a very short job can finish
-            // before _pb is assigned.
-            _currentTh.Start(args);
+            // For asynchronous progress the dialog start is posted before the thread starts, so it
+            // runs before the job's completion is handled.
             if (asyncProgress)
             {
                 this.BeginInvoke(new BaseControl.StartPrgrsDelg(StartProgres), action, displCloseBtn, true);
+                _currentTh.Start(args);
             }
             else
             {
+                _currentTh.Start(args);
                 // Blocks in the modal progress dialog until the job ends and rethrows the job's
                 // exception on this thread.
                 this.StartProgres(action, displCloseBtn, false);
@@ -206,9 +207,9 @@ namespace WebGuiInterface
             }
             catch (Exception ex)
             {
-                // A user abort is recognised only by its message text, and that path returns
+                // A user abort is recognised by its exception type, and that path returns
                 // before the exception is recorded, so nothing is reported for it.
-                if (ex.Message.Contains("abort"))
+                if (ex is ThreadAbortException)
                 {
                     // Thread aborted by user
                     return;
