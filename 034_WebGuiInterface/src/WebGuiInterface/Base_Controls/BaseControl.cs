@@ -457,13 +457,16 @@ namespace WebGuiInterface.Base_Controls
                 args = new ArrayList();
             }
             (args as ArrayList).Add(thFct);
-            _currentTh.Start(args);
             if (asyncProgress)
             {
+                // The dialog start is queued before the worker starts, so it runs before the
+                // worker's StopProgress.
                 this.BeginInvoke(new StartPrgrsDelg(StartProgres), new object[] { action, displCloseBtn, true });
+                _currentTh.Start(args);
             }
             else
             {
+                _currentTh.Start(args);
                 StartProgres(action, displCloseBtn, false);
             }
             return _currentTh;
@@ -552,7 +555,7 @@ namespace WebGuiInterface.Base_Controls
                 bool delayedDecision = false;
                 // A non-null Tag means asynchronous mode; in that case the error is shown here
                 // rather than rethrown.
-                Boolean displayDlg = !(_pb.Tag == null);
+                Boolean displayDlg = (_pb != null) && !(_pb.Tag == null);
                 if (_pb != null)
                 {
                     if (_pb.Visible)
@@ -562,8 +565,8 @@ namespace WebGuiInterface.Base_Controls
                     }
                     else
                     {
-                        // If the dialog is not visible yet, the worker finished before the dialog
-                        // opened; the hooks are told so through the abort flag.
+                        // A hidden dialog means the user closed it; the hooks are told so
+                        // through the abort flag.
                         delayedDecision = true;
                     }
                 }
