@@ -280,7 +280,7 @@ namespace WebGuiInterface
 		private void OnAddButtonClick(object sender, EventArgs e)
 		{
 			// Counts rows in the list, including unsaved ones, against the 100-entry limit.
-			if (blackListListView.Items.Count == listMaxEntries)
+			if (blackListListView.Items.Count >= listMaxEntries)
 			{
 				MessageBox.Show(Language.GetTranslation("editext.blacklst.maxentries"), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return;
