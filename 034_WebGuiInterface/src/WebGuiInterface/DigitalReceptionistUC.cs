@@ -752,6 +752,7 @@ namespace WebGuiInterface
 				MessageBox.Show(Language.GetTranslation("This file doesn't exists"), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return;
 			}
+			_playFilePath = fileName;
 
             if (_playMediaPrompt != null)
                 _playMediaPrompt.Dispose();
