@@ -444,8 +444,8 @@ namespace WebGuiInterface
         /// <summary>
         /// Copies the edited fields onto either a new extension created under the row's number or
         /// the extension being updated, saves it, then writes the mobile number and LDAP ID as
-        /// properties. The properties are written after Save, so a failure there leaves a saved
-        /// extension behind; SaveExts catches it and deletes only the newly created ones.
+        /// properties. The properties are written after Save, so a failure there deletes a newly
+        /// created extension before rethrowing; SaveExts catches it and deletes the earlier created ones.
         /// </summary>
         private Extension SaveExtension(LocalExtension ext)
         {
@@ -467,8 +467,25 @@ namespace WebGuiInterface
 
             // Spaces at the ends and dashes are removed before storing, so "555-12-34 " is stored
             // as "5551234". The grid shows and compares the unstripped value.
-            Utilities.CreateOrUpdateProp(newExt, ext.MobileNo.Trim().Replace("-", string.Empty), ParameterDefinitions.MobileNumber);
-            Utilities.CreateOrUpdateProp(newExt, ext.LdapUniqueID, ParameterDefinitions.LdapID);
+            try
+            {
+                Utilities.CreateOrUpdateProp(newExt, ext.MobileNo.Trim().Replace("-", string.Empty), ParameterDefinitions.MobileNumber);
+                Utilities.CreateOrUpdateProp(newExt, ext.LdapUniqueID, ParameterDefinitions.LdapID);
+            }
+            catch (Exception)
+            {
+                if (ext.ExtToUpdate == null)
+                {
+                    try
+                    {
+                        newExt.Delete();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                throw;
+            }
 
             return newExt;
         }
