@@ -726,9 +726,8 @@ namespace WebGuiInterface
                     outObj = offObj;
                 }
 
-                // Taken before the number changes, so the tunnel file can be updated from the old
-                // name to the new one.
-                _oldVirtualNumber = _extLine.Number;
+                // _oldVirtualNumber still holds the number last saved, so the tunnel file can be
+                // updated from the old name to the new one.
                 _extLine.Number = extNoTextBox.Text;
 
                 _gateway.Name = bridgeNameTextBox.Text;
@@ -762,10 +761,6 @@ namespace WebGuiInterface
                             List<string> portArr = new List<string>();
                             if (File.Exists(teinPath))
                             {
-                                // The old section is deleted when the number changed. It is
-                                // rewritten below under the new number.
-                                if (!this._oldVirtualNumber.Equals(_extLine.Number))
-                                    IniFiles.DeleteSection(this._oldVirtualNumber, teinPath);
                                 
                                 string numsString = IniFiles.GetPrivateProfileSectString("Bridge", "Bridges", teinPath, string.Empty);
                                 // "Conn1" is removed from the list before the line numbers are
@@ -821,6 +816,10 @@ namespace WebGuiInterface
 
                             if (File.Exists(teinPath))
                             {
+                                // The old section is deleted when the number changed. It is
+                                // rewritten below under the new number.
+                                if (!this._oldVirtualNumber.Equals(_extLine.Number))
+                                    IniFiles.DeleteSection(this._oldVirtualNumber, teinPath);
                                 bool restartRequired = false;
                                 bool needRestart = false;
                                 // Each write may set restartRequired or needRestart, and the flags
@@ -896,8 +895,6 @@ namespace WebGuiInterface
                             List<string> portsArr = new List<string>();
                             if (File.Exists(tunPath))
                             {
-                                if (!this._oldVirtualNumber.Equals(_extLine.Number))
-                                    IniFiles.DeleteSection(this._oldVirtualNumber, tunPath);
 
                                 string numsString = IniFiles.GetPrivateProfileSectString("Bridge", "Bridges", tunPath, string.Empty);
                                 if (numsString.Contains("Conn1"))
@@ -983,6 +980,8 @@ namespace WebGuiInterface
                             {
                                 bool restartRequired = false;
                                 bool needRestart = false;
+                                if (!this._oldVirtualNumber.Equals(_extLine.Number))
+                                    IniFiles.DeleteSection(this._oldVirtualNumber, tunPath);
                                 Utilities.WritePrivateProfileStr(_extLine.Number, "Name", voipProvider.Name, tunPath, ref restartRequired, ref needRestart);
                                 Utilities.WritePrivateProfileStr(_extLine.Number, "TunnelAddr", remIpRecTunTextBox.Text, tunPath, ref restartRequired, ref needRestart);
                                 Utilities.WritePrivateProfileStr(_extLine.Number, "TunnelPort", portRemTunTextBox.Text, tunPath, ref restartRequired, ref needRestart);
@@ -1084,11 +1083,13 @@ namespace WebGuiInterface
                         this._extLine.Direction = DirectionType.INVALID;
 
                     _extLine.Save();
+                    _oldVirtualNumber = _extLine.Number;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(Language.GetTranslation("An exception occurred ") + this.GetType().Name + " Error: " + ex.Message,
                     Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
 
             return true;
@@ -1264,9 +1265,9 @@ namespace WebGuiInterface
 
         private void downCodecButton_Click(object sender, EventArgs e)
         {
-            // With nothing selected, SelectedIndex is -1 and passes this test. RemoveAt(-1) then
-            // throws.
-            if (this.assignedCodecsListBox.SelectedIndex < this.assignedCodecsListBox.Items.Count - 1)
+            // With nothing selected, SelectedIndex is -1 and nothing moves. The last item cannot
+            // move.
+            if (this.assignedCodecsListBox.SelectedIndex >= 0 && this.assignedCodecsListBox.SelectedIndex < this.assignedCodecsListBox.Items.Count - 1)
             {
                 int selIndex = this.assignedCodecsListBox.SelectedIndex;
                 Object codSel = this.assignedCodecsListBox.SelectedItem;
