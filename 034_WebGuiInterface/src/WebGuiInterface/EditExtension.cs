@@ -843,6 +843,7 @@ namespace WebGuiInterface
                                 e.Message,
                                 Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);
+                return false;
             }
             return true;
         }
@@ -914,6 +915,7 @@ namespace WebGuiInterface
 
                 // The old template file name, MAC and number are captured before Save. This lets
                 // the check after Save see whether the template changed or the device was removed.
+                prevTemp = null;
                 if (extension.PhoneDevices.Length > 0)
                 {
                     prevTemp = extension.PhoneDevices[0].TemplateFilename;
