@@ -466,6 +466,15 @@ namespace WebGuiInterface
                         MessageBoxIcon.Error);
                 }
             }
+            else
+            {
+                perfOperCheckBox.Checked = false;
+                bargeInAdminCheckBox.Checked = false;
+                canListenAdminCheckBox.Checked = false;
+                canWhisperAdminCheckBox.Checked = false;
+                canLoginQAdminCheckBox.Checked = false;
+                perfOperCheckBox.Tag = null;
+            }
 
             prop = _group.GetPropertyByName("ASSISTANTRIGHTS");
             if (prop != null)
@@ -544,6 +553,17 @@ namespace WebGuiInterface
                         MessageBoxIcon.Error);
                 }
             }
+            else
+            {
+                seePresenceCheckBox.Checked = false;
+                seeAllQueuesCheckBox.Checked = false;
+                perfOpUserCheckBox.Checked = false;
+                bargeInUserCheckBox.Checked = false;
+                canListenUserCheckBox.Checked = false;
+                canWisperUserCheckBox.Checked = false;
+                canLoginQUserCheckBox.Checked = false;
+                seePresenceCheckBox.Tag = null;
+            }
         }
 
         private void okButton_Click(object sender, EventArgs e)
@@ -620,7 +640,7 @@ namespace WebGuiInterface
                     foreach (Group g in grpArr)
                     {
                         // The duplicate check compares trimmed names and is case sensitive.
-                        if (g.Name.Equals(nameTextBox.Text.Trim()))
+                        if (g.Name.Equals(nameTextBox.Text.Trim()) && !(_group != null && _group.Name.Equals(g.Name)))
                         {
                             Utilities.SetError(nameTextBox, nameLabel);
                             MessageBox.Show(
@@ -1016,7 +1036,7 @@ namespace WebGuiInterface
 
                 // With an empty list, i stays 0, so the cleanup below starts at ADMINISTRATORS
                 // itself and removes every chunk.
-                if (_adminExtList.Count != 0)
+                if (str != string.Empty)
                 {
                     propName = innerProp + (++i);
                 }
