@@ -305,8 +305,7 @@ namespace WebGuiInterface
         /// <summary>
         /// Validates all tabs, then writes provider and line settings and saves them. It returns
         /// false on the first validation failure, after switching to the tab holding the bad field.
-        /// It returns true even when saving throws, because that exception is only shown in a
-        /// message box.
+        /// When saving throws, the exception is shown in a message box and it returns false.
         /// </summary>
         private bool SaveSettings()
         {
@@ -606,6 +605,7 @@ namespace WebGuiInterface
             catch (Exception ex)
             {
                 MessageBox.Show(Base_Controls.Language.GetTranslation("An exception occurred ") + this.GetType().Name + " Error: " + ex.Message, Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
             return true;
         }
@@ -939,7 +939,7 @@ namespace WebGuiInterface
 
             // Moves the selected codec one place down, which lowers its priority. Nothing happens
             // for the last item.
-            if (assignedCodecsListBox.SelectedIndex < assignedCodecsListBox.Items.Count - 1)
+            if (assignedCodecsListBox.SelectedIndex != -1 && assignedCodecsListBox.SelectedIndex < assignedCodecsListBox.Items.Count - 1)
             {
                 int currentIndex = assignedCodecsListBox.SelectedIndex;
                 object item = assignedCodecsListBox.SelectedItem;
@@ -1256,7 +1256,7 @@ namespace WebGuiInterface
                 // spaces. A digit after it makes the DID invalid.
                 if(did.Length > (starPos + 1)  && !did.StartsWith("*") )
                 {
-                    if( Char.IsDigit(did[starPos + 1]) || Char.IsDigit(did.Substring(starPos+1).Trim()[0]))
+                    if( Char.IsDigit(did[starPos + 1]) || (did.Substring(starPos+1).Trim().Length > 0 && Char.IsDigit(did.Substring(starPos+1).Trim()[0])))
                     {
                         Utilities.SetError(didNoTextBox, didNoTextBox);
                         MessageBox.Show(Base_Controls.Language.GetTranslation("didnotvalid"), Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Error);
