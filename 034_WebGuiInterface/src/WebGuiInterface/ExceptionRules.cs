@@ -289,7 +289,7 @@ namespace WebGuiInterface
 			List<ExtensionRule> fwExtRules;
 			ExtensionRule fwRule = null;
 			PhoneSystem ps = PhoneSystem.Root;
-			Dictionary<int, int> rowTag = null;
+			Dictionary<int, ExtensionRule> rowTag = null;
 
 			// One extension rebuilds the list purely from the grid, so grid order becomes rule
 			// order. With several, the existing rules are kept, minus deleted ones, and grid rules
@@ -351,12 +351,12 @@ namespace WebGuiInterface
 						}
 						if (rowTag == null)
 						{
-							rowTag = new Dictionary<int, int>();
+							rowTag = new Dictionary<int, ExtensionRule>();
 						}
-						// Remembers where this new rule lands in the saved array so the row can be
-						// pointed at the persisted rule after Save; for example, a new row added
-						// after three kept rules maps to index 3.
-						rowTag[row.Index] = fwExtRules.Count;
+						// Remembers this new rule so its final position in the saved array can be
+						// found after every row is processed, and the row pointed at the persisted
+						// rule after Save.
+						rowTag[row.Index] = fwRule;
 					}
 					fwExtRules.Add(fwRule);
 					continue;
@@ -400,19 +400,20 @@ namespace WebGuiInterface
 			// again.
 			if (applyChanges && rowTag != null)
 			{
-				foreach (KeyValuePair<int, int> kvp in rowTag)
+				foreach (KeyValuePair<int, ExtensionRule> kvp in rowTag)
 				{
-					// Skips the mapping when the saved array is shorter than the remembered index,
+					int pos = fwExtRules.IndexOf(kvp.Value);
+					// Skips the mapping when the saved array is shorter than the rule's position,
 					// leaving that row's tag unchanged.
-					if (fwProfileExc.ForwardingRules.Length > kvp.Value)
+					if (fwProfileExc.ForwardingRules.Length > pos)
 					{
 						if (exceptionsDataGridView.Rows[kvp.Key].Tag is ExtensionRule)
 						{
-							exceptionsDataGridView.Rows[kvp.Key].Tag = fwProfileExc.ForwardingRules[kvp.Value];
+							exceptionsDataGridView.Rows[kvp.Key].Tag = fwProfileExc.ForwardingRules[pos];
 						}
 						else
 						{
-							(exceptionsDataGridView.Rows[kvp.Key].Cells[0].Tag as List<ExtensionRule>)[ind] = fwProfileExc.ForwardingRules[kvp.Value];
+							(exceptionsDataGridView.Rows[kvp.Key].Cells[0].Tag as List<ExtensionRule>)[ind] = fwProfileExc.ForwardingRules[pos];
 						}
 					}
 				}
