@@ -373,10 +373,8 @@ namespace WebGuiInterface
 			if (_hourRangeAway != null && _hourRangeAway.Count > 0)
 			{
 				rule[1].HoursRanges = CreateHoursRange(_hourRangeAway, rule[1]);
-				// Copies the hours type just set on rule 0 onto rule 1, replacing the type
-				// CreateHoursRange chose for the away list. If only the away list is set, rule 0
-				// keeps the type it had before.
-				rule[1].Conditions.Hours = rule[0].Conditions.Hours;
+				// Sets the hours type of rule 1 from the away list's own trailing null marker.
+				rule[1].Conditions.Hours = PhoneSystem.Root.GetRuleHourTypeByType(_hourRangeAway[_hourRangeAway.Count - 1] == null ? RuleHoursType.Specific : RuleHoursType.NotSpecific);
 			}
 			fwdProfile.ForwardingRules = rule;
 			fwdProfile.Save();
