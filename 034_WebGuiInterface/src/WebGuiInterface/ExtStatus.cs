@@ -727,12 +727,12 @@ namespace WebGuiInterface
                     item = AddItemToList(dn, false);
                     additionalItemList.Add(con, item);
                 }
-                else if (dn != null)
+                else
                 {// MIGHT HAPPEN AFTER A TRANSFER.
                     UpdateActivConnList(con);
                     return;
                 }
-                // If dn is null, item is still null here and UpdateItem fails on it.
+                // If dn is null, the branch above records the connection and returns before this.
                 UpdateItem(item, con);
                 
             }
