@@ -42,8 +42,9 @@ namespace WebGuiInterface {
           xmlDoc.XmlResolver = null;
           try {
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(rssLink);
-            HttpWebResponse res = (HttpWebResponse)req.GetResponse();
-            xmlDoc.Load(res.GetResponseStream());
+            using (HttpWebResponse res = (HttpWebResponse)req.GetResponse()) {
+              xmlDoc.Load(res.GetResponseStream());
+            }
           }
           catch {
             // Any failure to fetch or parse the online feed falls back to the embedded copy named
