@@ -1204,7 +1204,8 @@ namespace WebGuiInterface
 			}
 			finally
 			{
-				exchngStream.Close();
+				if (exchngStream != null)
+					exchngStream.Close();
 				Utilities.GeneratePhonebook(null, false);
 				this.Invoke(new FinishStatDelegate(this.SetFinishStatus), new object[] { errorLines, exRet, createdExtList });
 			}
