@@ -326,6 +326,7 @@ namespace WebGuiInterface
                 #endregion
 
                 // And save these values
+                string oldNumber = _faxExt.Number;
                 _faxExt.Number = faxExtTextBox.Text;
                 _faxExt.AuthID = authIDTextBox.Text;
                 _faxExt.AuthPassword = authPassTextBox.Text;
@@ -352,9 +353,9 @@ namespace WebGuiInterface
                 {
                     IniFiles.WritePrivateProfileStr("Fax", "ServerHost", faxServHostComboBox.SelectedItem.ToString(), servHost);
                 }
-                // The gateway parameter is written only while the box is checked, and the value is
-                // this fax's number.
-                if (sollavexFaxExtCheckBox.Checked)
+                // The gateway parameter is set to this fax's number while the box is checked, and
+                // cleared when the box is unchecked for the fax that currently is the gateway.
+                if (sollavexFaxExtCheckBox.Checked || (sollavexFaxExtCheckBox.Tag is Parameter && ((Parameter)sollavexFaxExtCheckBox.Tag).Value == oldNumber))
                     SaveParameter(sollavexFaxExtCheckBox.Checked ? _faxExt.Number : string.Empty, sollavexFaxExtCheckBox, ParameterDefinitions.FaxOverEmailGateway, ps);
 
                 // Utilities.RestartFax is passed as the handler for the Yes/No answer.
