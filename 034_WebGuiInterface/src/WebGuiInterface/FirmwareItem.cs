@@ -46,9 +46,12 @@ namespace WebGuiInterface
         {
             // A non-FirmwareItem argument gives null here.
             FirmwareItem fo = obj as FirmwareItem;
-            // Only this side is checked, so ".." sorts first when it is the left operand.
+            // Both sides are checked, so ".." sorts first whichever operand it is.
             if (Name.Equals("..")) {
-                return -1;
+                return fo.Name.Equals("..") ? 0 : -1;
+            }
+            else if (fo.Name.Equals("..")) {
+                return 1;
             }
             else if (IsDirectory && !fo.IsDirectory){
                 return -1;
