@@ -512,7 +512,7 @@ namespace WebGuiInterface
 
         void fwRuleDataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (this.fwRuleDataGridView[e.ColumnIndex,e.RowIndex].Value != null) {
+            if (e.RowIndex >= 0 && this.fwRuleDataGridView[e.ColumnIndex,e.RowIndex].Value != null) {
                 string check = this.fwRuleDataGridView[e.ColumnIndex,e.RowIndex].Value.ToString();        
             }
         }
