@@ -577,8 +577,9 @@ namespace WebGuiInterface
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
-                if (((oldPaswTextBox.Text != string.Empty) && (!oldPaswTextBox.Text.Equals((oldPaswTextBox.Tag as Parameter).Value))) || 
-                    ((oldPaswTextBox.Text == string.Empty) && (confPassTextBox.Text != string.Empty || newPassTextBox.Text != string.Empty)))
+                string storedAdminPass = oldPaswTextBox.Tag is Parameter ? (oldPaswTextBox.Tag as Parameter).Value : ParameterDefinitions.AdminPass.DefValue.ToString();
+                if (((oldPaswTextBox.Text != string.Empty) && (!oldPaswTextBox.Text.Equals(storedAdminPass))) || 
+                    ((oldPaswTextBox.Text == string.Empty) && storedAdminPass != string.Empty && (confPassTextBox.Text != string.Empty || newPassTextBox.Text != string.Empty)))
                 {
                     Utilities.SetError(oldPaswTextBox, oldPaswLabel);
                     genTabControl.SelectedIndex = 1;
@@ -602,7 +603,7 @@ namespace WebGuiInterface
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
-                if (oldPaswTextBox.Text.Equals((oldPaswTextBox.Tag as Parameter).Value) && newPassTextBox.Text != confPassTextBox.Text)
+                if (oldPaswTextBox.Text.Equals(storedAdminPass) && newPassTextBox.Text != confPassTextBox.Text)
                 {
                     Utilities.SetError(newPassTextBox, newPaswLabel);
                     Utilities.SetError(confPassTextBox, confPaswLabel);
@@ -691,10 +692,12 @@ namespace WebGuiInterface
 
                 SaveParameter(adminIDTextBox, ParameterDefinitions.AdminID, PhoneSystem.Root);
 
-                if (oldPaswTextBox.Text.Equals((oldPaswTextBox.Tag as Parameter).Value))
+                // With no password stored yet, an empty one is not written (the login asks for one).
+                if (oldPaswTextBox.Text.Equals(storedAdminPass) && (oldPaswTextBox.Tag != null || newPassTextBox.Text != string.Empty))
                 {
                     newPassTextBox.Tag = oldPaswTextBox.Tag;
                     SaveParameter(newPassTextBox, ParameterDefinitions.AdminPass, PhoneSystem.Root);
+                    oldPaswTextBox.Tag = newPassTextBox.Tag;
                     oldPaswTextBox.Text = string.Empty;
                     newPassTextBox.Text = string.Empty;
                     confPassTextBox.Text = string.Empty;
