@@ -373,8 +373,10 @@ namespace WebGuiInterface
 			TreeNode ty = y as TreeNode;
 
 			// A node with no tag or no tag value compares as equal to anything, so its position is
-			// left to the sort. Only x is checked; y's tag is cast without a null test.
+			// left to the sort. Both x and y are checked.
 			if (tx.Tag == null || ((NodeTag)tx.Tag).NodeValue == null)
+				return 0;
+			if (ty.Tag == null || ((NodeTag)ty.Tag).NodeValue == null)
 				return 0;
 
 			#region If X is a Group and Y is an Extension, X comes first
