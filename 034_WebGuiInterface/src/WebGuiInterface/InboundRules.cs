@@ -1097,9 +1097,9 @@ namespace WebGuiInterface
                     }
 
                     //check if the total no. of dids / lines is ok
-                    availableDids += allDidList.Count * linesArray.Length;
+                    availableDids += newDidList.Count * linesArray.Length;
                     // The total counted against the limit is the existing count for the checked
-                    // lines plus every collected number times the line count. Example: 3 numbers
+                    // lines plus every new number times the line count. Example: 3 numbers
                     // on 2 lines with 10 existing gives 10 + 6.
                     if (Utilities.GetDidCount(linesArray) + availableDids > maxDidsPerSystem)
                     {
@@ -1353,8 +1353,8 @@ namespace WebGuiInterface
 
                     SaveDidRules(extLineRuleList, destOff, destOutOff, lines, createOutOffRule);
 
-                    // This branch runs only when _createNew is set and the line list exists.
-                    if (_createNew && lines != null)
+                    // This branch runs only in edit mode when the line list exists.
+                    if (!_createNew && lines != null)
                     {
                         foreach (DN line in lines)
                         {
