@@ -138,10 +138,10 @@ namespace WebGuiInterface
 					// pieces are skipped.
 					if (theItem != "" ) 
 					{
-						// A line with no '=' throws on KeyValue[1], and a value holding '=' keeps
-						// only the text before its second '='; a repeated key makes Hashtable.Add
+						// A line with no '=' throws on KeyValue[1], and a value holding '=' is kept
+						// whole, as only the first '=' splits; a repeated key makes Hashtable.Add
 						// throw. Any of these ends the loop and shows the error.
-						string[] KeyValue = theItem.Split(new char[]{'='});
+						string[] KeyValue = theItem.Split(new char[]{'='}, 2);
 
 						hash.Add(KeyValue[0], KeyValue[1] );
 					}
