@@ -188,7 +188,7 @@ namespace WebGuiInterface.ItemsView
         string didListStr = Language.GetTranslation("did.list.sendregreq");
         string sendRegReqStr = Language.GetTranslation("Send registration requests using TUNNEL (Act as slave)");
         bool _modalDlgVis;
-        private Dictionary<Gateway, System.Windows.Forms.ListViewItem> _objToItemDict;
+        private Dictionary<Gateway, Gizmox.WebGUI.Forms.ListViewItem> _objToItemDict;
         #endregion
 
         #region Constructor
@@ -201,7 +201,7 @@ namespace WebGuiInterface.ItemsView
             // Keys are compared through IEqGatewayComparer rather than default equality, so a
             // Gateway passed in later by RefreshUserControl is looked up with that comparer, not
             // by reference.
-            this._objToItemDict = new Dictionary<Gateway, System.Windows.Forms.ListViewItem>(new IEqGatewayComparer());
+            this._objToItemDict = new Dictionary<Gateway, Gizmox.WebGUI.Forms.ListViewItem>(new IEqGatewayComparer());
 
             try
             {
@@ -254,7 +254,7 @@ namespace WebGuiInterface.ItemsView
         {
             // Column 0 is hidden with an empty text. The sub-item indices used by EditItem are 1
             // name, 2 type, 3 extension and 4 call limit.
-            System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem("", -1);
+            Gizmox.WebGUI.Forms.ListViewItem item = new Gizmox.WebGUI.Forms.ListViewItem("");
             item.SubItems.Add(gateway.Name);
 
             switch (gateway.Type)
@@ -456,7 +456,7 @@ namespace WebGuiInterface.ItemsView
         /// <summary>
         /// Updates an existing row in place. It assumes the five-column layout built by AddItem.
         /// </summary>
-        public void EditItem(ListViewItem item, Gateway gateway)
+        public void EditItem(Gizmox.WebGUI.Forms.ListViewItem item, Gateway gateway)
         {
             item.SubItems[1].Text = gateway.Name;
             switch (gateway.Type)
@@ -507,7 +507,7 @@ namespace WebGuiInterface.ItemsView
                 {
                     try
                     {
-                        System.Windows.Forms.ListViewItem item = null;
+                        Gizmox.WebGUI.Forms.ListViewItem item = null;
                         // new or changed item...
                         if (updated)
                         {
