@@ -513,10 +513,10 @@ namespace WebGuiInterface.ItemsView
 			}
 			else // add btn
 			{
-				// The add check and the new editor both use tenant 0, not _tenantIndex.
-				if (SOLLAVEX.Configuration.PhoneSystem.Root.GetTenants()[0].GetExternalLines().Length > 0)
+				// The add check and the new editor both use _tenantIndex.
+				if (SOLLAVEX.Configuration.PhoneSystem.Root.GetTenants()[this._tenantIndex].GetExternalLines().Length > 0)
 				{
-					InboundRules inboundRules = new InboundRules(0, null/*no did selected*/, true, true);
+					InboundRules inboundRules = new InboundRules(this._tenantIndex, null/*no did selected*/, true, true);
 					Utilities.ControlToPanel( Parent as Panel, inboundRules);
 				}
 				else
