@@ -523,19 +523,31 @@ namespace WebGuiInterface.ItemsView
 
                             outRuleItem.SubItems[3].Text = outRule.Prefix;
                             outRuleItem.SubItems[4].Text = outRule.NumberLengthRanges;
-                            // The route columns are written only when a gateway exists. A route
-                            // that has become empty keeps its previous text in the cell.
+                            // The route columns get the gateway name when a gateway exists. A route
+                            // that has become empty gets an empty cell.
                             if (outRule.OutboundRoutes.Length > 0 && outRule.OutboundRoutes[0].Gateway != null)
                             {
                                 outRuleItem.SubItems[5].Text = outRule.OutboundRoutes[0].Gateway.Name;
+                            }
+                            else
+                            {
+                                outRuleItem.SubItems[5].Text = "";
                             }
                             if (outRule.OutboundRoutes.Length > 1 && outRule.OutboundRoutes[1].Gateway != null)
                             {
                                 outRuleItem.SubItems[6].Text = outRule.OutboundRoutes[1].Gateway.Name;
                             }
+                            else
+                            {
+                                outRuleItem.SubItems[6].Text = "";
+                            }
                             if (outRule.OutboundRoutes.Length > 2 && outRule.OutboundRoutes[2].Gateway != null)
                             {
                                 outRuleItem.SubItems[7].Text = outRule.OutboundRoutes[2].Gateway.Name;
+                            }
+                            else
+                            {
+                                outRuleItem.SubItems[7].Text = "";
                             }
 
                             outRuleItem.Tag = outRule;
