@@ -87,9 +87,9 @@ namespace WebGuiInterface.ItemsView
                 ringGroupListView_DoubleClick(null, EventArgs.Empty);
             else                                                        // Add New Entry
             {
-                // A new group is opened with tenant index 0 and no group, while editing passes
-                // this view's tenant index.
-                RingGroupUI ringGroupUI = new RingGroupUI(0, null);
+                // A new group is opened with this view's tenant index and no group, as editing
+                // also passes this view's tenant index.
+                RingGroupUI ringGroupUI = new RingGroupUI(_tenantIndex, null);
                 Panel panel = this.Parent as Panel;
                 Utilities.ControlToPanel(panel, ringGroupUI);
             }
