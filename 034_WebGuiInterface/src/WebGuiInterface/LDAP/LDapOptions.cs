@@ -194,7 +194,7 @@ namespace WebGuiInterface.LDAP
                 scheme[_ldapOpt.ldapTelNo] = "telNo";
                 scheme[_ldapOpt.lDapMobile] = "mobile";
                 scheme[_ldapOpt.lDapExtNumber] = "extNo";
-                scheme[_ldapOpt.lDapUUID] = "objectGUID";
+                scheme[_ldapOpt.lDapUUID] = _ldapOpt.lDapUUID;
 
                 LDAPClientSettings settings = new LDAPClientSettings(servPortLdapTextBox.Text.Trim(), scheme, _ldapOpt.domainName, _ldapOpt.objClass);
                 settings.Port = Utilities.StringToInt(portTextBox.Text.Trim());
@@ -206,6 +206,7 @@ namespace WebGuiInterface.LDAP
                 // NextAsyncHandler reads whatever rows are present.
                 usersDataGridView.Rows.Clear();
                 m_lblResultCount.Text = "";
+                _uil = null;
                 LDAPClient client = new LDAPClient(settings);
                 try
                 {
@@ -574,6 +575,7 @@ namespace WebGuiInterface.LDAP
                         }
                         else
                         {
+                            _createdNoList.Add(selExtNo);
                             SetExtDefProperties(selExtNo, ldapUniqueID, le);
                         }                           
                     }
