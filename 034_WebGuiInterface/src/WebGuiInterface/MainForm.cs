@@ -2321,6 +2321,12 @@ namespace WebGuiInterface
             }
             else if( words[0].Equals( "link" ) )
             {
+                if( !words[1].Equals( Language.GetTranslation( "tcxphoneurl" ) ) )
+                {
+                    objContext.HttpContext.Response.StatusCode = 400;
+                    objContext.HttpContext.Response.Status = "Bad Request";
+                    return;
+                }
                 objContext.HttpContext.Response.ContentType = "msi";
                 objContext.HttpContext.Response.Redirect( words[1] );
             }
