@@ -102,11 +102,10 @@ namespace WebGuiInterface
                         try
                         {
                             File.Copy(path, Path.Combine(Path.Combine(Utilities.AppPath, Utilities.PromptsDir), Path.GetFileName(path)), true);
-                            retVal = true;
                         }
                         catch (Exception ex)
                         {
-                            string completePath = Path.Combine(Path.Combine(Utilities.AppPath, Utilities.PromptsDir), this._textBox.Text);
+                            string completePath = Path.Combine(Path.Combine(Utilities.AppPath, Utilities.PromptsDir), Path.GetFileName(path));
                             if (IsFileLocked(completePath))
                             {
                                 Utilities.SetError(this._textBox, this._label);
@@ -295,6 +294,7 @@ namespace WebGuiInterface
                     this._browsedList.Add(this.browseButton.Tag.ToString());
                 }
             }
+            this._isInList = false;
         }
 
         protected override void Dispose(bool disposing)
