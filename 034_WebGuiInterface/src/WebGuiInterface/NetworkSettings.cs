@@ -161,7 +161,7 @@ namespace WebGuiInterface
                 if (fStunPortTextBox.Tag == null) fStunPortTextBox.Text = ParameterDefinitions.StunPort.DefValue.ToString();
                 if (lStunPortTextBox.Tag == null) lStunPortTextBox.Text = ParameterDefinitions.SecondStunPort.DefValue.ToString();
                 if (thirdStunPortTextBox.Tag == null) thirdStunPortTextBox.Text = ParameterDefinitions.ThirdStunPort.DefValue.ToString();
-                if (timeOutStunRespTextBox.Tag == null) timeOutStunRespTextBox.Text = ParameterDefinitions.StunTimeout.ToString();
+                if (timeOutStunRespTextBox.Tag == null) timeOutStunRespTextBox.Text = ParameterDefinitions.StunTimeout.DefValue.ToString();
                 if (queryStunTextBox.Tag == null) queryStunTextBox.Text = ParameterDefinitions.StunCheck.DefValue.ToString();
                 if (allowNonSeqCheckBox.Tag == null) allowNonSeqCheckBox.Checked = (Utilities.StringToInt(ParameterDefinitions.AllowNonSequentialPorts.DefValue.ToString()) == 0) ? false : true;
 				#endregion
