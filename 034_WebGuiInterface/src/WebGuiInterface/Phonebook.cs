@@ -552,6 +552,7 @@ namespace WebGuiInterface
             // well formed and whose number is not already known. The whole phonebook is
             // regenerated once at the end, in SavePhoneEntries, instead of once per row.
             StreamReader reader = null;
+            bool isUpdating = false;
             // Cleared before reading, so the flag is true only while rows of this import are being
             // added.
             _isWinImport = false;
@@ -575,6 +576,7 @@ namespace WebGuiInterface
                 PhoneBookEntry newEntry;
                 bool hasDuplicates = false;
                 phoneBookListView.BeginUpdate();
+                isUpdating = true;
                 while ((line = reader.ReadLine()) != null)
                 {
                     fields = line.Split(new char[] { ',' });
@@ -644,6 +646,7 @@ namespace WebGuiInterface
 
                 reader.Close();
                 phoneBookListView.EndUpdate();
+                isUpdating = false;
                 // Saving and the single regeneration run as an async operation after the reader is
                 // closed and the list view update has ended.
                 this.AsyncOp(null, new ParameterizedThreadStart(SavePhoneEntries), Language.GetTranslation("saving"), true, false);
@@ -656,6 +659,12 @@ namespace WebGuiInterface
                 if (reader != null)
                 {
                     reader.Close();
+                }
+
+                _isWinImport = false;
+                if (isUpdating)
+                {
+                    phoneBookListView.EndUpdate();
                 }
 
                 throw e;
