@@ -989,8 +989,10 @@ namespace WebGuiInterface
 							extRadioButton.Checked = true;
 							SetComboIndex(extComboBox);
 							break;
+						case SOLLAVEX.Configuration.DestinationType.RINGGROUP:
 						case SOLLAVEX.Configuration.DestinationType.QUEUE:
 							rgQueueRadioButton.Checked = true;
+							destType = _rGroup.ForwardNoAnswer.To;
 							SetComboIndex(ringGrqComboBox);
 							break;
 						case SOLLAVEX.Configuration.DestinationType.IVR:
@@ -1478,6 +1480,7 @@ namespace WebGuiInterface
 			catch(System.Exception e)
 			{
 				Gizmox.WebGUI.Forms.MessageBox.Show(WebGuiInterface.Base_Controls.Language.GetTranslation("An exception occurred ") + this.GetType().Name + " Error: " + e.Message, WebGuiInterface.Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), Gizmox.WebGUI.Forms.MessageBoxButtons.OK, Gizmox.WebGUI.Forms.MessageBoxIcon.Error);
+				return false;
 			}
 			return true;
 		}
