@@ -213,7 +213,7 @@ namespace WebGuiInterface
 			{
 				basePath = string.Concat(basePath, Path.DirectorySeparatorChar.ToString());
 			}
-			string fullPath = Path.GetFullPath(Path.Combine(basePath, filePath));
+			string fullPath = Path.GetFullPath(filePath);
 			// A name that resolves outside the root throws; inside okButton_Click the catch shows
 			// it as an error box.
 			if (!fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
