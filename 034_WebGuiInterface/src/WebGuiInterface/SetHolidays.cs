@@ -200,6 +200,8 @@ namespace WebGuiInterface
             {
                 for (int i = currentDaysfound; i > daysfoundinmonth; i--)                
                     dayComboBox.Items.RemoveAt(i - 1);               
+                if (dayComboBox.SelectedIndex < 0)
+                    dayComboBox.SelectedIndex = dayComboBox.Items.Count - 1;
             }
         }
     }
