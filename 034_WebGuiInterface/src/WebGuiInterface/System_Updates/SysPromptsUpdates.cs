@@ -385,12 +385,17 @@ namespace WebGuiInterface.System_Updates
             srvs.Add(new ServiceController("dalvaTra"));
             srvs.Add(new ServiceController("BRIVOLIAQueueManager"));
 
-            try
+            foreach (ServiceController srv in srvs)
             {
-                foreach (ServiceController srv in srvs)
+                try
+                {
                     StopSrv(srv);
+                }
+                catch (Exception ex)
+                {
+                    ShowSrvError(ex);
+                }
             }
-            catch { }
 
             List<SysPromptObj> promptsLst = ( arg as ArrayList )[0] as List<SysPromptObj>;
 
@@ -399,12 +404,26 @@ namespace WebGuiInterface.System_Updates
                 DownloadPrompt(promptObj);
             }
 
-            try
+            foreach (ServiceController srv in srvs)
             {
-                foreach (ServiceController srv in srvs)
+                try
+                {
                     StartSrv(srv);
+                }
+                catch (Exception ex)
+                {
+                    ShowSrvError(ex);
+                }
             }
-            catch { }
+        }
+
+        private void ShowSrvError(Exception ex)
+        {
+            this.Invoke(new ShowMessageBoxDel(ShowMessageBox),
+                Base_Controls.Language.GetTranslation("An exception occurred ") + this.GetType().Name +
+                    " Error: " + ex.Message,
+                        Base_Controls.Language.GetTranslation("BRIVOLIA Interface"),
+                            System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
         }
 
         public void StopSrv(ServiceController srv)
@@ -413,7 +432,10 @@ namespace WebGuiInterface.System_Updates
 
             if (srv.CanStop)
                 if ( srv.Status == ServiceControllerStatus.Running || srv.Status == ServiceControllerStatus.Paused )
+                {
                     srv.Stop();
+                    srv.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
+                }
         }
 
         public void StartSrv(ServiceController srv)
