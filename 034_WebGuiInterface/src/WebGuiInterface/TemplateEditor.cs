@@ -668,7 +668,7 @@ namespace WebGuiInterface
                 // Voice mail templates are written straight to _voiceMailPath, with no save dialog
                 // and no unchanged-text check. This holds even when the configured file was
                 // missing and the default path was chosen. This branch returns false.
-                if (_vmPathInexistent || _isVoiceMailTemplate)
+                if (_isVoiceMailTemplate)
                 {
                     // If the voice mail template doesn't exist
                     // or if it is the voice mail template open,
@@ -689,8 +689,7 @@ namespace WebGuiInterface
                 }
                 else
                 {
-                    // save the new content
-                    _origFileContent = editorTextBox.Text;
+                    // the new content is recorded by SaveFile once it is written
                 }
 
                 // Tag holds the path of the file that was loaded, set when the template was
@@ -879,6 +878,8 @@ namespace WebGuiInterface
                     sw.Write(editorTextBox.Text);
                     sw.Close();
                 }
+                // save the new content
+                _origFileContent = editorTextBox.Text;
                 // For phones, the entry to reselect after the reload is the current combo text.
                 // The phone template cache is also cleared so the new file is read again.
                 string oldTmpName = templateName;
@@ -1027,6 +1028,10 @@ namespace WebGuiInterface
 			// The search continues from the end of the previous hit and wraps to the start once
 			// when nothing is found further on. For example, searching "ab" in "abab" selects
 			// position 0, then 2, then 0 again.
+			if (pos > editorTextBox.Text.Length)
+			{
+				pos = 0;
+			}
 			pos = editorTextBox.Text.IndexOf(txt, pos);
 
             if (pos == -1)
