@@ -1031,6 +1031,7 @@ namespace WebGuiInterface
 					catch (Exception ex)
 					{
 						_errCallAssist = WebGuiInterface.Base_Controls.Language.GetTranslation("Error: " + ex.Message);
+						return;
 					}
 				}
 
