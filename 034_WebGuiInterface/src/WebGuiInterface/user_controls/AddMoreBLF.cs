@@ -313,8 +313,18 @@ namespace WebGuiInterface.user_controls
 
         private void okButton_Click(object sender, EventArgs e)
         {
-            // Rows are validated and saved one at a time. A failing row returns with the dialog
-            // open, and the rows before it are already written.
+            // All rows are validated before any is saved. A failing row returns with the dialog
+            // open and nothing written.
+            foreach (System.Windows.Forms.Control vCtrl in blfFlowLayoutPanel.Controls)
+            {
+                if (vCtrl is FlowLayoutPanel) {
+                    foreach (System.Windows.Forms.Control vIrCtrl in vCtrl.Controls) {
+                        MoreBlfUserControl vBlfCtrl = vIrCtrl as MoreBlfUserControl;
+                        if (!vBlfCtrl.ValidateData())
+                            return;
+                    }
+                }
+            }
             foreach (Gizmox.WebGUI.Forms.Control ctrl in blfFlowLayoutPanel.Controls)
             {
                 if (ctrl is FlowLayoutPanel) {
