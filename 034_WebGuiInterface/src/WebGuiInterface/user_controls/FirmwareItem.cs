@@ -41,7 +41,7 @@ namespace WebGuiInterface.user_controls
 
         /// <summary>
         /// Order is ".." first, then directories, then files, each group by culture-sensitive name
-        /// order. obj must be a FirmwareItem. Only this item's own name is checked for "..".
+        /// order. obj must be a FirmwareItem. Both names are checked for "..".
         /// </summary>
         public int CompareTo(object obj)
         {
@@ -49,7 +49,11 @@ namespace WebGuiInterface.user_controls
 
             if (Name.Equals(".."))
             {
-                return -1;
+                return farg.Name.Equals("..") ? 0 : -1;
+            }
+            if (farg.Name.Equals(".."))
+            {
+                return 1;
             }
 
             if (IsDirectory && !farg.IsDirectory)
