@@ -901,7 +901,7 @@ namespace WebGuiInterface.user_controls {
                 }
                 else {
                     //check mac address exists
-                    if (!IsValidMac(firstExt, tenant, macTextBox.Text.Trim())) {
+                    if (!IsValidMac(firstExt, tenant, macAddressValue)) {
                         Utilities.SetError(macTextBox, this.macAddrLabel);
                         return false;
                     }
@@ -1190,7 +1190,7 @@ namespace WebGuiInterface.user_controls {
         /// </summary>
         public bool NeedsProvisioning() {            
             return (macTextBox.Tag == null && modelComboBox.SelectedItem !=null && modelComboBox.SelectedIndex != 0) ||
-                !(macTextBox.Tag.Equals(macTextBox.Text) && interfaceComboBox.Tag == interfaceComboBox.SelectedItem && modelComboBox.Tag == modelComboBox.SelectedItem)
+                !((macTextBox.Tag ?? string.Empty).Equals(macTextBox.Text) && interfaceComboBox.Tag == interfaceComboBox.SelectedItem && modelComboBox.Tag == modelComboBox.SelectedItem)
                 ||  (phLangLabel.Tag != phLangComboBox.SelectedItem);
         }
 
