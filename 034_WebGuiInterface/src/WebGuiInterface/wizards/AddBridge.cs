@@ -803,6 +803,7 @@ namespace WebGuiInterface.wizards
                     Language.GetTranslation("BRIVOLIA Interface"),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
+                return false;
             }
 
             return true;
