@@ -302,6 +302,10 @@ namespace WebGuiInterface.wizards
                 // Number of rows to suggest. StringToInt returns int.MaxValue on unreadable input,
                 // as the checks below rely on.
                 int gatewayLinesNo = Utilities.StringToInt(this._gwData.GwProperties.NoOfPorts);
+                if (gatewayLinesNo == int.MaxValue)
+                {
+                    gatewayLinesNo = 0;
+                }
 
                 int channelNo = 0;
                 // Suggested simultaneous calls per line depend on the gateway type, for example 30
@@ -551,6 +555,7 @@ namespace WebGuiInterface.wizards
                 // as the rows are checked, so duplicates inside the grid are caught as well.
                 Dictionary<string, int> authKeys = new Dictionary<string, int>();
                 Dictionary<string, int> numberKeys = new Dictionary<string, int>();
+                Dictionary<string, int> extKeys = new Dictionary<string, int>();
                 // Populate the hash matrix with the existing auth IDs amd phone numbers
                 foreach (ExternalLine extLine in externalLines)
                 {
@@ -623,7 +628,8 @@ namespace WebGuiInterface.wizards
                     }
 
                     // Check the 2nd column (virtual ext no)
-                    if (this.DNExists(dgvR.Cells[1].Value.ToString().Trim(), dnArr))
+                    if (this.DNExists(dgvR.Cells[1].Value.ToString().Trim(), dnArr) ||
+                        extKeys.ContainsKey(dgvR.Cells[1].Value.ToString().Trim()))
                     {
                         // Exception handling
                         // Paint the row red
@@ -634,6 +640,8 @@ namespace WebGuiInterface.wizards
                         errorsExist = true;
                         break;
                     }
+
+                    extKeys[dgvR.Cells[1].Value.ToString().Trim()] = 1;
 
                     // Check the 3rd column (authID) for uniqueness and exsistance
                     if (authKeys.ContainsKey(createLineDataGridView.Rows[i].Cells[2].Value.ToString().Trim()))
