@@ -275,6 +275,10 @@ namespace WebGuiInterface.wizards
 						}
 					}
 				}
+				else if (!this.isNumberValid(str, checkedText, label, errMess["invalid_numbers"]))
+				{
+					return false;
+				}
 				else if (this.InvalidDid(str, dnNumbers, checkedText, label, errMess["duplicate"]))
 				{
 					return false;
