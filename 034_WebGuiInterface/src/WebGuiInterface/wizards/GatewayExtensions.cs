@@ -65,10 +65,9 @@ namespace WebGuiInterface.wizards
 
 				FaxExtension[] faxExtensions = tenant.GetFaxExtensions();
 				Extension[] extensions = tenant.GetExtensions();
-				// Sized one less than the combined count, so it has room only if at least one fax
-				// extension is skipped; if none is, the last write runs past the end and the catch
-				// shows the error.
-				string[] extNumberArray = new string[extensions.Length + faxExtensions.Length - 1]; // + fax ext
+				// Sized for the combined count, then trimmed to the entries actually written once
+				// both loops finish.
+				string[] extNumberArray = new string[extensions.Length + faxExtensions.Length]; // + fax ext
 
 				int secCount = 0;
 
@@ -90,6 +89,8 @@ namespace WebGuiInterface.wizards
 						extNumberArray[secCount++] = faxExtensions[c].Number; 
 					}
 				}
+
+				Array.Resize(ref extNumberArray, secCount);
 
 				int rowHeight;
 				int rowsHeight = gatewayExtDataGridView.ColumnHeadersHeight;
