@@ -138,11 +138,11 @@ namespace WebGuiInterface.wizards {
             if (_providerData.VoipRulesData.OffHoursVal != null) {
                 // The "same rule" box starts ticked only if both periods use the same destination
                 // type and, for that type, the same target. For EmailOfExt the typed text is
-                // compared. Otherwise the two stored values are compared as DN references.
+                // compared. Otherwise the two stored values are compared by value.
                 this.previousRuleCheckBox.Checked = (_providerData.VoipRulesData.OffHoursDest == _providerData.VoipRulesData.OutOffHoursDest)
                             && (_providerData.VoipRulesData.OffHoursDest == DestinationType.NoChoice || (_providerData.VoipRulesData.OffHoursDest == DestinationType.EmailOfExt
                                 && _providerData.VoipRulesData.OffHoursVal.ToString().Equals(_providerData.VoipRulesData.OutOffHoursVal.ToString()))
-          || (_providerData.VoipRulesData.OffHoursVal as DN) == (_providerData.VoipRulesData.OutOffHoursVal as DN));
+          || Object.Equals(_providerData.VoipRulesData.OffHoursVal, _providerData.VoipRulesData.OutOffHoursVal));
                 switch (_providerData.VoipRulesData.OffHoursDest) {
                     case DestinationType.Ext:
                         this.extRadioButton.Checked = true;
@@ -161,7 +161,7 @@ namespace WebGuiInterface.wizards {
                         this.voiceMOffComboBox.SelectedIndex = (int) _providerData.VoipRulesData.OffHoursVal;
                         break;
                     case DestinationType.EmailOfExt:
-                        this.extRadioButton.Checked = true;
+                        this.extNoRadioButton.Checked = true;
                         this.extNoOffTextBox.Text = _providerData.VoipRulesData.OffHoursVal.ToString();
                         break;
                     case DestinationType.NoChoice:
