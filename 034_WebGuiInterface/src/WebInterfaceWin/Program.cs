@@ -130,6 +130,11 @@ namespace WebInterfaceWin
             return p.IsInRole(WindowsBuiltInRole.Administrator);
         }
 
+        private static string AppDir()
+        {
+            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+        }
+
         private static void OnUnhandledException(object o, UnhandledExceptionEventArgs e)
         {
             Exception threadExceptionReport = e.ExceptionObject as Exception;
@@ -146,17 +151,17 @@ namespace WebInterfaceWin
                 // A 4-byte pointer means a 32-bit process, which needs the matching BugTrap build.
                 if (IntPtr.Size == 4)
                 {
-                    // The relative file name resolves against the current working directory, not
-                    // the executable's folder. A missing file silently leaves the reporter off.
-                    if (!File.Exists("BugTrapN.dll"))
+                    // The file name resolves against the executable's folder, not the current
+                    // working directory. A missing file silently leaves the reporter off.
+                    if (!File.Exists(Path.Combine(AppDir(), "BugTrapN.dll")))
                         return;
-                    assembly = Assembly.LoadFrom("BugTrapN.dll");
+                    assembly = Assembly.LoadFrom(Path.Combine(AppDir(), "BugTrapN.dll"));
                 }
                 else
                 {
-                    if (!File.Exists("BugTrapN-x64.dll"))
+                    if (!File.Exists(Path.Combine(AppDir(), "BugTrapN-x64.dll")))
                         return;
-                    assembly = Assembly.LoadFrom("BugTrapN-x64.dll");
+                    assembly = Assembly.LoadFrom(Path.Combine(AppDir(), "BugTrapN-x64.dll"));
                 }
 
                 // BugTrap is bound only through reflection, so the program builds and runs without
