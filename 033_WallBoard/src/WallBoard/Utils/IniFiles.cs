@@ -96,10 +96,10 @@ namespace WallBoard.Utils
                 {
                     if (val != "")
                     {
-                        // Only the text between the first and second '=' is kept: "a=b=c" gives
-                        // key "a" and value "b". An entry with no '=', or a repeated key, throws
-                        // and stops the loop. Entries added before that stay in the table.
-                        String[] key_val = val.Split(new Char[] { '=' });
+                        // Split at the first '=' only: "a=b=c" gives key "a" and value "b=c". An
+                        // entry with no '=', or a repeated key, throws and stops the loop. Entries
+                        // added before that stay in the table.
+                        String[] key_val = val.Split(new Char[] { '=' }, 2);
                         hash.Add(key_val[0], key_val[1]);
                     }
                 }
