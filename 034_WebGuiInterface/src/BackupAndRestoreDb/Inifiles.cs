@@ -49,8 +49,11 @@ namespace BackupAndRestoreDb
 			try
 			{
 				// The section arrives as key=value entries separated by NUL, ending in a double
-				// NUL; the buffer holds at most 2000 bytes.
-				GetPrivateProfileSection(sectionName, buffer, buffer.Length, srcFilePath);
+				// NUL; the buffer is enlarged until the whole section fits.
+				while (GetPrivateProfileSection(sectionName, buffer, buffer.Length, srcFilePath) == buffer.Length - 2)
+				{
+					buffer = new byte[buffer.Length * 2];
+				}
 				if (copySect == true)
 				{
 					// Whole-section mode passes the raw NUL-separated buffer through unchanged.
