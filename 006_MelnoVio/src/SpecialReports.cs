@@ -258,8 +258,8 @@ namespace MelnoVio
             prmDateFrom = dateFromDatePicker.Value.Date + TimeFromTimePicker.Value.TimeOfDay;
             prmDateTo = dateToDatePicker.Value.Date + TimeToTimePicker.Value.TimeOfDay;
 
-            // These strings use the current culture's default DateTime format. This is the text
-            // SQLFilter places inside the timestamp literals.
+            // These strings use the current culture's default DateTime format and are shown in the
+            // report; SQLFilter writes the timestamp literals in the invariant culture.
             prmStringDateFrom = prmDateFrom.ToString();
             prmStringDateTo = prmDateTo.ToString();
 
@@ -427,31 +427,33 @@ namespace MelnoVio
             // Single quotes are doubled because the DN is placed inside a quoted SQL literal. For
             // example, a DN of a'b becomes a''b.
             string queueDN = (_queueDN ?? String.Empty).Replace("'", "''");
+            string sqlDateFrom = prmDateFrom.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            string sqlDateTo = prmDateTo.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
             #region Reports
 
             if (reportType == ReportType.IndividualLostCalls)
             {
-                sqlStatement = string.Format("SELECT * from QueueData('{0}', (timestamp '{1}'), (timestamp '{2}'))", queueDN, prmStringDateFrom, prmStringDateTo);
+                sqlStatement = string.Format("SELECT * from QueueData('{0}', (timestamp '{1}'), (timestamp '{2}'))", queueDN, sqlDateFrom, sqlDateTo);
             }  
             else if (reportType == ReportType.AnswUnder)
             {
                 // The minutes are padded to two digits to form the minute field of the interval,
                 // so "5" becomes interval '00:05:00'. ValidateData keeps the value between 0 and
                 // 59. The last argument is 'u' for under here and 'o' in the over variant.
-                sqlStatement = sqlStatement = String.Format("SELECT * from QueueDataAnsw('{0}', (timestamp '{1}'), (timestamp '{2}'), (interval '00:{3}:00'), '{4}')", queueDN, prmStringDateFrom, prmStringDateTo, answUnderTextBox.Text.Trim().PadLeft(2, '0'), 'u');
+                sqlStatement = sqlStatement = String.Format("SELECT * from QueueDataAnsw('{0}', (timestamp '{1}'), (timestamp '{2}'), (interval '00:{3}:00'), '{4}')", queueDN, sqlDateFrom, sqlDateTo, answUnderTextBox.Text.Trim().PadLeft(2, '0'), 'u');
             }
             else if (reportType == ReportType.AnswOver)
             {
-                sqlStatement = sqlStatement = String.Format("SELECT * from QueueDataAnsw('{0}', (timestamp '{1}'), (timestamp '{2}'), (interval '00:{3}:00'), '{4}')", queueDN, prmStringDateFrom, prmStringDateTo, answOverTextBox.Text.Trim().PadLeft(2, '0'), 'o');
+                sqlStatement = sqlStatement = String.Format("SELECT * from QueueDataAnsw('{0}', (timestamp '{1}'), (timestamp '{2}'), (interval '00:{3}:00'), '{4}')", queueDN, sqlDateFrom, sqlDateTo, answOverTextBox.Text.Trim().PadLeft(2, '0'), 'o');
             }
             else if (reportType == ReportType.TotalAnswUnder)
             {
-                sqlStatement = sqlStatement = String.Format("SELECT * from QueueDataTotLost('{0}', (timestamp '{1}'), (timestamp '{2}'), (interval '00:{3}:00'), '{4}')", queueDN, prmStringDateFrom, prmStringDateTo, totalUnderTextBox.Text.Trim().PadLeft(2, '0'), 'u');
+                sqlStatement = sqlStatement = String.Format("SELECT * from QueueDataTotLost('{0}', (timestamp '{1}'), (timestamp '{2}'), (interval '00:{3}:00'), '{4}')", queueDN, sqlDateFrom, sqlDateTo, totalUnderTextBox.Text.Trim().PadLeft(2, '0'), 'u');
             }
             else if (reportType == ReportType.TotalAnswOver)
             {
-                sqlStatement = sqlStatement = String.Format("SELECT * from QueueDataTotLost('{0}', (timestamp '{1}'), (timestamp '{2}'), (interval '00:{3}:00'), '{4}')", queueDN, prmStringDateFrom, prmStringDateTo, totalOverTextBox.Text.Trim().PadLeft(2, '0'), 'o');
+                sqlStatement = sqlStatement = String.Format("SELECT * from QueueDataTotLost('{0}', (timestamp '{1}'), (timestamp '{2}'), (interval '00:{3}:00'), '{4}')", queueDN, sqlDateFrom, sqlDateTo, totalOverTextBox.Text.Trim().PadLeft(2, '0'), 'o');
             }
             
             #endregion
