@@ -277,9 +277,9 @@ namespace CallHistoryUpdater
                             }
                         }
                         Details_AddNew(mDI.recCall_Reg.sDN, Pevnt.dialedNumber, mDI.recCall_Reg.nSpecType, sThruDN, Pevnt.dt, bGrp, cExt, true);
-                        // This branch runs only when sCallToSpecial is empty, so the extra detail
-                        // has an empty DestDN. It is hung under the new party as a dependant.
-                        if (Pevnt.from_kind == cnDnKind.ExtrnLine && mDI.sCallToSpecial.Length == 0 && mDI.sCallToSpecial != mDI.sCallFrom)
+                        // A recorded special-menu target other than the caller is added and hung
+                        // under the new party as a dependant.
+                        if (Pevnt.from_kind == cnDnKind.ExtrnLine && mDI.sCallToSpecial.Length > 0 && mDI.sCallToSpecial != mDI.sCallFrom)
                         {
                             Details_AddNew(mDI.sCallToSpecial, Pevnt.dialedNumber, cnSpecType.None, "", Pevnt.dt, false, 'u', true);
                             Details_SetParent(mDI.sCallToSpecial, mDI.recCall_Reg.sDN, true);
