@@ -658,7 +658,7 @@ namespace CallHistoryUpdater
                 }
                 else
                 {
-                    retVal.nNextIdx = j + 1;
+                    retVal.nNextIdx = j;
                     break;
                 }
             }
