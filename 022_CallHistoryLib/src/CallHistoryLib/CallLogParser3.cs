@@ -51,7 +51,7 @@ namespace CallHistoryLib
 				DateTime dtm;
 				try
 				{
-					dtm = DateTime.ParseExact(stm, "HH:mm:ss.fff dd/MM/yyyy", null);
+					dtm = DateTime.ParseExact(stm, "HH:mm:ss.fff dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 				}
 				catch (FormatException)
 				{
