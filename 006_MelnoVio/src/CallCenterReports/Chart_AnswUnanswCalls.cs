@@ -196,13 +196,23 @@ namespace MelnoVio.CallCenterReports{
                 settings.ReportSettings.ShowProgress = false;
                 try
                 {
-                    // A failed Prepare is only logged. The dialog is still closed and the preview
-                    // still opened, showing whatever was prepared.
+                    // A failed Prepare is logged and reported to the user. The dialog is closed and
+                    // the preview does not open.
                     queueCallsReport.Prepare();
                 }
                 catch (Exception ex)
                 {
                     Utility.Log(ex.ToString());
+                    if (!(ex is System.Threading.ThreadAbortException))
+                    {
+                        this.BeginInvoke(new MethodInvoker(() =>
+                        {
+                            progress.Close();
+                            MessageBox.Show(string.Format(
+                                "An Error occurred while preparing the report. {0}", ex.Message));
+                        }));
+                    }
+                    return;
                 }
 				
                 // Closing the dialog and showing the preview must happen on the UI thread.
