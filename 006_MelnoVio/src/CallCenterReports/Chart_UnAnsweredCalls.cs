@@ -725,13 +725,23 @@ namespace MelnoVio.CallCenterReports
 				env.ReportSettings.ShowProgress = false;
 				try
 				{
-					// A failed Prepare is only logged. The dialog is still closed and ShowPrepared
-					// still runs.
+					// A failed Prepare is logged and reported to the user. The dialog is closed and
+					// ShowPrepared does not run.
 					queueCallsReport.Prepare();
 				}
 				catch (Exception ex)
 				{
 					Utility.Log(ex.ToString());
+					if (!(ex is System.Threading.ThreadAbortException))
+					{
+						this.BeginInvoke(new MethodInvoker(() =>
+						{
+							progress.Close();
+							MessageBox.Show(string.Format(
+								"An Error occurred while preparing the report. {0}", ex.Message));
+						}));
+					}
+					return;
 				}
 				// Both steps run on the UI thread. ShowReport is queued behind the close, so the
 				// preview opens after the progress dialog has gone.
