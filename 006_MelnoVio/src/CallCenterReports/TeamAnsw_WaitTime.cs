@@ -849,13 +849,23 @@ namespace MelnoVio.CallCenterReports
 
                 try
                 {
-                    // A failed Prepare is only logged. The progress dialog is still closed below
-                    // so the form is not left blocked.
+                    // A failed Prepare is logged and reported to the user. The progress dialog is
+                    // closed so the form is not left blocked, and the preview does not open.
                     specialReport.Prepare();
                 }
                 catch (Exception ex)
                 {
                     Utility.Log(ex.ToString());
+                    if (!(ex is System.Threading.ThreadAbortException))
+                    {
+                        this.BeginInvoke(new MethodInvoker(() =>
+                        {
+                            progress.Close();
+                            MessageBox.Show(string.Format(
+                                "An Error occurred while preparing the report. {0}", ex.Message));
+                        }));
+                    }
+                    return;
                 }
 
                 // Close and preview are marshalled to the UI thread. ShowReport is queued once
