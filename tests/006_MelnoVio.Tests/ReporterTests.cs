@@ -50,6 +50,17 @@ namespace MelnoVio.Tests
         }
 
         [Fact]
+        public void CallLogs_DestinationStartingWithAPlus_IsTakenAsText()
+        {
+            Form dlg = OpenCallLogs(CallDay, CallDay.AddHours(23));
+            Set(dlg, "startsWithRadioButton", true);
+            Set(dlg, "numberStartWithTextBox", "+201");
+            Click(dlg, "OKButton");
+            Assert.Equal(0, Preview(GridRows));
+            Ui(dlg, () => dlg.Close());
+        }
+
+        [Fact]
         public void SpecialReports_EachTypeListsTheQueueCallsItSelects()
         {
             Click(app.Main, "specialReportsButton");
