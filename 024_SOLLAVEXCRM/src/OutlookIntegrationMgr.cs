@@ -53,7 +53,7 @@ namespace SOLLAVEX.CRM
 					if (channel == null)
 					{
 						BinaryServerFormatterSinkProvider sinkProvider = new BinaryServerFormatterSinkProvider();
-						sinkProvider.TypeFilterLevel = TypeFilterLevel.Full;
+						sinkProvider.TypeFilterLevel = TypeFilterLevel.Low;
 						Hashtable settings = new Hashtable();
 						settings.Add("port", 0);
 						settings.Add("name", String.Empty);
