@@ -53,6 +53,14 @@ public class CrmLibraryTests
     }
 
     [Fact]
+    public void TripleDesDecryptsTextLongerThanOneHundredBytes()
+    {
+        var crypter = new TripleDesCrypter("0123456789abcdef01234567");
+        string text = "Contact note: " + new string('n', 150) + " end";
+        Assert.Equal(text, crypter.Decrypt(crypter.Encrypt(text)));
+    }
+
+    [Fact]
     public void LocalizedStringsComeFromTheStringTables()
     {
         Assert.Equal("Cancel", LocalizedResourceManager.GetString("Microsoft Outlook Integration", "ContactFolderSelectionForm.cancelButton.Text"));
