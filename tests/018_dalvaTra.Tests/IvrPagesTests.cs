@@ -45,6 +45,14 @@ namespace dalvaTra.Tests
         }
 
         [Fact]
+        public void EndCallWithoutSubjectGivesEmptyPrompt()
+        {
+            string end = site.Get("Default.aspx?IVRHandlerFROM=100&IVRHandlerTO=100&IVRHandlerMENU=EndCall");
+            Assert.Contains("<var name=\"ivr_menu_type\" expr=\"'end_call'\" />", end);
+            Assert.Contains("<var name=\"ec_prompt\" expr=\"'EMPTY'\" />", end);
+        }
+
+        [Fact]
         public void ReceptionistMenuGivesKeyGrammarAndActions()
         {
             string dr = site.Get("DR.aspx?dr=700");
