@@ -136,6 +136,14 @@ namespace dalvaTra.Tests
         }
 
         [Fact]
+        public void SaveAudioWithoutExtensionStoresUnderDataFolder()
+        {
+            string path = Path.Combine(site.Dir, "install/Data/Ivr/Prompts/custom/hello.wav");
+            Assert.Contains("<var name=\"saved\" expr=\"1\" />", site.Get("SaveAudio.aspx", Form("ext", "", "file", path), Wav));
+            Assert.Equal(Wav, File.ReadAllBytes(path));
+        }
+
+        [Fact]
         public void PbxApiStopsAtLicenceCheck()
         {
             Assert.Equal("MakeCall failed. No License file found.", site.Get("pbx_api.aspx?func=make_call&from=100&to=101&pin=1234"));
