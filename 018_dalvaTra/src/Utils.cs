@@ -266,7 +266,7 @@ public static class Utils
             return ret;
         }
 
-        return "Successful make call from " + src + " to " + dst;
+        return "Successful make call from " + System.Web.HttpUtility.HtmlEncode(src) + " to " + System.Web.HttpUtility.HtmlEncode(dst);
     }
 
 
@@ -294,7 +294,7 @@ public static class Utils
 
         SOLLAVEX.Configuration.DN dn = SOLLAVEX.Configuration.PhoneSystem.Root.GetDNByNumber(extnum);
         if (dn == null || !(dn is SOLLAVEX.Configuration.Extension))
-            return "DN:" + extnum + " is not an extension";
+            return "DN:" + System.Web.HttpUtility.HtmlEncode(extnum) + " is not an extension";
 
         SOLLAVEX.Configuration.Extension e = (dn as SOLLAVEX.Configuration.Extension);
 
