@@ -140,8 +140,9 @@ namespace Sollavex.Assistant.MessageContracts
         }
 
         /// <summary>
-        /// Shared by both constructors, so the lock, the group map and the counter exist even for
-        /// an instance created by deserialisation.
+        /// Shared by both constructors and the OnDeserializing callback below (the data contract
+        /// serializer runs no constructor), so the lock, the group map and the counter exist even
+        /// for an instance created by deserialisation.
         /// </summary>
         private void InitLocalVars()
         {
@@ -159,6 +160,12 @@ namespace Sollavex.Assistant.MessageContracts
             // or the lock throws. Setters and getters therefore only touch fields directly.
             this._readWriteLock = new ReaderWriterLockSlim(LockRecursionPolicy.NoRecursion);
             _myPhoneExt = null;
+        }
+
+        [OnDeserializing]
+        private void OnDeserializingInitLocalVars(StreamingContext context)
+        {
+            InitLocalVars();
         }
 
 
