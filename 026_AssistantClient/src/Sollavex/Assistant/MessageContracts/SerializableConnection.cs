@@ -81,9 +81,9 @@ namespace Sollavex.Assistant.MessageContracts
         }
 
         /// <summary>
-        /// Parameterless constructor used on deserialization. InitValues is not called here, so the
-        /// lock objects and the read/write lock stay null. Any locked getter or setter on such an
-        /// instance throws.
+        /// Parameterless constructor. InitValues is not called here, so the lock objects and the
+        /// read/write lock stay null, and any locked getter or setter on such an instance throws.
+        /// Deserialization runs no constructor; OnDeserializing below creates them.
         /// </summary>
         public SerializableConnection()
         {
@@ -102,6 +102,12 @@ namespace Sollavex.Assistant.MessageContracts
             // holds the lock. Nesting them would throw LockRecursionException.
             _readWriteLock = new ReaderWriterLockSlim(LockRecursionPolicy.NoRecursion);
             this._hasChanges = false;
+        }
+
+        [OnDeserializing]
+        private void OnDeserializingInitValues(StreamingContext context)
+        {
+            InitValues();
         }
         #endregion
 
