@@ -44,10 +44,13 @@ namespace WebGuiInterface
 			else if (this.extensionsOutOffIntRadioButton.Checked)
 			{
 				// Reads the combo selection through Invoke on the control's thread. A null result
-				// or a non-GenericComboItem would throw on the next line.
+				// or a non-GenericComboItem leaves the destination unchanged.
 				myPhoneInterface.GenericComboItem selectedItem = this.Invoke(new AdvancedFwRules.GetSelItemDlg(this.GetSelectedItem), new object[] { this.extensionsOutComboBox }) as myPhoneInterface.GenericComboItem;
-				destOutOff = selectedItem.value;
-				destTypeOutOff = this.GetDestType(selectedItem);
+				if (selectedItem != null)
+				{
+					destOutOff = selectedItem.value;
+					destTypeOutOff = this.GetDestType(selectedItem);
+				}
 			}
 			else if (this.skypeOutOffIntRadioButton.Checked)
 			{
@@ -136,8 +139,11 @@ namespace WebGuiInterface
 			else if (this.extensionsOutOffExtRadioButton.Checked)
 			{
 				myPhoneInterface.GenericComboItem genericComboItem = this.Invoke(new AdvancedFwRules.GetSelItemDlg(this.GetSelectedItem), new object[] { this.extOutOffExternalComboBox }) as myPhoneInterface.GenericComboItem;
-				destOutOff = genericComboItem.value;
-				destTypeOutOff = this.GetDestType(genericComboItem);
+				if (genericComboItem != null)
+				{
+					destOutOff = genericComboItem.value;
+					destTypeOutOff = this.GetDestType(genericComboItem);
+				}
 			}
 			else if (this.skypeOutOffExtRadioButton.Checked)
 			{
@@ -279,8 +285,11 @@ namespace WebGuiInterface
 			else if (this.extensionsNoAnswRadioButton.Checked)
 			{
 				myPhoneInterface.GenericComboItem genericComboItem = this.Invoke(new AdvancedFwRules.GetSelItemDlg(this.GetSelectedItem), new object[] { this.extNoAnswComboBox }) as myPhoneInterface.GenericComboItem;
-				destCust1NoAnsw = genericComboItem.value;
-				destTypeCust1NoAnsw = this.GetDestType(genericComboItem);
+				if (genericComboItem != null)
+				{
+					destCust1NoAnsw = genericComboItem.value;
+					destTypeCust1NoAnsw = this.GetDestType(genericComboItem);
+				}
 			}
 			else if (this.skypeCNoAnswRadioButton.Checked)
 			{
@@ -325,8 +334,11 @@ namespace WebGuiInterface
 				else if (this.extNoAnswDiffBehRadioButton.Checked)
 				{
 					myPhoneInterface.GenericComboItem genericComboItem1 = this.Invoke(new AdvancedFwRules.GetSelItemDlg(this.GetSelectedItem), new object[] { this.extNoAnswDiffBehcomboBox }) as myPhoneInterface.GenericComboItem;
-					destCust1NoAnsw = genericComboItem1.value;
-					destTypeCust1NoAnsw = this.GetDestType(genericComboItem1);
+					if (genericComboItem1 != null)
+					{
+						destCust1NoAnsw = genericComboItem1.value;
+						destTypeCust1NoAnsw = this.GetDestType(genericComboItem1);
+					}
 				}
 				else if (this.skypeCNoAnswDiffRadioButton.Checked)
 				{
@@ -366,8 +378,11 @@ namespace WebGuiInterface
 			else if (this.extensionsPhBsyRadioButton.Checked)
 			{
 				myPhoneInterface.GenericComboItem genericComboItem2 = this.Invoke(new AdvancedFwRules.GetSelItemDlg(this.GetSelectedItem), new object[] { this.extPhBsyComboBox }) as myPhoneInterface.GenericComboItem;
-				destCust1PhBsy = genericComboItem2.value;
-				destTypeCust1PhBsy = this.GetDestType(genericComboItem2);
+				if (genericComboItem2 != null)
+				{
+					destCust1PhBsy = genericComboItem2.value;
+					destTypeCust1PhBsy = this.GetDestType(genericComboItem2);
+				}
 			}
 			else if (this.skypeCPhBsyRadioButton.Checked)
 			{
@@ -425,8 +440,11 @@ namespace WebGuiInterface
 				else if (this.extPhBsyDiffBehRadioButton.Checked)
 				{
 					myPhoneInterface.GenericComboItem genericComboItem3 = this.Invoke(new AdvancedFwRules.GetSelItemDlg(this.GetSelectedItem), new object[] { this.extensionsPhBsyDiffBComboBox }) as myPhoneInterface.GenericComboItem;
-					destCust1PhBsy = genericComboItem3.value;
-					destTypeCust1PhBsy = this.GetDestType(genericComboItem3);
+					if (genericComboItem3 != null)
+					{
+						destCust1PhBsy = genericComboItem3.value;
+						destTypeCust1PhBsy = this.GetDestType(genericComboItem3);
+					}
 				}
 				else if (this.skypeCPhBsyDiffRadioButton.Checked)
 				{
