@@ -41,8 +41,11 @@ namespace WebGuiInterface
             else if (extensionsIntRadioButton.Checked)
             {
                 GenericComboItem extComboItem = this.Invoke(new GetSelItemDlg(GetSelectedItem), extensionsIntComboBox) as GenericComboItem;
-                val = extComboItem.value;
-                destType = GetDestType(extComboItem);
+                if (extComboItem != null)
+                {
+                    val = extComboItem.value;
+                    destType = GetDestType(extComboItem);
+                }
             }
             else if (extOrSkypeIntRadioButton.Checked)
             {
@@ -140,8 +143,11 @@ namespace WebGuiInterface
             else if (extensionsExtRadioButton.Checked)
             {
                 GenericComboItem extComboItem = this.Invoke(new GetSelItemDlg(GetSelectedItem), extensionsExtComboBox) as GenericComboItem;
-                val = extComboItem.value;
-                destType = GetDestType(extComboItem);
+                if (extComboItem != null)
+                {
+                    val = extComboItem.value;
+                    destType = GetDestType(extComboItem);
+                }
             }
             else if (extOrSkypeExtRadioButton.Checked)
             {
