@@ -82,6 +82,30 @@ namespace myPhoneInterface.Tests
         }
 
         [Fact]
+        public void StatusListKeepsNumberAndNameOfAnExtensionInACall()
+        {
+            using (SOLLAVEX.PBXAPI.PBXConnection pbx = new SOLLAVEX.PBXAPI.PBXConnection())
+                pbx.MakeCall("100", "101");
+            ActiveConnection call = Portal.Ps.GetDNByNumber("101").GetActiveConnections().Single();
+            try
+            {
+                F.TabControl tabs;
+                using (UserMain main = Portal.Page("102", MenuFormatPick.ExtPortStstus, out tabs))
+                {
+                    F.ListView list = Portal.Find<F.ListView>(Portal.Find<DnStatus>(main), "mainListView");
+                    F.ListViewItem row = list.Items.Cast<F.ListViewItem>().Single(i => i.SubItems.Cast<F.ListViewItem.ListViewSubItem>().Any(c => c.Text == "101"));
+                    Assert.Equal("101", row.SubItems[3].Text);
+                    Extension ext = (Extension)Portal.Ps.GetDNByNumber("101");
+                    Assert.Equal(ext.FirstName + " " + ext.LastName, row.SubItems[4].Text);
+                }
+            }
+            finally
+            {
+                call.Delete();
+            }
+        }
+
+        [Fact]
         public void SipAuthenticationIsSavedToTheStore()
         {
             F.TabControl tabs;
