@@ -320,5 +320,37 @@ namespace myPhoneInterface.Tests
                 Assert.DoesNotContain(main.LoggedExtension.GetPhoneBookEntries(), e => e.LastName == "Pbtest");
             }
         }
+
+        [Fact]
+        public void DeletedPhoneBookEntryLeavesThePersonalDirectory()
+        {
+            Extension owner = (Extension)Portal.Ps.GetDNByNumber("101");
+            PhoneDevice phone = owner.CreatePhoneDevice();
+            phone.MAC = "0004f2027111";
+            phone.TemplateFilename = "polycom.ph.xml";
+            owner.PhoneDevices = new[] { phone };
+            owner.Save();
+            PhoneBookEntry entry = owner.CreatePhoneBookEntry();
+            entry.FirstName = "Dee";
+            entry.LastName = "Pbdel";
+            entry.PhoneNumber = "5550141";
+            entry.Save();
+            string personal = Path.Combine(Portal.AppData, "Data/Http/Interface/provisioning", "0004f2027111-directory.xml");
+            F.TabControl tabs;
+            using (UserMain main = Portal.Page("101", MenuFormatPick.PhoneBook, out tabs))
+            {
+                PhoneBookUserCtrl book = Portal.Find<PhoneBookUserCtrl>(main);
+                book.OnGenerateButtonClick(null, EventArgs.Empty);
+                Assert.Contains("5550141", File.ReadAllText(personal));
+
+                F.ListView list = Portal.Find<F.ListView>(book, "phoneBookListView");
+                list.SelectedItems.Clear();
+                list.Items.Cast<F.ListViewItem>().Single(i => i.SubItems[1].Text == "Dee").Selected = true;
+                book.OnDeleteButtonClick(null, EventArgs.Empty);
+                tabs.SelectedIndex = 0;
+                F.Application.DoEvents();
+                Assert.DoesNotContain("5550141", File.ReadAllText(personal));
+            }
+        }
     }
 }
