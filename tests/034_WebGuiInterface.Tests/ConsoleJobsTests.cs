@@ -161,6 +161,42 @@ namespace WebGuiInterface.Tests
                 SetParameter("WEBSERVERPASS", "admin");
             }
         }
+
+        [Fact]
+        public void SetsAFirstAdminPasswordWhenNoneIsStored()
+        {
+            MainForm form = console.Form;
+            SetParameter("MLFROMADDR", "pbx@example.org");
+            SetParameter("OPERATOR", "201");
+            Tenant tenant = PhoneSystem.Root.GetTenants()[0];
+            if (tenant.GetSpecialMenus().Length == 0)
+            {
+                SpecialMenu menu = tenant.CreateSpecialMenu();
+                menu.Number = "999";
+                menu.Save();
+            }
+            PhoneSystem.Root.GetParameterByName("WEBSERVERPASS").Delete();
+            try
+            {
+                Assert.Empty(OnUi(form, () => form.OnMenuItemClick(Field<object>(form, "admCredMenuItem"), EventArgs.Empty)));
+                List<string> boxes = console.OnScreen<GenSettings>(gen => Field<F.Button>(gen, "applyButon").PerformClick());
+                Assert.Empty(boxes.Where(b => b.Contains("GenSettings")));
+                Assert.Null(PhoneSystem.Root.GetParameterByName("WEBSERVERPASS"));
+
+                boxes = console.OnScreen<GenSettings>(gen =>
+                {
+                    Field<F.TextBox>(gen, "newPassTextBox").Text = "first";
+                    Field<F.TextBox>(gen, "confPassTextBox").Text = "first";
+                    Field<F.Button>(gen, "applyButon").PerformClick();
+                });
+                Parameter pass = PhoneSystem.Root.GetParameterByName("WEBSERVERPASS");
+                Assert.True(pass != null && pass.Value == "first", string.Join(" | ", boxes));
+            }
+            finally
+            {
+                SetParameter("WEBSERVERPASS", "admin");
+            }
+        }
     
 
 
