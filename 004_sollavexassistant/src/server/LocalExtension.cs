@@ -285,8 +285,8 @@ namespace sollavex.assistant.server
 
         public static int StringToInt(string str)
         {
-            // Empty or unparsable input maps to int.MaxValue, which becomes 255 after the byte
-            // cast in GetCheckState and so sets every flag.
+            // Empty or unparsable input maps to int.MaxValue, which GetCheckState reads as the
+            // no-value default: global office hours only.
             if (str == String.Empty) return int.MaxValue;
             int val = int.MaxValue;
             try
@@ -303,7 +303,8 @@ namespace sollavex.assistant.server
         public static void GetCheckState(string rawValue, ref bool useGlobalOffHours, ref bool switchStatToOutOff, ref bool autoLogOutQueue, ref bool disableOutCalls, ref bool setStatToAway)
         {
             // The cast keeps only the low eight bits, so 260 becomes 4.
-            byte bVal = (byte)StringToInt(rawValue);
+            int iVal = StringToInt(rawValue);
+            byte bVal = iVal == int.MaxValue ? GlobalOffHoursByte : (byte)iVal;
             useGlobalOffHours = (bVal & GlobalOffHoursByte) == GlobalOffHoursByte;
             switchStatToOutOff = (bVal & SwitchStatToOutOffByte) == SwitchStatToOutOffByte;
             autoLogOutQueue = (bVal & AutoLogOutQueueByte) == AutoLogOutQueueByte;
