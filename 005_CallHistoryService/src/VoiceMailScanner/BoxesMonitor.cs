@@ -546,10 +546,10 @@ namespace VoiceMailScanner
             if( pbx==null ) return;
             
             sSmtp mSmtpOld = mSmtp;
-            mSmtp.host=pbx.GetParameterByName("MLSRVADDR").Value;
-            mSmtp.user=pbx.GetParameterByName("MLSRVUSER").Value;
-            mSmtp.pass=pbx.GetParameterByName("MLSRVPASSWORD").Value;
-            mSmtp.sender=pbx.GetParameterByName("MLFROMADDR").Value;
+            mSmtp.host=GetParamValue( pbx, "MLSRVADDR" );
+            mSmtp.user=GetParamValue( pbx, "MLSRVUSER" );
+            mSmtp.pass=GetParamValue( pbx, "MLSRVPASSWORD" );
+            mSmtp.sender=GetParamValue( pbx, "MLFROMADDR" );
             // Do not send voicemail notification after this amount of hours!
             mSmtp.stopRetryAfter = 24;
             mSmtp.retryAfter = 10;
@@ -616,6 +616,12 @@ namespace VoiceMailScanner
             }
         }
 
+
+        static String GetParamValue( PhoneSystem pbx, String name )
+        {
+            SOLLAVEX.Configuration.Parameter p = pbx.GetParameterByName( name );
+            return p==null ? null : p.Value;
+        }
 
         void DeleteFilesAsync( VoiceMailInfo vm )
         {
