@@ -69,6 +69,17 @@ namespace QMgrPlugIn.Tests
         }
 
         [Fact]
+        public void RepromptStopsOnceAChoiceIsMade()
+        {
+            var run = new Run(1, new Dtmf_Dial("1", 0));
+            run.Keys("1");
+            Assert.Equal("1", run.Entered);
+            int heard = run.Call.Played.Count;
+            Thread.Sleep(2500);
+            Assert.Equal(heard, run.Call.Played.Count);
+        }
+
+        [Fact]
         public void RepromptPlaysThePromptsAgainUntilCancelled()
         {
             var run = new Run(1, new Dtmf_Dial("1", 0));
