@@ -126,5 +126,28 @@ namespace QStatProcessor.Tests
                 Sql("delete from callcent_queuestat where queueno = @p0", Q.Number);
             }
         }
+
+        [Fact]
+        public void ResetTimeAfterTheNewestRowTakesThatRowAsBaseline()
+        {
+            Sql("delete from callcent_queuestat where queueno = @p0", Q.Number);
+            // Reset at 10:00; the only row is at 09:50 (100 serviced), none after it: that row is the baseline.
+            Sql("insert into callcent_queuestat (q_id, queueno, timeofupdate, serviced_calls) values ('', @p0, '2020-02-28 09:50:00', 100)", Q.Number);
+            Parameter prm = PhoneSystem.Root.CreateParameter();
+            prm.Name = "QCS_START_TIME";
+            prm.Value = "2020-02-28 10:00:00";
+            prm.Save();
+            try
+            {
+                WaitFor(QueueEvents, "T0.Q" + Q.Number, new Dictionary<string, string> { { "TotalCallsServiced", "250" }, { "TotalCallsIn", "252" } },
+                        "in=252 ");
+                Assert.Equal(150, QueueStatProcessor.Root.GetLastQueueSnapshot(Q.GetHashCode()).CallsServiced);
+            }
+            finally
+            {
+                prm.Delete();
+                Sql("delete from callcent_queuestat where queueno = @p0", Q.Number);
+            }
+        }
     }
 }
