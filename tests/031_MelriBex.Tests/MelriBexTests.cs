@@ -73,6 +73,21 @@ namespace MelriBex.Tests
         }
 
         [Fact]
+        public void NodeSharingOnlyAValueWithAnExistingNodeIsInserted()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Script));
+            Directory.CreateDirectory(Path.GetDirectoryName(WebConfig));
+            File.WriteAllText(Script, "<sql_script><Web_Config><addedNodes><node path=\"/configuration/appSettings\">" +
+                "<add key=\"DBUpdated\" value=\"1\" /></node></addedNodes></Web_Config></sql_script>");
+            File.WriteAllText(WebConfig, "<configuration><appSettings><add key=\"Other\" value=\"1\" /></appSettings></configuration>");
+
+            Assert.Equal(1, RunUpdater());
+            string patched = File.ReadAllText(WebConfig);
+            Assert.Contains("<add key=\"Other\" value=\"1\" />", patched);
+            Assert.Contains("<add key=\"DBUpdated\" value=\"1\" />", patched);
+        }
+
+        [Fact]
         public void MissingScriptFails()
         {
             File.Delete(Script);
