@@ -53,6 +53,7 @@ public sealed class RunningService : IDisposable
 		Ext("5101", "6", "Out of office", QueueStatusType.LoggedOut, AllDay(today));
 		Ext("5102", "6", "Available", QueueStatusType.Available, AllDay((DayOfWeek)(((int)today + 1) % 7)));
 		Ext("5103", "7", "Available", QueueStatusType.Available, null);
+		Ext("5104", "", "Available", QueueStatusType.Available, null);
 
 		Extension vm = t.CreateExtension("5110");
 		vm.FirstName = "Ann";
@@ -181,6 +182,17 @@ public class ServiceJobsTests : IClassFixture<RunningService>
 		outHours.Save();
 		Assert.True(WaitUntil(() => ((Extension)Ps.GetDNByNumber("5102")).CurrentProfile.Name == "Available", 15000), ReadLog());
 		Assert.Equal(QueueStatusType.Available, outHours.QueueStatus);
+	}
+
+	[Fact]
+	public void Scheduler_EmptyOfficeHoursSetting_FollowsGlobalHoursOnly()
+	{
+		// no flags stored: on the holiday that switched 5103, nothing is switched and outgoing calls stay allowed
+		Assert.True(WaitUntil(() => ((Extension)Ps.GetDNByNumber("5103")).CurrentProfile.Name == "Out of office", 15000), ReadLog());
+		Extension ext = (Extension)Ps.GetDNByNumber("5104");
+		Assert.Equal("Available", ext.CurrentProfile.Name);
+		Assert.Equal(QueueStatusType.Available, ext.QueueStatus);
+		Assert.False(ext.Internal);
 	}
 
 	[Fact]
