@@ -325,7 +325,7 @@ namespace WebGuiInterface.user_controls
                     }
                 }
             }
-            foreach (Gizmox.WebGUI.Forms.Control ctrl in blfFlowLayoutPanel.Controls)
+            foreach (System.Windows.Forms.Control ctrl in blfFlowLayoutPanel.Controls)
             {
                 if (ctrl is FlowLayoutPanel) {
                     foreach (System.Windows.Forms.Control irCtrl in ctrl.Controls) {
