@@ -317,6 +317,34 @@ namespace WebGuiInterface.Tests
         }
 
         [Fact]
+        public void MoreBlfKeysAreSavedOnlyWhenEveryRowIsComplete()
+        {
+            NewExt("325", "Blf");
+            Assert.Empty(OpenList());
+            Assert.Empty(ClickOnList("editExtToolBarButton", "325"));
+            var blfs = new Dictionary<string, SOLLAVEX.Configuration.Templates.PhoneDevice.BLF>();
+            Func<string, List<string>> ok = second => console.OnScreen<EditExtension>(edit =>
+            {
+                using (user_controls.AddMoreBLF dialog = new user_controls.AddMoreBLF(blfs, Field<user_controls.ProvisionExtensions>(edit, "_provisionExt"), new[] { Ext("325") }))
+                {
+                    var rows = Field<Dictionary<string, user_controls.MoreBlfUserControl>>(dialog, "_blfsCtrlsDict");
+                    foreach (var row in new[] { rows["17"], rows["18"] })
+                        row.TypeComboBox.SelectedItem = row.TypeComboBox.Items.Cast<object>().Single(i => !(i is string)
+                            && Field<object>(i, "value").Equals(SOLLAVEX.Configuration.Templates.PhoneDevice.BLFType.CustomSpeedDial));
+                    rows["17"].ActiontextBox.Text = "5551234";
+                    rows["18"].ActiontextBox.Text = second;
+                    Call(dialog, "okButton_Click", null, EventArgs.Empty);
+                }
+            });
+            // Key 18 is left without a number: refused, and key 17 is not written either.
+            Assert.Contains(Base_Controls.Language.GetTranslation("editext.phonprov.type.actionerr"), ok(""));
+            Assert.Empty(blfs);
+
+            Assert.Empty(ok("5555678"));
+            Assert.Equal(new[] { "5551234", "5555678" }, new[] { blfs["17"].BLFValue, blfs["18"].BLFValue });
+        }
+
+        [Fact]
         public void ImportsExtensionsFromCsvAndRefusesALineOfTheWrongLength()
         {
             foreach (string n in new[] { "330", "3301" })
