@@ -99,6 +99,26 @@ namespace WebGuiInterface.Tests
         }
     
         [Fact]
+        public void HolidayOnTheThirtyFirstMovesToTheLastDayOfAShorterMonth()
+        {
+            List<OfficeHoliday> list = new List<OfficeHoliday>();
+            Assert.Empty(OnUi(console.Form, () =>
+            {
+                using (SetHolidays holidays = new SetHolidays(list))
+                {
+                    holidays.Show();
+                    Field<F.ComboBox>(holidays, "dayComboBox").SelectedItem = 31;
+                    Field<F.ComboBox>(holidays, "monthComboBox").SelectedIndex = 3;
+                    Field<F.TextBox>(holidays, "nameTextBox").Text = "Spring day";
+                    Field<F.Button>(holidays, "addButton").PerformClick();
+                    Field<F.Button>(holidays, "okButton").PerformClick();
+                }
+            }));
+            OfficeHoliday added = list.Single();
+            Assert.Equal(new[] { 30, 4 }, new[] { (int)added.Day, (int)added.Month });
+        }
+
+        [Fact]
         public void AdvancedOptionsSaveEachTabAsParametersAndRefuseAnEmptyAntiHackLimit()
         {
             Assert.Empty(SelectNode(NodeType.Advance));
