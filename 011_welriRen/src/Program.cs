@@ -346,8 +346,10 @@ namespace _welriRen
 				}
 				else
 				{
-					// Single numbers get no numeric check, and the duplicate test uses the trimmed
-					// value while the list stores it trimmed too.
+					// Single numbers get the same numeric check as range bounds; the duplicate test
+					// uses the trimmed value while the list stores it trimmed too.
+					if (!isNumberValid(range, checkedText, label, "invalid_numbers"))
+						return false;
 					if (InvalidDid(range, processedRanges, checkedText, label, "duplicate"))
 						return false;
 					// exDigits of 0 turns off the digit-length check.
