@@ -1061,8 +1061,10 @@ namespace WebGuiInterface
             try
             {
                 HttpWebRequest preferredReq = WebRequest.Create(link) as HttpWebRequest;
-                HttpWebResponse webResp = preferredReq.GetResponse() as HttpWebResponse;
-                xmlDoc.Load(webResp.GetResponseStream());
+                using (HttpWebResponse webResp = preferredReq.GetResponse() as HttpWebResponse)
+                {
+                    xmlDoc.Load(webResp.GetResponseStream());
+                }
             }
             catch
             {
