@@ -494,9 +494,9 @@ namespace WebGuiInterface.Base_Controls
             }
             catch (Exception pex)
             {
-                // An abort from closing the dialog is recognised by its message text, and
+                // An abort from closing the dialog is recognised by its exception type, and
                 // StopProgress is then skipped.
-                if (pex.Message.Contains("abort"))
+                if (pex is ThreadAbortException)
                 {
                     return;
                 }
