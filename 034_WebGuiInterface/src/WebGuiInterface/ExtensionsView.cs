@@ -1198,7 +1198,7 @@ namespace WebGuiInterface
 				// An import cancelled through Thread.Abort ends here without reporting an error.
 				// The finally block still closes the file and reports the extensions created so
 				// far.
-				if (ex.Message.Contains("abort"))
+				if (ex is System.Threading.ThreadAbortException)
 					return;
 				exRet = ex;
 			}
