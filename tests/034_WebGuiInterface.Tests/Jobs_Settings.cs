@@ -153,6 +153,30 @@ namespace WebGuiInterface.Tests
         }
 
         [Fact]
+        public void AdvancedOptionsLoadAnExchangeAddressWithoutAPort()
+        {
+            string address = Param(ParameterDefinitions.MseAddress.Name);
+            string pin = Param(ParameterDefinitions.ConferenceExtPin.Name);
+            SetParameter(ParameterDefinitions.MseAddress.Name, "mail.local");
+            SetParameter(ParameterDefinitions.ConferenceExtPin.Name, "4545");
+            try
+            {
+                Assert.Empty(SelectNode(NodeType.Advance));
+                console.OnScreen<AdvancedOptions>(adv =>
+                {
+                    Assert.Equal("mail.local", Field<F.TextBox>(adv, "exchageHostTextBox").Text);
+                    // Loaded after the address, so the whole screen was filled.
+                    Assert.Equal("4545", Field<F.TextBox>(adv, "pinTextBox").Text);
+                });
+            }
+            finally
+            {
+                SetParameter(ParameterDefinitions.MseAddress.Name, address ?? "");
+                SetParameter(ParameterDefinitions.ConferenceExtPin.Name, pin ?? "");
+            }
+        }
+
+        [Fact]
         public void NetworkSettingsSavePortsAndPublicAddressAndRefuseABadPort()
         {
             Assert.Empty(SelectNode(NodeType.Network));
