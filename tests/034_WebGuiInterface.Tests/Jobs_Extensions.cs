@@ -405,5 +405,31 @@ namespace WebGuiInterface.Tests
             }));
             Assert.Equal(new[] { "340" }, FirstTenant.GetExtensionGroups().Single(g => g.Name == "Jobs group").Members.Select(m => m.Number));
         }
+
+        [Fact]
+        public void AShorterAdministratorListOfAGroupLeavesNoStaleChunk()
+        {
+            NewExt("342", "Adm");
+            Assert.Empty(OpenList());
+            Assert.Empty(ClickOnList("addExtGrpToolBarButton", "342"));
+            // Each administrator is stored as <dn n="100" />, 14 characters; a chunk closes past 220, so after 16.
+            Func<int, List<string>> apply = count => console.OnScreen<EditGroups>(edit =>
+            {
+                Field<F.TextBox>(edit, "nameTextBox").Text = "Admins group";
+                List<string> admins = Field<List<string>>(edit, "_adminExtList");
+                admins.Clear();
+                admins.AddRange(Enumerable.Range(100, count).Select(n => n.ToString()));
+                Field<F.Button>(edit, "applyButton").PerformClick();
+            });
+            Assert.Empty(apply(33));
+            Group group = FirstTenant.GetExtensionGroups().Single(g => g.Name == "Admins group");
+            Assert.NotNull(group.GetPropertyByName("ADMINISTRATORS2"));
+
+            Assert.Empty(apply(16));
+            group = FirstTenant.GetExtensionGroups().Single(g => g.Name == "Admins group");
+            Assert.NotNull(group.GetPropertyByName("ADMINISTRATORS"));
+            Assert.Null(group.GetPropertyByName("ADMINISTRATORS1"));
+            Assert.Null(group.GetPropertyByName("ADMINISTRATORS2"));
+        }
     }
 }
