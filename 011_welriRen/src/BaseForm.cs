@@ -95,9 +95,9 @@ namespace _welriRen
             }
             catch (Exception e)
             {
-                // A return here still runs the finally block, so the dialog is closed, but err
-                // stays empty and no message is shown.
-                if (e.Message.Contains("abort")) return;
+                // A user abort is recognised by its exception type; the return still runs the
+                // finally block, so the dialog is closed, and no message is shown.
+                if (e is ThreadAbortException) return;
                 err = e.Message;
                 stackTrace = e.StackTrace;
             }
