@@ -1667,7 +1667,7 @@ namespace WebGuiInterface
                 if (did.Length > indexAst + 1 && !did.StartsWith("*"))
                 {
                     if (Char.IsDigit(did[indexAst + 1]) ||
-                        Char.IsDigit(did.Substring(indexAst + 1).Trim()[0]))
+                        (did.Substring(indexAst + 1).Trim().Length > 0 && Char.IsDigit(did.Substring(indexAst + 1).Trim()[0])))
                     {
                         Utilities.SetError(didTextBox, didLabel);
                         MessageBox.Show(Language.GetTranslation("didnotvalid"), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Error);
