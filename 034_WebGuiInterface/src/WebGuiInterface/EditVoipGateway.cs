@@ -2645,7 +2645,7 @@ namespace WebGuiInterface
                 // An asterisk may only lead or end the number. A digit after an inner asterisk, as
                 // in "12*3", is rejected.
                 if (did.Length > index + 1 && !did.StartsWith("*"))
-                    if (Char.IsDigit(did[index + 1]) || Char.IsDigit(did.Substring(index + 1).Trim()[0]))
+                    if (Char.IsDigit(did[index + 1]) || (did.Substring(index + 1).Trim().Length > 0 && Char.IsDigit(did.Substring(index + 1).Trim()[0])))
                     {
                         Utilities.SetError(didNoTextBox, label1);
                         MessageBox.Show(Language.GetTranslation("didnotvalid"), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Error);
