@@ -49,8 +49,11 @@ namespace WebGuiInterface
             else if (this.toExtensNoAnswRadioButton.Checked)
             {
                 GenericComboItem item = this.Invoke(new GetSelItemDlg(this.GetSelectedItem), this.extensionsNoAnswComboBox) as GenericComboItem;
-                obj = item.value;
-                type = GetDestType(item);
+                if (item != null)
+                {
+                    obj = item.value;
+                    type = GetDestType(item);
+                }
             }
             else if (this.skypeAvNoAnswRadioButton.Checked)
             {
@@ -96,8 +99,11 @@ namespace WebGuiInterface
                 else if (this.toExtNoAnswDiffBehRadioButton.Checked)
                 {
                     GenericComboItem item = this.Invoke(new GetSelItemDlg(this.GetSelectedItem), this.extNoAnswDiffBehavComboBox) as GenericComboItem;
-                    obj = item.value;
-                    type = GetDestType(item);
+                    if (item != null)
+                    {
+                        obj = item.value;
+                        type = GetDestType(item);
+                    }
                 }
                 else if (this.skypeAvNoAnswDiffRadioButton.Checked)
                 {
@@ -135,8 +141,11 @@ namespace WebGuiInterface
             else if (extensionPhoneBsyRadioButton.Checked)
             {
                 GenericComboItem item = this.Invoke(new GetSelItemDlg(this.GetSelectedItem), this.extensionsPhoneBsyComboBox) as GenericComboItem;
-                obj = item.value;
-                type = GetDestType(item);
+                if (item != null)
+                {
+                    obj = item.value;
+                    type = GetDestType(item);
+                }
             }
             else if (skypeAvPhBsyRadioButton.Checked)
             {
@@ -193,8 +202,11 @@ namespace WebGuiInterface
                 else if (extPhBusyDiffBehRadioButton.Checked)
                 {
                     GenericComboItem item = this.Invoke(new GetSelItemDlg(this.GetSelectedItem), this.extPhBsyDiffBehComboBox) as GenericComboItem;
-                    obj = item.value;
-                    type = GetDestType(item);
+                    if (item != null)
+                    {
+                        obj = item.value;
+                        type = GetDestType(item);
+                    }
                 }
                 else if (skypeAvPhBsyDiffRadioButton.Checked)
                 {
@@ -299,8 +311,11 @@ namespace WebGuiInterface
             else if (this.extensionAwayIntlRadioButton.Checked)
             {
                 GenericComboItem item = this.Invoke(new GetSelItemDlg(this.GetSelectedItem), this.extensionsAwayIntComboBox) as GenericComboItem;
-                obj = item.value;
-                type = GetDestType(item);
+                if (item != null)
+                {
+                    obj = item.value;
+                    type = GetDestType(item);
+                }
             }
             else if (this.extSkypeAwayIntRadioButton.Checked)
             {
@@ -369,8 +384,11 @@ namespace WebGuiInterface
             else if (extAwayExtRadioButton.Checked)
             {
                 GenericComboItem item = this.Invoke(new GetSelItemDlg(this.GetSelectedItem), this.extensionsAwayExtComboBox) as GenericComboItem;
-                obj = item.value;
-                type = GetDestType(item);
+                if (item != null)
+                {
+                    obj = item.value;
+                    type = GetDestType(item);
+                }
             }
             else if (skypeAwayExtRadioButton.Checked)
             {
@@ -482,8 +500,11 @@ namespace WebGuiInterface
             else if (this.extensionsOutOffIntRadioButton.Checked)
             {
                 GenericComboItem item = this.Invoke(new GetSelItemDlg(this.GetSelectedItem), this.extensionsOutComboBox) as GenericComboItem;
-                obj = item.value;
-                type = GetDestType(item);
+                if (item != null)
+                {
+                    obj = item.value;
+                    type = GetDestType(item);
+                }
             }
             else if (this.skypeOutOffIntRadioButton.Checked)
             {
@@ -571,8 +592,11 @@ namespace WebGuiInterface
             else if (this.extensionsOutOffExtRadioButton.Checked)
             {
                 GenericComboItem item = this.Invoke(new GetSelItemDlg(this.GetSelectedItem), this.extOutOffExternalComboBox) as GenericComboItem;
-                obj = item.value;
-                type = GetDestType(item);
+                if (item != null)
+                {
+                    obj = item.value;
+                    type = GetDestType(item);
+                }
             }
             else if (this.skypeOutOffExtRadioButton.Checked)
             {
