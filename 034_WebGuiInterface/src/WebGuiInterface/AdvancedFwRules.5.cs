@@ -53,10 +53,13 @@ namespace WebGuiInterface
             {
                 // The combo selection is read through Invoke so the control is accessed on its
                 // owning thread. A selection that is not a GenericComboItem gives null and the
-                // next line throws.
+                // destination is left unchanged.
                 GenericComboItem comboItem = this.Invoke(new GetSelItemDlg(GetSelectedItem), extNoAnswComboBox) as GenericComboItem;
-                callDestination = comboItem.value;
-                destType = GetDestType(comboItem);
+                if (comboItem != null)
+                {
+                    callDestination = comboItem.value;
+                    destType = GetDestType(comboItem);
+                }
             }
             else if (skypeCNoAnswRadioButton.Checked)
             {
@@ -107,8 +110,11 @@ namespace WebGuiInterface
                 else if (extNoAnswDiffBehRadioButton.Checked)
                 {
                     GenericComboItem comboItem = this.Invoke(new GetSelItemDlg(GetSelectedItem), extNoAnswDiffBehcomboBox) as GenericComboItem;
-                    callDestination = comboItem.value;
-                    destType = GetDestType(comboItem);
+                    if (comboItem != null)
+                    {
+                        callDestination = comboItem.value;
+                        destType = GetDestType(comboItem);
+                    }
                 }
                 else if (skypeCNoAnswDiffRadioButton.Checked)
                 {
@@ -153,8 +159,11 @@ namespace WebGuiInterface
             else if (extensionsPhBsyRadioButton.Checked)
             {
                 GenericComboItem comboItem = this.Invoke(new GetSelItemDlg(GetSelectedItem), extPhBsyComboBox) as GenericComboItem;
-                callDestination = comboItem.value;
-                destType = GetDestType(comboItem);
+                if (comboItem != null)
+                {
+                    callDestination = comboItem.value;
+                    destType = GetDestType(comboItem);
+                }
             }
             else if (skypeCPhBsyRadioButton.Checked)
             {
@@ -219,8 +228,11 @@ namespace WebGuiInterface
                 else if (extPhBsyDiffBehRadioButton.Checked)
                 {
                     GenericComboItem comboItem = this.Invoke(new GetSelItemDlg(GetSelectedItem), extensionsPhBsyDiffBComboBox) as GenericComboItem;
-                    callDestination = comboItem.value;
-                    destType = GetDestType(comboItem);
+                    if (comboItem != null)
+                    {
+                        callDestination = comboItem.value;
+                        destType = GetDestType(comboItem);
+                    }
                 }
                 else if (skypeCPhBsyDiffRadioButton.Checked)
                 {
@@ -349,8 +361,11 @@ namespace WebGuiInterface
             else if (extensionsIntRadioButton.Checked)
             {
                 GenericComboItem comboItem = this.Invoke(new GetSelItemDlg(GetSelectedItem), extensionsIntComboBox) as GenericComboItem;
-                callDest = comboItem.value;
-                destType = GetDestType(comboItem);
+                if (comboItem != null)
+                {
+                    callDest = comboItem.value;
+                    destType = GetDestType(comboItem);
+                }
             }
             else if (extOrSkypeIntRadioButton.Checked)
             {
@@ -443,8 +458,11 @@ namespace WebGuiInterface
             else if (extensionsExtRadioButton.Checked)
             {
                 GenericComboItem comboItem = this.Invoke(new GetSelItemDlg(GetSelectedItem), extensionsExtComboBox) as GenericComboItem;
-                callDest = comboItem.value;
-                destType = GetDestType(comboItem);
+                if (comboItem != null)
+                {
+                    callDest = comboItem.value;
+                    destType = GetDestType(comboItem);
+                }
             }
             else if (extOrSkypeExtRadioButton.Checked)
             {
