@@ -43,9 +43,11 @@ namespace SOLLAVEX.CRM
         /// </summary>
         private bool telephoneMatches(string contactNumber, string telephone)
         {
-            // Read on every call, so a settings change applies at once. A non-numeric value makes
-            // Convert.ToInt32 throw.
-            int maxCompareLength = Convert.ToInt32(configurationManager.GetValue("Microsoft Outlook Add-in", "MaxCompareLength", "7"));
+            // Read on every call, so a settings change applies at once. A non-numeric value falls
+            // back to 7.
+            int maxCompareLength;
+            if (!int.TryParse(configurationManager.GetValue("Microsoft Outlook Add-in", "MaxCompareLength", "7"), out maxCompareLength))
+                maxCompareLength = 7;
             // The length is never below 5, so very short suffixes cannot match.
             if (maxCompareLength < 5)
                 maxCompareLength = 5;
