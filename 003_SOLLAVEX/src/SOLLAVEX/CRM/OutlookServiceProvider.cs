@@ -30,8 +30,10 @@ namespace SOLLAVEX.CRM
         private bool telephoneMatches(string contactNumber, string telephone)
         {
             // The stored limit is floored at 5, so a configured 3 still compares 5 trailing
-            // digits; a value that is not an integer makes Convert.ToInt32 throw.
-            int maxCompareLenght = Convert.ToInt32(configurationManager.GetValue("Microsoft Outlook Add-in", "MaxCompareLength", "7"));
+            // digits; a value that is not an integer falls back to 7.
+            int maxCompareLenght;
+            if (!int.TryParse(configurationManager.GetValue("Microsoft Outlook Add-in", "MaxCompareLength", "7"), out maxCompareLenght))
+                maxCompareLenght = 7;
             if (maxCompareLenght < 5)
                 maxCompareLenght = 5;
 
