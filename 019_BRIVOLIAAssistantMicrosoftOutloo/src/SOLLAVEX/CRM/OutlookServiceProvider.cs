@@ -52,8 +52,9 @@ namespace SOLLAVEX.CRM
         private bool telephoneMatches(string contactNumber, string telephone)
         {
             // Read on every comparison, so a settings change applies at once. A non-numeric value
-            // throws FormatException. Values below 5 are raised to 5.
-            int maxCompareLen = System.Convert.ToInt32(configurationManager.GetValue("Microsoft Outlook Add-in", "MaxCompareLength", "7"));
+            // falls back to 7. Values below 5 are raised to 5.
+            int maxCompareLen;
+            if (!int.TryParse(configurationManager.GetValue("Microsoft Outlook Add-in", "MaxCompareLength", "7"), out maxCompareLen)) maxCompareLen = 7;
             if (maxCompareLen < 5) maxCompareLen = 5;
 
             return contactNumber.EndsWith(telephone.Length > maxCompareLen ? telephone.Substring(telephone.Length - maxCompareLen) : telephone);
