@@ -635,7 +635,7 @@ namespace sollavex.assistant.server
                     OPPhoneSystemEvent ppse = PS2OP.OPPhoneSystemEventFromDN(dn, opnt);
                     if (ppse != null)
                     {
-                        AddGroupsToDN(((ppse as OPPhoneSystemEvent).ConfObject as OPActiveConnection).SourceDN);
+                        AddGroupsToDN((ppse.ConfObject as OPActiveConnection).SourceDN);
                     }
                     return ppse;
                 }
@@ -682,7 +682,7 @@ namespace sollavex.assistant.server
                                 // Group rights must already be built, because AddGroupsToDN reads
                                 // them. This is why OnStart calls GetUserGroupRightsForExtension
                                 // before GetDNs.
-                                AddGroupsToDN(((ppse as OPPhoneSystemEvent).ConfObject as OPActiveConnection).SourceDN);
+                                AddGroupsToDN((ppse.ConfObject as OPActiveConnection).SourceDN);
                                 llopo.Add(ppse);
                             }
                         }
@@ -1011,7 +1011,7 @@ namespace sollavex.assistant.server
                 string licenseFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"BRIVOLIA\Bin\License\BRIVOLIALicense.bin");
                 // The default mode is "free". It changes only if the license file loads and is
                 // valid: "demo" for a demo license, "full" for any other license that is not free.
-                this.m_licenseinfo = new OPCustomOperation((byte)1);
+                this.m_licenseinfo = new OPCustomOperation(1);
                 this.m_licenseinfo.SetDataParameter("m", "free");
                 try
                 {
