@@ -171,8 +171,7 @@ namespace sollavex.assistant.server
         /// <returns>OPTimeSync object which is derived from sollavex.sip.ITCXSerializable</returns>
         public OPTimeSync GetTimeSync()
         {
-            OPTimeSync voturlsres = new OPTimeSync();
-            return voturlsres;
+            return new OPTimeSync();
         }
 
         public void GetActiveConnections(DN dn, List<ITCXSerializable> ll, OPNotificationType opnt)
@@ -1104,8 +1103,7 @@ namespace sollavex.assistant.server
 
         private static string RefreshUpdatesURL()
         {
-            string updatesurl = GenericUtilsNet.GlobalFcts.GetWebPath("management");
-            return updatesurl;
+            return GenericUtilsNet.GlobalFcts.GetWebPath("management");
         }
 
         private void Init(bool bservice)

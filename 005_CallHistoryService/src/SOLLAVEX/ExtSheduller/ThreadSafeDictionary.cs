@@ -116,8 +116,7 @@ namespace SOLLAVEX.ExtSheduller
                 _dictionaryLock.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
-                    List<TKey> keys = new List<TKey>(_dict.Keys);
-                    return keys;
+                    return new List<TKey>(_dict.Keys);
                 }
                 finally
                 {
@@ -133,8 +132,7 @@ namespace SOLLAVEX.ExtSheduller
                 _dictionaryLock.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
-                    List<TValue> values = new List<TValue>(_dict.Values);
-                    return values;
+                    return new List<TValue>(_dict.Values);
                 }
                 finally
                 {

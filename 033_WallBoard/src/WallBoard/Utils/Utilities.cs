@@ -65,8 +65,7 @@ namespace WallBoard.Utils
             using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(obj)))
             {
                 DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(T));
-                T result = (T)serializer.ReadObject(stream);
-                return result;
+                return (T)serializer.ReadObject(stream);
             }
         }
     }
