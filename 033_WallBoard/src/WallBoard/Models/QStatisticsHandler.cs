@@ -83,12 +83,12 @@ namespace WallBoard.Models
         {
             try
             {
-                string piqKR = ConfigurationManager.AppSettings["KeepAliveInterval"];
-                if (!String.IsNullOrEmpty(piqKR))
+                string keepAliveSetting = ConfigurationManager.AppSettings["KeepAliveInterval"];
+                if (!String.IsNullOrEmpty(keepAliveSetting))
                 {
                     // A value that is not numeric throws here. The exception is logged, and the
                     // timer is then never created, so no pings are sent.
-                    _keepAliveInterval = Convert.ToInt32(piqKR);
+                    _keepAliveInterval = Convert.ToInt32(keepAliveSetting);
                 }
                 // First tick after 100 ms, then once per interval. For example, 15 s gives a
                 // period of 15000 ms.
@@ -107,13 +107,13 @@ namespace WallBoard.Models
         /// </summary>
         private static void KeepAliveClients(object stateInfo)
         {
-            WebSocketMessage incomeSocketMessage;
+            WebSocketMessage keepAliveMessage;
             foreach (int queueID in queueSessionHash)
             {
-                incomeSocketMessage = new WebSocketMessage();
-                incomeSocketMessage.key = "KeepAlive";
-                incomeSocketMessage.value = "Ping";
-                WebSocketHandler.Root.SendToAll(incomeSocketMessage.ToJSONString(), queueID);
+                keepAliveMessage = new WebSocketMessage();
+                keepAliveMessage.key = "KeepAlive";
+                keepAliveMessage.value = "Ping";
+                WebSocketHandler.Root.SendToAll(keepAliveMessage.ToJSONString(), queueID);
             }
         }
 
