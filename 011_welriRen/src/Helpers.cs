@@ -121,10 +121,3 @@ namespace _welriRen
         }
     }
 }
-
-// Namespaces MainForm and VoipGatewaySettingsControl import; nothing of them is used (their
-// classes live in _welriRen).
-namespace _welriRen.Database { }
-namespace com.sollavex.myphone { }
-namespace _welriRen.newui { }
-namespace _welriRen.newui.controls { }

@@ -10,7 +10,6 @@ using System.Runtime.InteropServices;
 
 using ICSharpCode.SharpZipLib.Zip;
 
-using _welriRen.Database;
 namespace _welriRen
 {
     public class MainForm : BaseForm

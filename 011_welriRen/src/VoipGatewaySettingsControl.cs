@@ -8,10 +8,6 @@ using System.Windows.Forms;
 
 using SOLLAVEX.Configuration;
 using SOLLAVEX.Configuration.Templates;
-using com.sollavex.myphone;
-
-using _welriRen.newui;
-using _welriRen.newui.controls;
 
 using System.Net.Sockets;
 #endregion
