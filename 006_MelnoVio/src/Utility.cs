@@ -177,24 +177,21 @@ namespace MelnoVio
 			string sInstPath = GetInstallationPath();	
 			// A null install path makes Path.Combine throw, so callers see the exception.
 			string sIniPath = System.IO.Path.Combine(System.IO.Path.Combine(sInstPath, "Bin"), "BRIVOLIAPhoneSystem.ini");
-			string sPassword = IniFile.GetKeyValue("ConfService", "dbPassword", sIniPath);
-			return sPassword;
+			return IniFile.GetKeyValue("ConfService", "dbPassword", sIniPath);
 		}
 
 		internal static string getDBPassword()
 		{
 			string sInstPath = GetInstallationPath();	
 			string sIniPath = System.IO.Path.Combine(System.IO.Path.Combine(sInstPath, "Bin"), "BRIVOLIAPhoneSystem.ini");
-			string sPassword = IniFile.GetKeyValue("CallReports", "PASSWORD", sIniPath);
-			return sPassword;
+			return IniFile.GetKeyValue("CallReports", "PASSWORD", sIniPath);
 		}
 
 		internal static string GetDBPortUsed()
 		{
 			string sInstPath = GetInstallationPath();	
 			string sIniPath = System.IO.Path.Combine(System.IO.Path.Combine(sInstPath, "Bin"), "BRIVOLIAPhoneSystem.ini");
-			string sPort = IniFile.GetKeyValue("CallReports", "PORT", sIniPath);
-			return sPort;
+			return IniFile.GetKeyValue("CallReports", "PORT", sIniPath);
 		}
 		
 		internal static string GetConnectionString()
@@ -217,8 +214,7 @@ namespace MelnoVio
 		{
 			string sInstPath = GetInstallationPath();	
 			string sIniPath = System.IO.Path.Combine(System.IO.Path.Combine(sInstPath, "Bin"), "BRIVOLIAPhoneSystem.ini");
-			string sPassword = IniFile.GetKeyValue("ConfService", "dbPassword", sIniPath);
-			return sPassword;
+			return IniFile.GetKeyValue("ConfService", "dbPassword", sIniPath);
 		}
 		
 		

@@ -159,8 +159,7 @@ namespace GenericUtilsNet
 					NpgsqlCommand command = new NpgsqlCommand(sql, mConx);
 					for (int i = 0; i < values.Length; i++)
 						command.Parameters.AddWithValue("p" + i, values[i] ?? DBNull.Value);
-					int ra = command.ExecuteNonQuery();
-					return ra;
+					return command.ExecuteNonQuery();
 				}
 			}
 			catch (NpgsqlException pgEx)

@@ -291,8 +291,7 @@ namespace CallHistoryLib
 				}
 				SMDRstr.Append("\r\n");
 			}
-			String str = SMDRstr.ToString();
-			return str;
+			return SMDRstr.ToString();
 		}
 	}
 
