@@ -12,7 +12,7 @@ namespace SOLLAVEX.CRM
         /// </summary>
         static void Main(string[] args)
         {
-            string metavarName = string.Empty;
+            string notificationType = string.Empty;
             string callID = string.Empty;
             string eventType = string.Empty;
             string contactID = string.Empty;
@@ -23,12 +23,12 @@ namespace SOLLAVEX.CRM
             for (int i = 0; (!bInvalidArguments && (i < args.Length)); ++i)
             {
                 string argument = args[i];
-                if (argument.StartsWith("/N:") && string.IsNullOrEmpty(metavarName))
+                if (argument.StartsWith("/N:") && string.IsNullOrEmpty(notificationType))
                 {
-                    metavarName = argument.Substring(3);
+                    notificationType = argument.Substring(3);
                     // The name switch chooses the notification: S is arrival, C is connected, E is
                     // ended and M is a menu selection.
-                    if ((metavarName != "S") && (metavarName != "C") && (metavarName != "E") && (metavarName != "M"))
+                    if ((notificationType != "S") && (notificationType != "C") && (notificationType != "E") && (notificationType != "M"))
                     {
                         bInvalidArguments = true;
                     }
@@ -70,35 +70,35 @@ namespace SOLLAVEX.CRM
                     bInvalidArguments = true;
                 }
             }
-            if (string.IsNullOrEmpty(metavarName))
+            if (string.IsNullOrEmpty(notificationType))
             {
                 bInvalidArguments = true;
             }
             // A call ID is required only for an arrival with type I. Arrivals with type O may omit
             // it.
-            if (string.IsNullOrEmpty(callID) && (metavarName == "S") && (eventType == "I"))
+            if (string.IsNullOrEmpty(callID) && (notificationType == "S") && (eventType == "I"))
             {
                 bInvalidArguments = true;
             }
-            if (string.IsNullOrEmpty(eventType) && (metavarName != "M"))
+            if (string.IsNullOrEmpty(eventType) && (notificationType != "M"))
             {
                 bInvalidArguments = true;
             }
-            if (string.IsNullOrEmpty(menuKey) && (metavarName == "M"))
+            if (string.IsNullOrEmpty(menuKey) && (notificationType == "M"))
             {
                 bInvalidArguments = true;
             }
             // Nothing happens at all, not even a usage log entry, unless a contact ID was given or
             // this is a menu choice. An invocation with no /I: and a name other than M exits
             // silently, however malformed it is.
-            if (!string.IsNullOrEmpty(contactID) || (metavarName == "M"))
+            if (!string.IsNullOrEmpty(contactID) || (notificationType == "M"))
             {
                 if (bInvalidArguments)
                 {
                     showUsage();
                     return;
                 }
-                ConfigurationManager configMetaSection = new ConfigurationManager("BRIVOLIA Assistant CRM Integration.ini");
+                ConfigurationManager configurationManager = new ConfigurationManager("BRIVOLIA Assistant CRM Integration.ini");
                 if (!isRunning("BRIVOLIA Assistant CRM"))
                 {
                     Process.Start(Path.Combine(LocalizedResourceManager.StartupPath, "BRIVOLIA Assistant CRM.exe"));
@@ -106,7 +106,7 @@ namespace SOLLAVEX.CRM
                 // Polls the shared ini file every 100 ms, up to 300 times, so it waits about 30
                 // seconds at most for the desktop app to report IsInitialized. After that it goes
                 // ahead and tries the call anyway.
-                for (int i = 0; (i < 300) && (configMetaSection.GetValue("BRIVOLIA Assistant CRM Integration", "IsInitialized", "False") == "False"); ++i)
+                for (int i = 0; (i < 300) && (configurationManager.GetValue("BRIVOLIA Assistant CRM Integration", "IsInitialized", "False") == "False"); ++i)
                 {
                     System.Threading.Thread.Sleep(100);
                 }
@@ -115,8 +115,8 @@ namespace SOLLAVEX.CRM
                     // The remote object's address is the ChannelUri value from the ini file,
                     // followed by "/CallNotifierServiceProvider". Any failure in reaching or
                     // calling it is swallowed, so the phone system never sees an error.
-                    CallNotifierServiceProvider notifierService = Activator.GetObject(typeof(CallNotifierServiceProvider), string.Format("{0}/CallNotifierServiceProvider", configMetaSection.GetValue("BRIVOLIA Assistant CRM Integration", "ChannelUri", ""))) as CallNotifierServiceProvider;
-                    switch (metavarName)
+                    CallNotifierServiceProvider notifierService = Activator.GetObject(typeof(CallNotifierServiceProvider), string.Format("{0}/CallNotifierServiceProvider", configurationManager.GetValue("BRIVOLIA Assistant CRM Integration", "ChannelUri", ""))) as CallNotifierServiceProvider;
+                    switch (notificationType)
                     {
                         case "S":
                             notifierService.NotifyCallArrival(callID, eventType, contactID);
