@@ -85,11 +85,11 @@ public partial class DrHandler : System.Web.UI.Page
         
         grammar.InnerText = digit_num;
 
-        XmlNode py = grammar.NextSibling;
-        py.Attributes["timeout"].Value = drdn.Timeout.ToString() + "s";
+        XmlNode promptNode = grammar.NextSibling;
+        promptNode.Attributes["timeout"].Value = drdn.Timeout.ToString() + "s";
 
         XmlNode vad_audio = doc.CreateElement("audio");
-        py.AppendChild(vad_audio);
+        promptNode.AppendChild(vad_audio);
         
         {
             string path = SOLLAVEX.Configuration.PhoneSystem.Root.GetParameterByName("IVRPROMPTPATH") != null ? SOLLAVEX.Configuration.PhoneSystem.Root.GetParameterByName("IVRPROMPTPATH").Value : @"C:/Program Files/BRIVOLIA PhoneSystem/Bin/Interface";

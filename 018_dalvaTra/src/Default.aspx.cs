@@ -114,7 +114,7 @@ public partial class _Default : System.Web.UI.Page
 
         string fwd_type = "invalid";
         string eCprompt = "EMPTY";
-        string verto = null;
+        string drLink = null;
         string callerNameAudio = "";
         if (toDn == null)
             toDn = "unk";
@@ -203,13 +203,13 @@ public partial class _Default : System.Web.UI.Page
             prp = dn.GetPropertyByName("ExternalLink");
             if (prp != null)
             {
-                verto = prp.Value;
+                drLink = prp.Value;
             }
         }
 
         string from_type = "line";
         string pin_req = null;
-        string vm_oemail = null;
+        string vm_play_cid = null;
         string vm_play_tstamp = null;
         if (fromdn != null)
         {
@@ -243,7 +243,7 @@ public partial class _Default : System.Web.UI.Page
                     {
                         pin_req = "NOTREQUIRED";
                     }
-                    vm_oemail = ext.VMPlayCallerID ? "1" : "0";
+                    vm_play_cid = ext.VMPlayCallerID ? "1" : "0";
                     vm_play_tstamp = ((int)ext.VMPlayMsgDateTime).ToString();
                 }
             }
@@ -296,9 +296,9 @@ public partial class _Default : System.Web.UI.Page
                         node.Attributes["expr"].Value = "'" + ScriptStr(callerNameAudio) + "'";
                         break;
                     case "dr_link":
-                        if (verto != null)
+                        if (drLink != null)
                         {
-                            node.Attributes["expr"].Value = "'" + verto + "'";
+                            node.Attributes["expr"].Value = "'" + drLink + "'";
                         }
                         break;
                 }
@@ -319,12 +319,12 @@ public partial class _Default : System.Web.UI.Page
             Utils.AddAttr(setNode, "expr", "''");
         }
 
-        if (vm_oemail != null)
+        if (vm_play_cid != null)
         {
             XmlNode setNode = doc.CreateElement("var");     
             formNode.ParentNode.InsertBefore(setNode, formNode);
             Utils.AddAttr(setNode, "name", "ext_playcid");
-            Utils.AddAttr(setNode, "expr", "'" + vm_oemail + "'");            
+            Utils.AddAttr(setNode, "expr", "'" + vm_play_cid + "'");            
         }
 
         if (vm_play_tstamp != null)

@@ -72,9 +72,9 @@ public partial class SaveAudio : System.Web.UI.Page
             }
         }
 
-        XmlNode emity = doc.CreateElement("return");
-        block.AppendChild(emity);
-        Utils.AddAttr(emity, "namelist", "saved");
+        XmlNode returnNode = doc.CreateElement("return");
+        block.AppendChild(returnNode);
+        Utils.AddAttr(returnNode, "namelist", "saved");
 
         Response.Buffer = true;
         Response.Charset = Encoding.UTF8.HeaderName;
