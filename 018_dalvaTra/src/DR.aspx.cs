@@ -63,7 +63,7 @@ public partial class DrHandler : System.Web.UI.Page
 
             XmlNode action = doc.SelectSingleNode("/vxml/form/block[@name='Action_" + fw.Number + "']");
 
-            IVRForwardType frwdt = (IVRForwardType)(fw.ForwardType);
+            IVRForwardType frwdt = fw.ForwardType;
             string dest = fw.ForwardDN == null ? "endcall" : fw.ForwardDN.Number;
 
             if(fw.ForwardDN!= null && fw.ForwardDN is IVR && ((fw.ForwardDN as IVR).UseMSExchange))
@@ -78,7 +78,7 @@ public partial class DrHandler : System.Web.UI.Page
             // timeout block
             XmlNode to_block = doc.SelectSingleNode("/vxml/form/block[@name='timed_out']");
 			bool is_ms_exchange = drdn.TimeoutForwardDN != null && drdn.TimeoutForwardDN is IVR && ((drdn.TimeoutForwardDN as IVR).UseMSExchange);
-			EditActionBlock(drdn.TimeoutForwardDN == null ? "EndCall" : drdn.TimeoutForwardDN.Number, is_ms_exchange ? IVRForwardType.ToExtension : (IVRForwardType)drdn.TimeoutForwardType, to_block);
+			EditActionBlock(drdn.TimeoutForwardDN == null ? "EndCall" : drdn.TimeoutForwardDN.Number, is_ms_exchange ? IVRForwardType.ToExtension : drdn.TimeoutForwardType, to_block);
         }
          
         XmlNode grammar = doc.SelectSingleNode("/vxml/form/field/grammar");

@@ -55,7 +55,7 @@ public partial class CBN : System.Web.UI.Page
             // forward to single
             selectNode.FirstChild.Attributes["next"].Value = "#frmSingle";
             XmlNode setNode = doc.SelectSingleNode("/vxml/var[@name='dn_fwd']");
-            CbnUser user = users.GetValue(0) as CbnUser;
+            CbnUser user = users[0];
             setNode.Attributes["expr"].Value = user.sDN;
         }
         if (users.Length > 1 && users.Length < 10)
