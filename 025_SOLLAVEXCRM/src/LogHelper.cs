@@ -31,14 +31,14 @@ namespace SOLLAVEX.CRM
                 // silently.
                 try
                 {
-                    string assemblyDir = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BRIVOLIA Outlook Integration\\Logs");
+                    string logFolder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BRIVOLIA Outlook Integration\\Logs");
 
-                    if (!System.IO.Directory.Exists(assemblyDir))
+                    if (!System.IO.Directory.Exists(logFolder))
                     {
-                        System.IO.Directory.CreateDirectory(assemblyDir);
+                        System.IO.Directory.CreateDirectory(logFolder);
                     }
 
-                    string logFilePath = System.IO.Path.Combine(assemblyDir, fileName);
+                    string logFilePath = System.IO.Path.Combine(logFolder, fileName);
 
                     System.IO.File.AppendAllText(logFilePath, System.DateTime.Now.ToString() + " - " + text + Environment.NewLine);
                 }
