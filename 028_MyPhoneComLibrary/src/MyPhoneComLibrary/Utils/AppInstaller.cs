@@ -107,8 +107,7 @@ namespace MyPhoneComLibrary.Utils
 
                 // state is an object array, so this logs the array type name rather than its
                 // values.
-                string aux = state.ToString();
-                Log.Info(string.Format("Checking if application is installed; {0}", aux));
+                Log.Info(string.Format("Checking if application is installed; {0}", state.ToString()));
 
                 string appInstPath = Path.Combine(Utilities.AppDataPath, "InstalledApps.xml");
                 XmlDocument xmlDoc = new XmlDocument();

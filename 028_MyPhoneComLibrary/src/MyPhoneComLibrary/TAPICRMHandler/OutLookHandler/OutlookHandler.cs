@@ -365,7 +365,7 @@ namespace MyPhoneComLibrary.TAPICRMHandler.OutLookHandler
 
                 // The boxed 1 is only a non-null marker: it turns on the start delay and keeps
                 // StopOutlookIntegration from aborting this thread.
-                ThreadPool.QueueUserWorkItem(new WaitCallback(OutlookHandler.Root.StartOutlookCallBackFct), (int)1);
+                ThreadPool.QueueUserWorkItem(new WaitCallback(OutlookHandler.Root.StartOutlookCallBackFct), 1);
 
                 MyPhoneComExtension.Root.OutlookRunStateChanged(true);
 
@@ -375,7 +375,7 @@ namespace MyPhoneComLibrary.TAPICRMHandler.OutLookHandler
 
                 _outlookRunning = false;
 
-                ThreadPool.QueueUserWorkItem(new WaitCallback(OutlookHandler.Root.StopOutlookIntegration), (int)1);
+                ThreadPool.QueueUserWorkItem(new WaitCallback(OutlookHandler.Root.StopOutlookIntegration), 1);
 
                 MyPhoneComExtension.Root.OutlookRunStateChanged(false);
 
