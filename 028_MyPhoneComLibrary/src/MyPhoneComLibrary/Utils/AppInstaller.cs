@@ -269,15 +269,15 @@ namespace MyPhoneComLibrary.Utils
         {
             try 
             { 
-                string tbComLocalUserPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BRIVOLIAMyPhone Client Addin");
-                DelDirectory(tbComLocalUserPath);
+                string userDirPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BRIVOLIAMyPhone Client Addin");
+                DelDirectory(userDirPath);
                 //for outlook
-                tbComLocalUserPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BRIVOLIA Outlook Integration");
-                DelDirectory(tbComLocalUserPath);
+                userDirPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BRIVOLIA Outlook Integration");
+                DelDirectory(userDirPath);
                 //for current user
-                tbComLocalUserPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BRIVOLIAMyPhone Client Addin");
+                userDirPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BRIVOLIAMyPhone Client Addin");
 
-                DelDirectory(tbComLocalUserPath);
+                DelDirectory(userDirPath);
             }
             catch (System.Exception ex)
             {
