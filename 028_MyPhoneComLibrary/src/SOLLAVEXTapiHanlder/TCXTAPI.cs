@@ -382,7 +382,7 @@ namespace SOLLAVEXTapiHanlder
                     {
                         mdata.ActivConIds.Add(opac.ID);
 
-                        // A second leg of this call is created. Do not drop this call in any case - ticket bug 5344 - 
+                        // A second leg of this call is created. Do not drop this call in any case.
                         // If this call is dropped in brivolia end but in other end it shows connected, the only way to drop this is to go to 
                         // the destination number. force connected message to be sent to TSP client here and the pickup function will redirect
                         // the call by searching the second leg which is logged as ACTIVE - the first leg (which is IDLE actually) will be removed from the active calls dictionary
