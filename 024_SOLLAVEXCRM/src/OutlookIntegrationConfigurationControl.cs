@@ -268,13 +268,13 @@ namespace SOLLAVEX.CRM
     private void moveUpButton_Click(object sender, EventArgs e)
     {
       int index = contactFolderListBox.SelectedIndex;
-      string s = contactFolderListBox.Items[index].ToString();
+      string item = contactFolderListBox.Items[index].ToString();
       // Removing and reinserting the item loses its check state, so the state is captured here and
       // restored after the insert.
-      bool b = contactFolderListBox.GetItemChecked(index);
+      bool itemChecked = contactFolderListBox.GetItemChecked(index);
       contactFolderListBox.Items.RemoveAt(index);
-      contactFolderListBox.Items.Insert(index - 1, s);
-      contactFolderListBox.SetItemChecked(index - 1, b);
+      contactFolderListBox.Items.Insert(index - 1, item);
+      contactFolderListBox.SetItemChecked(index - 1, itemChecked);
       // Setting the selection raises SelectedIndexChanged, which updates the button states for the
       // new position.
       contactFolderListBox.SelectedIndex = index - 1;
@@ -283,11 +283,11 @@ namespace SOLLAVEX.CRM
     private void moveDownButton_Click(object sender, EventArgs e)
     {
       int index = contactFolderListBox.SelectedIndex;
-      string s = contactFolderListBox.Items[index].ToString();
-      bool b = contactFolderListBox.GetItemChecked(index);
+      string item = contactFolderListBox.Items[index].ToString();
+      bool itemChecked = contactFolderListBox.GetItemChecked(index);
       contactFolderListBox.Items.RemoveAt(index);
-      contactFolderListBox.Items.Insert(index + 1, s);
-      contactFolderListBox.SetItemChecked(index + 1, b);
+      contactFolderListBox.Items.Insert(index + 1, item);
+      contactFolderListBox.SetItemChecked(index + 1, itemChecked);
       contactFolderListBox.SelectedIndex = index + 1;
     }
 
