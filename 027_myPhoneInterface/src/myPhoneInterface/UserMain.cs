@@ -88,10 +88,10 @@ namespace myPhoneInterface
             _sessionTimeOut.LogOutEvent += delegate { Context.Redirect(FormsAuthentication.LoginUrl); };
             _sessionTimeOut.Register();
 
-            int page0 = 0;
+            int pageIndex = 0;
             if (Session["page"] != null)
-                int.TryParse(Session["page"].ToString(), out page0);
-            Utilities.MenuFormat((MenuFormatPick)Math.Max(0, Math.Min(page0, 9)), homeLink, tabControl);
+                int.TryParse(Session["page"].ToString(), out pageIndex);
+            Utilities.MenuFormat((MenuFormatPick)Math.Max(0, Math.Min(pageIndex, 9)), homeLink, tabControl);
         }
 
         private void AddPage(string title, System.Windows.Forms.Control ctrl, EventHandler apply)

@@ -339,10 +339,10 @@ namespace myPhoneInterface
                     {
                         try
                         {
-                            DateTime ferto =
+                            DateTime blockedUntil =
                                DateTime.ParseExact(prop.Value, "yyyy/MM/dd HH:mm:ss",
                                DateTimeFormatInfo.InvariantInfo, DateTimeStyles.AllowWhiteSpaces);
-                            if (ferto > DateTime.Now)
+                            if (blockedUntil > DateTime.Now)
                             {
                                 loginStatus = 4;
                                 return false;
