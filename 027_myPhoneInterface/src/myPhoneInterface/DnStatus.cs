@@ -121,7 +121,7 @@ namespace myPhoneInterface
             this._loggedExt = ext;
             // The user counts as a manager only when the first group of the extension is the
             // management group. This decides whether outside lines are shown.
-            this._managMember = ((DN)this._loggedExt).Groups.Length > 0 && ((DN)this._loggedExt).Groups[0].Name == "__MANAGEMENT__";
+            this._managMember = this._loggedExt.Groups.Length > 0 && this._loggedExt.Groups[0].Name == "__MANAGEMENT__";
             this._pause = new ManualResetEvent(false);
         }
 
@@ -352,7 +352,7 @@ namespace myPhoneInterface
             {
                 // Builds a root node and groups node, plus a lines node for managers, and then a
                 // row for every extension, and for managers every outside line.
-                SOLLAVEX.Configuration.Group[] allGroups = ((DN)this._loggedExt).GetTenant().GetExtensionGroups();
+                SOLLAVEX.Configuration.Group[] allGroups = this._loggedExt.GetTenant().GetExtensionGroups();
 
                 groupsTreeView.BeginUpdate();
 
@@ -388,7 +388,7 @@ namespace myPhoneInterface
                 this.groupsTreeView.EndUpdate();
 
 
-                SOLLAVEX.Configuration.Tenant tenant = ((DN)this._loggedExt).GetTenant();
+                SOLLAVEX.Configuration.Tenant tenant = this._loggedExt.GetTenant();
                 SOLLAVEX.Configuration.Extension[] extensions = tenant.GetExtensions();
                 foreach (SOLLAVEX.Configuration.Extension ext in extensions)
                 {
@@ -785,10 +785,10 @@ namespace myPhoneInterface
 
             // A call is only placed to an extension row with the registered icon, from a
             // registered own extension, and never to the user's own number.
-            if (((DN)this._loggedExt).IsRegistered &&
+            if (this._loggedExt.IsRegistered &&
                 selectedItem.Tag == null &&
                 selectedItem.SubItems[1].Text == gImgStr &&
-                ((DN)this._loggedExt).Number != selectedItem.SubItems[3].Text)
+                this._loggedExt.Number != selectedItem.SubItems[3].Text)
             {
                 try
                 {
@@ -820,7 +820,7 @@ namespace myPhoneInterface
             {
                 con = new PBXConnection(Utilities.PbxHost, Utilities.PbxPort, Utilities.PbxUser, Utilities.PbxPass);
             }
-            con.MakeCall(string.Format("{0}{1}", Utilities.GetPagingNumber(), ((DN)this._loggedExt).Number), number);
+            con.MakeCall(string.Format("{0}{1}", Utilities.GetPagingNumber(), this._loggedExt.Number), number);
         }
 
         private void mainListView_SelectedIndexChanged(object sender, EventArgs e)
@@ -841,10 +841,10 @@ namespace myPhoneInterface
                 }
 
                 ListViewItem selectedItem = (ListViewItem)this.mainListView.SelectedItem;
-                this.makeCallToolBtn.Enabled = ((DN)this._loggedExt).IsRegistered &&
+                this.makeCallToolBtn.Enabled = this._loggedExt.IsRegistered &&
                     selectedItem.Tag == null &&
                     selectedItem.SubItems[1].Text == gImgStr &&
-                    ((DN)this._loggedExt).Number != selectedItem.SubItems[3].Text;
+                    this._loggedExt.Number != selectedItem.SubItems[3].Text;
             }
             catch (Exception ex)
             {
@@ -873,10 +873,10 @@ namespace myPhoneInterface
             try
             {
                 ListViewItem selectedItem = (ListViewItem)this.secExtStatListView.SelectedItem;
-                this.makeCallToolBtn.Enabled = ((DN)this._loggedExt).IsRegistered &&
+                this.makeCallToolBtn.Enabled = this._loggedExt.IsRegistered &&
                     selectedItem.Tag == null &&
                     selectedItem.SubItems[1].Text == gImgStr &&
-                    ((DN)this._loggedExt).Number != selectedItem.SubItems[3].Text;
+                    this._loggedExt.Number != selectedItem.SubItems[3].Text;
             }
             catch (Exception ex)
             {

@@ -131,7 +131,7 @@ namespace myPhoneInterface
         /// <summary>Saves the forwarding profiles, exception rules and office hours of the extension.</summary>
         public void SaveSettings(object sender, EventArgs e)
         {
-            DNProperty mobileProp = ((DN)_ext).GetPropertyByName(ParameterDefinitions.MobileNumber.Name);
+            DNProperty mobileProp = _ext.GetPropertyByName(ParameterDefinitions.MobileNumber.Name);
             string mobileNo = mobileProp == null ? string.Empty : mobileProp.Value;
             if (!_fwRules.ValidateRules(mobileNo) || !_hours.ValiDateData())
                 return;

@@ -90,7 +90,7 @@ namespace myPhoneInterface.Base_Controls
                     string linkStr = string.Format("http://localhost:{0}/PbxAPI.aspx?func=make_call&from={1}{2}&to={3}&pin={4}",
                                                     GenericUtilsNet.GlobalFcts.GetWebPath("ivr"),
                                                     HttpUtility.UrlEncode(Utilities.GetPagingNumber()),
-                                                    HttpUtility.UrlEncode(((DN)_extension).Number),
+                                                    HttpUtility.UrlEncode(_extension.Number),
                                                     toNumber,
                                                     HttpUtility.UrlEncode(_extension.VMPIN)
                                                     );

@@ -150,7 +150,7 @@ namespace AssistantClient.Web.Models.MyPhone
                 // The key becomes the extension's hash code, so it must match the key used by the
                 // local cache that SaveUpdates looks up.
                 ID = ext.GetHashCode();
-                Number = ((DN)ext).Number;
+                Number = ext.Number;
                 FirstName = ext.FirstName;
                 LastName = ext.LastName;
                 EmailAddress = ext.EmailAddress;
@@ -174,7 +174,7 @@ namespace AssistantClient.Web.Models.MyPhone
                     IntercomCode = string.Empty;
                 }
 
-                prop = ((DN)ext).GetPropertyByName("MOBILENUMBER");
+                prop = ext.GetPropertyByName("MOBILENUMBER");
                 if (prop != null)
                 {
                     MobileNumber = prop.Value;
@@ -200,7 +200,7 @@ namespace AssistantClient.Web.Models.MyPhone
 
                 //Collect Extension Properties
 
-                prop = ((DN)ext).GetPropertyByName("HIDEFORWARDRULESTAB");
+                prop = ext.GetPropertyByName("HIDEFORWARDRULESTAB");
                 if (prop != null)
                 {
                     HideMyPhoneFwrdRulesTab = !prop.Value.Equals("0");
@@ -210,7 +210,7 @@ namespace AssistantClient.Web.Models.MyPhone
                     HideMyPhoneFwrdRulesTab = false;
                 }
 
-                prop = ((DN)ext).GetPropertyByName("HIDEEXTENSIONDETAILSTAB");
+                prop = ext.GetPropertyByName("HIDEEXTENSIONDETAILSTAB");
                 if (prop != null)
                 {
                     HideMyPhoneExtDetailsTab = !prop.Value.Equals("0");
@@ -220,7 +220,7 @@ namespace AssistantClient.Web.Models.MyPhone
                     HideMyPhoneExtDetailsTab = false;
                 }
 
-                prop = ((DN)ext).GetPropertyByName(ParameterDefinitions.UserProfileBeforeIdle.Name);
+                prop = ext.GetPropertyByName(ParameterDefinitions.UserProfileBeforeIdle.Name);
                 if (prop != null)
                 {
                     //Store last profile before user went idle. Used to determine if to 
