@@ -91,7 +91,7 @@ namespace myPhoneInterface
             int pageIndex = 0;
             if (Session["page"] != null)
                 int.TryParse(Session["page"].ToString(), out pageIndex);
-            Utilities.MenuFormat((MenuFormatPick)Math.Max(0, Math.Min(pageIndex, 9)), homeLink, tabControl);
+            Utilities.MenuFormat((MenuFormatPick)Math.Max(0, Math.Min(pageIndex, (int)MenuFormatPick.ExtPortStstus)), homeLink, tabControl);
         }
 
         private void AddPage(string title, System.Windows.Forms.Control ctrl, EventHandler apply)
