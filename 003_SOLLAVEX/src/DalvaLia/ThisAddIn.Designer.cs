@@ -143,7 +143,7 @@ namespace DalvaLia
             if (clickToDialDeBounce == false)
             {
                 clickToDialDeBounce = true;
-                deBounceTimer = new System.Threading.Timer(cancelClickToDialDeBounce, null, 5000, -1);
+                deBounceTimer = new System.Threading.Timer(cancelClickToDialDeBounce, null, 5000, System.Threading.Timeout.Infinite);
     
                 try
                 {
