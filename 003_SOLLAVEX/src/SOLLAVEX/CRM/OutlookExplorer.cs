@@ -119,10 +119,10 @@ namespace SOLLAVEX.CRM
                                 }
                                 if (menuCommandBar != null)
                                 {
-                                    Office.CommandBarControl clickToDialCommandBarControl = OutlookMenuHelper.FindControl(30141, menuCommandBar) as Office.CommandBarPopup;
+                                    Office.CommandBarPopup clickToDialCommandBarControl = OutlookMenuHelper.FindControl(30141, menuCommandBar) as Office.CommandBarPopup;
                                     if (clickToDialCommandBarControl != null)
                                     {
-                                        Office.CommandBar clickToDialCommandBar = ((Office.CommandBarPopup)clickToDialCommandBarControl).CommandBar;
+                                        Office.CommandBar clickToDialCommandBar = clickToDialCommandBarControl.CommandBar;
                                         OutlookMenuHelper.AddClickToDialMenu(activeActionsMenuItemList, clickToDialCommandBar, contactItem);
                                         // The menu bar is added to the list so it is released
                                         // along with the added items.
