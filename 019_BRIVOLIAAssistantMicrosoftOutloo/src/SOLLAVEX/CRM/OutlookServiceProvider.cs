@@ -333,7 +333,7 @@ namespace SOLLAVEX.CRM
             }
         }
 
-        #region IServiceProvider Members
+        #region IOutlookServiceProvider Members
 
         public List<ContactFolder> GetContactFolderList()
         {
