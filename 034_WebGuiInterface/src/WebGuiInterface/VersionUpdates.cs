@@ -372,23 +372,23 @@ namespace WebGuiInterface
 			{
 				CheckBox mCheckControl = sender as CheckBox;
 
-				if (phProvGroupBox.Controls.Contains((Control)mCheckControl.Parent))
+				if (phProvGroupBox.Controls.Contains(mCheckControl.Parent))
 				{
 					SetDwnBtnState(phProvDwnButton, phProvGroupBox, mCheckControl.Checked);
 				}
-				else if (voipGateTempGroupBox.Controls.Contains((Control)mCheckControl.Parent))
+				else if (voipGateTempGroupBox.Controls.Contains(mCheckControl.Parent))
 				{
 					SetDwnBtnState(voipGatewayDwnButton, voipGateTempGroupBox, mCheckControl.Checked);
 				}
-				else if (voipProvGroupBox.Controls.Contains((Control)mCheckControl.Parent))
+				else if (voipProvGroupBox.Controls.Contains(mCheckControl.Parent))
 				{
 					SetDwnBtnState(voipProvDwnButton, voipProvGroupBox, mCheckControl.Checked);
 				}
-				else if (translationGroupBox.Controls.Contains((Control)mCheckControl.Parent))
+				else if (translationGroupBox.Controls.Contains(mCheckControl.Parent))
 				{
 					SetDwnBtnState(languagesDwnButton, translationGroupBox, mCheckControl.Checked);
 				}
-				else if (sysPromptsGroupBox.Controls.Contains((Control)mCheckControl.Parent))
+				else if (sysPromptsGroupBox.Controls.Contains(mCheckControl.Parent))
 				{
 					if (this.sysPromptsProgress.Visible)
 					{

@@ -288,7 +288,7 @@ namespace WebGuiInterface.ItemsView
 
             if (extLine != null)
             {
-                item.SubItems.Add(((DN)extLine).Number);
+                item.SubItems.Add(extLine.Number);
                 item.SubItems.Add(extLine.SimultaneousCalls.ToString());
             }
             else
@@ -345,10 +345,10 @@ namespace WebGuiInterface.ItemsView
                                     // the section is deleted, IsMasterTunnel would always return
                                     // false and the restart prompt would be skipped.
                                     if (!promptSvcRestart && (item.Tag as Gateway).Type == GatewayType.Tunnel_Gateway_ExternalRegOnMaster)
-                                        if (IsMasterTunnel(tunIniFile, ((DN)extLines[0]).Number))
+                                        if (IsMasterTunnel(tunIniFile, extLines[0].Number))
                                             promptSvcRestart = true;
 
-                                    IniFiles.DeleteSection(((DN)extLines[0]).Number, tunIniFile);
+                                    IniFiles.DeleteSection(extLines[0].Number, tunIniFile);
 
                                     /* IF Slave config and none left in master, Remove master from the list.. */
                                     string brigeLines = IniFiles.GetPrivateProfileSectString("Bridge", "Bridges", tunIniFile, string.Empty);
@@ -357,13 +357,13 @@ namespace WebGuiInterface.ItemsView
                                     // are rejoined with single spaces. For example, removing 200
                                     // from "100 200 300" writes "100 300". Contains is a substring
                                     // test and only decides whether to rewrite the value.
-                                    if (brigeLines.Contains(((DN)extLines[0]).Number))
+                                    if (brigeLines.Contains(extLines[0].Number))
                                     {
                                         string[] masters = brigeLines.Split(' ');
                                         brigeLines = string.Empty;
                                         foreach (string s in masters)
                                         {
-                                            if (s.Trim().Equals(((DN)extLines[0]).Number))
+                                            if (s.Trim().Equals(extLines[0].Number))
                                                 continue;
                                             brigeLines += s + " ";
                                         }
@@ -485,7 +485,7 @@ namespace WebGuiInterface.ItemsView
             // With no external line, columns 3 and 4 keep their previous text.
             if (extLine != null)
             {
-                item.SubItems[3].Text = ((DN)extLine).Number;
+                item.SubItems[3].Text = extLine.Number;
                 item.SubItems[4].Text = extLine.SimultaneousCalls.ToString();
             }
 

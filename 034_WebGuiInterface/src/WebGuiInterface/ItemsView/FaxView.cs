@@ -89,7 +89,7 @@ namespace WebGuiInterface.ItemsView
 
 
                     // store the object's reference
-                    li.Tag = (System.Object)fax;
+                    li.Tag = fax;
 
                     // add the row into the list view
                     this.faxListView.Items.Add(li);
@@ -284,7 +284,7 @@ namespace WebGuiInterface.ItemsView
                             li.SubItems[3].Text = fax.FaxEmailAddress; // fax email
 
                             // update the reference in case notification is triggered by someone else
-                            li.Tag = (System.Object)fax;
+                            li.Tag = fax;
 
                             // remove the old key
                             _objToItemDict.Remove(fax);
@@ -314,7 +314,7 @@ namespace WebGuiInterface.ItemsView
                             li.SubItems.Add(Language.GetTranslation("fax.view.fax"));
 
                             // store the object's reference
-                            li.Tag = (System.Object)fax;
+                            li.Tag = fax;
 
 
                             // add the row into the list view

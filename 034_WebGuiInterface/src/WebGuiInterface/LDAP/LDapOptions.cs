@@ -324,8 +324,8 @@ namespace WebGuiInterface.LDAP
                     // extensions overwrite earlier ones with the same key.
                     foreach (Extension ext in arrExt)
                     {
-                        extNo[((DN)ext).Number] = ext;
-                        DNProperty p =  ((DN)ext).GetPropertyByName(ParameterDefinitions.LdapID.Name);
+                        extNo[ext.Number] = ext;
+                        DNProperty p =  ext.GetPropertyByName(ParameterDefinitions.LdapID.Name);
                         if (null != p)
                         {
                             uuids[p.Value] = ext;

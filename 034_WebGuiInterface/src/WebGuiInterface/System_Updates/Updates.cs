@@ -14,7 +14,7 @@ namespace WebGuiInterface.System_Updates {
         protected delegate DialogResult ShowMessageBoxDel(string mess, string title, MessageBoxButtons messBtn, MessageBoxIcon messIcon);
 
         protected DialogResult ShowMessageBox(string mess, string title, MessageBoxButtons messBtn, MessageBoxIcon messIcon) {
-            return (DialogResult)Gizmox.WebGUI.Forms.MessageBox.Show(mess, title, (Gizmox.WebGUI.Forms.MessageBoxButtons)messBtn, (Gizmox.WebGUI.Forms.MessageBoxIcon)messIcon);
+            return Gizmox.WebGUI.Forms.MessageBox.Show(mess, title, (Gizmox.WebGUI.Forms.MessageBoxButtons)messBtn, (Gizmox.WebGUI.Forms.MessageBoxIcon)messIcon);
         }
         public abstract void MakeRequest(BaseControl ctrl);
     }

@@ -415,10 +415,10 @@ namespace WebGuiInterface.wizards
                     // lines read.
                     Array.Sort(exts, new DNComparer());
                     Array.Sort(extLines, new DNComparer());
-                    int lastExtNum = (exts.Length > 0) ? Utilities.StringToInt(((DN)exts[exts.Length - 1]).Number) : 100;
+                    int lastExtNum = (exts.Length > 0) ? Utilities.StringToInt(exts[exts.Length - 1].Number) : 100;
                     // With no external lines the value 9999 is used, so the result is at least
                     // 10000 when there are no extensions either.
-                    int lastExtLineNum = (extLines.Length > 0) ? Utilities.StringToInt(((DN)extLines[extLines.Length - 1]).Number) : NextSuggN - 1;
+                    int lastExtLineNum = (extLines.Length > 0) ? Utilities.StringToInt(extLines[extLines.Length - 1].Number) : NextSuggN - 1;
                     NextSuggN = (lastExtNum > lastExtLineNum) ? (lastExtNum + 1) : (lastExtLineNum + 1);
                 }
                 else
@@ -426,7 +426,7 @@ namespace WebGuiInterface.wizards
                     Array.Sort(extLines, new DNComparer());
                     // Otherwise only external lines matter: highest line plus one, or 10000 when
                     // there are none.
-                    NextSuggN = (extLines.Length > 0) ? (Utilities.StringToInt(((DN)extLines[extLines.Length - 1]).Number) + 1) : NextSuggN;
+                    NextSuggN = (extLines.Length > 0) ? (Utilities.StringToInt(extLines[extLines.Length - 1].Number) + 1) : NextSuggN;
                 }
                 // Pulls the start back to 10000 if it left the five-digit window or came from the
                 // int.MaxValue or int.MinValue markers of StringToInt.

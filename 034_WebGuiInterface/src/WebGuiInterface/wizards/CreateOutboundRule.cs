@@ -201,14 +201,14 @@ namespace WebGuiInterface.wizards
 			string[] strArrays = checkedText.Text.Replace(";", ",").Split(new char[] { ',' });
 			List<string> dnNumbers = new List<string>();
 			int num = 0;
-			while (num < (int)strArrays.Length)
+			while (num < strArrays.Length)
 			{
 				string str = strArrays[num];
 				if (str.Contains("-"))
 				{
 					string[] strArrays1 = str.Split(new char[] { '-' });
 					int num1 = Utilities.StringToInt(strArrays1[0]);
-					if ((int)strArrays1.Length > 1)
+					if (strArrays1.Length > 1)
 					{
 						if (!this.isNumberValid(strArrays1[0], checkedText, label, errMess["invalid_numbers"]))
 						{
@@ -735,7 +735,7 @@ namespace WebGuiInterface.wizards
 			string str = string.Empty;
 			string name = string.Empty;
 			Group[] groupArray = grpArr;
-			for (int i = 0; i < (int)groupArray.Length; i++)
+			for (int i = 0; i < groupArray.Length; i++)
 			{
 				Group group = groupArray[i];
 				name = group.Name;
@@ -804,7 +804,7 @@ namespace WebGuiInterface.wizards
 				}
 				PhoneSystem root = PhoneSystem.Root;
 				Gateway[] gateways = root.GetGateways();
-				for (int i = 0; i < (int)gateways.Length; i++)
+				for (int i = 0; i < gateways.Length; i++)
 				{
 					GenericComboItem genericComboItem = new GenericComboItem(gateways[i].Name, gateways[i]);
 					this.routeComboBox1.Items.Add(genericComboItem);
@@ -821,9 +821,9 @@ namespace WebGuiInterface.wizards
 				// the stored StripDigits value is used directly as the index. The default is 1.
 				for (num = 0; num < 10; num++)
 				{
-					this.stripDigitsCombo1.Items.Add((object)num);
-					this.stripDigitsCombo2.Items.Add((object)num);
-					this.stripDigitsCombo3.Items.Add((object)num);
+					this.stripDigitsCombo1.Items.Add(num);
+					this.stripDigitsCombo2.Items.Add(num);
+					this.stripDigitsCombo3.Items.Add(num);
 				}
 				this.stripDigitsCombo1.SelectedIndex = 1;
 				this.stripDigitsCombo2.SelectedIndex = 1;
@@ -834,7 +834,7 @@ namespace WebGuiInterface.wizards
 				{
 					text = string.Empty;
 					DNRange[] dNRanges = this._outBoundRule.DNRanges;
-					for (int j = 0; j < (int)dNRanges.Length; j++)
+					for (int j = 0; j < dNRanges.Length; j++)
 					{
 						DNRange dNRange = dNRanges[j];
 						// Ranges with equal ends are shown as one number, and others as "from-to",
@@ -848,7 +848,7 @@ namespace WebGuiInterface.wizards
 							text = string.Concat(new string[] { text, dNRange.From, "-", dNRange.To, "," });
 						}
 					}
-					if ((int)this._outBoundRule.DNRanges.Length > 0)
+					if (this._outBoundRule.DNRanges.Length > 0)
 					{
 						// Removes the trailing comma, and runs only when at least one range
 						// exists.
@@ -1209,7 +1209,7 @@ namespace WebGuiInterface.wizards
 									// equal, which is the form LoadOutboundRule turns back into a
 									// single value.
 									DNRange[] dNRangeArray = new DNRange[pairs1.Count];
-									for (int l = 0; l < (int)dNRangeArray.Length; l++)
+									for (int l = 0; l < dNRangeArray.Length; l++)
 									{
 										dNRangeArray[l] = this._outBoundRule.CreateDNRange();
 										dNRangeArray[l].From = pairs1[l].First.ToString();
@@ -1231,12 +1231,12 @@ namespace WebGuiInterface.wizards
 										// becomes 0. A last priority of 10 gives 15, and 12 gives
 										// 16.
 										int num4 = -5;
-										if ((int)outboundRules.Length > 0)
+										if (outboundRules.Length > 0)
 										{
 											// Sorting with OutboundComparer places the rule whose
 											// priority is used last.
 											Array.Sort(outboundRules, new OutboundComparer());
-											num4 = outboundRules[(int)outboundRules.Length - 1].Priority;
+											num4 = outboundRules[outboundRules.Length - 1].Priority;
 										}
 										num4 = (num4 % 5 != 0 ? num4 + 4 : num4 + 5);
 										this._outBoundRule.Priority = num4;

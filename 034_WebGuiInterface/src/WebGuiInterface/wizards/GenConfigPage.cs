@@ -202,7 +202,7 @@ namespace WebGuiInterface.wizards
                                     // display text.
                                     if (item.Attributes != null && item.Attributes.Count > 0)
                                     {
-                                        tempCtrl.MainCombo.Items.Add(new GenericComboItem((string)item.Attributes[0].Value.ToString(), item.InnerText));
+                                        tempCtrl.MainCombo.Items.Add(new GenericComboItem(item.Attributes[0].Value.ToString(), item.InnerText));
                                     }
                                 }
                                 break;

@@ -544,9 +544,9 @@ namespace WebGuiInterface.wizards {
                         extline.RoutingRules = rules;
                         extline.Gateway = gw; 
                         //setting the two properties from the line configuration
-                        ((DN) extline).SetProperty(ParameterDefinitions.SeparateAuthID.Name, _providerData.LineConfig.SeparateAuthID, PropertyType.Boolean, ParameterDefinitions.SeparateAuthID.Description);
-                        ((DN) extline).SetProperty(ParameterDefinitions.UseSeparateAuthID.Name, _providerData.LineConfig.UseSeparateAuthID, PropertyType.Boolean, ParameterDefinitions.UseSeparateAuthID.Description);
-                        ((DN) extline).Save();
+                        extline.SetProperty(ParameterDefinitions.SeparateAuthID.Name, _providerData.LineConfig.SeparateAuthID, PropertyType.Boolean, ParameterDefinitions.SeparateAuthID.Description);
+                        extline.SetProperty(ParameterDefinitions.UseSeparateAuthID.Name, _providerData.LineConfig.UseSeparateAuthID, PropertyType.Boolean, ParameterDefinitions.UseSeparateAuthID.Description);
+                        extline.Save();
 
                     {
                         // The next step receives the line that was just saved. Its first argument
