@@ -41,7 +41,7 @@ namespace WebGuiInterface
                 PhoneSystem sett = PhoneSystem.Root;
 				Parameter prm;
                 string ip = string.Empty;
-                string pip = string.Empty;
+                string netCardIp = string.Empty;
                 #region  Init data 
 
                 #region Network Ports
@@ -91,7 +91,7 @@ namespace WebGuiInterface
                 prm = sett.GetParameterByName(ParameterDefinitions.MsExtInterface.Name);
 				if (prm != null)
 				{
-					pip = prm.Value;
+					netCardIp = prm.Value;
 				}
 
 				#endregion
@@ -133,7 +133,7 @@ namespace WebGuiInterface
 					// none matches, SelectDefIp picks a default.
 					if (ip.Equals(addr))
 						locIPComboBox.SelectedIndex = locIPComboBox.Items.Count - 1;
-					if (pip.Equals(addr))
+					if (netCardIp.Equals(addr))
 						netCardComboBox.SelectedIndex = netCardComboBox.Items.Count - 1;
 				}
 				if (locIPComboBox.SelectedItem == null && locIPComboBox.Items.Count > 0)

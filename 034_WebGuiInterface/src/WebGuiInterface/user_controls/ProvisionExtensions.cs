@@ -864,9 +864,9 @@ namespace WebGuiInterface.user_controls {
             Utilities.ClearError(typeCombo, lbl);
             // Same placeholder rule as SaveBLF: the empty entry maps to BLF, and the check below
             // excludes it.
-            BLFType ttt = (typeCombo.SelectedItem is GenericComboItem) ? (BLFType)(typeCombo.SelectedItem as GenericComboItem).value : BLFType.BLF;
+            BLFType blfType = (typeCombo.SelectedItem is GenericComboItem) ? (BLFType)(typeCombo.SelectedItem as GenericComboItem).value : BLFType.BLF;
             if (typeCombo.SelectedItem != null && typeCombo.SelectedItem.ToString() != string.Empty) {
-                if ((ttt != BLFType.CustomSpeedDial && (actionCombo.SelectedItem == null || actionCombo.SelectedItem.ToString() == string.Empty)) || (ttt == BLFType.CustomSpeedDial && txtBox.Text == string.Empty)) {
+                if ((blfType != BLFType.CustomSpeedDial && (actionCombo.SelectedItem == null || actionCombo.SelectedItem.ToString() == string.Empty)) || (blfType == BLFType.CustomSpeedDial && txtBox.Text == string.Empty)) {
                     Utilities.SetError(typeCombo, lbl);
                     return false;
                 }

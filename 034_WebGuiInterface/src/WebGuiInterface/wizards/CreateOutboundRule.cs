@@ -198,23 +198,23 @@ namespace WebGuiInterface.wizards
 		private bool CheckRanges(TextBox checkedText, Label label, List<Pair> rangeList, Dictionary<string, string> errMess)
 		{
 			// Semicolons are accepted as separators and treated the same as commas.
-			string[] strArrays = checkedText.Text.Replace(";", ",").Split(new char[] { ',' });
+			string[] entries = checkedText.Text.Replace(";", ",").Split(new char[] { ',' });
 			List<string> dnNumbers = new List<string>();
 			int num = 0;
-			while (num < strArrays.Length)
+			while (num < entries.Length)
 			{
-				string str = strArrays[num];
+				string str = entries[num];
 				if (str.Contains("-"))
 				{
-					string[] strArrays1 = str.Split(new char[] { '-' });
-					int num1 = Utilities.StringToInt(strArrays1[0]);
-					if (strArrays1.Length > 1)
+					string[] bounds = str.Split(new char[] { '-' });
+					int num1 = Utilities.StringToInt(bounds[0]);
+					if (bounds.Length > 1)
 					{
-						if (!this.isNumberValid(strArrays1[0], checkedText, label, errMess["invalid_numbers"]))
+						if (!this.isNumberValid(bounds[0], checkedText, label, errMess["invalid_numbers"]))
 						{
 							return false;
 						}
-						else if (!this.isNumberValid(strArrays1[1], checkedText, label, errMess["invalid_numbers"]))
+						else if (!this.isNumberValid(bounds[1], checkedText, label, errMess["invalid_numbers"]))
 						{
 							return false;
 						}
@@ -223,24 +223,24 @@ namespace WebGuiInterface.wizards
 							// Tag holds the required extension length only on the extension box,
 							// which SaveSettings sets before validating it. The prefix and length
 							// boxes leave Tag null, so any width is accepted there.
-							if (checkedText.Tag != null && (strArrays1[0].Trim().Length != (int)checkedText.Tag || strArrays1[1].Trim().Length != (int)checkedText.Tag))
+							if (checkedText.Tag != null && (bounds[0].Trim().Length != (int)checkedText.Tag || bounds[1].Trim().Length != (int)checkedText.Tag))
 							{
 								Utilities.SetError(checkedText, label);
 								MessageBox.Show(Language.GetTranslation(errMess["invalidENL"]), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 								return false;
 							}
 							int length;
-							if (strArrays1[0].Length >= strArrays1[1].Length)
+							if (bounds[0].Length >= bounds[1].Length)
 							{
 								// When the start is longer than the end, only its last digits are
 								// compared with the end, so "100-05" compares 00 with 05 and gives
 								// a span of 5, expanding to 100 through 105. With equal lengths,
 								// "1000-1005" also gives a span of 5 and six numbers.
-								length = Utilities.StringToInt(strArrays1[1]) - Utilities.StringToInt(strArrays1[0].Substring(strArrays1[0].Length - strArrays1[1].Length, strArrays1[1].Length));
+								length = Utilities.StringToInt(bounds[1]) - Utilities.StringToInt(bounds[0].Substring(bounds[0].Length - bounds[1].Length, bounds[1].Length));
 							}
 							else
 							{
-								length = Utilities.StringToInt(strArrays1[1]) - Utilities.StringToInt(strArrays1[0]);
+								length = Utilities.StringToInt(bounds[1]) - Utilities.StringToInt(bounds[0]);
 							}
 							// A negative span means the range runs backwards, such as "20-10", and
 							// is rejected.
@@ -257,7 +257,7 @@ namespace WebGuiInterface.wizards
 								{
 									// Padding to the start's width keeps leading zeros, so
 									// "007-009" yields 007, 008 and 009 rather than 7, 8 and 9.
-									string str1 = Convert.ToString((num1 + num2)).PadLeft(strArrays1[0].Length, '0');
+									string str1 = Convert.ToString((num1 + num2)).PadLeft(bounds[0].Length, '0');
 									if (this.InvalidDid(str1, dnNumbers, checkedText, label, errMess["duplicate"]))
 									{
 										return false;
@@ -270,7 +270,7 @@ namespace WebGuiInterface.wizards
 								}
 								// The range is stored as typed and trimmed; it is expanded again
 								// later when saving.
-								rangeList.Add(new Pair(strArrays1[0].Trim(), strArrays1[1].Trim()));
+								rangeList.Add(new Pair(bounds[0].Trim(), bounds[1].Trim()));
 							}
 						}
 					}
@@ -1230,16 +1230,16 @@ namespace WebGuiInterface.wizards
 										// rounded up to the next step of 5. With no rules, -5
 										// becomes 0. A last priority of 10 gives 15, and 12 gives
 										// 16.
-										int num4 = -5;
+										int newPriority = -5;
 										if (outboundRules.Length > 0)
 										{
 											// Sorting with OutboundComparer places the rule whose
 											// priority is used last.
 											Array.Sort(outboundRules, new OutboundComparer());
-											num4 = outboundRules[outboundRules.Length - 1].Priority;
+											newPriority = outboundRules[outboundRules.Length - 1].Priority;
 										}
-										num4 = (num4 % 5 != 0 ? num4 + 4 : num4 + 5);
-										this._outBoundRule.Priority = num4;
+										newPriority = (newPriority % 5 != 0 ? newPriority + 4 : newPriority + 5);
+										this._outBoundRule.Priority = newPriority;
 									}
 									this._outBoundRule.DNGroups = this._grpArr;
 									this._outBoundRule.Save();

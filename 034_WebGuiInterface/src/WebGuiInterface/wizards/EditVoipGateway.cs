@@ -164,10 +164,10 @@ namespace WebGuiInterface.wizards {
             }
 			
 
-			string ghost = hostTextBox.Text.ToLower();
+			string gatewayHost = hostTextBox.Text.ToLower();
 			// A gateway on the local machine cannot use port 5060. The port is cleared so the user
 			// has to enter a different one.
-			if (ghost == "localhost" || ghost == "127.0.0.1") {
+			if (gatewayHost == "localhost" || gatewayHost == "127.0.0.1") {
 				if (this.portTextBox.Text.Trim() == "5060") {
 					MessageBox.Show(Base_Controls.Language.GetTranslation("voipgateway.isdnerr"), 
 						Base_Controls.Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Information);
