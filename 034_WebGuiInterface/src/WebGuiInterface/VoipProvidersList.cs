@@ -9,7 +9,7 @@ namespace WebGuiInterface {
     /// A list of VoIP and SIP trunk providers. Each row has a radio button, a logo, a link to the
     /// provider's site and a region label.
     /// </summary>
-    public class UserControl1 : Base_Controls.BaseControl {
+    public class VoipProvidersList : Base_Controls.BaseControl {
         // Fields
         private System.ComponentModel.IContainer components;
         /// <summary>
@@ -83,7 +83,7 @@ namespace WebGuiInterface {
         private RadioButton genProvider1radioButton;
 
         // Methods
-        public UserControl1() {
+        public VoipProvidersList() {
             this.InitializeComponent();
         }
 
