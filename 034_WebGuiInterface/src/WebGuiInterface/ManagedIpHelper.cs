@@ -209,8 +209,7 @@ namespace WebGuiInterface
 
             nOffset = nOffset + 4;
 
-            IPEndPoint endPoint = new IPEndPoint(ipAddress, nPort);
-            return endPoint;
+            return new IPEndPoint(ipAddress, nPort);
         }
 
         private static Int32 BufferToInt(byte[] buffer, ref int nOffset)

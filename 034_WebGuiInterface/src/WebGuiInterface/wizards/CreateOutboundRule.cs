@@ -170,8 +170,7 @@ namespace WebGuiInterface.wizards
 			}
 			catch (Exception exception)
 			{
-				Exception exception1 = exception;
-				MessageBox.Show(string.Concat(new string[] { Language.GetTranslation("An exception occurred "), base.GetType().Name, " Error: ", exception1.Message }), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(string.Concat(new string[] { Language.GetTranslation("An exception occurred "), base.GetType().Name, " Error: ", exception.Message }), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -909,8 +908,7 @@ namespace WebGuiInterface.wizards
 			}
 			catch (Exception exception)
 			{
-				Exception exception1 = exception;
-				MessageBox.Show(string.Concat(new string[] { Language.GetTranslation("An exception occurred "), base.GetType().Name, " Error: ", exception1.Message }), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(string.Concat(new string[] { Language.GetTranslation("An exception occurred "), base.GetType().Name, " Error: ", exception.Message }), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -948,8 +946,7 @@ namespace WebGuiInterface.wizards
 				}
 				catch (Exception exception)
 				{
-					Exception exception1 = exception;
-					MessageBox.Show(string.Concat(new string[] { Language.GetTranslation("An exception occurred "), base.GetType().Name, " Error: ", exception1.Message }), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBox.Show(string.Concat(new string[] { Language.GetTranslation("An exception occurred "), base.GetType().Name, " Error: ", exception.Message }), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 			}
 		}
@@ -970,8 +967,7 @@ namespace WebGuiInterface.wizards
 			}
 			catch (Exception exception)
 			{
-				Exception exception1 = exception;
-				MessageBox.Show(string.Concat(new string[] { Language.GetTranslation("An exception occurred "), base.GetType().Name, " Error: ", exception1.Message, "   ", exception1.StackTrace }), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(string.Concat(new string[] { Language.GetTranslation("An exception occurred "), base.GetType().Name, " Error: ", exception.Message, "   ", exception.StackTrace }), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -985,8 +981,7 @@ namespace WebGuiInterface.wizards
 			}
 			catch (Exception exception)
 			{
-				Exception exception1 = exception;
-				MessageBox.Show(string.Concat(new string[] { Language.GetTranslation("An exception occurred "), base.GetType().Name, " Error: ", exception1.Message, "   ", exception1.StackTrace }), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(string.Concat(new string[] { Language.GetTranslation("An exception occurred "), base.GetType().Name, " Error: ", exception.Message, "   ", exception.StackTrace }), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -1047,8 +1042,7 @@ namespace WebGuiInterface.wizards
 								strs.Add("duplicate", "outboundrule.duplicateprefix");
 								if (!this.CheckRanges(this.callsToNoStartTextBox, this.prefixLabel, pairs, strs))
 								{
-									flag = false;
-									return flag;
+									return false;
 								}
 							}
 							if (this.callsFromExtTextBox.Text != string.Empty && this.callsFromExtTextBox.Text.Length > 255)
@@ -1075,8 +1069,7 @@ namespace WebGuiInterface.wizards
 									strs.Add("duplicate", "outboundrule.duplicate");
 									if (!this.CheckRanges(this.callsFromExtTextBox, this.dnRangesLabel, pairs1, strs))
 									{
-										flag = false;
-										return flag;
+										return false;
 									}
 								}
 								if (this.callsToNoLengthTextBox.Text != string.Empty && this.callsToNoLengthTextBox.Text.Length > 255)
@@ -1099,8 +1092,7 @@ namespace WebGuiInterface.wizards
 										strs.Add("duplicate", "outboundrule.duplicatenolength");
 										if (!this.CheckRanges(this.callsToNoLengthTextBox, this.callNoWithLengthlabel, pairs2, strs))
 										{
-											flag = false;
-											return flag;
+											return false;
 										}
 									}
 									// Prefix ranges are stored as an explicit list with each value
@@ -1131,8 +1123,7 @@ namespace WebGuiInterface.wizards
 										{
 											Utilities.SetError(this.callsFromExtTextBox, this.dnRangesLabel);
 											MessageBox.Show(Language.GetTranslation("outboundrule.invalidlength"), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-											flag = false;
-											return flag;
+											return false;
 										}
 										else
 										{
@@ -1257,8 +1248,7 @@ namespace WebGuiInterface.wizards
 			}
 			catch (Exception exception)
 			{
-				Exception exception1 = exception;
-				MessageBox.Show(string.Concat(new string[] { Language.GetTranslation("An exception occurred "), base.GetType().Name, " Error: ", exception1.Message }), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(string.Concat(new string[] { Language.GetTranslation("An exception occurred "), base.GetType().Name, " Error: ", exception.Message }), Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			return flag;
 		}
