@@ -689,7 +689,7 @@ namespace WebGuiInterface
                 // skips this.
                 if (!_createNew)                
                     if (applyChanges)
-                        ((SOLLAVEX.Configuration.DN)_queue).Refresh();                 
+                        _queue.Refresh();                 
 
                 // ENL is the required length of the queue number. When the parameter is missing it
                 // stays -1, and no number can match that length.

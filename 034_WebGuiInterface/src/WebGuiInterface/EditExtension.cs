@@ -371,7 +371,7 @@ namespace WebGuiInterface
                     }
 
                     // Get Mobile No
-                    dndnd = ((DN)ext).GetPropertyByName(ParameterDefinitions.MobileNumber.Name);
+                    dndnd = ext.GetPropertyByName(ParameterDefinitions.MobileNumber.Name);
                     if (dndnd == null)
                     {
                         mobileNoTextBox.Text = string.Empty;
@@ -423,7 +423,7 @@ namespace WebGuiInterface
                     tabControl1.TabPages.RemoveAt(1);
                 }
 
-                dndnd = ((DN)ext).GetPropertyByName(ParameterDefinitions.ReboundScreening.Name);
+                dndnd = ext.GetPropertyByName(ParameterDefinitions.ReboundScreening.Name);
                 if (dndnd != null)
                 {
                     callScreeningCheckBox.Checked = dndnd.Value.Equals("1");
@@ -437,7 +437,7 @@ namespace WebGuiInterface
                 }
                 else
                 {
-                    dndnd = ((DN)ext).GetPropertyByName(ParameterDefinitions.AllowLanOnly.Name);
+                    dndnd = ext.GetPropertyByName(ParameterDefinitions.AllowLanOnly.Name);
                     if (dndnd != null)
                     {
                         blockUnregExtCheckBox.Checked = dndnd.Value.Equals("1");
@@ -445,7 +445,7 @@ namespace WebGuiInterface
                 }
 
 
-                dndnd = ((DN)ext).GetPropertyByName(ParameterDefinitions.BlockRemoteTunnelConn.Name);
+                dndnd = ext.GetPropertyByName(ParameterDefinitions.BlockRemoteTunnelConn.Name);
                 if (dndnd != null)
                 {
                     blockTunnelCheckBox.Checked = dndnd.Value.Equals("1");
@@ -520,7 +520,7 @@ namespace WebGuiInterface
                     Utilities.DisableControls(voiceMailPinAuthPanel.Controls, true);
                 }
 
-                dndnd = ((DN)ext).GetPropertyByName("TURNOFFMYPHONE");
+                dndnd = ext.GetPropertyByName("TURNOFFMYPHONE");
                 if (dndnd == null)
                 {
                     trnOffMyPhCheckBox.Checked = false;
@@ -532,25 +532,25 @@ namespace WebGuiInterface
                 
                 if (!this.DisableCtrlFreeVersion())
                 {
-                    dndnd = ((DN)ext).GetPropertyByName(ParameterDefinitions.HideExtension.Name);
+                    dndnd = ext.GetPropertyByName(ParameterDefinitions.HideExtension.Name);
                     if (dndnd != null)
                     {
                         hideExtInCACheckBox.Checked = dndnd.Value == "1";
                     }
 
-                    dndnd = ((DN)ext).GetPropertyByName(ParameterDefinitions.HideForwardingRulesTab.Name);
+                    dndnd = ext.GetPropertyByName(ParameterDefinitions.HideForwardingRulesTab.Name);
                     if (dndnd != null)
                     {
                         hideFwrdRuleTabCheckBox.Checked = dndnd.Value == "1";
                     }
 
-                    dndnd = ((DN)ext).GetPropertyByName(ParameterDefinitions.HideExtensionDetailsTab.Name);
+                    dndnd = ext.GetPropertyByName(ParameterDefinitions.HideExtensionDetailsTab.Name);
                     if (dndnd != null)
                     {
                         hideExtDetailsTabCheckBox.Checked = dndnd.Value == "1";
                     }
 
-                    dndnd = ((DN)ext).GetPropertyByName(ParameterDefinitions.HideCallerIDInfo.Name);
+                    dndnd = ext.GetPropertyByName(ParameterDefinitions.HideCallerIDInfo.Name);
                     if (dndnd != null)
                     {
                         hideCallerIDCheckBox.Checked = dndnd.Value == "1";
@@ -686,7 +686,7 @@ namespace WebGuiInterface
                     // True only when this extension is the operator extension and its number is
                     // being changed. After saving, the operator parameter is then pointed at the
                     // new number.
-                    oldExtNo = (DN)firstExt != null && firstExt.Number.Equals(opExt) &&
+                    oldExtNo = firstExt != null && firstExt.Number.Equals(opExt) &&
                                !firstExt.Number.Equals(dnTextBox.Text.Trim());
 
                     // The Tag keeps the number from before the edit. AsyncSaving compares it with
@@ -1097,7 +1097,7 @@ namespace WebGuiInterface
                 case 0:
                     ext.CurrentProfile = GetFwProfile(ext, "Available");
 
-                    dnp = ((DN)ext).GetPropertyByName(ParameterDefinitions.ExtAvailableTimeout.Name);
+                    dnp = ext.GetPropertyByName(ParameterDefinitions.ExtAvailableTimeout.Name);
                     // The stored property wins. The pending value from the forwarding-rules
                     // control is used only when the extension has no such property yet.
                     if (dnp == null && dnPropDict != null && dnPropDict.ContainsKey(ParameterDefinitions.ExtAvailableTimeout.Name))
@@ -1107,7 +1107,7 @@ namespace WebGuiInterface
                     if (dnp != null)
                         ext.NoAnswerTimeout = Utilities.StringToInt(dnp.Value);
 
-                    dnp = ((DN)ext).GetPropertyByName(ParameterDefinitions.ExtAvBusyDetect.Name);
+                    dnp = ext.GetPropertyByName(ParameterDefinitions.ExtAvBusyDetect.Name);
                     if (dnp == null && dnPropDict != null && dnPropDict.ContainsKey(ParameterDefinitions.ExtAvBusyDetect.Name))
                     {
                         dnp = dnPropDict[ParameterDefinitions.ExtAvBusyDetect.Name];
@@ -1130,7 +1130,7 @@ namespace WebGuiInterface
                 //Custom 1
                 case 3:
                     ext.CurrentProfile = GetFwProfile(ext, "Custom 1");
-                    dnp = ((DN)ext).GetPropertyByName(ParameterDefinitions.ExtCustom1Timeout.Name);
+                    dnp = ext.GetPropertyByName(ParameterDefinitions.ExtCustom1Timeout.Name);
                     if (dnp == null && dnPropDict != null && dnPropDict.ContainsKey(ParameterDefinitions.ExtCustom1Timeout.Name))
                     {
                         dnp = dnPropDict[ParameterDefinitions.ExtCustom1Timeout.Name];
@@ -1138,7 +1138,7 @@ namespace WebGuiInterface
                     if (dnp != null)
                         ext.NoAnswerTimeout = Utilities.StringToInt(dnp.Value);
 
-                    dnp = ((DN)ext).GetPropertyByName(ParameterDefinitions.ExtCustom1BusyDetect.Name);
+                    dnp = ext.GetPropertyByName(ParameterDefinitions.ExtCustom1BusyDetect.Name);
                     if (dnp == null && dnPropDict != null && dnPropDict.ContainsKey(ParameterDefinitions.ExtCustom1BusyDetect.Name))
                     {
                         dnp = dnPropDict[ParameterDefinitions.ExtCustom1BusyDetect.Name];
@@ -1155,7 +1155,7 @@ namespace WebGuiInterface
                     break;
             }
 
-            DNProperty mobDnPrpOld = ((DN)ext).GetPropertyByName(ParameterDefinitions.RingMobile.Name);
+            DNProperty mobDnPrpOld = ext.GetPropertyByName(ParameterDefinitions.RingMobile.Name);
             if (mobDnp != null)
             {
                 // RingMobile is written only when the profile's ring-mobile value differs from the
@@ -1177,7 +1177,7 @@ namespace WebGuiInterface
             {
                 return dnPropDict[propName];
             }
-            return ((DN)ext).GetPropertyByName(propName);
+            return ext.GetPropertyByName(propName);
         }
 
         private void SendProvUrl(string provFileName)
@@ -1215,12 +1215,12 @@ namespace WebGuiInterface
             {
                 // PROVPATH may not be loaded on a fresh object. The extension is refreshed once
                 // before giving up and logging a warning.
-                DNProperty provPath = ((DN)ext).GetPropertyByName("PROVPATH");
+                DNProperty provPath = ext.GetPropertyByName("PROVPATH");
 
                 if (provPath == null)
                 {
-                    ((DN)ext).Refresh();
-                    provPath = ((DN)ext).GetPropertyByName("PROVPATH");
+                    ext.Refresh();
+                    provPath = ext.GetPropertyByName("PROVPATH");
                     if (provPath == null)
                     {
                         Utilities.WriteSysLog(string.Format("Unable to send android/Iphone SIP Notify to extension: {0} \r\nThe provisioning path is empty.", ext),
@@ -1391,10 +1391,10 @@ namespace WebGuiInterface
         private bool CreateOrUpdateProp(Extension ext, string propName, string descr, string val)
         {
             bool valueChanged = false;
-            DNProperty dnp = ((DN)ext).GetPropertyByName(propName);
+            DNProperty dnp = ext.GetPropertyByName(propName);
             if (dnp == null)
             {
-                dnp = ((DN)ext).CreateProperty();
+                dnp = ext.CreateProperty();
                 dnp.Name = propName;
                 dnp.Description = descr;
                 dnp.Type = PropertyType.PhoneSystemProperty;
@@ -1428,7 +1428,7 @@ namespace WebGuiInterface
             Utilities.ClearError(dnTextBox, extNoLabel);
             // The duplicate check runs only when the number was changed, so an unchanged number
             // never collides with itself.
-            if (!((DN)firstExt).Number.Equals(dnTextBox.Text.Trim()))
+            if (!firstExt.Number.Equals(dnTextBox.Text.Trim()))
             {
                 string number = dnTextBox.Text.Trim();
                 foreach (DN t in dnArr)
@@ -1595,7 +1595,7 @@ namespace WebGuiInterface
             // extension being edited is excluded from both checks.
             foreach (DN tenantDn in dnArr)
             {
-                if ((DN)firstExt != tenantDn && tenantDn.Number.Equals(sipID))
+                if (firstExt != tenantDn && tenantDn.Number.Equals(sipID))
                 {
                     return false;
                 }
@@ -1605,7 +1605,7 @@ namespace WebGuiInterface
 
             foreach (Extension ext in extArr)
             {
-                if ((DN)firstExt != (DN)ext && ext.SIPID.Equals(sipID))
+                if (firstExt != ext && ext.SIPID.Equals(sipID))
                 {
                     return false;
                 }
@@ -1624,7 +1624,7 @@ namespace WebGuiInterface
                 bool useEmail = (param != null) && (!param.Value.Equals("0"));
                 if (useEmail)
                 {
-                    ((DN)ext).Refresh();
+                    ext.Refresh();
                     Utilities.SendMailToExt(ext);
                 }
             }
@@ -1641,7 +1641,7 @@ namespace WebGuiInterface
             if (!(obj is DN))
                 return;
 
-            if ((DN)(obj as DN) == (DN)_extArr[0])
+            if ((obj as DN) == _extArr[0])
             {
                 try
                 {

@@ -2061,7 +2061,7 @@ namespace WebGuiInterface
                     // operatorExt stays null.
                     foreach (Extension ext in extCol)
                     {
-                        if (((DN)ext).Number.Equals(opName))
+                        if (ext.Number.Equals(opName))
                         {
                             operatorExt = ext;
                             break;
@@ -2734,7 +2734,7 @@ namespace WebGuiInterface
 
                         foreach (Extension ext in extCol)
                         {
-                            if (((DN)ext).Number.Equals(opName))
+                            if (ext.Number.Equals(opName))
                             {
                                 operatorExt = ext;
                                 break;
