@@ -166,7 +166,7 @@ namespace WebGuiInterface
                     _item.SubItems[1].Text = pb.FirstName;
                     _item.SubItems[2].Text = pb.LastName;
                     _item.SubItems[3].Text = pb.PhoneNumber;
-                    _item.Tag = (object)pb;
+                    _item.Tag = pb;
 
                     if (resort) _item.ListView.Sort();
                     _phoneBook.AddEditedItemtoList(pbDel, pb);

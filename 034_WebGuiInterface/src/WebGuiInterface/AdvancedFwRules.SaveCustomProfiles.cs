@@ -792,8 +792,8 @@ namespace WebGuiInterface
             {
                 try
                 {
-                    ((object)button.Parent.Parent.Parent.Parent.Parent.Parent as TabControl).SelectedIndex = 1;
-                    ((object)button.Parent.Parent.Parent as TabControl).SelectedIndex = tabPageIdex;
+                    (button.Parent.Parent.Parent.Parent.Parent.Parent as TabControl).SelectedIndex = 1;
+                    (button.Parent.Parent.Parent as TabControl).SelectedIndex = tabPageIdex;
                 }
                 catch { }
                 // The tab switch above is best effort. Any failure while walking the parent chain

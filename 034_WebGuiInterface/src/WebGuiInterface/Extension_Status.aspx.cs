@@ -432,7 +432,7 @@ namespace WebGuiInterface
                 DateTime time2 = new DateTime(0x651, 1, 1, 0, 0, 0, 0, DateTimeKind.Utc);
                 // A value large enough to overflow DateTime throws here and falls through to the
                 // empty result.
-                DateTime time3 = time2.AddSeconds((double)num);
+                DateTime time3 = time2.AddSeconds(num);
                 return time3.ToLocalTime().ToString();
             }
             catch
