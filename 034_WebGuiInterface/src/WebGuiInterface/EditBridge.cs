@@ -518,9 +518,9 @@ namespace WebGuiInterface
                 DN[] dnArr = tenant.GetDN();
                 // The number must not belong to any other DN of the tenant. The line being edited
                 // is skipped so its unchanged number is accepted.
-                foreach (DN well in dnArr)
+                foreach (DN dn in dnArr)
                 {
-                    if (well.Number.Equals(extNoTextBox.Text.Trim()) && this._extLine != well)
+                    if (dn.Number.Equals(extNoTextBox.Text.Trim()) && this._extLine != dn)
                     {
                         MessageBox.Show(Language.GetTranslation("addbridge.duplicatevirtext"),
                             Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Information);

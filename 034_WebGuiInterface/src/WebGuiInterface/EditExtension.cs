@@ -273,7 +273,7 @@ namespace WebGuiInterface
                 PhoneSystem ps = PhoneSystem.Root;
                 Tenant tenant = ps.GetTenants()[_tenantIndex];
 
-                DNProperty dndnd;
+                DNProperty dnProp;
                 // The assignment inside the condition is intended: _createExtension is set here.
                 // It is true when no extensions were passed, or when the first element does not
                 // cast to a DN (the cast yields null). Every later branch on "create" reads this
@@ -371,15 +371,15 @@ namespace WebGuiInterface
                     }
 
                     // Get Mobile No
-                    dndnd = ext.GetPropertyByName(ParameterDefinitions.MobileNumber.Name);
-                    if (dndnd == null)
+                    dnProp = ext.GetPropertyByName(ParameterDefinitions.MobileNumber.Name);
+                    if (dnProp == null)
                     {
                         mobileNoTextBox.Text = string.Empty;
                     }
                     else
                     {
-                        mobileNoTextBox.Text = dndnd.Value;
-                        mobileNoTextBox.Tag = dndnd.Value;
+                        mobileNoTextBox.Text = dnProp.Value;
+                        mobileNoTextBox.Tag = dnProp.Value;
                     }
                 }
 
@@ -423,10 +423,10 @@ namespace WebGuiInterface
                     tabControl1.TabPages.RemoveAt(1);
                 }
 
-                dndnd = ext.GetPropertyByName(ParameterDefinitions.ReboundScreening.Name);
-                if (dndnd != null)
+                dnProp = ext.GetPropertyByName(ParameterDefinitions.ReboundScreening.Name);
+                if (dnProp != null)
                 {
-                    callScreeningCheckBox.Checked = dndnd.Value.Equals("1");
+                    callScreeningCheckBox.Checked = dnProp.Value.Equals("1");
                 }
 
                 // New extensions default to blocking unregistered use. Existing ones show their
@@ -437,18 +437,18 @@ namespace WebGuiInterface
                 }
                 else
                 {
-                    dndnd = ext.GetPropertyByName(ParameterDefinitions.AllowLanOnly.Name);
-                    if (dndnd != null)
+                    dnProp = ext.GetPropertyByName(ParameterDefinitions.AllowLanOnly.Name);
+                    if (dnProp != null)
                     {
-                        blockUnregExtCheckBox.Checked = dndnd.Value.Equals("1");
+                        blockUnregExtCheckBox.Checked = dnProp.Value.Equals("1");
                     }
                 }
 
 
-                dndnd = ext.GetPropertyByName(ParameterDefinitions.BlockRemoteTunnelConn.Name);
-                if (dndnd != null)
+                dnProp = ext.GetPropertyByName(ParameterDefinitions.BlockRemoteTunnelConn.Name);
+                if (dnProp != null)
                 {
-                    blockTunnelCheckBox.Checked = dndnd.Value.Equals("1");
+                    blockTunnelCheckBox.Checked = dnProp.Value.Equals("1");
                 }
 
                 pbxCheckBox.Checked = ext.DeliverAudio;
@@ -520,40 +520,40 @@ namespace WebGuiInterface
                     Utilities.DisableControls(voiceMailPinAuthPanel.Controls, true);
                 }
 
-                dndnd = ext.GetPropertyByName("TURNOFFMYPHONE");
-                if (dndnd == null)
+                dnProp = ext.GetPropertyByName("TURNOFFMYPHONE");
+                if (dnProp == null)
                 {
                     trnOffMyPhCheckBox.Checked = false;
                 }
                 else
                 {
-                    trnOffMyPhCheckBox.Checked = dndnd.Value.Equals("1");
+                    trnOffMyPhCheckBox.Checked = dnProp.Value.Equals("1");
                 }
                 
                 if (!this.DisableCtrlFreeVersion())
                 {
-                    dndnd = ext.GetPropertyByName(ParameterDefinitions.HideExtension.Name);
-                    if (dndnd != null)
+                    dnProp = ext.GetPropertyByName(ParameterDefinitions.HideExtension.Name);
+                    if (dnProp != null)
                     {
-                        hideExtInCACheckBox.Checked = dndnd.Value == "1";
+                        hideExtInCACheckBox.Checked = dnProp.Value == "1";
                     }
 
-                    dndnd = ext.GetPropertyByName(ParameterDefinitions.HideForwardingRulesTab.Name);
-                    if (dndnd != null)
+                    dnProp = ext.GetPropertyByName(ParameterDefinitions.HideForwardingRulesTab.Name);
+                    if (dnProp != null)
                     {
-                        hideFwrdRuleTabCheckBox.Checked = dndnd.Value == "1";
+                        hideFwrdRuleTabCheckBox.Checked = dnProp.Value == "1";
                     }
 
-                    dndnd = ext.GetPropertyByName(ParameterDefinitions.HideExtensionDetailsTab.Name);
-                    if (dndnd != null)
+                    dnProp = ext.GetPropertyByName(ParameterDefinitions.HideExtensionDetailsTab.Name);
+                    if (dnProp != null)
                     {
-                        hideExtDetailsTabCheckBox.Checked = dndnd.Value == "1";
+                        hideExtDetailsTabCheckBox.Checked = dnProp.Value == "1";
                     }
 
-                    dndnd = ext.GetPropertyByName(ParameterDefinitions.HideCallerIDInfo.Name);
-                    if (dndnd != null)
+                    dnProp = ext.GetPropertyByName(ParameterDefinitions.HideCallerIDInfo.Name);
+                    if (dnProp != null)
                     {
-                        hideCallerIDCheckBox.Checked = dndnd.Value == "1";
+                        hideCallerIDCheckBox.Checked = dnProp.Value == "1";
                     }
                 }
 

@@ -277,34 +277,34 @@ namespace WebGuiInterface
                         if (this._objToItemDict.ContainsKey(extLine))
                         {
                             item = this._objToItemDict[extLine];
-                            string str = string.Empty;
-                            string str2 = string.Empty;
-                            string str3 = string.Empty;
-                            bool flag = false;
+                            string sentTime = string.Empty;
+                            string okTime = string.Empty;
+                            string failedTime = string.Empty;
+                            bool sameNumber = false;
                             DNProperty property = extLine.GetPropertyByName(ParameterDefinitions.RegisterSentTime.Name);
                             if (property != null)
                             {
-                                str = this.ConvertTime(property.Value);
+                                sentTime = this.ConvertTime(property.Value);
                             }
                             property = extLine.GetPropertyByName(ParameterDefinitions.RegisterOKTime.Name);
                             if (property != null)
                             {
-                                str2 = this.ConvertTime(property.Value);
+                                okTime = this.ConvertTime(property.Value);
                             }
                             property = extLine.GetPropertyByName(ParameterDefinitions.RegisterFailedTime.Name);
                             if (property != null)
                             {
-                                str3 = this.ConvertTime(property.Value);
+                                failedTime = this.ConvertTime(property.Value);
                             }
                             ExternalLine tag = item.Tag as ExternalLine;
                             // Nothing shown has changed, so the row is left untouched.
-                            if ((((item.SubItems[1].Text == extLine.Number) && (item.SubItems[2].Text == extLine.ExternalNumber)) && ((tag.IsRegistered == extLine.IsRegistered) && (item.SubItems[5].Text == str))) && ((item.SubItems[6].Text == str2) && (item.SubItems[7].Text == str3)))
+                            if ((((item.SubItems[1].Text == extLine.Number) && (item.SubItems[2].Text == extLine.ExternalNumber)) && ((tag.IsRegistered == extLine.IsRegistered) && (item.SubItems[5].Text == sentTime))) && ((item.SubItems[6].Text == okTime) && (item.SubItems[7].Text == failedTime)))
                             {
                                 return;
                             }
                             if (item.SubItems[1].Text == extLine.Number)
                             {
-                                flag = true;
+                                sameNumber = true;
                             }
                             item.SubItems[1].Text = extLine.Number;
                             if ((extLine.Gateway.Type == GatewayType.VoIP_over_TLS) || (extLine.Gateway.Type == GatewayType.Bridge) || (extLine.Gateway.Type == GatewayType.VoIP_over_TCP))
@@ -327,16 +327,16 @@ namespace WebGuiInterface
                                 item.SubItems[4].Text = this.notRegistStr;
                                 item.ForeColor = Color.Red;
                             }
-                            item.SubItems[5].Text = str;
-                            item.SubItems[6].Text = str2;
-                            item.SubItems[7].Text = str3;
+                            item.SubItems[5].Text = sentTime;
+                            item.SubItems[6].Text = okTime;
+                            item.SubItems[7].Text = failedTime;
                             item.Tag = extLine;
                             // Removing first makes the dictionary keep the new line object as its
                             // key; assigning through the indexer alone would keep the old key
                             // object.
                             this._objToItemDict.Remove(extLine);
                             this._objToItemDict[extLine] = item;
-                            if (flag)
+                            if (sameNumber)
                             {
                                 this.registrationInfoListView.Sort();
                             }
@@ -416,10 +416,10 @@ namespace WebGuiInterface
         /// </summary>
         private string ConvertTime(string time)
         {
-            long num;
+            long seconds;
             try
             {
-                num = long.Parse(time);
+                seconds = long.Parse(time);
             }
             catch
             {
@@ -429,11 +429,11 @@ namespace WebGuiInterface
             }
             try
             {
-                DateTime time2 = new DateTime(0x651, 1, 1, 0, 0, 0, 0, DateTimeKind.Utc);
+                DateTime baseDate = new DateTime(0x651, 1, 1, 0, 0, 0, 0, DateTimeKind.Utc);
                 // A value large enough to overflow DateTime throws here and falls through to the
                 // empty result.
-                DateTime time3 = time2.AddSeconds(num);
-                return time3.ToLocalTime().ToString();
+                DateTime registerTime = baseDate.AddSeconds(seconds);
+                return registerTime.ToLocalTime().ToString();
             }
             catch
             {
