@@ -1928,10 +1928,9 @@ namespace WebGuiInterface
                     Utilities.ClearError(registrarProxyHostTextBox, label4);
 
                 int proxyPort = Utilities.StringToInt(registrarProxyPortTextBox.Text.Trim());
-                int aux = proxyPort;
                 // Utilities.StringToInt appears to signal unparsable text with int.MaxValue, so
                 // that value is treated as invalid along with anything outside 0 to 65535.
-                if (proxyPort == int.MaxValue || aux < 0 || aux > 65535)
+                if (proxyPort == int.MaxValue || proxyPort < 0 || proxyPort > 65535)
                 {
                     Utilities.SetError(registrarProxyPortTextBox, label6);
                     tabControl1.SelectedIndex = 0;
@@ -1945,8 +1944,7 @@ namespace WebGuiInterface
                     Utilities.ClearError(registrarProxyPortTextBox, label6);
 
                 int maxSimCalls = Utilities.StringToInt(maxSimultaneousTextBox.Text.Trim());
-                aux = maxSimCalls;
-                if (maxSimCalls == int.MaxValue || aux < ExternalLine.MinSimultaneousCalls || aux > ExternalLine.MaxSimultaneousCalls)
+                if (maxSimCalls == int.MaxValue || maxSimCalls < ExternalLine.MinSimultaneousCalls || maxSimCalls > ExternalLine.MaxSimultaneousCalls)
                 {
                     Utilities.SetError(maxSimultaneousTextBox, label19);
                     tabControl1.SelectedIndex = 0;
