@@ -334,19 +334,19 @@ namespace WebGuiInterface
 
             // The MediaServer logs get a KeepBackup of 5 where the other services get 1; any other
             // keepBackup value passes through unchanged.
-            int tmpBulg = keepBackup;
-            if (tmpBulg == 1)
-                tmpBulg = 5;
+            int mediaKeepBackup = keepBackup;
+            if (mediaKeepBackup == 1)
+                mediaKeepBackup = 5;
 
             SetOutputs("MediaServer", log_file, traceMediaServerFile);
 
             // At logging level 3 the MediaServer main log is pinned to level 1 instead of
             // maxLogLevel (5), keeping it small while the trace file takes the detail.
             if (loggingLevel.Equals("3"))
-                SetLogFile("MediaServer", "LogFile", log_file, "BRIVOLIAMediaServer.log", 1, LOG_FORMAT, cmLogSeverity, 2048, tmpBulg);
+                SetLogFile("MediaServer", "LogFile", log_file, "BRIVOLIAMediaServer.log", 1, LOG_FORMAT, cmLogSeverity, 2048, mediaKeepBackup);
             else
-                SetLogFile("MediaServer", "LogFile", log_file, "BRIVOLIAMediaServer.log", maxLogLevel, LOG_FORMAT, cmLogSeverity, 2048, tmpBulg);
-            SetLogFile("MediaServer", "TraceFile", log_file, "BRIVOLIAMediaServer.trace.log", maxMediaTraceLevel, LOG_FORMAT, cmTraceSeverity, 2048, tmpBulg);
+                SetLogFile("MediaServer", "LogFile", log_file, "BRIVOLIAMediaServer.log", maxLogLevel, LOG_FORMAT, cmLogSeverity, 2048, mediaKeepBackup);
+            SetLogFile("MediaServer", "TraceFile", log_file, "BRIVOLIAMediaServer.trace.log", maxMediaTraceLevel, LOG_FORMAT, cmTraceSeverity, 2048, mediaKeepBackup);
 
             SetOutputs("brivoliaIvrserver", log_file, traceMediaServerFile);
 
