@@ -147,18 +147,18 @@ namespace WebGuiInterface
                 }
                 else notifyUserCheckBox.Checked = false;
 
-                SpecialMenu[] sms = thisTenant.GetSpecialMenus();
-                if (sms.Length > 0)
+                SpecialMenu[] specialMenus = thisTenant.GetSpecialMenus();
+                if (specialMenus.Length > 0)
                 {
-                    voiceMExtNoTextBox.Text = sms[0].Number;
-                    voiceMExtNoTextBox.Tag = sms[0];
+                    voiceMExtNoTextBox.Text = specialMenus[0].Number;
+                    voiceMExtNoTextBox.Tag = specialMenus[0];
                 }
 
-                Parameter showExtWeababPass = ps.GetParameterByName(ParameterDefinitions.ShowExtWeakPass.Name);
-                if (showExtWeababPass != null)
+                Parameter showExtWeakPass = ps.GetParameterByName(ParameterDefinitions.ShowExtWeakPass.Name);
+                if (showExtWeakPass != null)
                 {
-                    showWkPassCheckBox.Checked = !showExtWeababPass.Value.Equals("0");
-                    showWkPassCheckBox.Tag = showExtWeababPass;
+                    showWkPassCheckBox.Checked = !showExtWeakPass.Value.Equals("0");
+                    showWkPassCheckBox.Tag = showExtWeakPass;
                 }
                 else showWkPassCheckBox.Checked = false;
 
