@@ -1010,7 +1010,7 @@ namespace sollavex.assistant.server
                 string licenseFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"BRIVOLIA\Bin\License\BRIVOLIALicense.bin");
                 // The default mode is "free". It changes only if the license file loads and is
                 // valid: "demo" for a demo license, "full" for any other license that is not free.
-                this.m_licenseinfo = new OPCustomOperation(1);
+                this.m_licenseinfo = new OPCustomOperation((byte)1);
                 this.m_licenseinfo.SetDataParameter("m", "free");
                 try
                 {
