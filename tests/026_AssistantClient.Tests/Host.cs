@@ -15,6 +15,10 @@ using AssistantClient.Web.Models.Serivice;
 using Sollavex.Assistant;
 using Xunit;
 
+// The classes share one in-process site and store; run one at a time (Mono has crashed loading types for
+// several at once).
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AssistantClient.Tests
 {
     /// <summary>
