@@ -173,7 +173,8 @@ public class MyPhoneTests
             MyPhoneComExtension extension = StartExtension("102", false, "28.4");
             extension.Stop();
             var doc = new XmlDocument();
-            Assert.True(WaitFor(() => { try { doc.Load(apps); } catch (IOException) { return false; } catch (XmlException) { return false; } return doc.SelectSingleNode("InstalledApps/MyPhone284") != null; }, 10));
+            // The file is read under the installer's own mutex, so this read never makes its open fail.
+            Assert.True(WaitFor(() => { using (var mut = new Mutex(false, "AppMyPhoneInstallation")) { mut.WaitOne(); try { doc.Load(apps); } catch (IOException) { return false; } catch (XmlException) { return false; } finally { mut.ReleaseMutex(); } } return doc.SelectSingleNode("InstalledApps/MyPhone284") != null; }, 10));
             Assert.Equal("MyPhone 102", doc.SelectSingleNode("InstalledApps/MyPhone284[@user='" + Environment.UserName + "']/ShortCut").InnerText);
             string log = Path.Combine(userDir, "MyPhoneComLibrary.log");
             Assert.Contains("Start MyPhone extension 102", File.ReadAllText(log));
