@@ -175,11 +175,10 @@ namespace _welriRen
 				}
 				catch (Exception ex)
 				{
-					// A connection timeout shows a Retry/Cancel prompt instead of rethrowing. The
-					// transaction is not rolled back on this path, and the method goes on to log
-					// success. Choosing Retry only sets Program.DBTimeoutError; the caller decides
-					// whether to run this method again, which is why the flag is cleared when the
-					// method starts.
+					// A connection timeout shows a Retry/Cancel prompt. Choosing Cancel rethrows, and
+					// closing the connection rolls the open transaction back. Choosing Retry only
+					// sets Program.DBTimeoutError; the caller decides whether to run this method
+					// again, which is why the flag is cleared when the method starts.
 					if (ex.Message.StartsWith("Connection establishment"))
 					{
 						Utility.Log("Connection to Postgres timed out");
@@ -194,6 +193,7 @@ namespace _welriRen
 						else 
 						{
 							Utility.Log("User select Cancel to connect again to Postgres");
+							throw;
 						}
 					}
 					else 
