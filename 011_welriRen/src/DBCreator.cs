@@ -253,9 +253,12 @@ namespace _welriRen
 			Utility.Log(String.Format("Applying update 6.x to 9.x for database '{0}'.", Program.DBDatabase));
 			using (Npgsql.NpgsqlConnection conn = new Npgsql.NpgsqlConnection(GetConnectionString(Program.DBDatabase)))
 			{
-				// This path opens no transaction, so if a later script fails, the scripts that
-				// already ran stay applied.
 				conn.Open();
+				// The three scripts run in one transaction that is rolled back on any failure, so a
+				// failing later script leaves none of them applied.
+				Npgsql.NpgsqlTransaction trans = conn.BeginTransaction();
+				try
+				{
 					string upgrade6to7 = GetScriptResource("upgrade6to7.sql").ReadToEnd();
 					upgrade6to7 = ReplaceScriptTags(p, upgrade6to7);
 					Npgsql.NpgsqlCommand cmd = new Npgsql.NpgsqlCommand(upgrade6to7, conn);
@@ -270,6 +273,13 @@ namespace _welriRen
 					cmd = new Npgsql.NpgsqlCommand(queueConverter, conn);
 					cmd.ExecuteNonQuery();
 
+					trans.Commit();
+				}
+				catch
+				{
+					trans.Rollback();
+					throw;
+				}
 			}
 			Utility.Log("Upgrade from 6.x to 9.x was applied successfully.");
 		}

@@ -288,6 +288,34 @@ namespace welriRen.Tests
             }), 60000);
         }
 
+        /// <summary>
+        /// Upgrade of a 6.x database: when a later script fails (here the version update breaks a
+        /// rule of the table), the parameters the first script added are rolled back with it.
+        /// </summary>
+        [Fact]
+        public void FailedUpgradeFrom6LeavesTheDatabaseAsItWas()
+        {
+            WizardEnv.StartDatabase();
+            Npgsql.NpgsqlConnection.ClearAllPools();
+            WizardEnv.Psql("postgres", "drop database if exists phonesystem with (force)");
+            WizardEnv.Psql("postgres", "create database phonesystem");
+            WizardEnv.Psql("phonesystem", "create table phonebook (id int); create table parameter (idparameter serial primary key, name varchar(255) not null unique, value text not null default '' check (value not like '9.%'), description text not null default ''); insert into parameter (name, value) values ('VERSION', '6.0')");
+            DBCreatorParams p = (DBCreatorParams)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(DBCreatorParams));
+            p.ExtensionDigits = 3;
+            p.Version = "9.0.1.100";
+            p.Build = p.SmtpServer = p.SmtpPort = p.EmailAddress = p.AdminName = p.AdminPassword = p.InstallationPath = p.PromptPath = p.OperatorExt = p.SipDomain = p.LanguageCode = p.VoiceMailExt = "1";
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => DBCreator.ApplyUpdate6To9(p));
+                Assert.Equal("VERSION=6.0", WizardEnv.Psql("phonesystem", "select string_agg(name || '=' || value, ',') from parameter"));
+            }
+            finally
+            {
+                Npgsql.NpgsqlConnection.ClearAllPools();
+                WizardEnv.Psql("postgres", "drop database phonesystem with (force)");
+            }
+        }
+
         /// <summary>Runs body on its own thread; fails with the open windows and the log when it hangs.</summary>
         static void Guarded(Action body, int timeoutMs)
         {
