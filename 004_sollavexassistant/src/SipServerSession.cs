@@ -493,6 +493,7 @@ namespace sollavex.assistant
             lock (OPServer.Root.PBXLock)
             {
                 Log.X("OnPBXCommand CID {0} {1}:{2}:{3}:{4}:{5}", pbxcmd.CallID, pbxcmd.Command, pbxcmd.DNSource, pbxcmd.DNDestination, pbxcmd.Number, pbxcmd.VMBox);
+                if (!IsPBXCommandAllowed(pbxcmd)) throw new SipException("Command not allowed for " + User);
                 using (PBXConnection pbx = GetPBXConnection())
                 {
                     switch (pbxcmd.Command)
@@ -552,6 +553,32 @@ namespace sollavex.assistant
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// A command for the session's own extension always passes. One for another extension passes only for a
+        /// user with management rights, or one who shares a group with it and holds there the right the command
+        /// needs: ops (eOnlyLogged) for operations, rec for recording, bat/bal for barge-in/listen.
+        /// </summary>
+        bool IsPBXCommandAllowed(OPPBXCommand pbxcmd)
+        {
+            if (m_extension == null) return false;
+            string sdn = (pbxcmd.Command == OPPBXCommands.Refresh) ? pbxcmd.DNDestination : pbxcmd.DNSource;
+            if (sdn == m_extension.Number) return true;
+
+            OPRights need = OPRights.eOnlyLogged;
+            if (pbxcmd.Command == OPPBXCommands.RecordCall || pbxcmd.Command == OPPBXCommands.StopRecordCall) need = OPRights.eRecording;
+            else if (pbxcmd.Command == OPPBXCommands.BargeCall) need = OPRights.eBatchRecording;
+            else if (pbxcmd.Command == OPPBXCommands.ListenCall) need = OPRights.eBatchListening;
+
+            OPUserGroupRights opugr = OPServer.Root.GetUserGroupRightsForExtension(m_extension.Number);
+            if (opugr.GroupRights == null) return false;
+            foreach (OPGroupRights opgr in opugr.GroupRights)
+            {
+                if ((opgr.Rights & OPRights.eManagement) != 0) return true;
+                if ((opgr.Rights & need) != 0 && opgr.Members != null && opgr.Members.Contains(sdn)) return true;
+            }
+            return false;
         }
 
         void SetExtensionUserStatus(string sDN, UserStatusType ust)

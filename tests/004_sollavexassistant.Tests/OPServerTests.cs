@@ -83,6 +83,26 @@ namespace sollavex.assistant.Tests
         }
 
         [Fact]
+        public void CallControl_OtherExtensionOnlyWithTheGroupRight()
+        {
+            OPClient c100 = OPClient.Login("100", "1234");
+            OPClient c101 = OPClient.Login("101", "5678");
+            c100.Send(SipRequestTypes.SIP_INFO, Cmd(OPPBXCommands.SetOffline, "102"));
+            Assert.Equal(UserStatusType.NotSet, Ext("102").UserStatus);
+
+            c101.Send(SipRequestTypes.SIP_INFO, Cmd(OPPBXCommands.Make, "101", "0301"));
+            ActiveConnection ac = Ext("101").GetActiveConnections().Single();
+            c100.Send(SipRequestTypes.SIP_INFO, Cmd(OPPBXCommands.RecordCall, "101", null, ac.CallID));
+            Assert.Equal("1", Ext("101").GetActiveConnections().Single().AttachedData["recording"]);
+            c100.Send(SipRequestTypes.SIP_INFO, Cmd(OPPBXCommands.Drop, "101", null, ac.CallID));
+            Assert.Single(Ext("101").GetActiveConnections());
+            c101.Send(SipRequestTypes.SIP_INFO, Cmd(OPPBXCommands.Drop, "101", null, ac.CallID));
+            Assert.Empty(Ext("101").GetActiveConnections());
+            c100.Disconnect();
+            c101.Disconnect();
+        }
+
+        [Fact]
         public void StatusCommands_SetQueueAndUserStatus_FreeLicenceRefusesProfile()
         {
             OPClient c = OPClient.Login("101", "5678");
