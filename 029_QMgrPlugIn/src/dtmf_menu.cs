@@ -34,6 +34,7 @@ namespace QMgrPlugIn
         private readonly Call call_;
         private readonly string[] prompts_;
         private readonly List<Dtmf_Dial> dials_;
+        private readonly Dtmf_Dial[] all_dials_;
         private readonly uint reprompt_;
 
         private string dtmf_ = "";
@@ -43,6 +44,7 @@ namespace QMgrPlugIn
             call_     = c;
             prompts_  = (prompts == null) ? null : prompts.ToArray();
             dials_    = dials;
+            all_dials_ = (dials == null) ? null : dials.ToArray();
             // Seconds are turned into milliseconds for the scheduler, e.g. 10 becomes 10000; zero
             // disables reprompting.
             reprompt_ = reprompt_to_sec * 1000;
@@ -68,6 +70,15 @@ namespace QMgrPlugIn
         public void Reset(bool prompt, bool set_state)
         {
             dtmf_ = "";
+            // Dials dropped by earlier mismatches come back, so every choice can match again.
+            if (all_dials_ != null)
+            {
+                lock (dials_)
+                {
+                    dials_.Clear();
+                    dials_.AddRange(all_dials_);
+                }
+            }
 
             if (fail_ag != null)
             {
@@ -177,8 +188,8 @@ namespace QMgrPlugIn
                 {
                     dials_.Remove(dd);
                 }
-                // The list is narrowed for good, so once no dial can still match, the menu fails
-                // without waiting.
+                // The list stays narrowed until Reset, so once no dial can still match, the menu
+                // fails without waiting.
                 if (dials_.Count == 0)
                 {
                     OnFailed();

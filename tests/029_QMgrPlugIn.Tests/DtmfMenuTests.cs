@@ -60,6 +60,17 @@ namespace QMgrPlugIn.Tests
         }
 
         [Fact]
+        public void ResetLetsTheCallerChooseAgain()
+        {
+            var run = new Run(0, new Dtmf_Dial("12", 0), new Dtmf_Dial("34", 0));
+            run.Keys("1");
+            run.Menu.Reset(false, false);
+            run.Keys("34");
+            Assert.Equal("34", run.Entered);
+            Assert.False(run.Failed.IsSet);
+        }
+
+        [Fact]
         public void InterDigitTimeoutFailsAPartialEntry()
         {
             var run = new Run(0, new Dtmf_Dial("12", 200));
