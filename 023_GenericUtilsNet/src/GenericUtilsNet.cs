@@ -304,6 +304,7 @@ namespace GenericUtilsNet
 				catch (Exception ex)
 				{
 					Log.Exception(ex);
+					return 0;
 				}
 			}
 			return numrows;
@@ -414,6 +415,7 @@ namespace GenericUtilsNet
 				catch (Exception ex)
 				{
 					Log.Exception(ex);
+					return 0;
 				}
 			}
 			return numrows;

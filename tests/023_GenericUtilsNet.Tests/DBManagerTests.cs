@@ -67,6 +67,15 @@ namespace GenericUtilsNet.Tests
         }
 
         [Fact]
+        public void BackupsThatCannotBeWrittenReportNoRows()
+        {
+            Assert.Equal(0, DumpCSV.BackupTable(Path.Combine(dir, "missing", "t.csv"), table, "order by id", "id,n"));
+            StreamWriter w = new StreamWriter(Path.Combine(dir, "t.sql"));
+            w.Close();
+            Assert.Equal(0, BackupSQLStatements.Backup(w, table, "order by id", "id,n"));
+        }
+
+        [Fact]
         public void BackupSQLStatementsBacksUpAndRestores()
         {
             string file = Path.Combine(dir, "t.sql");
