@@ -582,6 +582,7 @@ namespace GenericUtilsNet
 				catch (Exception ex)
 				{
 					Log.Exception(ex);
+					return 0;
 				}
 			}
 			return numrows;

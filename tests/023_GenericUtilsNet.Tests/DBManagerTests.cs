@@ -73,6 +73,8 @@ namespace GenericUtilsNet.Tests
             StreamWriter w = new StreamWriter(Path.Combine(dir, "t.sql"));
             w.Close();
             Assert.Equal(0, BackupSQLStatements.Backup(w, table, "order by id", "id,n"));
+            using (StreamWriter x = new StreamWriter(Path.Combine(dir, "t.xml")))
+                Assert.Equal(0, BackupXmlEnc.Backup(x, table, "order by id", "id, n * 2"));
         }
 
         [Fact]
