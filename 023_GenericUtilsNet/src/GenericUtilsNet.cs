@@ -403,10 +403,19 @@ namespace GenericUtilsNet
 							int len = totable.Rows[i].ItemArray.GetLength(0);
 							for (int j = 0; j < len; j++)
 							{
+								// text, dates and nulls become SQL literals, as BackupXmlEnc writes them
+								object item = totable.Rows[i].ItemArray[j];
+								string val = item.ToString();
+								if (item is string || item is TimeSpan)
+									val = "'" + val.Replace("'", "''") + "'";
+								else if (item is DateTime)
+									val = BackupXmlEnc.ToSQLDate((DateTime)item);
+								else if (item is DBNull)
+									val = "null";
 								if (j == len - 1)
-									sqlstr += totable.Rows[i].ItemArray[j].ToString();
+									sqlstr += val;
 								else
-									sqlstr += totable.Rows[i].ItemArray[j].ToString() + ",";
+									sqlstr += val + ",";
 							}
 						}
 						outfile.WriteLine(preamble + sqlstr + ");");

@@ -90,6 +90,21 @@ namespace GenericUtilsNet.Tests
         }
 
         [Fact]
+        public void BackupSQLStatementsBacksUpAndRestoresTextAndDates()
+        {
+            string file = Path.Combine(dir, "t.sql");
+            using (StreamWriter w = new StreamWriter(file))
+                Assert.Equal(2, BackupSQLStatements.Backup(w, table, "order by id", ""));
+            Empty();
+            Assert.Equal(2, BackupSQLStatements.RestoreTable(file));
+            DataTable t = Rows();
+            Assert.Equal("one", t.Rows[0]["name"]);
+            Assert.Equal(new DateTime(2024, 5, 6, 7, 8, 9), t.Rows[0]["ts"]);
+            Assert.Equal(new TimeSpan(1, 2, 3), t.Rows[0]["dur"]);
+            Assert.Equal(DBNull.Value, t.Rows[1]["ts"]);
+        }
+
+        [Fact]
         public void BackupXmlEncBacksUpAndRestoresAllColumnTypes()
         {
             string file = Path.Combine(dir, "t.xml");
