@@ -985,8 +985,9 @@ namespace GenericUtilsNet
 				SmtpMail.EnableSsl = mSMTPSSL;
 			}
 			//Configure CallBack so the mail manager knows what to do afterwards
-            //Async mode:
-            SmtpMail.SendCompleted += SendCompleted;
+            //Async mode (the handler unhooks itself when called):
+            if (mSendAsync == true)
+                SmtpMail.SendCompleted += SendCompleted;
 			bool ret = true;
 			try
 			{
@@ -1065,6 +1066,7 @@ namespace GenericUtilsNet
 		/// <param name="e">Event args</param>
 		public void SendCompleted(Object sender, AsyncCompletedEventArgs e)
 		{
+			((SmtpClient)sender).SendCompleted -= SendCompleted;
 			MailMessage msg = null;
 			string subject = e.UserState.ToString();
 			if (e.UserState is MailMessage)

@@ -1,6 +1,8 @@
+using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading.Tasks;
 using GenericUtilsNet;
@@ -62,6 +64,36 @@ namespace GenericUtilsNet.Tests
                 Assert.Contains("Subject: PBX alert", data);
                 Assert.Contains("Disk full", data);
                 Assert.Contains("admin@example.com", data);
+            }
+            finally
+            {
+                listener.Stop();
+                Mail.ReleaseClient();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static WeakReference SendWaiting(int port)
+        {
+            Mail mail = new Mail("pbx@example.com", "admin@example.com", "Disk full", "PBX alert", "127.0.0.1", port, "user", "pass");
+            Assert.True(mail.Send(true));
+            return new WeakReference(mail);
+        }
+
+        [Fact]
+        public async Task SharedClientDoesNotKeepSentMail()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                Task<string> server = ServeOneMessage(listener);
+                Mail.ReleaseClient();
+                WeakReference sent = SendWaiting(((IPEndPoint)listener.LocalEndpoint).Port);
+                await server;
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                Assert.False(sent.IsAlive);
             }
             finally
             {
