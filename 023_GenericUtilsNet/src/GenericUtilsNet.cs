@@ -1036,6 +1036,11 @@ namespace GenericUtilsNet
 					}
 				}
 			}
+			catch (InvalidOperationException)
+			{
+				//the shared client is still busy with an earlier async send
+				ret = false;
+			}
 			if (mSendAsync == false)
 				mailMessage.Dispose();
 			mailMessage = null;

@@ -72,6 +72,25 @@ namespace GenericUtilsNet.Tests
             }
         }
 
+        [Fact]
+        public void SendWhileAnEarlierSendIsInFlightReportsFailure()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                Mail.ReleaseClient();
+                Assert.True(new Mail("pbx@example.com", "admin@example.com", "Disk full", "PBX alert", "127.0.0.1", port, "user", "pass").Send());
+                Assert.False(new Mail("pbx@example.com", "admin@example.com", "Disk ok", "PBX alert", "127.0.0.1", port, "user", "pass").Send());
+            }
+            finally
+            {
+                listener.Stop();
+                Mail.ReleaseClient();
+            }
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         static WeakReference SendWaiting(int port)
         {
