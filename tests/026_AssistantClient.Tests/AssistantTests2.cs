@@ -22,6 +22,18 @@ namespace AssistantClient.Tests
         }
 
         [Fact]
+        public void ExtensionChangeSetOfAnotherUserIsRefused()
+        {
+            Web.User user = Host.Login("101", "s-ext-101");
+            var ext = (MyPhoneExtension)Host.Service("101").Execute("GetExtension", user.UserID, "101", false);
+            MyPhoneExtension original = Wire.Copy(ext), changed = Wire.Copy(ext);
+            changed.EmailAddress = "mary.new@localhost";
+            Host.Login("102", "s-ext");
+            Assert.Throws<DomainException>(() => Host.Service("102").Submit(new ChangeSet(new[] { new ChangeSetEntry(changed, original, ChangeOperation.Update) })));
+            Assert.NotEqual("mary.new@localhost", ((Extension)PhoneSystem.Root.GetDNByNumber("101")).EmailAddress);
+        }
+
+        [Fact]
         public void StoreChangeIsPushedToSubscribedClient()
         {
             Recorder client = Wire.Subscribe("100", "s-push");

@@ -860,6 +860,10 @@ namespace AssistantClient.Web.Models.Serivice
                 SerializableExtension tmpExt = ObjModelLocalCache.SingletonInstance.Extensions[id];
                 if (tmpExt != null)
                 {
+                    if (tmpExt.Number != _user.Identity.Name)
+                    {
+                        throw new DomainException(AssistantClient.Web.Resources.ValidationErrorResources.UsrUnauthenticatedErr, (int)DemoDomainErrorCodes.UserUnauthenticatedErr);
+                    }
                     return tmpExt;
                 }
             }
