@@ -98,6 +98,21 @@ namespace AssistantClient.Tests
         }
 
         [Fact]
+        public void ChatIsClearedOnlyByItsOwnUser()
+        {
+            Web.User from = Store.NewExtension("2608", "s-clear");
+            Web.User to = Store.NewExtension("2609", "s-clear-to");
+            Sql("DELETE FROM chat_history_mess WHERE from_no = '2608'");
+            Host.Service("2608").Execute("SendChatMessage", "2608", from.UserID, new[] { to.UserID }, "hello 2609");
+            Func<ChatHistMess> first = () => ((IQueryable<ChatHistMess>)Host.Service("2608").Execute("GetChatHist", "2608", "2609")).FirstOrDefault();
+            Assert.NotNull(Host.Wait(first));
+            Assert.Throws<DomainException>(() => Host.Service("100").Execute("ClearChatForUser", "2608", "2609"));
+            Assert.NotNull(first());
+            Host.Service("2608").Execute("ClearChatForUser", "2608", "2609");
+            Assert.Null(first());
+        }
+
+        [Fact]
         public void PhoneBookImportAndEntryChangesReachTheStore()
         {
             Web.User user = Store.NewExtension("2605", "s-pb");

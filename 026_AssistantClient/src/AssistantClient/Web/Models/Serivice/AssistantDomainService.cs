@@ -704,6 +704,10 @@ namespace AssistantClient.Web.Models.Serivice
         [Invoke]
         public void ClearChatForUser(string from, string to)
         {
+            if (from != _user.Identity.Name)
+            {
+                throw new DomainException(AssistantClient.Web.Resources.ValidationErrorResources.UsrUnauthenticatedErr, (int)DemoDomainErrorCodes.UserUnauthenticatedErr);
+            }
             ChatHistoryManager.Singleton.DeleteChat(from, to);
         }
 
