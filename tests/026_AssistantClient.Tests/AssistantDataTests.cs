@@ -98,7 +98,7 @@ namespace AssistantClient.Tests
         }
 
         [Fact]
-        public void ChatIsClearedOnlyByItsOwnUser()
+        public void ChatIsReadAndClearedOnlyByItsOwnUser()
         {
             Web.User from = Store.NewExtension("2608", "s-clear");
             Web.User to = Store.NewExtension("2609", "s-clear-to");
@@ -106,6 +106,9 @@ namespace AssistantClient.Tests
             Host.Service("2608").Execute("SendChatMessage", "2608", from.UserID, new[] { to.UserID }, "hello 2609");
             Func<ChatHistMess> first = () => ((IQueryable<ChatHistMess>)Host.Service("2608").Execute("GetChatHist", "2608", "2609")).FirstOrDefault();
             Assert.NotNull(Host.Wait(first));
+            Assert.Throws<DomainException>(() => Host.Service("100").Execute("GetChatHist", "2608", "2609"));
+            Assert.Throws<DomainException>(() => Host.Service("100").Execute("GetMissedChatHist", "2609"));
+            Assert.Single((IQueryable<ChatHistMess>)Host.Service("2609").Execute("GetMissedChatHist", "2609"));
             Assert.Throws<DomainException>(() => Host.Service("100").Execute("ClearChatForUser", "2608", "2609"));
             Assert.NotNull(first());
             Host.Service("2608").Execute("ClearChatForUser", "2608", "2609");

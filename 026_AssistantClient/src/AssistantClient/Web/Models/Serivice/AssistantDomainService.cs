@@ -273,11 +273,19 @@ namespace AssistantClient.Web.Models.Serivice
 
         public IQueryable<ChatHistMess> GetChatHist(string from, string to)
         {
+            if (from != _user.Identity.Name)
+            {
+                throw new DomainException(AssistantClient.Web.Resources.ValidationErrorResources.UsrUnauthenticatedErr, (int)DemoDomainErrorCodes.UserUnauthenticatedErr);
+            }
             return ChatHistoryManager.Singleton.GetChatHist(from, to).AsQueryable();
         }
 
         public IQueryable<ChatHistMess> GetMissedChatHist(string loggedInExtNo)
         {
+            if (loggedInExtNo != _user.Identity.Name)
+            {
+                throw new DomainException(AssistantClient.Web.Resources.ValidationErrorResources.UsrUnauthenticatedErr, (int)DemoDomainErrorCodes.UserUnauthenticatedErr);
+            }
             return ChatHistoryManager.Singleton.GetMissedChatHist(loggedInExtNo).AsQueryable();
         }
 
