@@ -66,6 +66,7 @@ namespace AssistantClient.Tests
             var file = (WebFile)svc.Execute("GetVoiceMailFile", mgr.VoiceMails[0].Filename, "2601");
             Assert.Equal(new byte[] { 1, 2, 3 }, file.FileContent);
             Assert.Equal("audio/x-wav", file.ContentType);
+            Assert.Throws<DomainException>(() => Host.Service("100").Execute("GetVoiceMailFile", mgr.VoiceMails[0].Filename, "2601"));
 
             // The client marks the first heard and deletes the second.
             ExtVoiceMailManger original = Wire.Copy(mgr), changed = Wire.Copy(mgr);

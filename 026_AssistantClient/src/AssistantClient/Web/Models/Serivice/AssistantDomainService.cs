@@ -247,6 +247,10 @@ namespace AssistantClient.Web.Models.Serivice
         [Query(IsComposable = false)]
         public WebFile GetVoiceMailFile(string fileName, string extNo)
         {
+            if (extNo != _user.Identity.Name)
+            {
+                throw new DomainException(AssistantClient.Web.Resources.ValidationErrorResources.UsrUnauthenticatedErr, (int)DemoDomainErrorCodes.UserUnauthenticatedErr);
+            }
             return Models.MyPhone.VoiceMail.GetMusicFile(fileName, extNo);
         }
 
