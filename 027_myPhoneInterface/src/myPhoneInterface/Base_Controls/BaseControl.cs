@@ -166,6 +166,14 @@ namespace myPhoneInterface.Base_Controls
             string groupID = aPayload[0];
             string voiceMailFile = aPayload[1];
 
+            if (groupID != (Session["user"] as string))
+            {
+                // Not the mailbox of the logged-in extension, respond with Code 403
+                objContext.HttpContext.Response.StatusCode = 403;
+                objContext.HttpContext.Response.Status = "403 Forbidden";
+                return;
+            }
+
             VoiceMailsMgr mgr = new VoiceMailsMgr(Path.Combine(Utilities.AppDataPath, Utilities.VoiceMailRootPath));
             List<VoiceMailInfo> vmis = new List<VoiceMailInfo>();
             if (!mgr.Scan(groupID, vmis, true))
