@@ -26,6 +26,8 @@ namespace QStatProcessor
         internal static string stLastAgentSnapshotQuery;
 
         private static NpgsqlConnection st_DBConn;
+        // Why st_DBConn could not be set up; the logger is not set yet while the class initializes.
+        private static Exception st_DBConnEx;
 
         private static ILogger s_Logger;
 
@@ -44,8 +46,9 @@ namespace QStatProcessor
                 stLastAgentSnapshotQuery = "select * from callcent_agentstat  where (q_id='{0}' OR queueno='{1}') AND (ag_id='{2}' OR agentno='{3}') order by timeofupdate desc limit 1;";
                 st_DBConn = new NpgsqlConnection(GetConnStr());
             }
-            catch
+            catch (Exception ex)
             {
+                st_DBConnEx = ex;
             }
         }
 
@@ -53,6 +56,9 @@ namespace QStatProcessor
         {
             try
             {
+                if (st_DBConn == null)
+                    throw new InvalidOperationException("The database connection could not be set up", st_DBConnEx);
+
                 // Callers keep one reader open while running the next query: each reader gets its
                 // own pooled connection, closed with the reader.
                 NpgsqlConnection conn = new NpgsqlConnection(st_DBConn.ConnectionString);

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
+using GenericUtilsNet;
 using Npgsql;
 using QStatProcessor;
 using SOLLAVEX.Configuration;
@@ -87,6 +89,12 @@ namespace QStatProcessor.Tests
         }
 
         [Fact]
+        public void DatabaseSettingsThatCannotBeReadAreTheErrorLoggedForAQuery()
+        {
+            Assert.Contains("ArgumentNullException", FreshProcessor.Create().ErrorsWithoutInstall(Q.Number, Agent.Number));
+        }
+
+        [Fact]
         public void AgentStatisticsAndQueueLoginAreTracked()
         {
             string name = string.Format("T0.Q{0}.A{1}", Q.Number, Agent.Number);
@@ -148,6 +156,39 @@ namespace QStatProcessor.Tests
                 prm.Delete();
                 Sql("delete from callcent_queuestat where queueno = @p0", Q.Number);
             }
+        }
+    }
+
+    /// <summary>A processor of its own, in a new application domain (its settings are read once per domain).</summary>
+    public class FreshProcessor : MarshalByRefObject
+    {
+        static readonly List<string> Errors = new List<string>();
+
+        class ErrorLog : ILogger
+        {
+            public void Print(string s, QStatLogLevel level) { }
+            public void Exception(Exception ex) { Errors.Add(ex.ToString()); }
+        }
+
+        public static FreshProcessor Create()
+        {
+            AppDomain domain = AppDomain.CreateDomain("fresh" + Guid.NewGuid().ToString("N"), null,
+                new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(FreshProcessor).Assembly.Location) });
+            return (FreshProcessor)domain.CreateInstanceAndUnwrap(typeof(FreshProcessor).Assembly.FullName, typeof(FreshProcessor).FullName);
+        }
+
+        /// <summary>With the settings of a tenant that is not installed, asks for an agent's figures (read from the database).</summary>
+        public string ErrorsWithoutInstall(string queueNo, string agentNo)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "BRIVOLIAPhoneSystem.ini"), "[General]\r\nTenant=NotInstalled\r\n");
+            GlobalProperties.SetProgramsPath(dir, true);
+            QueueStatProcessor.Root.Initialize(new ErrorLog(), false);
+            Queue q = PhoneSystem.Root.GetTenants()[0].GetQueues().First(x => x.Number == queueNo);
+            QueueStatProcessor.Root.GetLastAgSnapshot(q.Members.OfType<Extension>().First(e => e.Number == agentNo), q);
+            Directory.Delete(dir, true);
+            return string.Join("\n", Errors);
         }
     }
 }
