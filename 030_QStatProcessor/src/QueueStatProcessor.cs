@@ -642,9 +642,9 @@ namespace QStatProcessor
 
         private void HandleQueueStat(Statistics objm_stat, bool sendNotif)
         {
-            // With no subscriber, the queue statistics are not even parsed, so snapshots are only
-            // refreshed while someone listens.
-            if (queueStatEvHandler == null || queueStatEvHandler.GetInvocationList().Length == 0)
+            // With no subscriber, the queue statistics of an event are not even parsed, so snapshots
+            // are only refreshed by events while someone listens; a snapshot asked for is parsed.
+            if (sendNotif && (queueStatEvHandler == null || queueStatEvHandler.GetInvocationList().Length == 0))
                 return;
 
             int qID = -1;
@@ -798,8 +798,8 @@ namespace QStatProcessor
         /// <param name="sendNotif">Whether subscribers are notified about the snapshot</param>
         private void HandleAgentSnapshot(Statistics objm_stat, bool sendNotif)
         {
-            // As with queue statistics, agent snapshots are not tracked at all while there are no
-            // subscribers.
+            // As with the queue statistics of an event, agent snapshots are not tracked at all while
+            // there are no subscribers.
             if (agentStatEvHandler == null || agentStatEvHandler.GetInvocationList().Length == 0)
                 return;
 

@@ -25,6 +25,7 @@ namespace QStatProcessor.Tests
 
         static readonly List<string> QueueEvents = new List<string>();
         static readonly List<string> AgentEvents = new List<string>();
+        static readonly QueueStatProcessor.QueueStatEvHandler OnQueueStat = s => { lock (QueueEvents) QueueEvents.Add(s.Queue == null ? "global" : string.Format("{0} in={1} sc={2}", s.Queue.Number, s.TotalCallsIn, s.CallsServiced)); };
         static readonly Queue Q;
         static readonly Extension Agent;
 
@@ -34,7 +35,7 @@ namespace QStatProcessor.Tests
             Q = PhoneSystem.Root.GetTenants()[0].GetQueues().First(q => q.Members.OfType<Extension>().Any());
             Agent = Q.Members.OfType<Extension>().First();
             QueueStatProcessor p = QueueStatProcessor.Root;
-            p.QueueStatUpdated += s => { lock (QueueEvents) QueueEvents.Add(s.Queue == null ? "global" : string.Format("{0} in={1} sc={2}", s.Queue.Number, s.TotalCallsIn, s.CallsServiced)); };
+            p.QueueStatUpdated += OnQueueStat;
             p.AgentSnapshotUpdated += s => { lock (AgentEvents) AgentEvents.Add(string.Format("{0} {1} {2}", s.AgentExt.Number, s.ServicedCalls, s.IsLoggedIn)); };
             p.Initialize(new Logger(), false);
         }
@@ -86,6 +87,28 @@ namespace QStatProcessor.Tests
             Assert.Equal(25, s.AbandonRate);
             Assert.Equal(30.0, s.AvTalkTime);
             Assert.Equal(10.0, s.AvWaitTime);
+        }
+
+        [Fact]
+        public void SnapshotAskedWithNoSubscriberHasTheCurrentFigures()
+        {
+            Queue q = PhoneSystem.Root.GetTenants()[0].CreateQueue();
+            q.Number = "801";
+            q.Name = "Support";
+            q.Save();
+            QueueStatProcessor.Root.QueueStatUpdated -= OnQueueStat;
+            try
+            {
+                Store.Publish("T0.Q801", new Dictionary<string, string> { { "TotalCallsIn", "17" } });
+                for (DateTime end = DateTime.Now.AddSeconds(20); !QueueStatProcessor.Root.QueueIDToQueue.ContainsKey(q.GetHashCode()) && DateTime.Now < end; )
+                    Thread.Sleep(200);
+                Assert.Equal(17, QueueStatProcessor.Root.GetLastQueueSnapshot(q.GetHashCode()).TotalCallsIn);
+            }
+            finally
+            {
+                QueueStatProcessor.Root.QueueStatUpdated += OnQueueStat;
+                q.Delete();
+            }
         }
 
         [Fact]
