@@ -119,6 +119,26 @@ namespace WebGuiInterface.Tests
         }
 
         [Fact]
+        public void HolidayCanBeSetForThisYearOnly()
+        {
+            List<OfficeHoliday> list = new List<OfficeHoliday>();
+            Assert.Empty(OnUi(console.Form, () =>
+            {
+                using (SetHolidays holidays = new SetHolidays(list))
+                {
+                    holidays.Show();
+                    Field<F.ComboBox>(holidays, "yearComboBox").SelectedItem = DateTime.Now.Year;
+                    Field<F.TextBox>(holidays, "nameTextBox").Text = "Jubilee";
+                    Field<F.Button>(holidays, "addButton").PerformClick();
+                    Field<F.Button>(holidays, "okButton").PerformClick();
+                }
+            }));
+            OfficeHoliday added = list.Single();
+            Assert.False(added.IsRecurrent);
+            Assert.Equal(DateTime.Now.Year, (int)added.Year);
+        }
+
+        [Fact]
         public void AdvancedOptionsSaveEachTabAsParametersAndRefuseAnEmptyAntiHackLimit()
         {
             Assert.Empty(SelectNode(NodeType.Advance));

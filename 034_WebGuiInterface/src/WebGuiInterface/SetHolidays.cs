@@ -37,7 +37,7 @@ namespace WebGuiInterface
                 monthComboBox.Items.Add(new GenericComboItem(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(i), i));           
 
             yearComboBox.Items.Add(Language.GetTranslation("each"));
-            for (int i = DateTime.Now.Year; i <= 2018; i++)           
+            for (int i = DateTime.Now.Year; i <= DateTime.Now.Year + 10; i++)           
                 yearComboBox.Items.Add(i);           
 
             dayComboBox.SelectedIndex = 0;
