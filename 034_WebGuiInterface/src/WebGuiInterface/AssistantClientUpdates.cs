@@ -206,7 +206,7 @@ namespace WebGuiInterface
             {
                 if (String.IsNullOrEmpty(sBaseLink)){
                     sBaseLink = IniFiles.GetPrivateProfileSectString("General", "UpdateServerAssist", System.IO.Path.Combine(Utilities.AppRootPath, Utilities.AppIniFile),
-                        "http://" + "downloads.example" + "/downloads/v" + Utilities.BigVersionNumber + "/assistantupdates");                                                                  
+                        "https://" + "downloads.example" + "/downloads/v" + Utilities.BigVersionNumber + "/assistantupdates");                                                                  
                 }
 
                 return sBaseLink;

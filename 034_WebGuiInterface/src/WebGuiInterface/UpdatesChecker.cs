@@ -338,7 +338,7 @@ namespace WebGuiInterface
             {
                 if (string.IsNullOrEmpty(sBaseLink))
                 {
-                    sBaseLink = IniFiles.GetPrivateProfileSectString("General", "UpdateServer", Path.Combine(Utilities.AppRootPath, Utilities.AppIniFile), "http://www.updates.example/downloads/v" + Utilities.BigVersionNumber + "/sp");
+                    sBaseLink = IniFiles.GetPrivateProfileSectString("General", "UpdateServer", Path.Combine(Utilities.AppRootPath, Utilities.AppIniFile), "https://www.updates.example/downloads/v" + Utilities.BigVersionNumber + "/sp");
                 }
                 return sBaseLink;
             }

@@ -115,7 +115,7 @@ namespace WebGuiInterface
             get
             {
                 return IniFiles.GetPrivateProfileSectString("General", "UpdateServer", Path.Combine(AppRootPath, AppIniFile),
-                    "http://www.updates.example/downloads/v" + BigVersionNumber);
+                    "https://www.updates.example/downloads/v" + BigVersionNumber);
             }
         }
 
