@@ -444,7 +444,7 @@ namespace WebGuiInterface
 				if (tmpParam != null)
 					_installVers = tmpParam.Value.Trim();
         
-				request = httpRequest = (HttpWebRequest)WebRequest.Create("http://downloads.example/downloads/v8/PhoneSystem-latest-version.txt");
+				request = httpRequest = (HttpWebRequest)WebRequest.Create("https://downloads.example/downloads/v8/PhoneSystem-latest-version.txt");
 				if (request.GetResponse().ContentLength > 0)
 				{
 					strRdr = new StreamReader(request.GetResponse().GetResponseStream());
@@ -469,7 +469,7 @@ namespace WebGuiInterface
 				if (tmpParam != null)
 					tmpStr = tmpParam.Value.Trim();
 
-				request = httpRequest = (HttpWebRequest)WebRequest.Create("http://downloads.example/downloads/v8/AssistantClient-latest-version.txt");
+				request = httpRequest = (HttpWebRequest)WebRequest.Create("https://downloads.example/downloads/v8/AssistantClient-latest-version.txt");
 				if (request.GetResponse().ContentLength > 0)
 				{
 					strRdr = new StreamReader(request.GetResponse().GetResponseStream());
@@ -489,7 +489,7 @@ namespace WebGuiInterface
 			#region Check Devices
 			try
 			{
-				request = httpRequest = (HttpWebRequest)WebRequest.Create("http://downloads.example/downloads/v8/devices.xml");
+				request = httpRequest = (HttpWebRequest)WebRequest.Create("https://downloads.example/downloads/v8/devices.xml");
 				if (request.GetResponse().ContentLength > 0)
 				{
 					XmlDocument xmlDoc = new XmlDocument();
@@ -537,7 +537,7 @@ namespace WebGuiInterface
 			_phProvUpdates = new Dictionary<string, UpdatePair>();
 			try
 			{
-				httpRequest = GetUpdateData("http://downloads.example/downloads/v8/phones/templates_ph.zip", 
+				httpRequest = GetUpdateData("https://downloads.example/downloads/v8/phones/templates_ph.zip", 
 					Path.Combine(Utilities.TemplatesPath, "phones"), ref _phProvUpdates);
 			}
 			catch (Exception ex)
@@ -551,7 +551,7 @@ namespace WebGuiInterface
 			_voipGateTemplates = new Dictionary<string, UpdatePair>();
 			try
 			{
-				httpRequest = GetUpdateData("http://downloads.example/downloads/v8/gateways/templates_gw.zip", Path.Combine(Utilities.TemplatesPath, "gateway"), ref _voipGateTemplates);
+				httpRequest = GetUpdateData("https://downloads.example/downloads/v8/gateways/templates_gw.zip", Path.Combine(Utilities.TemplatesPath, "gateway"), ref _voipGateTemplates);
 			}
 			catch (Exception ex)
 			{
@@ -564,7 +564,7 @@ namespace WebGuiInterface
 			_voipProvTemplates = new Dictionary<string, UpdatePair>();
 			try
 			{
-				httpRequest = GetUpdateData("http://downloads.example/downloads/v8/providers/templates_pv.zip", Path.Combine(Utilities.TemplatesPath, "provider"), ref _voipProvTemplates);
+				httpRequest = GetUpdateData("https://downloads.example/downloads/v8/providers/templates_pv.zip", Path.Combine(Utilities.TemplatesPath, "provider"), ref _voipProvTemplates);
 			}
 			catch (Exception ex)
 			{
@@ -579,7 +579,7 @@ namespace WebGuiInterface
 
 			try
 			{
-				request = httpRequest = (HttpWebRequest)WebRequest.Create("http://downloads.example/downloads/v8/languages/languages.zip");
+				request = httpRequest = (HttpWebRequest)WebRequest.Create("https://downloads.example/downloads/v8/languages/languages.zip");
 				if (request.GetResponse().ContentLength > 0)
 				{
 					ZipInputStream zipStr = new ZipInputStream(request.GetResponse().GetResponseStream());
@@ -633,7 +633,7 @@ namespace WebGuiInterface
 			{
 				_sysPromptsDict = new Dictionary<string, UpdatePair>();
 
-				request = httpRequest = (HttpWebRequest)WebRequest.Create("http://downloads.example/downloads/v8/promptsets/promptsets.lst");
+				request = httpRequest = (HttpWebRequest)WebRequest.Create("https://downloads.example/downloads/v8/promptsets/promptsets.lst");
 				if (request.GetResponse().ContentLength > 0)
 				{
 					strRdr = new StreamReader(request.GetResponse().GetResponseStream());
@@ -1397,7 +1397,7 @@ namespace WebGuiInterface
 		{
 			try
 			{
-				HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://downloads.example/downloads/v8/devices.xml");
+				HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://downloads.example/downloads/v8/devices.xml");
 				if (request.GetResponse().ContentLength > 0)
 				{
 					//Load the file.
@@ -2027,7 +2027,7 @@ namespace WebGuiInterface
       if (phsysDwnButton.Tag != null)
         objContext.HttpContext.Response.Redirect(phsysDwnButton.Tag.ToString());
       else
-        objContext.HttpContext.Response.Redirect("http://downloads.example/downloads");
+        objContext.HttpContext.Response.Redirect("https://downloads.example/downloads");
 
     }
 
