@@ -298,7 +298,9 @@ namespace WebGuiInterface
         {
             try
             {
-                Process.Start(link);
+                Gizmox.WebGUI.Forms.LinkParameters linkParameters = new Gizmox.WebGUI.Forms.LinkParameters();
+                linkParameters.Target = "_top";
+                Gizmox.WebGUI.Forms.Link.Open("javascript:void(window.open('" + link + "'))", linkParameters);
             }
             catch { }
         }

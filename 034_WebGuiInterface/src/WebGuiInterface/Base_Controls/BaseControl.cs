@@ -718,8 +718,10 @@ namespace WebGuiInterface.Base_Controls
         {
             try
             {
-               // Opens the link with the shell's default handler; any failure is ignored.
-               System.Diagnostics.Process.Start(link);
+               // Opens the link in a new window of the user's browser.
+               LinkParameters linkParameters = new LinkParameters();
+               linkParameters.Target = "_top";
+               Link.Open("javascript:void(window.open('" + link + "'))", linkParameters);
             }
             catch
             {
