@@ -465,6 +465,19 @@ namespace WebGuiInterface.Tests
             Assert.Equal("bonjour.wav", installed.Prompts.Single().Filename);
             Assert.Equal("RIFF", System.IO.File.ReadAllText(System.IO.Path.Combine(AppDir, "Data", "Ivr", "Prompts", "Sets", "jobs_fr", "bonjour.wav")));
         }
+
+        [Fact]
+        public void PromptSetMissingOnTheServerShowsTheServerError()
+        {
+            Serve("/updates/promptsets/promptsets.lst", System.Text.Encoding.UTF8.GetBytes("jobs_nl|Jobs Dutch|1|http://127.0.0.1:8098/updates/promptsets/jobs_nl.zip\n"));
+            Assert.Empty(SelectNode(NodeType.SysPrompts));
+            List<string> boxes = console.OnScreen<System_Updates.SysPromptsUpdates>(updates =>
+            {
+                Field<F.ListView>(updates, "promptsListView").Items[0].Checked = true;
+                Click(updates, "downloadToolButton_Click");
+            });
+            Assert.Contains(boxes, b => b.StartsWith(T("update.checker.httpservererr") + ": "));
+        }
     
         [Fact]
         public void TemplateAndLanguageUpdatesInstallTheDownloadedFiles()
@@ -511,6 +524,20 @@ namespace WebGuiInterface.Tests
             Assert.Contains("<French culture=\"fr\">fr_1.ini</French>", System.IO.File.ReadAllText(System.IO.Path.Combine(languages, "ManagementLanguages.xml")));
             lock (Served)
                 Assert.Contains("/management/index.aspx?reset_lang=reset", Requested);
+        }
+
+        [Fact]
+        public void TemplateMissingOnTheServerIsReportedAsNotFound()
+        {
+            Serve("/updates/templates/provider/providertemplate.xml", System.Text.Encoding.UTF8.GetBytes(
+                "<doc><t><name>Jobs provider</name><version>1</version><fileName>jobspv.xml</fileName><image></image><description>SIP</description></t></doc>"));
+            Assert.Empty(SelectNode(NodeType.ProviderTemplates));
+            List<string> boxes = console.OnScreen<System_Updates.Templates>(updates =>
+            {
+                Field<F.ListView>(updates, "templatesListView").Items[0].Checked = true;
+                Click(updates, "downloadToolButton_Click");
+            });
+            Assert.Contains(boxes, b => b.StartsWith(T("update.checker.filenotfound") + ":"));
         }
 
         [Fact]

@@ -513,14 +513,14 @@ namespace WebGuiInterface.System_Updates
                             Base_Controls.Language.GetTranslation("update.checker.httpservererr"),
                                 ex.Message),
                                     Base_Controls.Language.GetTranslation("BRIVOLIA Interface"),
-                                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
                 else
                     this.Invoke(new ShowMessageBoxDel(ShowMessageBox),
                         Base_Controls.Language.GetTranslation("An exception occurred ") + this.GetType().Name +
                             " Error: " + ex.Message,
                                 Base_Controls.Language.GetTranslation("BRIVOLIA Interface"),
-                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
             finally
             {
@@ -650,7 +650,7 @@ namespace WebGuiInterface.System_Updates
                 Base_Controls.Language.GetTranslation("An exception occurred ") + this.GetType().Name +
                     " Error: " + ex.Message,
                         Base_Controls.Language.GetTranslation("BRIVOLIA Interface"),
-                            MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 

@@ -500,8 +500,8 @@ namespace WebGuiInterface.System_Updates
                                                                 Language.GetTranslation(
                                                                     "update.checker.filenotfound"),
                                                                 Path.Combine(_baseTemplateLink, tp.FileName)),
-                                                  Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK,
-                                                  MessageBoxIcon.Information);
+                                                  Language.GetTranslation("BRIVOLIA Interface"), System.Windows.Forms.MessageBoxButtons.OK,
+                                                  System.Windows.Forms.MessageBoxIcon.Information);
                         }
                         else
                         {
@@ -513,8 +513,8 @@ namespace WebGuiInterface.System_Updates
                                                       Language.GetTranslation(
                                                           "update.checker.servernotreached"),
                                                       Language.GetTranslation("BRIVOLIA Interface"),
-                                                      MessageBoxButtons.OK,
-                                                      MessageBoxIcon.Error);
+                                                      System.Windows.Forms.MessageBoxButtons.OK,
+                                                      System.Windows.Forms.MessageBoxIcon.Error);
                             }
                             else
                             {
@@ -524,8 +524,8 @@ namespace WebGuiInterface.System_Updates
                                                           Language.GetTranslation(
                                                               "update.checker.httpservererr"),
                                                           exc.Message),
-                                                      Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK,
-                                                      MessageBoxIcon.Error);
+                                                      Language.GetTranslation("BRIVOLIA Interface"), System.Windows.Forms.MessageBoxButtons.OK,
+                                                      System.Windows.Forms.MessageBoxIcon.Error);
                             }
                         }
                     }
@@ -535,8 +535,8 @@ namespace WebGuiInterface.System_Updates
                                               Language.GetTranslation("An exception occurred ") + GetType().Name +
                                               " Error: " +
                                               exc.Message, Language.GetTranslation("BRIVOLIA Interface"),
-                                              MessageBoxButtons.OK,
-                                              MessageBoxIcon.Error);
+                                              System.Windows.Forms.MessageBoxButtons.OK,
+                                              System.Windows.Forms.MessageBoxIcon.Error);
                     }
                 }
                 finally
