@@ -451,6 +451,7 @@ namespace WebGuiInterface
 					_availbVers = strRdr.ReadLine().Trim();
 					phsysDwnButton.Tag = strRdr.ReadLine().Trim();
 				}
+				request.GetResponse().Close();
 			}
 			catch (Exception ex)
 			{
@@ -477,6 +478,7 @@ namespace WebGuiInterface
 					_callAssistNeedsUpdate = GetBuildNumber(_callAssistAvailVers) > GetBuildNumber(tmpStr);
 					callAssistButton.Tag = strRdr.ReadLine().Trim();
 				}
+				request.GetResponse().Close();
 			}
 			catch (Exception ex)
 			{
@@ -524,6 +526,7 @@ namespace WebGuiInterface
 					_devicesNeedUpdate = devicesNeedUpdate;
 
         }
+				request.GetResponse().Close();
 		}
 			catch (Exception ex)
 			{
@@ -616,6 +619,7 @@ namespace WebGuiInterface
 						}
 					}
 				}
+				request.GetResponse().Close();
 			}
 			catch (Exception ex)
 			{
@@ -670,6 +674,7 @@ namespace WebGuiInterface
 						}
 					}
 				}
+				request.GetResponse().Close();
 			}
 			catch (Exception ex)
 			{
@@ -826,6 +831,7 @@ namespace WebGuiInterface
 							dict[k] = new UpdatePair(dict[k].FilePath, dict[k].FileName, h3[dict[k].ImageFile].ToString(), dict[k].UpStatus);
 					}
 				}
+				request.GetResponse().Close();
 			}
 			catch (Exception ex)
 			{
@@ -1034,6 +1040,7 @@ namespace WebGuiInterface
 						return;
 					}
 				}
+				request.GetResponse().Close();
 
 				PhoneSystem pSystem = PhoneSystem.Root;
 				Parameter param = pSystem.GetParameterByName("CALLASSISTANTVERSION");
@@ -1456,6 +1463,7 @@ namespace WebGuiInterface
 						phDevicesButton.Enabled = false;
 					}
 				}
+				request.GetResponse().Close();
 			}
 			catch (Exception ex)
 			{
