@@ -319,5 +319,43 @@ namespace WebGuiInterface.Tests
                 saved.RoutingRules.Where(r => r.Conditions.Condition.Type == RuleConditionType.External).Select(r => r.Data).OrderBy(d => d));
             Assert.All(saved.RoutingRules, r => Assert.Equal("215", r.Forward.Internal.Number));
         }
+
+        // A new gateway with one line, its edit page open on the given tab.
+        Gateway OpenNewGateway(string name, string lineNumber, string tab)
+        {
+            Gateway gateway = PhoneSystem.Root.CreateGateway();
+            gateway.Name = name;
+            gateway.Host = "127.0.0.1";
+            gateway.Port = 5064;
+            gateway.Save();
+            ExternalLine line = FirstTenant.CreateExternalLine(gateway);
+            line.Number = lineNumber;
+            line.AuthID = "fxo" + lineNumber;
+            line.SimultaneousCalls = 1;
+            line.Save();
+            Func<NodeTag, bool> node = t => t.TypeOfNode == NodeType.PstnDevices && t.NodeValue == gateway;
+            Assert.True(WaitFor(() => HasNode(node)));
+            Assert.Empty(console.SelectNode(node));
+            console.OnScreen<EditVoipGateway>(p => Field<F.TabControl>(p, "tabControl1").SelectedTab = Field<F.TabPage>(p, tab));
+            return gateway;
+        }
+
+        [Fact]
+        public void EditVoipGatewayStaysOpenWhenItsSaveFails()
+        {
+            OpenNewGateway("Unsaved FXO", "10216", "tabPage1");
+            string blocked = Environment.GetEnvironmentVariable("PHONESYSTEM_STORE") + ".tmp";
+            Directory.CreateDirectory(blocked);   // the store file cannot be written
+            try
+            {
+                List<string> boxes = Click<EditVoipGateway>("okButton", p => Field<F.TextBox>(p, "registrarProxyHostTextBox").Text = "127.0.0.3");
+                Assert.Contains(boxes, b => b.Contains("EditVoipGateway Error"));
+                Assert.Equal("EditVoipGateway", Page());
+            }
+            finally
+            {
+                Directory.Delete(blocked);
+            }
+        }
     }
 }

@@ -1906,8 +1906,8 @@ namespace WebGuiInterface
 
         /// <summary>
         /// Validates the form, then saves the gateway, the selected line's fields and DID rules,
-        /// and every line of the gateway. It returns false only on a validation failure. Any
-        /// exception after that is shown in a message box, yet true is still returned.
+        /// and every line of the gateway. It returns false on a validation failure, and on any
+        /// exception after that, which is shown in a message box.
         /// </summary>
         private bool SaveSettings()
         {
@@ -2117,6 +2117,7 @@ namespace WebGuiInterface
             catch (Exception e)
             {
                 MessageBox.Show(Language.GetTranslation("An exception occurred ") + GetType().Name + " Error: " + e.Message, Language.GetTranslation("BRIVOLIA Interface"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
             return true;
         }
