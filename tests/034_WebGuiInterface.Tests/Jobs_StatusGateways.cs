@@ -340,6 +340,33 @@ namespace WebGuiInterface.Tests
             return gateway;
         }
 
+        // A new provider with its line, its edit page open on the given tab.
+        VoipProvider OpenNewProvider(string name, string lineNumber, string tab)
+        {
+            VoipProvider provider = PhoneSystem.Root.CreateVoipProvider();
+            provider.Name = name;
+            provider.Host = "127.0.0.1";
+            provider.Port = 5060;
+            provider.TimeBetweenReg = 120;
+            provider.Save();
+            ExternalLine line = FirstTenant.CreateExternalLine(provider);
+            line.Number = lineNumber;
+            line.ExternalNumber = "555" + lineNumber;
+            line.AuthID = "sip" + lineNumber;
+            line.SimultaneousCalls = 1;
+            line.Save();
+            Func<NodeTag, bool> node = t => t.TypeOfNode == NodeType.VoipProviders && t.NodeValue == provider;
+            Assert.True(WaitFor(() => HasNode(node)));
+            Assert.Empty(console.SelectNode(node));
+            console.OnScreen<EditVoipProvider>(p => Field<F.TabControl>(p, "tabControl").SelectedTab = Field<F.TabPage>(p, tab));
+            return provider;
+        }
+
+        static string[] Dids(ExternalLine line, RuleConditionType type)
+        {
+            return line.RoutingRules.Where(r => r.Conditions.Condition.Type == type).Select(r => r.Data).OrderBy(d => d).ToArray();
+        }
+
         [Fact]
         public void EditVoipGatewayStaysOpenWhenItsSaveFails()
         {
@@ -356,6 +383,34 @@ namespace WebGuiInterface.Tests
             {
                 Directory.Delete(blocked);
             }
+        }
+
+        [Fact]
+        public void EditVoipGatewayTrimsSingleDidsAndRefusesACopyOrText()
+        {
+            SetParameter("OPERATOR", "215");
+            Ext("215");
+            OpenNewGateway("Padded FXO", "10217", "tabPage5");
+            Func<string, List<string>> add = did => Click<EditVoipGateway>("addDIDButton", p => Field<F.TextBox>(p, "didNoTextBox").Text = did);
+            Assert.Empty(add("5552170, 5552171"));
+            Assert.Contains(Base_Controls.Language.GetTranslation("didalreadyexits"), add(" 5552171"));
+            Assert.Contains(Base_Controls.Language.GetTranslation("didnotvalid"), add("office"));
+            Assert.Empty(Click<EditVoipGateway>("applyButton"));
+            Assert.Equal(new[] { "5552170", "5552171" }, Dids(FirstTenant.GetExternalLines().Single(l => l.Number == "10217"), RuleConditionType.External));
+        }
+
+        [Fact]
+        public void EditVoipProviderTrimsSingleDidsAndRefusesACopyOrText()
+        {
+            SetParameter("OPERATOR", "215");
+            Ext("215");
+            OpenNewProvider("Padded SIP", "10218", "tabPage5");
+            Func<string, List<string>> add = did => Click<EditVoipProvider>("addDidButton", p => Field<F.TextBox>(p, "didNoTextBox").Text = did);
+            Assert.Empty(add("5552180, 5552181"));
+            Assert.Contains(Base_Controls.Language.GetTranslation("didalreadyexits"), add(" 5552181"));
+            Assert.Contains(Base_Controls.Language.GetTranslation("didnotvalid"), add("office"));
+            Assert.Empty(Click<EditVoipProvider>("applyButton"));
+            Assert.Equal(new[] { "5552180", "5552181" }, Dids(FirstTenant.GetExternalLines().Single(l => l.Number == "10218"), RuleConditionType.TypedDialedNumberMatch));
         }
     }
 }

@@ -2579,10 +2579,12 @@ namespace WebGuiInterface
                 }
                 else
                 {
-                    if (InvalidDid(t, allItems, didNumbers))
+                    // A single DID is trimmed and checked as a range end is, asterisk aside.
+                    string did = t.Trim();
+                    if (!isNumberValid(did.Replace("*", string.Empty)) || InvalidDid(did, allItems, didNumbers))
                         return;
 
-                    didNumbers += t + ",";
+                    didNumbers += did + ",";
                 }
             }
 

@@ -1175,9 +1175,11 @@ namespace WebGuiInterface
                 }
                 else
                 {
-                    if (InvalidDid(number, list, numbers))
+                    // A single number is trimmed and checked as a range end is, star aside.
+                    string single = number.Trim();
+                    if (!isNumberValid(single.Replace("*", string.Empty)) || InvalidDid(single, list, numbers))
                         return;
-                    numbers = numbers + number + ',';
+                    numbers = numbers + single + ',';
                 }
             }
 
