@@ -2978,7 +2978,7 @@ namespace WebGuiInterface
                 clearOutButton.Enabled = true;
                 // The custom box is shown before the combos are set. The value combo's handler
                 // hides it again if the restored value is not a custom one.
-                if (outboundDataGridView.SelectedRows[0].Cells[2].Value.ToString() != string.Empty)
+                if (Convert.ToString(outboundDataGridView.SelectedRows[0].Cells[2].Value) != string.Empty)
                 {
                     outBoundCustomValue.Show();
                     outBoundCustomValue.Text = outboundDataGridView.SelectedRows[0].Cells[2].Value.ToString();
@@ -3000,7 +3000,7 @@ namespace WebGuiInterface
             if (delSrcButton.Enabled = srcIdefDataGridView.SelectedRows.Count > 0)
             {
                 clearSrcIdButton.Enabled = true;
-                if (srcIdefDataGridView.SelectedRows[0].Cells[2].Value.ToString() != string.Empty)
+                if (Convert.ToString(srcIdefDataGridView.SelectedRows[0].Cells[2].Value) != string.Empty)
                 {
                     srcIdefTextBox.Show();
                     srcIdefTextBox.Text = srcIdefDataGridView.SelectedRows[0].Cells[2].Value.ToString();
@@ -3022,7 +3022,7 @@ namespace WebGuiInterface
             if (delInboundButton.Enabled = inboundDataGridView.SelectedRows.Count > 0)
             {
                 clearInbButton.Enabled = true;
-                if (inboundDataGridView.SelectedRows[0].Cells[2].Value.ToString() != string.Empty)
+                if (Convert.ToString(inboundDataGridView.SelectedRows[0].Cells[2].Value) != string.Empty)
                 {
                     inboundCustomValTextBox.Show();
                     inboundCustomValTextBox.Text = inboundDataGridView.SelectedRows[0].Cells[2].Value.ToString();

@@ -1363,7 +1363,7 @@ namespace WebGuiInterface
             {
                 clearOutButton.Enabled = true;
 
-                if (outboundDataGridView.SelectedRows[0].Cells[2].Value.ToString() != string.Empty)
+                if (Convert.ToString(outboundDataGridView.SelectedRows[0].Cells[2].Value) != string.Empty)
                 {
                     outBoundCustomValue.Show();
                     outBoundCustomValue.Text = outboundDataGridView.SelectedRows[0].Cells[2].Value.ToString();
@@ -1387,7 +1387,7 @@ namespace WebGuiInterface
             {
                 clearSrcIdButton.Enabled = true;
 
-                if (srcIdefDataGridView.SelectedRows[0].Cells[2].Value.ToString() != string.Empty)
+                if (Convert.ToString(srcIdefDataGridView.SelectedRows[0].Cells[2].Value) != string.Empty)
                 {
                     srcIdefTextBox.Show();
                     srcIdefTextBox.Text = srcIdefDataGridView.SelectedRows[0].Cells[2].Value.ToString();
@@ -1411,7 +1411,7 @@ namespace WebGuiInterface
             {
                 clearInbButton.Enabled = true;
 
-                if (inboundDataGridView.SelectedRows[0].Cells[2].Value.ToString() != string.Empty)
+                if (Convert.ToString(inboundDataGridView.SelectedRows[0].Cells[2].Value) != string.Empty)
                 {
                     inboundCustomValTextBox.Show();
                     inboundCustomValTextBox.Text = inboundDataGridView.SelectedRows[0].Cells[2].Value.ToString();
