@@ -412,5 +412,57 @@ namespace WebGuiInterface.Tests
             Assert.Empty(Click<EditVoipProvider>("applyButton"));
             Assert.Equal(new[] { "5552180", "5552181" }, Dids(FirstTenant.GetExternalLines().Single(l => l.Number == "10218"), RuleConditionType.TypedDialedNumberMatch));
         }
+
+        // Two outbound parameters, the first with a custom value.
+        static void CustomParameters()
+        {
+            if (PhoneSystem.Root.GetGatewayParameters().Any(p => p.Name == "TestParamA"))
+                return;
+            GatewayParameterValue custom = new GatewayParameterValue { Name = "CustomValue", Description = "Custom value" };
+            GatewayParameterValue plain = new GatewayParameterValue { Name = "CallerNumber", Description = "Caller number" };
+            GatewayParameter a = new GatewayParameter { Name = "TestParamA", Description = "Test param A", PossibleValuesAsOutbound = new[] { custom, plain } };
+            GatewayParameter b = new GatewayParameter { Name = "TestParamB", Description = "Test param B", PossibleValuesAsOutbound = new[] { plain } };
+            a.Save();
+            b.Save();
+        }
+
+        // Adds a row with a custom text for the first parameter, picks the second, selects the
+        // row again and updates it: the row keeps its text.
+        static void AddCustomRowAndUpdateIt(F.Control page)
+        {
+            F.ComboBox action = Field<F.ComboBox>(page, "outboundActionCombo");
+            F.ComboBox value = Field<F.ComboBox>(page, "outboundValueCombo");
+            F.DataGridView grid = Field<F.DataGridView>(page, "outboundDataGridView");
+            action.SelectedIndex = action.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "Test param A");
+            value.SelectedIndex = 0;
+            Field<F.TextBox>(page, "outBoundCustomValue").Text = "sip:office";
+            Field<F.Button>(page, "addToGridBtn").PerformClick();
+            action.SelectedIndex = action.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "Test param B");
+            grid.ClearSelection();
+            grid.Rows[0].Selected = true;
+            Assert.Equal("sip:office", Field<F.TextBox>(page, "outBoundCustomValue").Text);
+            Field<F.Button>(page, "addToGridBtn").PerformClick();
+            Assert.Equal("sip:office", grid.Rows[0].Cells[2].Value);
+        }
+
+        [Fact]
+        public void EditVoipGatewayKeepsACustomValueWhenItsRowIsSelectedAgain()
+        {
+            CustomParameters();
+            Gateway gateway = OpenNewGateway("Custom FXO", "10219", "tabPage3");
+            Assert.Empty(console.OnScreen<EditVoipGateway>(AddCustomRowAndUpdateIt));
+            Assert.Empty(Click<EditVoipGateway>("applyButton"));
+            Assert.Equal("sip:office", gateway.OutboundParams.Single().Custom);
+        }
+
+        [Fact]
+        public void EditVoipProviderKeepsACustomValueWhenItsRowIsSelectedAgain()
+        {
+            CustomParameters();
+            VoipProvider provider = OpenNewProvider("Custom SIP", "10220", "tabPage3");
+            Assert.Empty(console.OnScreen<EditVoipProvider>(AddCustomRowAndUpdateIt));
+            Assert.Empty(Click<EditVoipProvider>("applyButton"));
+            Assert.Equal("sip:office", provider.OutboundParams.Single().Custom);
+        }
     }
 }

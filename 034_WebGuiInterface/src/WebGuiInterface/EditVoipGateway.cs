@@ -2988,10 +2988,14 @@ namespace WebGuiInterface
                 {
                     outboundActionCombo.SelectedIndex = (int)outboundDataGridView.SelectedRows[0].Cells[0].Tag;
                     outboundValueCombo.SelectedIndex = (int)outboundDataGridView.SelectedRows[0].Cells[1].Tag;
-                    return;
                 }
+                else
+                    SetComboSelectedIndex(outboundActionCombo, outboundValueCombo, outboundDataGridView.SelectedRows[0]);
 
-                SetComboSelectedIndex(outboundActionCombo, outboundValueCombo, outboundDataGridView.SelectedRows[0]);
+                // Setting the combos can hide and show the box again, which clears it, so the
+                // row's custom text is put back last.
+                if (outBoundCustomValue.Visible && Convert.ToString(outboundDataGridView.SelectedRows[0].Cells[2].Value) != string.Empty)
+                    outBoundCustomValue.Text = outboundDataGridView.SelectedRows[0].Cells[2].Value.ToString();
             }
         }
 
@@ -3010,10 +3014,14 @@ namespace WebGuiInterface
                 {
                     srcIdefActComboBox.SelectedIndex = (int)srcIdefDataGridView.SelectedRows[0].Cells[0].Tag;
                     srcIdefValueComboBox.SelectedIndex = (int)srcIdefDataGridView.SelectedRows[0].Cells[1].Tag;
-                    return;
                 }
+                else
+                    SetComboSelectedIndex(srcIdefActComboBox, srcIdefValueComboBox, srcIdefDataGridView.SelectedRows[0]);
 
-                SetComboSelectedIndex(srcIdefActComboBox, srcIdefValueComboBox, srcIdefDataGridView.SelectedRows[0]);
+                // Setting the combos can hide and show the box again, which clears it, so the
+                // row's custom text is put back last.
+                if (srcIdefTextBox.Visible && Convert.ToString(srcIdefDataGridView.SelectedRows[0].Cells[2].Value) != string.Empty)
+                    srcIdefTextBox.Text = srcIdefDataGridView.SelectedRows[0].Cells[2].Value.ToString();
             }
         }
 
@@ -3032,10 +3040,14 @@ namespace WebGuiInterface
                 {
                     inboundActComboBox.SelectedIndex = (int)inboundDataGridView.SelectedRows[0].Cells[0].Tag;
                     inboundValueComboBox.SelectedIndex = (int)inboundDataGridView.SelectedRows[0].Cells[1].Tag;
-                    return;
                 }
+                else
+                    SetComboSelectedIndex(inboundActComboBox, inboundValueComboBox, inboundDataGridView.SelectedRows[0]);
 
-                SetComboSelectedIndex(inboundActComboBox, inboundValueComboBox, inboundDataGridView.SelectedRows[0]);
+                // Setting the combos can hide and show the box again, which clears it, so the
+                // row's custom text is put back last.
+                if (inboundCustomValTextBox.Visible && Convert.ToString(inboundDataGridView.SelectedRows[0].Cells[2].Value) != string.Empty)
+                    inboundCustomValTextBox.Text = inboundDataGridView.SelectedRows[0].Cells[2].Value.ToString();
             }
         }
 

@@ -1373,11 +1373,17 @@ namespace WebGuiInterface
                 {
                     outboundActionCombo.SelectedIndex = (int)outboundDataGridView.SelectedRows[0].Cells[0].Tag;
                     outboundValueCombo.SelectedIndex = (int)outboundDataGridView.SelectedRows[0].Cells[1].Tag;
-                    return;
+                }
+                else
+                {
+                    //trick to update the outboundValueCombo
+                    SetComboSelectedIndex(outboundActionCombo, outboundValueCombo, outboundDataGridView.SelectedRows[0]);
                 }
 
-                //trick to update the outboundValueCombo
-                SetComboSelectedIndex(outboundActionCombo, outboundValueCombo, outboundDataGridView.SelectedRows[0]);
+                // Setting the combos can hide and show the box again, which clears it, so the
+                // row's custom text is put back last.
+                if (outBoundCustomValue.Visible && Convert.ToString(outboundDataGridView.SelectedRows[0].Cells[2].Value) != string.Empty)
+                    outBoundCustomValue.Text = outboundDataGridView.SelectedRows[0].Cells[2].Value.ToString();
             }
         }
 
@@ -1397,10 +1403,14 @@ namespace WebGuiInterface
                 {
                     srcIdefActComboBox.SelectedIndex = (int)srcIdefDataGridView.SelectedRows[0].Cells[0].Tag;
                     srcIdefValueComboBox.SelectedIndex = (int)srcIdefDataGridView.SelectedRows[0].Cells[1].Tag;
-                   return;
                 }
+                else
+                    SetComboSelectedIndex(srcIdefActComboBox, srcIdefValueComboBox, srcIdefDataGridView.SelectedRows[0]);
 
-                SetComboSelectedIndex(srcIdefActComboBox, srcIdefValueComboBox, srcIdefDataGridView.SelectedRows[0]);
+                // Setting the combos can hide and show the box again, which clears it, so the
+                // row's custom text is put back last.
+                if (srcIdefTextBox.Visible && Convert.ToString(srcIdefDataGridView.SelectedRows[0].Cells[2].Value) != string.Empty)
+                    srcIdefTextBox.Text = srcIdefDataGridView.SelectedRows[0].Cells[2].Value.ToString();
             }
         }
 
@@ -1421,10 +1431,14 @@ namespace WebGuiInterface
                 {
                     inboundActComboBox.SelectedIndex = (int)inboundDataGridView.SelectedRows[0].Cells[0].Tag;
                     inboundValueComboBox.SelectedIndex = (int)inboundDataGridView.SelectedRows[0].Cells[1].Tag;
-                   return;
                 }
+                else
+                    SetComboSelectedIndex(inboundActComboBox, inboundValueComboBox, inboundDataGridView.SelectedRows[0]);
 
-                SetComboSelectedIndex(inboundActComboBox, inboundValueComboBox, inboundDataGridView.SelectedRows[0]);
+                // Setting the combos can hide and show the box again, which clears it, so the
+                // row's custom text is put back last.
+                if (inboundCustomValTextBox.Visible && Convert.ToString(inboundDataGridView.SelectedRows[0].Cells[2].Value) != string.Empty)
+                    inboundCustomValTextBox.Text = inboundDataGridView.SelectedRows[0].Cells[2].Value.ToString();
             }
         }
 
