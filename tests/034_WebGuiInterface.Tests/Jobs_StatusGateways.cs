@@ -390,13 +390,13 @@ namespace WebGuiInterface.Tests
         {
             SetParameter("OPERATOR", "215");
             Ext("215");
-            OpenNewGateway("Padded FXO", "10217", "tabPage5");
+            Gateway gateway = OpenNewGateway("Padded FXO", "10217", "tabPage5");
             Func<string, List<string>> add = did => Click<EditVoipGateway>("addDIDButton", p => Field<F.TextBox>(p, "didNoTextBox").Text = did);
             Assert.Empty(add("5552170, 5552171"));
             Assert.Contains(Base_Controls.Language.GetTranslation("didalreadyexits"), add(" 5552171"));
             Assert.Contains(Base_Controls.Language.GetTranslation("didnotvalid"), add("office"));
             Assert.Empty(Click<EditVoipGateway>("applyButton"));
-            Assert.Equal(new[] { "5552170", "5552171" }, Dids(FirstTenant.GetExternalLines().Single(l => l.Number == "10217"), RuleConditionType.External));
+            Assert.Equal(new[] { "5552170", "5552171" }, Dids(gateway.GetExternalLines().Single(), RuleConditionType.External));
         }
 
         [Fact]
@@ -404,13 +404,13 @@ namespace WebGuiInterface.Tests
         {
             SetParameter("OPERATOR", "215");
             Ext("215");
-            OpenNewProvider("Padded SIP", "10218", "tabPage5");
+            VoipProvider provider = OpenNewProvider("Padded SIP", "10218", "tabPage5");
             Func<string, List<string>> add = did => Click<EditVoipProvider>("addDidButton", p => Field<F.TextBox>(p, "didNoTextBox").Text = did);
             Assert.Empty(add("5552180, 5552181"));
             Assert.Contains(Base_Controls.Language.GetTranslation("didalreadyexits"), add(" 5552181"));
             Assert.Contains(Base_Controls.Language.GetTranslation("didnotvalid"), add("office"));
             Assert.Empty(Click<EditVoipProvider>("applyButton"));
-            Assert.Equal(new[] { "5552180", "5552181" }, Dids(FirstTenant.GetExternalLines().Single(l => l.Number == "10218"), RuleConditionType.TypedDialedNumberMatch));
+            Assert.Equal(new[] { "5552180", "5552181" }, Dids(provider.GetExternalLines().Single(), RuleConditionType.TypedDialedNumberMatch));
         }
 
         // Two outbound parameters, the first with a custom value.
