@@ -247,10 +247,7 @@ namespace AssistantClient.Web.Models.Serivice
         [Query(IsComposable = false)]
         public WebFile GetVoiceMailFile(string fileName, string extNo)
         {
-            if (extNo != _user.Identity.Name)
-            {
-                throw new DomainException(AssistantClient.Web.Resources.ValidationErrorResources.UsrUnauthenticatedErr, (int)DemoDomainErrorCodes.UserUnauthenticatedErr);
-            }
+            CheckOwnExtension(extNo);
             return Models.MyPhone.VoiceMail.GetMusicFile(fileName, extNo);
         }
 
@@ -277,19 +274,13 @@ namespace AssistantClient.Web.Models.Serivice
 
         public IQueryable<ChatHistMess> GetChatHist(string from, string to)
         {
-            if (from != _user.Identity.Name)
-            {
-                throw new DomainException(AssistantClient.Web.Resources.ValidationErrorResources.UsrUnauthenticatedErr, (int)DemoDomainErrorCodes.UserUnauthenticatedErr);
-            }
+            CheckOwnExtension(from);
             return ChatHistoryManager.Singleton.GetChatHist(from, to).AsQueryable();
         }
 
         public IQueryable<ChatHistMess> GetMissedChatHist(string loggedInExtNo)
         {
-            if (loggedInExtNo != _user.Identity.Name)
-            {
-                throw new DomainException(AssistantClient.Web.Resources.ValidationErrorResources.UsrUnauthenticatedErr, (int)DemoDomainErrorCodes.UserUnauthenticatedErr);
-            }
+            CheckOwnExtension(loggedInExtNo);
             return ChatHistoryManager.Singleton.GetMissedChatHist(loggedInExtNo).AsQueryable();
         }
 
@@ -716,10 +707,7 @@ namespace AssistantClient.Web.Models.Serivice
         [Invoke]
         public void ClearChatForUser(string from, string to)
         {
-            if (from != _user.Identity.Name)
-            {
-                throw new DomainException(AssistantClient.Web.Resources.ValidationErrorResources.UsrUnauthenticatedErr, (int)DemoDomainErrorCodes.UserUnauthenticatedErr);
-            }
+            CheckOwnExtension(from);
             ChatHistoryManager.Singleton.DeleteChat(from, to);
         }
 
@@ -863,6 +851,15 @@ namespace AssistantClient.Web.Models.Serivice
         }
 
 
+        /// <summary>Refuses, as an unauthenticated request, an extension number that is not the logged-in user's own.</summary>
+        private void CheckOwnExtension(string extNo)
+        {
+            if (extNo != _user.Identity.Name)
+            {
+                throw new DomainException(AssistantClient.Web.Resources.ValidationErrorResources.UsrUnauthenticatedErr, (int)DemoDomainErrorCodes.UserUnauthenticatedErr);
+            }
+        }
+
         /// <summary>
         /// If a seession is setup on this particular node for currently logged in user returns that session
         /// else creates a new session
@@ -876,10 +873,7 @@ namespace AssistantClient.Web.Models.Serivice
                 SerializableExtension tmpExt = ObjModelLocalCache.SingletonInstance.Extensions[id];
                 if (tmpExt != null)
                 {
-                    if (tmpExt.Number != _user.Identity.Name)
-                    {
-                        throw new DomainException(AssistantClient.Web.Resources.ValidationErrorResources.UsrUnauthenticatedErr, (int)DemoDomainErrorCodes.UserUnauthenticatedErr);
-                    }
+                    CheckOwnExtension(tmpExt.Number);
                     return tmpExt;
                 }
             }
