@@ -293,22 +293,7 @@ namespace WebGuiInterface.Tests
         {
             SetParameter("OPERATOR", "215");
             Ext("215");
-            Gateway gateway = PhoneSystem.Root.CreateGateway();
-            gateway.Name = "Edit FXO";
-            gateway.Host = "127.0.0.1";
-            gateway.Port = 5064;
-            gateway.Save();
-            ExternalLine line = FirstTenant.CreateExternalLine(gateway);
-            line.Number = "10215";
-            line.AuthID = "fxo215";
-            line.SimultaneousCalls = 1;
-            line.Save();
-
-            // The tree takes in the new gateway on its next refresh.
-            Func<NodeTag, bool> node = t => t.TypeOfNode == NodeType.PstnDevices && t.NodeValue == gateway;
-            Assert.True(WaitFor(() => HasNode(node)));
-            Assert.Empty(console.SelectNode(node));
-            console.OnScreen<EditVoipGateway>(p => Field<F.TabControl>(p, "tabControl1").SelectedTab = Field<F.TabPage>(p, "tabPage5"));
+            Gateway gateway = OpenNewGateway("Edit FXO", "10215", "tabPage5");
             List<string> boxes = Click<EditVoipGateway>("addDIDButton", p => Field<F.TextBox>(p, "didNoTextBox").Text = "");
             Assert.Contains(Base_Controls.Language.GetTranslation("didnotvalid"), boxes);
             boxes = Click<EditVoipGateway>("addDIDButton", p => Field<F.TextBox>(p, "didNoTextBox").Text = "5551000-5551002");
@@ -320,7 +305,8 @@ namespace WebGuiInterface.Tests
             Assert.All(saved.RoutingRules, r => Assert.Equal("215", r.Forward.Internal.Number));
         }
 
-        // A new gateway with one line, its edit page open on the given tab.
+        // A new gateway with one line, its edit page open on the given tab (the tree takes in the
+        // new gateway on its next refresh).
         Gateway OpenNewGateway(string name, string lineNumber, string tab)
         {
             Gateway gateway = PhoneSystem.Root.CreateGateway();
